@@ -1,0 +1,83 @@
+using System;
+using galdevia.Csp.Configuration;
+using System.Runtime.InteropServices;
+
+
+namespace CoreServices
+{
+    /// <summary>
+    /// Managed view over a native rights group record. Its properties work directly on the native
+    /// memory behind the pointer.
+    /// </summary>
+    public class ManagedCfgSecSARGroup : CManagedSecurityRecord
+    {
+        const int CM_SIZE_SECSARGROUPNAME = 32;
+
+        unsafe CfgSecSARGroup* m_CfgSecSARGroup = null;
+        ManagedCfgSecurity m_Security = null;
+
+        unsafe public ManagedCfgSecSARGroup(CfgSecSARGroup* cfgSecSARGroup)
+            : base(null, ManagedRecordType.mRecordSecSARGroup, (ConfigObj*)cfgSecSARGroup)
+        {
+            m_Security = null;
+            m_CfgSecSARGroup = cfgSecSARGroup;
+        }
+        unsafe public ManagedCfgSecSARGroup(ManagedCfgSecurity security, CfgSecSARGroup* cfgSecSARGroup)
+            : base(security, ManagedRecordType.mRecordSecSARGroup, (ConfigObj*)cfgSecSARGroup)
+        {
+            m_Security = security;
+            m_CfgSecSARGroup = cfgSecSARGroup;
+        }
+
+        unsafe public override string ToString()
+        {
+            // Builds the string from the native character buffer, so the buffer must be terminated
+            // within the record.
+            string str = new string(m_CfgSecSARGroup->SARGroup);
+            return (str);
+        }
+
+        public string GroupName
+        {
+            set
+            {
+                unsafe
+                {
+                    // Copies at most CM_SIZE_SECSARGROUPNAME (32) characters into the native
+                    // field. How longer names are handled depends on
+                    // ManagedAssistant.CopyManagedString.
+                    ManagedAssistant.CopyManagedString(m_CfgSecSARGroup->SARGroup, value, CM_SIZE_SECSARGROUPNAME);
+                }
+            }
+            get
+            {
+                string str = "";
+                unsafe
+                {
+                    str = new string(m_CfgSecSARGroup->SARGroup);
+                }
+                return str;
+            }
+        } //GroupName
+
+        public string GUID
+        {
+            set
+            {
+                unsafe
+                {
+                    ManagedAssistant.CopyGuidFromString(m_CfgSecSARGroup->Guid, value);
+                }
+            }
+            get
+            {
+                string str = "";
+                unsafe
+                {
+                    str = ManagedAssistant.GuidAsString(m_CfgSecSARGroup->Guid);
+                }
+                return str;
+            }
+        } //GUID
+    } // ManagedCfgSecSARGroup
+} // namespace CoreServices

@@ -1,0 +1,11 @@
+namespace CoreServices.Parser
+{
+	/// <summary>
+	/// FORWARD is zero and DOC is one.
+	/// </summary>
+	public enum ReadMode
+	{
+		FORWARD,
+		DOC
+	}
+}

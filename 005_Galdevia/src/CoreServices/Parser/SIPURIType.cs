@@ -1,0 +1,12 @@
+namespace CoreServices.Parser
+{
+	/// <summary>
+	/// SIPURI is zero, which is the default.
+	/// </summary>
+	public enum SIPURIType
+	{
+		SIPURI,
+		TELURI,
+		SIPSURI
+	}
+}

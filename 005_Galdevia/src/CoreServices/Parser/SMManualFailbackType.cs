@@ -1,0 +1,11 @@
+namespace CoreServices.Parser
+{
+	/// <summary>
+	/// Unlike PhoneFailbackType, auto is zero here.
+	/// </summary>
+	public enum SMManualFailbackType
+	{
+		SMFALLBCKAUTO,
+		SMFALLBCKMANUAL
+	}
+}

@@ -1,0 +1,13 @@
+namespace CoreServices.Parser
+{
+	/// <summary>
+	/// ServiceNormal is zero, which is the default.
+	/// </summary>
+	public enum ServiceType
+	{
+		ServiceNormal,
+		ServiceWAN,
+		ServiceIntranet,
+		ServiceSSLVPN
+	}
+}

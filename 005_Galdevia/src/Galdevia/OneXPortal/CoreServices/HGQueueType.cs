@@ -1,0 +1,7 @@
+namespace Galdevia.OneXPortal.CoreServices;
+
+public enum HGQueueType
+{
+	AGENT_ANSWER,
+	AGENT_ALERT
+}

@@ -1,0 +1,8 @@
+namespace Galdevia.OneXPortal.CoreServices;
+
+public enum HGServiceMode
+{
+	OutOfService,
+	InService,
+	NightService
+}

@@ -1,0 +1,7 @@
+namespace Galdevia.OneXPortal.CoreServices;
+
+public enum HeaderIdent
+{
+	PAI,
+	PPI
+}

@@ -1,0 +1,7 @@
+namespace Galdevia.OneXPortal.CoreServices;
+
+public enum IKEexchangeType
+{
+	XCH_MAIN,
+	XCH_AGGRESSIVE
+}

@@ -1,0 +1,863 @@
+using System;
+using System.Reflection;
+using System.Resources;
+using AvailabiltyValidationVisability;
+using System.Collections;
+
+public class ManagedCfgSecDomain : CManagedSecurityRecord
+{
+    private unsafe CfgSecDomain* m_CfgSecDomain;
+
+    private ManagedCfgSecurity m_Security;
+
+    /// <summary>
+    /// Keeps the native record pointer for the object's lifetime; the base record is registered
+    /// with the same pointer as a security domain record.
+    /// </summary>
+    public unsafe ManagedCfgSecDomain(ManagedCfgSecurity security, CfgSecDomain* cfgSecDomain)
+        : base((ManagedCfgSecurity)security, CManagedRecordBase.ManagedRecordType.mRecordSecDomain, (ConfigObj*)cfgSecDomain)
+    {
+        m_CfgSecDomain = cfgSecDomain;
+        m_Security = security;
+    }
+
+    public unsafe CfgSecDomain* GetSecDomain()
+    {
+        return m_CfgSecDomain;
+    }
+
+    public unsafe bool DeleteIPOCertificate(ManagedCfgSecCertificateEntry cert)
+    {
+        return Module1.xrd(m_CfgSecDomain, cert.CfgSecCertificate);
+    }
+
+    public unsafe bool AddIPOCertificate(ManagedCfgSecCertificateEntry cert)
+    {
+        return Module1.xre(m_CfgSecDomain, cert.CfgSecCertificate, false);
+    }
+
+    /// <summary>
+    /// Formats the editing GUID bytes of the record's default block as text.
+    /// </summary>
+    public unsafe string Guid => ManagedAssistant.GuidAsString((byte*)&m_CfgSecDomain->Default.EditingGuid);
+
+    public unsafe ushort TcpBasePort
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->TCPBasePort;
+        }
+        set
+        {
+            Module1.xrw(m_CfgSecDomain, value);
+        }
+    }
+
+    public unsafe ushort MaximumServiceUsers
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->Default.MaximumCoresidentServiceUsers;
+        }
+        set
+        {
+            Module1.xrx(m_CfgSecDomain, value);
+        }
+    }
+
+    public unsafe ushort MaximumSARgroups
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->Default.MaximumCoresidentSARGroups;
+        }
+        set
+        {
+            Module1.xry(m_CfgSecDomain, value);
+        }
+    }
+
+    public unsafe bool WhoIs2Active
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->Default.WhoIs2Active == true;
+        }
+        set
+        {
+            Module1.xrz(m_CfgSecDomain, value ? 1 : 0);
+        }
+    }
+
+    public unsafe bool TftpServer
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->TftpServer == true;
+        }
+        set
+        {
+            Module1.xsv(m_CfgSecDomain, value ? 1 : 0);
+        }
+    }
+
+    public unsafe bool LegacyConfigRead
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->Default.LegacyConfigRead == true;
+        }
+        set
+        {
+            Module1.xsc(m_CfgSecDomain, value ? 1 : 0);
+        }
+    }
+
+    public unsafe bool LegacyConfigWrite
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->Default.LegacyConfigWrite == true;
+        }
+        set
+        {
+            Module1.xsd(m_CfgSecDomain, value ? 1 : 0);
+        }
+    }
+
+    public unsafe bool LegacyDirRead
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->Default.LegacyDirRead == true;
+        }
+        set
+        {
+            Module1.xse(m_CfgSecDomain, value ? 1 : 0);
+        }
+    }
+
+    public unsafe bool LegacyVMProActive
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->Default.LegacyVMProActive == true;
+        }
+        set
+        {
+            Module1.xsf(m_CfgSecDomain, value ? 1 : 0);
+        }
+    }
+
+    public unsafe bool SysMonActive
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->SysMonActive == true;
+        }
+        set
+        {
+            Module1.xsu(m_CfgSecDomain, value ? 1 : 0);
+        }
+    }
+
+    public unsafe bool LegacyRebootActive
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->Default.LegacyRebootActive == true;
+        }
+        set
+        {
+            Module1.xsg(m_CfgSecDomain, value ? 1 : 0);
+        }
+    }
+
+    public unsafe bool LegacyTapiActive
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->Default.LegacyTapiActive == true;
+        }
+        set
+        {
+            Module1.xsh(m_CfgSecDomain, value ? 1 : 0);
+        }
+    }
+
+    public unsafe bool LegacyEconfActive
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->Default.LegacyEconfActive == true;
+        }
+        set
+        {
+            Module1.xsi(m_CfgSecDomain, value ? 1 : 0);
+        }
+    }
+
+    public unsafe bool LegacyPCPartner
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->Default.LegacyPCPartner == true;
+        }
+        set
+        {
+            Module1.xsj(m_CfgSecDomain, value ? 1 : 0);
+        }
+    }
+
+    public unsafe bool LegacyProgramCode
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->Default.LegacyProgramCode == true;
+        }
+        set
+        {
+            Module1.xsk(m_CfgSecDomain, value ? 1 : 0);
+        }
+    }
+
+    public unsafe bool LegacyWhoIsActive
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->Default.LegacyWhoIsActive == true;
+        }
+        set
+        {
+            Module1.xsl(m_CfgSecDomain, value ? 1 : 0);
+        }
+    }
+
+    public unsafe string LegacyConfigPassword
+    {
+        get
+        {
+            return new string((char*)m_CfgSecDomain->Default.AdminConfigPassword);
+        }
+    }
+
+    public unsafe string LegacyVMProPassword
+    {
+        get
+        {
+            return new string((char*)m_CfgSecDomain->Default.AdminVMProPassword);
+        }
+    }
+
+    public unsafe string LegacyMonitorPassword
+    {
+        get
+        {
+            return new string((char*)m_CfgSecDomain->Default.AdminSysMonPassword);
+        }
+    }
+
+    public unsafe bool UseServiceUserCreds
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->UseServiceUserCreds == true;
+        }
+        set
+        {
+            Module1.xsw(m_CfgSecDomain, value ? 1 : 0);
+        }
+    }
+
+    public unsafe bool DirectoryReadActive
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->Default.DirectoryReadActive == true;
+        }
+        set
+        {
+            Module1.xsa(m_CfgSecDomain, value ? 1 : 0);
+        }
+    }
+
+    public unsafe bool DirectoryWriteActive
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->Default.DirectoryWriteActive == true;
+        }
+        set
+        {
+            Module1.xsb(m_CfgSecDomain, value ? 1 : 0);
+        }
+    }
+
+    public unsafe uint SessionIDLifetime
+    {
+        get
+        {
+            // The native field holds seconds and this property works in whole hours, so reads
+            // truncate: 5400 seconds reads back as 1. A write of 3600 hours or more overflows the
+            // uint product.
+            return (uint)((CfgSecDomain*)m_CfgSecDomain)->SessionIDLifetime / 3600u;
+        }
+        set
+        {
+            Module1.xsq(m_CfgSecDomain, value * 3600u);
+        }
+    }
+
+    public unsafe uint HttpChallengeExpiryTime
+    {
+        get
+        {
+            // Stored in milliseconds, exposed in seconds; 2500 ms reads back as 2, so a
+            // read-then-write round trip can lose the fraction.
+            return (uint)((CfgSecDomain*)m_CfgSecDomain)->HttpChallengeExpiryTime / 1000u;
+        }
+        set
+        {
+            Module1.xss(m_CfgSecDomain, value * 1000u);
+        }
+    }
+
+    public unsafe uint HttpAuthSessionTime
+    {
+        get
+        {
+            // Stored in seconds, exposed in minutes; 90 seconds reads back as 1.
+            return (uint)((CfgSecDomain*)m_CfgSecDomain)->HttpAuthSessionTime / 60u;
+        }
+        set
+        {
+            Module1.xst(m_CfgSecDomain, value * 60u);
+        }
+    }
+
+    public unsafe ManagedPrivateKeyType DomainPrivateKeyType
+    {
+        get
+        {
+            return (ManagedPrivateKeyType)((CfgSecDomain*)m_CfgSecDomain)->DomainPrivateKeyType;
+        }
+        set
+        {
+            ((CfgSecDomain*)m_CfgSecDomain)->DomainPrivateKeyType = (PrivateKeyType)value;
+        }
+    }
+
+    public unsafe ManagedPrivateKeyType DomainPrivateKeyType_Tel
+    {
+        get
+        {
+            return (ManagedPrivateKeyType)((CfgSecDomain*)m_CfgSecDomain)->DomainPrivateKeyType_Tel;
+        }
+        set
+        {
+            ((CfgSecDomain*)m_CfgSecDomain)->DomainPrivateKeyType_Tel = (PrivateKeyType)value;
+        }
+    }
+
+    public unsafe ushort DomainPrivateKeySize
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->DomainPrivateKeySize;
+        }
+        set
+        {
+            ((CfgSecDomain*)m_CfgSecDomain)->DomainPrivateKeySize = value;
+        }
+    }
+
+    public unsafe ushort DomainPrivateKeySize_Tel
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->DomainPrivateKeySize_Tel;
+        }
+        set
+        {
+            ((CfgSecDomain*)m_CfgSecDomain)->DomainPrivateKeySize_Tel= value;
+        }
+    }
+
+    public unsafe string DomainPrivateKey
+    {
+        get
+        {
+            // The key itself is never returned. When a key is present (non-zero size) a fixed
+            // resource string is returned in its place, and an empty string when none is stored.
+            if (((CfgSecDomain*)m_CfgSecDomain)->DomainPrivateKeySize != 0)
+            {
+                return new ResourceManager("CoreServices.CoreServicesResources", Assembly.GetExecutingAssembly()).GetString("PASSWORD_DODGE");
+            }
+
+            return "";
+        }
+        set
+        {
+            // A null value throws here before any native memory is allocated.
+            int length = value.Length;
+            // One extra byte is allocated beyond the string length; the length passed on excludes
+            // it.
+            byte* ptr = (byte*)Module1.@new((uint)(length + 1));
+            ManagedAssistant.CopyStringToByteArray(ptr, value, length);
+            // The key is applied with whatever key type is currently stored, so
+            // DomainPrivateKeyType must be set before this property for a new key type to take
+            // effect.
+            Module1.xrt(m_CfgSecDomain, ptr, (ushort)length, (PrivateKeyType)((CfgSecDomain*)m_CfgSecDomain)->DomainPrivateKeyType);
+            // The temporary buffer is released only after the native call returns; an exception
+            // from the copy or the call skips the release.
+            if (ptr != null)
+            {
+                Module1.delete(ptr);
+            }
+        }
+    }
+
+    public unsafe string DomainPrivateKey_Tel
+    {
+        get
+        {
+            // Same masking rule as DomainPrivateKey, keyed on the telephony key size.
+            if (((CfgSecDomain*)m_CfgSecDomain)->DomainPrivateKeySize_Tel != 0)
+            {
+                return new ResourceManager("CoreServices.CoreServicesResources", Assembly.GetExecutingAssembly()).GetString("PASSWORD_DODGE");
+            }
+
+            return "";
+        }
+        set
+        {
+            int length = value.Length;
+            byte* ptr = (byte*)Module1.@new((uint)(length + 1));
+            ManagedAssistant.CopyStringToByteArray(ptr, value, length);
+            // Uses the telephony key type, so DomainPrivateKeyType_Tel must be set first.
+            Module1.xrv(m_CfgSecDomain, ptr, (ushort)length, (PrivateKeyType)((CfgSecDomain*)m_CfgSecDomain)->DomainPrivateKeyType_Tel);
+            if (ptr != null)
+            {
+                Module1.delete(ptr);
+            }
+        }
+    }
+
+    public unsafe bool AllowHTTPS
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->AllowHTTPS == true;
+        }
+        set
+        {
+            Module1.xsr(m_CfgSecDomain, value ? 1 : 0);
+        }
+    }
+
+    public unsafe int MinimumProtocolVersion
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->MinimumProtocol;
+        }
+        set
+        {
+            // Values outside 0 to 255 wrap when cast to byte.
+            Module1.xsp(m_CfgSecDomain, (byte)value);
+        }
+    }
+
+    public unsafe bool Use_Tel_IdentityCertificate
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->Use_Tel_IdentityCertificate == true;
+        }
+        set
+        {
+            ((CfgSecDomain*)m_CfgSecDomain)->Use_Tel_IdentityCertificate = value;
+        }
+    }
+
+    public unsafe ManagedUseTelephoneIdentityCert Tel_IdentityCertificate_Usage
+    {
+        get
+        {
+            ManagedUseTelephoneIdentityCert managedUseTelephoneIdentityCert = new ManagedUseTelephoneIdentityCert();
+            managedUseTelephoneIdentityCert.SetValue((UseTelephoneIdentityCert)Module1.xtd(m_CfgSecDomain));
+            return managedUseTelephoneIdentityCert;
+        }
+        set
+        {
+            Module1.xtc(m_CfgSecDomain, Convert.ToByte(value.Value));
+        }
+    }
+
+    public unsafe bool DeleteCertificate()
+    {
+        return Module1.xrf(m_CfgSecDomain);
+    }
+
+    public unsafe bool DeleteCertificate_Tel()
+    {
+        return Module1.xrg(m_CfgSecDomain);
+    }
+
+    public unsafe bool AssignCertificate(ManagedCfgSecCertificateEntry cert)
+    {
+        CfgSecCertificateEntry* cfgSecCertificate = cert.CfgSecCertificate;
+        // The native call reports success as 1; any other value maps to false. Only this variant
+        // passes the trailing flag of 1.
+        bool result = Module1.xrs(m_CfgSecDomain, (X509CertificateEncoding)((CfgSecCertificateEntry*)cfgSecCertificate)->Type, ((CfgSecCertificateEntry*)cfgSecCertificate)->CertificateData, ((CfgSecCertificateEntry*)cfgSecCertificate)->CertificateDataLength, 1) == 1;
+        return result;
+    }
+
+    public unsafe bool AssignCertificate_Tel(ManagedCfgSecCertificateEntry cert)
+    {
+        CfgSecCertificateEntry* cfgSecCertificate = cert.CfgSecCertificate;
+        // Same as AssignCertificate but for the telephony identity, without the trailing flag.
+        bool result = Module1.xru(m_CfgSecDomain, (X509CertificateEncoding)((CfgSecCertificateEntry*)cfgSecCertificate)->Type, ((CfgSecCertificateEntry*)cfgSecCertificate)->CertificateData, ((CfgSecCertificateEntry*)cfgSecCertificate)->CertificateDataLength) == 1;
+        return result;
+    }
+
+    public unsafe ArrayList ServerCertificates
+    {
+        get
+        {
+            return GetCertificateCol(&((CfgSecDomain*)m_CfgSecDomain)->AvailableCertificates);
+        }
+    }
+
+    public unsafe ArrayList ServerCertificates_Tel
+    {
+        get
+        {
+            return GetCertificateCol(&((CfgSecDomain*)m_CfgSecDomain)->AvailableCertificates_Tel);
+        }
+    }
+
+    public unsafe ArrayList IPOfficeCertificateStore
+    {
+        get
+        {
+            return GetCertificateCol(&((CfgSecDomain*)m_CfgSecDomain)->IPOfficeCertificateStore);
+        }
+    }
+
+    public unsafe ManagedCertificateCheckLevel ClientCertificateChecks
+    {
+        get
+        {
+            return (ManagedCertificateCheckLevel)((CfgSecDomain*)m_CfgSecDomain)->ClientCertificateCheckLevel;
+        }
+        set
+        {
+            ((CfgSecDomain*)m_CfgSecDomain)->ClientCertificateCheckLevel = (CertificateCheckLevel)value;
+        }
+    }
+
+    public unsafe ManagedCertificateCheckLevel TelClientCertificateChecks
+    {
+        get
+        {
+            return (ManagedCertificateCheckLevel)((CfgSecDomain*)m_CfgSecDomain)->ClientCertificateCheckLevel_Tel;
+        }
+        set
+        {
+            ((CfgSecDomain*)m_CfgSecDomain)->ClientCertificateCheckLevel_Tel = (CertificateCheckLevel)value;
+        }
+    }
+
+    public unsafe uint HTTPNonSecPort
+    {
+        get
+        {
+            // Convert.ToUInt16 widens to the uint result; writes cast down to ushort, so values
+            // above 65535 wrap, e.g. 65616 is stored as 80.
+            return Convert.ToUInt16(((CfgSecDomain*)m_CfgSecDomain)->HTTPNonSecPort);
+        }
+        set
+        {
+            ((CfgSecDomain*)m_CfgSecDomain)->HTTPNonSecPort = (ushort)value;
+        }
+    }
+
+    public unsafe uint HTTPSecPort
+    {
+        get
+        {
+            return Convert.ToUInt16(((CfgSecDomain*)m_CfgSecDomain)->HTTPSecPort);
+        }
+        set
+        {
+            ((CfgSecDomain*)m_CfgSecDomain)->HTTPSecPort = (ushort)value;
+        }
+    }
+
+    public unsafe uint WSNonSecPort
+    {
+        get
+        {
+            return Convert.ToUInt16(((CfgSecDomain*)m_CfgSecDomain)->WSNonSecPort);
+        }
+        set
+        {
+            ((CfgSecDomain*)m_CfgSecDomain)->WSNonSecPort = (ushort)value;
+        }
+    }
+
+    public unsafe uint WSSecPort
+    {
+        get
+        {
+            return Convert.ToUInt16(((CfgSecDomain*)m_CfgSecDomain)->WSSecPort);
+        }
+        set
+        {
+            ((CfgSecDomain*)m_CfgSecDomain)->WSSecPort = (ushort)value;
+        }
+    }
+
+    public unsafe bool SCEP_Active
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->SCEP_Active == true;
+        }
+        set
+        {
+            ((CfgSecDomain*)m_CfgSecDomain)->SCEP_Active = value;
+        }
+    }
+
+    public unsafe ushort SCEP_Port
+    {
+        get
+        {
+            return Convert.ToUInt16(((CfgSecDomain*)m_CfgSecDomain)->SCEP_Port);
+        }
+        set
+        {
+            ((CfgSecDomain*)m_CfgSecDomain)->SCEP_Port = (ushort)value;
+        }
+    }
+
+    public unsafe uint SCEP_RefreshInterval
+    {
+        get
+        {
+            return (uint)((CfgSecDomain*)m_CfgSecDomain)->SCEP_RefreshInterval;
+        }
+        set
+        {
+            ((CfgSecDomain*)m_CfgSecDomain)->SCEP_RefreshInterval = (int)value;
+        }
+    }
+
+    public unsafe string SCEP_ServerAddress
+    {
+        get
+        {
+            return new string((char*)m_CfgSecDomain->SCEP_ServerAddress);
+        }
+    }
+
+    public unsafe string SCEP_URI
+    {
+        get
+        {
+            return new string((char*)m_CfgSecDomain->SCEP_URI);
+        }
+    }
+
+    public unsafe string SCEP_DomainCertName
+    {
+        get
+        {
+            return new string((char*)m_CfgSecDomain->SCEP_DomainCertName);
+        }
+    }
+
+    public unsafe string SCEP_Password
+    {
+        get
+        {
+            return new string((char*)m_CfgSecDomain->SCEP_Password);
+        }
+    }
+
+    public unsafe bool HTTPWebProxyEnabled
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->HTTPWebProxyEnabled == true;
+        }
+        set
+        {
+            ((CfgSecDomain*)m_CfgSecDomain)->HTTPWebProxyEnabled = value;
+        }
+    }
+
+    public unsafe bool HTTPWebProxyEnforceSecure
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->HTTPWebProxyEnforceSecure == true;
+        }
+        set
+        {
+            ((CfgSecDomain*)m_CfgSecDomain)->HTTPWebProxyEnforceSecure = value;
+        }
+    }
+
+    public unsafe bool OfferIdCertificateChain
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->OfferIdCertificateChain == true;
+        }
+        set
+        {
+            ((CfgSecDomain*)m_CfgSecDomain)->OfferIdCertificateChain = value;
+        }
+    }
+
+    public unsafe bool OfferIdCertificateChain_Tel
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->OfferIdCertificateChain_Tel == true;
+        }
+        set
+        {
+            ((CfgSecDomain*)m_CfgSecDomain)->OfferIdCertificateChain_Tel = value;
+        }
+    }
+
+    public unsafe ManagedCertificateStrength IC_Signature
+    {
+        get
+        {
+            return (ManagedCertificateStrength)((CfgSecDomain*)m_CfgSecDomain)->ICSignature;
+        }
+        set
+        {
+            ((CfgSecDomain*)m_CfgSecDomain)->ICSignature = (CertSigStrength)value;
+        }
+    }
+
+    public unsafe string SubjectAltNames
+    {
+        get
+        {
+            return new string((char*)m_CfgSecDomain->SubjectAltNames);
+        }
+    }
+
+    public unsafe uint CertificateExpiryWarningDays
+    {
+        get
+        {
+            // Stored in seconds, exposed in days; 86400 seconds per day, so 30 days is written as
+            // 2592000.
+            return (uint)((CfgSecDomain*)m_CfgSecDomain)->CertificateExpiryWarning / 86400u;
+        }
+        set
+        {
+            Module1.xsx(m_CfgSecDomain, value * 86400u);
+        }
+    }
+
+    public unsafe bool EASGEnabled
+    {
+        get
+        {
+            bool result = ((CfgSecDomain*)m_CfgSecDomain)->EnterpriseAccountIsEnabled != 0;
+            return result;
+        }
+        set
+        {
+            Module1.xsy(m_CfgSecDomain, value ? 1 : 0);
+        }
+    }
+
+    public unsafe long EASGTermsAccepted
+    {
+        get
+        {
+            // The native value is read as unsigned, so times past the signed 32-bit range read as
+            // positive; writes cast to uint and drop the upper bits of the long.
+            return (uint)((CfgSecDomain*)m_CfgSecDomain)->TimeTermAccepted;
+        }
+        set
+        {
+            Module1.xsz(m_CfgSecDomain, (uint)value);
+        }
+    }
+
+    public unsafe ushort EASGPort
+    {
+        get
+        {
+            return ((CfgSecDomain*)m_CfgSecDomain)->EnterpriseAccountPort;
+        }
+        set
+        {
+            Module1.xta(m_CfgSecDomain, value);
+        }
+    }
+
+    public unsafe int EASGInterfaces
+    {
+        get
+        {
+            // Only a stored count of exactly 1 reads as 1; every other stored value reads as 0.
+            return ((CfgSecDomain*)m_CfgSecDomain)->NumberOfEasgInterfaces == 1 ? 1 : 0;
+        }
+        set
+        {
+            // Any value other than 1 is written as uint.MaxValue rather than as the value given.
+            if (value == 1)
+            {
+                Module1.xtb(m_CfgSecDomain, 1u);
+            }
+            else
+            {
+                Module1.xtb(m_CfgSecDomain, uint.MaxValue);
+            }
+        }
+    }
+
+    public unsafe string EASGId
+    {
+        get
+        {
+            return new string((char*)m_CfgSecDomain->EasgId);
+        }
+    }
+
+    public unsafe string EASGAlgorithm
+    {
+        get
+        {
+            return new string((char*)m_CfgSecDomain->EasgAlgo);
+        }
+    }
+
+    public unsafe string ZangApiKey
+    {
+        get
+        {
+            return new string((char*)m_CfgSecDomain->ZangApiKey);
+        }
+    }
+
+    public unsafe string ZangApiSecret
+    {
+        get
+        {
+            return new string((char*)m_CfgSecDomain->ZangApiSecret);
+        }
+    }
+}
