@@ -11,6 +11,7 @@ using System.ServiceModel;
 
 using IPOConfigService.Service.Interface;
 using IPOConfigService.Service.FaultContracts;
+using FaultCode = IPOConfigService.Service.FaultContracts.FaultCode;
 using IPOConfigService.Utilities;
 
 using Galdevia.IPO.ConfigBaseServices;

@@ -17,6 +17,12 @@ namespace IPOConfigService.Service.FaultContracts
         [EnumMember]IPADDRESS_FORMAT = 2,
         [EnumMember]ADDRESS_UNREACHABLE = 3,
         [EnumMember]SECURE_SESSION_FAILED = 4,
-        [EnumMember]INVALID_PARAMETER = 5
+        [EnumMember]INVALID_PARAMETER = 5,
+        [EnumMember]GeneralFault = 6,
+        [EnumMember]IPFormatFault = 7,
+        [EnumMember]SettingNull = 8,
+        [EnumMember]UnitNotReachable = 9,
+        [EnumMember]FailedToConnect = 10,
+        [EnumMember]ConnectionFailedToBeEstablished = 11
     }
 }

@@ -1,0 +1,89 @@
+using System;
+using System.Configuration;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using System.Xml.Linq;
+using IPOConfigService.Service;
+using IPOConfigService.Service.FaultContracts;
+using FaultCode = IPOConfigService.Service.FaultContracts.FaultCode;
+using IPOConfigService.Service.Interface;
+using Stubs;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The configuration service as its clients reach it: IPOfficeService hosted over
+    /// BasicHttpBinding on loopback, talking to the phone-system unit stand-in on 127.0.0.1.
+    /// </summary>
+    public class ServiceTests : IDisposable
+    {
+        private readonly PhoneSystemUnit unit = new PhoneSystemUnit();
+        private readonly ServiceHost host = new ServiceHost(typeof(IPOfficeService));
+        private readonly ChannelFactory<IConfigurationService> factory;
+        private readonly IConfigurationService service;
+
+        public ServiceTests()
+        {
+            unit.DiscoveryPort = int.Parse(ConfigurationManager.AppSettings["DiscoveryPort"]);
+            unit.ManagementPort = FreePort();
+            unit.Start();
+            string address = "http://127.0.0.1:" + FreePort() + "/IPOConfigService";
+            host.AddServiceEndpoint(typeof(IConfigurationService), new BasicHttpBinding(), address);
+            host.Open();
+            factory = new ChannelFactory<IConfigurationService>(new BasicHttpBinding(), address);
+            service = factory.CreateChannel();
+        }
+
+        public void Dispose()
+        {
+            factory.Abort();
+            host.Close();
+            unit.Stop();
+        }
+
+        [Fact]
+        public void GetUnitDetailsReturnsTheUnitsDetails()
+        {
+            XElement details = XElement.Parse(service.GetUnitDetails("127.0.0.1"));
+
+            Assert.Equal(new[] { "UnitName=" + unit.Name, "IPAddress=127.0.0.1", "Type=" + unit.Type, "Version=" + unit.Version,
+                                 "MacAddress=" + unit.Mac, "Mode=" + unit.Mode },
+                         details.Elements().Select(e => e.Name + "=" + e.Value));
+        }
+
+        [Theory]
+        [InlineData("not an address", FaultCode.IPFormatFault)]
+        [InlineData(null, FaultCode.SettingNull)]
+        [InlineData("127.0.0.2", FaultCode.UnitNotReachable)]   // nothing answers there
+        public void GetUnitDetailsFaults(string address, FaultCode expected)
+        {
+            FaultException<ConnectivityFault> fault =
+                Assert.Throws<FaultException<ConnectivityFault>>(() => service.GetUnitDetails(address));
+            Assert.Equal(expected, fault.Detail.ProblemType);
+        }
+
+        [Theory]
+        [InlineData("127.0.0.1", true, "wrong", FaultCode.FailedToConnect)]                            // the unit refuses
+        [InlineData("127.0.0.1", false, "Administrator", FaultCode.ConnectionFailedToBeEstablished)]   // no management port there
+        [InlineData("127.0.0.2", true, "Administrator", FaultCode.UnitNotReachable)]
+        public void GetUnitConfigurationFaults(string address, bool unitsPort, string password, FaultCode expected)
+        {
+            int port = unitsPort ? unit.ManagementPort : FreePort();
+            FaultException<ConnectivityFault> fault = Assert.Throws<FaultException<ConnectivityFault>>(
+                () => service.GetUnitConfiguration(address, port, unit.Account, password));
+            Assert.Equal(expected, fault.Detail.ProblemType);
+        }
+
+        private static int FreePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+    }
+}
