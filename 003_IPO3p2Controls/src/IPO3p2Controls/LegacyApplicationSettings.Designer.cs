@@ -157,7 +157,7 @@ namespace IPO3p2Controls
             // m_chkVMProActive
             // 
             resources.ApplyResources(this.m_chkVMProActive, "m_chkVMProActive");
-            this.m_chkVMProActive.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.bindingSource1, "bVMPro", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.m_chkVMProActive.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bindingSource1, "bVMPro", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.m_chkVMProActive.Name = "m_chkVMProActive";
             this.m_chkVMProActive.UseVisualStyleBackColor = true;
             this.m_chkVMProActive.CheckedChanged += new System.EventHandler(this.m_chkVMProActive_CheckedChanged);
@@ -177,7 +177,7 @@ namespace IPO3p2Controls
             // m_chkTFTPDirRead
             // 
             resources.ApplyResources(this.m_chkTFTPDirRead, "m_chkTFTPDirRead");
-            this.m_chkTFTPDirRead.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.bindingSource1, "bTFTPDirRead", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.m_chkTFTPDirRead.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bindingSource1, "bTFTPDirRead", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.m_chkTFTPDirRead.Name = "m_chkTFTPDirRead";
             this.m_chkTFTPDirRead.UseVisualStyleBackColor = true;
             this.m_chkTFTPDirRead.CheckedChanged += new System.EventHandler(this.m_chkTFTPDirRead_CheckedChanged);
@@ -210,7 +210,7 @@ namespace IPO3p2Controls
             // chkEConf
             // 
             resources.ApplyResources(this.chkEConf, "chkEConf");
-            this.chkEConf.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.bindingSource1, "bEConf", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkEConf.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bindingSource1, "bEConf", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chkEConf.Name = "chkEConf";
             this.chkEConf.UseVisualStyleBackColor = true;
             this.chkEConf.CheckedChanged += new System.EventHandler(this.chkEConf_CheckedChanged);
@@ -218,7 +218,7 @@ namespace IPO3p2Controls
             // m_chkProgramCode
             // 
             resources.ApplyResources(this.m_chkProgramCode, "m_chkProgramCode");
-            this.m_chkProgramCode.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.bindingSource1, "bFirmwareUpdate", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.m_chkProgramCode.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bindingSource1, "bFirmwareUpdate", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.m_chkProgramCode.Name = "m_chkProgramCode";
             this.m_chkProgramCode.UseVisualStyleBackColor = true;
             this.m_chkProgramCode.CheckedChanged += new System.EventHandler(this.m_chkProgramCode_CheckedChanged);
@@ -234,7 +234,7 @@ namespace IPO3p2Controls
             // m_chkSysMonitor
             // 
             resources.ApplyResources(this.m_chkSysMonitor, "m_chkSysMonitor");
-            this.m_chkSysMonitor.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.bindingSource1, "bSysMon", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.m_chkSysMonitor.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bindingSource1, "bSysMon", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.m_chkSysMonitor.Name = "m_chkSysMonitor";
             this.m_chkSysMonitor.UseVisualStyleBackColor = true;
             this.m_chkSysMonitor.CheckedChanged += new System.EventHandler(this.m_chkSysMonitor_CheckedChanged);
