@@ -8,7 +8,7 @@ public partial class ManagedCfgADMMVoIP : ManagedCfgVoIP
 {
 	#region constructors
 
-	public unsafe ManagedCfgADMMVoIP(ManagedRecord parent, CfgVoIP* cfgVoIP) : base(parent, cfgVoIP) {}
+	public unsafe ManagedCfgADMMVoIP(ManagedRecord parent, CfgVoIP.CfgVoIP* cfgVoIP) : base(parent, cfgVoIP) {}
 
 
 	#endregion

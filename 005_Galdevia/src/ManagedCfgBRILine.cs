@@ -7,7 +7,7 @@ public class ManagedCfgBRILine : ManagedCfgLine
 	}
 
 
-	public override void ToXml(System.World.ManagedXMLWriter writer)
+	public override void ToXml(ManagedXMLWriter writer)
 	{
 		// The writer is bound to this line while the base writes its fields, and unbound
 		// afterwards.

@@ -1,10 +1,5 @@
 using System;
 using System.Text;
-using ESDAL.Classes;
-using ServiceModel.ServiceMap;
-using ESECPWS;
-using ESECPWS.Classes;
-using ESDAL;
 public partial class ManagedCfgPPP : ContainedValidatedRecord
 {
 	protected readonly ChapChallengeTimeoutErrIntValidator2v1 errInt21_ChapChallengeTimeout;

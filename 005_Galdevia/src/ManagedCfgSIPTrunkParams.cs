@@ -1,7 +1,5 @@
 using System;
 using System.Xml;
-using Talrovio.Common;
-using Talrovio.Common.Objects;
 
 public partial class ManagedCfgSIPTrunkParams: ICloneable
 {

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using System.Xml;
 
-using TransWrapLib;
 
 public class ManagedCfgSSSEntry : ManagedRecord
 {
@@ -26,7 +25,7 @@ public class ManagedCfgSSSEntry : ManagedRecord
         // being thrown.
         if (ptr1 != null)
         {
-          SSSEntry_1 = Module1.zhk(ptr1, null, null, (CfgSSSEntry.Special)0, (CfgSSSEntry.Plan)1);
+          SSSEntry_1 = Module1.zhk(ptr1, null, null, (Special)0, (CfgSSSEntry.Plan)1);
           flag1 = true;
         }
         else
@@ -93,7 +92,7 @@ public class ManagedCfgSSSEntry : ManagedRecord
         CfgSSSEntry *_SSSEntry = this._SSSEntry;
         // The new entry takes the short code, the number, Special and Plan from this one. The GUID
         // is not passed.
-        clone = Module1.zhk(ptr, (char *) ((byte *)_SSSEntry + 64), (char *) ((byte *)_SSSEntry + 132), (CfgSSSEntry.Special)(*((int *)_SSSEntry + (0xC8/4))), (CfgSSSEntry.Plan)(*((int *)_SSSEntry + (0xCC/4))));
+        clone = Module1.zhk(ptr, (char *) ((byte *)_SSSEntry + 64), (char *) ((byte *)_SSSEntry + 132), (Special)(*((int *)_SSSEntry + (0xC8/4))), (CfgSSSEntry.Plan)(*((int *)_SSSEntry + (0xCC/4))));
         flag = true;
       }
       else

@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using System.Resources;
-using AvailabiltyValidationVisability;
 using System.Collections;
 
 public class ManagedCfgSecDomain : CManagedSecurityRecord

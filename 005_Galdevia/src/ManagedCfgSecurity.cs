@@ -8,7 +8,7 @@ using System.Diagnostics;
 /// Managed wrapper over a native CfgSecuritySettings block. One instance owns a freshly allocated
 /// block; instances built from a parent share the parent's native data and system object.
 /// </summary>
-public unsafe class ManagedCfgSecurity : CManagedSecurityRecord, IManagedCfg
+public unsafe partial class ManagedCfgSecurity : CManagedSecurityRecord, IManagedCfg
 {
     private object m_WISystem;
 
@@ -114,20 +114,20 @@ public unsafe class ManagedCfgSecurity : CManagedSecurityRecord, IManagedCfg
         {
             case ManagedRecordType.mRecordSecurity:
                 return new ManagedCfgSecurity(this, (CfgSecuritySettings*)obj);
-            case ManagedRecordType.mRecordSecurityGlobal:
+            case ManagedRecordType.mRecordSecGlobal:
                 return new ManagedCfgSecGlobal(this, (CfgSecGlobal*)obj);
-            case ManagedRecordType.mRecordSecurityDomain:
+            case ManagedRecordType.mRecordSecDomain:
                 return new ManagedCfgSecDomain(this, (CfgSecDomain*)obj);
-            case ManagedRecordType.mRecordSecurityService:
+            case ManagedRecordType.mRecordSecService:
                 return new ManagedCfgSecService(this, (CfgSecService*)obj);
-            case ManagedRecordType.mRecordSecurityServiceUser:
+            case ManagedRecordType.mRecordSecServiceUser:
                 return new ManagedCfgSecServiceUser(this, (CfgSecServiceUser*)obj);
-            case ManagedRecordType.mRecordSecuritySARGroup:
+            case ManagedRecordType.mRecordSecSARGroup:
                 return new ManagedCfgSecSARGroup(this, (CfgSecSARGroup*)obj);
-            case ManagedRecordType.mRecordSecuritySARGroupGuid
+            case ManagedRecordType.mRecordSecSARGroupGuid
             :
                 break;
-            case ManagedRecordType.mRecordSecuritySARGroupEntry:
+            case ManagedRecordType.mRecordSecSARGroupEntry:
                 return new ManagedCfgSecSARGroupEntry(this, (CfgSecSARGroupEntry*)obj);
         }
         return null;

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using Galdevia.IPOffice.AvailabiltyValidationVisability;
-using Galdevia.IPOffice.HeadofficeAssistant;
 using System.Windows.Forms;
-using CfgLabel = Galdevia.IPOffice.ManagedIPOSystem.CfgLabel;
 using System.Diagnostics;
 using System.Resources;
 using System.Reflection;

@@ -378,9 +378,9 @@ public partial class ManagedCfgUserRights : ManagedRecord
             // The current phone-manager type is turned into its enum text as the fallback.
             // FromEnumString then parses the chosen text back into a PMType, which is stored as an
             // int.
-            var pmTypeInfo = new PMTypeInfo((CfgUser.PMType)_cfgUserRestrictions->Type);
+            var pmTypeInfo = new PMTypeInfo((PMType)_cfgUserRestrictions->Type);
             var pmTypeString = cfg.SelectXmlElementValue(pmTypeInfo.Type.ToString(), "PhoneManager/Type");
-            pmTypeInfo = new PMTypeInfo((CfgUser.PMType)_cfgUserRestrictions->Type);
+            pmTypeInfo = new PMTypeInfo((PMType)_cfgUserRestrictions->Type);
             var typeInfo = pmTypeInfo.FromEnumString(pmTypeString);
             _cfgUserRestrictions->Type = (int)typeInfo.Type;
             if (ReadConditionFromXml(cfg, phone_manager_type_conditions, "PhoneManager/Type").Native == UserRightConditionType.RCTemplate)

@@ -1,4 +1,3 @@
-using CoreServices.AvailabilityValidator;
 using System;
 using System.Collections;
 using System.Net;

@@ -1,4 +1,3 @@
-using FileWriter;
 using System;
 using System.Reflection;
 using System.Runtime.InteropServices;

@@ -1,4 +1,3 @@
-using ObnevoCS.CoreServices;
 using System;
 using System.Collections.Generic;
 using System.Xml;
@@ -44,7 +43,7 @@ public class ManagedDSSKey : ICloneable
         _system = system;
     }
 
-    public void ToXml(ObnevoCS.CoreServices.ManagedXMLWriter writer)
+    public void ToXml(ManagedXMLWriter writer)
     {
         writer.WriteStartElement("DSSKey");
         writer.WriteAttribute("Key", _keyNo.ToString());

@@ -108,7 +108,7 @@ using System.Windows.Forms;
             {
                 switch (_feature)
                 {
-                    case ShortCodeFeature.CancelAll:
+                    case ShortCodeFeature.CancelAllForwarding:
                     case ShortCodeFeature.ForwardUnconditionalOff:
                     case ShortCodeFeature.ForwardOnBusyOn:
                     case ShortCodeFeature.ForwardOnBusyOff:

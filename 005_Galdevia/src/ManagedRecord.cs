@@ -1212,7 +1212,17 @@ public abstract partial class CManagedRecordBase : ICloneable 	// Basically it i
 
         mRecordOperator = 253,
         mRecordBootp = 254,
-        mRecordUnknown = 255
+        mRecordUnknown = 255,
+
+        // Record types of later records
+        mRecordAuthorizationCode = 134,
+        mRecordLRQSettings = 135,
+        mRecordSIPCallDescriptor = 136,
+        mRecordSIPFieldDescriptor = 137,
+        mRecordConference = 138,
+        mRecordIPRouteV6 = 139,
+
+        mRecordSecSARGroupGuid = 89
 
 	}
 

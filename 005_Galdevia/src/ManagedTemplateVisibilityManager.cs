@@ -2,7 +2,6 @@ using System;
 using System.Reflection;
 using System.Collections;
 
-using Galdevia.VOIPS.ConfigLib.PooledRoutingClass;
 
 /// <summary>
 /// Visibility decided by template attributes on members; TEMPLATE_NONE shows everything.

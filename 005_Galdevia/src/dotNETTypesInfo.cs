@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using SystemManCTypesInfo;
 using CoreServices;
-using Galdevia.Validation;
 
 // ============================================================================
 //
@@ -196,14 +194,14 @@ public class ManagedCDROutput : CoreServices.GenericEnumClass<CDRROutputEnum>
  ** TBUA5SystemInventory Enumeration and Translation class
 */
 
-public class CDRRecordFormatTypeInfo : CoreServices.GenericEnumClass<Galdevia.TBUA5SystemInventory.CDRRecordFormatType>
+public class CDRRecordFormatTypeInfo : CoreServices.GenericEnumClass<CDRRecordFormatType>
 {
   /// <summary>
   /// The cast does no range check. An unnamed number passes through unchanged.
   /// </summary>
   public override object Translate(int value)
   {
-    return (Galdevia.TBUA5SystemInventory.CDRRecordFormatType)value;
+    return (CDRRecordFormatType)value;
   }
   /// <summary>
   /// Returns a new wrapper for the number.
@@ -221,14 +219,14 @@ public class CDRRecordFormatTypeInfo : CoreServices.GenericEnumClass<Galdevia.TB
  ** TBUA5SystemInventory Enumeration and Translation class
 */
 
-public class CDRRecordSubFormatTypeInfo : CoreServices.GenericEnumClass<Galdevia.TBUA5SystemInventory.CDRRecordSubFormatType>
+public class CDRRecordSubFormatTypeInfo : CoreServices.GenericEnumClass<CDRRecordSubFormatType>
 {
   /// <summary>
   /// The cast does no range check. An unnamed number passes through unchanged.
   /// </summary>
   public override object Translate(int value)
   {
-    return (Galdevia.TBUA5SystemInventory.CDRRecordSubFormatType)value;
+    return (CDRRecordSubFormatType)value;
   }
   /// <summary>
   /// Returns a new wrapper for the number.
@@ -248,14 +246,14 @@ public class CDRRecordSubFormatTypeInfo : CoreServices.GenericEnumClass<Galdevia
  ** Access mode type Enumeration and Translation class
 */
 
-public class AccessModeTypeInfo : CoreServices.GenericEnumClass<Galdevia.TBUA5SystemInventory.AccessModeType>
+public class AccessModeTypeInfo : CoreServices.GenericEnumClass<AccessModeType>
 {
   /// <summary>
   /// The cast does no range check.
   /// </summary>
   public override object Translate(int value)
   {
-    return (Galdevia.TBUA5SystemInventory.AccessModeType)value;
+    return (AccessModeType)value;
   }
   /// <summary>
   /// Returns a new wrapper for the number.
@@ -273,14 +271,14 @@ public class AccessModeTypeInfo : CoreServices.GenericEnumClass<Galdevia.TBUA5Sy
  ** BW mode type Enumeration and Translation class
 */
 
-public class BWModeTypeInfo : CoreServices.GenericEnumClass<Galdevia.TBUA5SystemInventory.BWModeType>
+public class BWModeTypeInfo : CoreServices.GenericEnumClass<BWModeType>
 {
   /// <summary>
   /// The cast does no range check.
   /// </summary>
   public override object Translate(int value)
   {
-    return (Galdevia.TBUA5SystemInventory.BWModeType)value;
+    return (BWModeType)value;
   }
   /// <summary>
   /// Returns a new wrapper for the number.
@@ -298,14 +296,14 @@ public class BWModeTypeInfo : CoreServices.GenericEnumClass<Galdevia.TBUA5System
  ** Quota type Enumeration and Translation class
 */
 
-public class QuotaTypeInfo : CoreServices.GenericEnumClass<Galdevia.TBUA5SystemInventory.QuotaType>
+public class QuotaTypeInfo : CoreServices.GenericEnumClass<QuotaType>
 {
   /// <summary>
   /// The cast does no range check.
   /// </summary>
   public override object Translate(int value)
   {
-    return (Galdevia.TBUA5SystemInventory.QuotaType)value;
+    return (QuotaType)value;
   }
   /// <summary>
   /// Returns a new wrapper for the number.
@@ -415,12 +413,12 @@ public class PPPSecurityModeInfo
  ** PPP CompressionMode Enumeration and Translation class
 */
 
-public class PPPCompressionModeTypeInfo : CoreServices.GenericEnumClass<Galdevia.TBUA5SystemInventory.PPPCompressionModeType>
+public class PPPCompressionModeTypeInfo : CoreServices.GenericEnumClass<PPPCompressionModeType>
 {
   public override object Translate(int value)
   {
     // The cast does no range check.
-    return (Galdevia.TBUA5SystemInventory.PPPCompressionModeType)value;
+    return (PPPCompressionModeType)value;
   }
   public override object Translate2(int value)
   {
@@ -808,12 +806,12 @@ public class PPPAuthInfo
  ** PPP Auth Type Enumeration and Translation class
 */
 
-public class PPPAuthTypeInfo : CoreServices.GenericEnumClass<Galdevia.TBUA5SystemInventory.PPPAuthType>
+public class PPPAuthTypeInfo : CoreServices.GenericEnumClass<PPPAuthType>
 {
   public override object Translate(int value)
   {
     // The cast does no range check.
-    return (Galdevia.TBUA5SystemInventory.PPPAuthType)value;
+    return (PPPAuthType)value;
   }
   public override object Translate2(int value)
   {
@@ -831,12 +829,12 @@ public class PPPAuthTypeInfo : CoreServices.GenericEnumClass<Galdevia.TBUA5Syste
  ** PPPCallback Mode Type Enumeration and Translation class
 */
 
-public class PPPCallbackModeTypeInfo : CoreServices.GenericEnumClass<Galdevia.TBUA5SystemInventory.PPPCallbackModeType>
+public class PPPCallbackModeTypeInfo : CoreServices.GenericEnumClass<PPPCallbackModeType>
 {
   public override object Translate(int value)
   {
     // The cast does no range check.
-    return (Galdevia.TBUA5SystemInventory.PPPCallbackModeType)value;
+    return (PPPCallbackModeType)value;
   }
 
   public override object Translate2(int value)
@@ -929,12 +927,12 @@ public class LoginMethodInfo
  ** Licence Status
 */
 
-public class LicenceStatusInfo : CoreServices.GenericEnumClass<Galdevia.TBUA5Licence.LicenceStatus>
+public class LicenceStatusInfo : CoreServices.GenericEnumClass<LicenceStatus>
 {
   public override object Translate(int value)
   {
     // The cast does no range check.
-    return (Galdevia.TBUA5Licence.LicenceStatus)value;
+    return (LicenceStatus)value;
   }
   public override object Translate2(int value)
   {
@@ -1087,12 +1085,12 @@ public class UnitClassTypeInfo : CoreServices.GenericEnumClass<UnitClassType>
  ** UnitStateTypeInfo Enumeration and Translation class
 */
 
-public class UnitStateTypeInfo : CoreServices.GenericEnumClass<Galdevia.HALCommon.UnitStateType>
+public class UnitStateTypeInfo : CoreServices.GenericEnumClass<UnitStateType>
 {
   public override object Translate(int value)
   {
     // The cast does no range check.
-    return (Galdevia.HALCommon.UnitStateType)value;
+    return (UnitStateType)value;
   }
 
   public override object Translate2(int value)
@@ -1109,12 +1107,12 @@ public class UnitStateTypeInfo : CoreServices.GenericEnumClass<Galdevia.HALCommo
  ** UnitOpModeType Enumeration and Translation class
 */
 
-public class UnitOpModeTypeInfo : CoreServices.GenericEnumClass<Galdevia.HALCommon.UnitOpModeType>
+public class UnitOpModeTypeInfo : CoreServices.GenericEnumClass<UnitOpModeType>
 {
   public override object Translate(int value)
   {
     // The cast does no range check.
-    return (Galdevia.HALCommon.UnitOpModeType)value;
+    return (UnitOpModeType)value;
   }
 
   public override object Translate2(int value)
@@ -1195,12 +1193,12 @@ public class AuditFormIDInfo : CoreServices.GenericEnumClass<ManagedAuditFormID>
  ** ExtnClassificationType Enumeration and Translation class
 */
 
-public class ExtnClassificationTypeInfo : CoreServices.GenericEnumClass<Galdevia.TBUA5Licence.ExtnClassificationType>
+public class ExtnClassificationTypeInfo : CoreServices.GenericEnumClass<ExtnClassificationType>
 {
   public override object Translate(int value) 
   {
     // The cast does no range check.
-    return (Galdevia.TBUA5Licence.ExtnClassificationType)value;
+    return (ExtnClassificationType)value;
   }
 
   public override object Translate2(int value) 
@@ -1217,12 +1215,12 @@ public class ExtnClassificationTypeInfo : CoreServices.GenericEnumClass<Galdevia
  ** ManagedAOCCurrencyId Enumeration and Translation class
 */
 
-public class ManagedAOCCurrencyId : CoreServices.GenericEnumClass<Galdevia.TBUA5SystemInventory.AOCCurrency>
+public class ManagedAOCCurrencyId : CoreServices.GenericEnumClass<AOCCurrency>
 {
   public override object Translate(int value) 
   {
     // The cast does no range check.
-    return (Galdevia.TBUA5SystemInventory.AOCCurrency)value;
+    return (AOCCurrency)value;
   }
 
   public override object Translate2(int value) 
@@ -1236,7 +1234,7 @@ public class ManagedAOCCurrencyId : CoreServices.GenericEnumClass<Galdevia.TBUA5
   /// A typed overload, not an override. The compiler chooses it when the argument is already an
   /// AOCCurrency, so no int conversion is needed at the call site.
   /// </summary>
-  public virtual object Translate2(Galdevia.TBUA5SystemInventory.AOCCurrency value) 
+  public virtual object Translate2(AOCCurrency value) 
   {
     ManagedAOCCurrencyId retType = new ManagedAOCCurrencyId();
     retType.SetValue(value);
@@ -1249,12 +1247,12 @@ public class ManagedAOCCurrencyId : CoreServices.GenericEnumClass<Galdevia.TBUA5
  ** ManagedARSToneSource Enumeration and Translation class
 */
 
-public class ManagedARSToneSource : CoreServices.GenericEnumClass<Galdevia.TBUA5SystemInventory.ToneSource>
+public class ManagedARSToneSource : CoreServices.GenericEnumClass<ToneSource>
 {
   public override object Translate(int value) 
   {
     // The cast does no range check.
-    return (Galdevia.TBUA5SystemInventory.ToneSource)value;
+    return (ToneSource)value;
   }
 
   public override object Translate2(int value) 
@@ -1267,7 +1265,7 @@ public class ManagedARSToneSource : CoreServices.GenericEnumClass<Galdevia.TBUA5
   /// <summary>
   /// A typed overload, chosen at compile time for a ToneSource argument.
   /// </summary>
-  public virtual object Translate2(Galdevia.TBUA5SystemInventory.ToneSource value) 
+  public virtual object Translate2(ToneSource value) 
   {
     ManagedARSToneSource retType = new ManagedARSToneSource();
     retType.SetValue(value);
@@ -1279,11 +1277,11 @@ public class ManagedARSToneSource : CoreServices.GenericEnumClass<Galdevia.TBUA5
 /*
  ** ManagedPostAnnTone Enumeration and Translation class
 */
-public class ManagedPostAnnTone : CoreServices.GenericEnumClass<Galdevia.TBUA5SystemInventory.PostAnnounceTone>
+public class ManagedPostAnnTone : CoreServices.GenericEnumClass<PostAnnounceTone>
 {
   public override object Translate(int value)
   {
-    return (Galdevia.TBUA5SystemInventory.PostAnnounceTone)value;
+    return (PostAnnounceTone)value;
   }
 
   public override object Translate2(int value)
@@ -1296,7 +1294,7 @@ public class ManagedPostAnnTone : CoreServices.GenericEnumClass<Galdevia.TBUA5Sy
   /// <summary>
   /// A typed overload, chosen at compile time for a PostAnnounceTone argument.
   /// </summary>
-  public virtual object Translate2(Galdevia.TBUA5SystemInventory.PostAnnounceTone value)
+  public virtual object Translate2(PostAnnounceTone value)
   {
     ManagedPostAnnTone retType = new ManagedPostAnnTone();
     retType.SetValue(value);
@@ -1309,11 +1307,11 @@ public class ManagedPostAnnTone : CoreServices.GenericEnumClass<Galdevia.TBUA5Sy
  ** ManagedAdminSource Enumeration and Translation class
 */
 
-public class ManagedAdminSource : CoreServices.GenericEnumClass<Galdevia.TBUA5SystemInventory.AdministrationSrc> 
+public class ManagedAdminSource : CoreServices.GenericEnumClass<AdministrationSrc> 
 {
   public override object Translate(int value) 
   {
-    return (Galdevia.TBUA5SystemInventory.AdministrationSrc)value;
+    return (AdministrationSrc)value;
   }
 
   public override object Translate2(int value) 
@@ -1326,7 +1324,7 @@ public class ManagedAdminSource : CoreServices.GenericEnumClass<Galdevia.TBUA5Sy
   /// <summary>
   /// A typed overload, chosen at compile time for an AdministrationSrc argument.
   /// </summary>
-  public virtual object Translate2(Galdevia.TBUA5SystemInventory.AdministrationSrc value) 
+  public virtual object Translate2(AdministrationSrc value) 
   {
     ManagedAdminSource retType = new ManagedAdminSource();
     retType.SetValue(value);
@@ -1339,11 +1337,11 @@ public class ManagedAdminSource : CoreServices.GenericEnumClass<Galdevia.TBUA5Sy
  ** ManagedLicenceId Enumeration and Translation class
 */
 
-public class ManagedLicenceId : CoreServices.GenericEnumClass<Galdevia.TBUA5Licence.LicenceID>
+public class ManagedLicenceId : CoreServices.GenericEnumClass<LicenceID>
 {
   public override object Translate(int value) 
   {
-    return (Galdevia.TBUA5Licence.LicenceID)value;
+    return (LicenceID)value;
   }
 
   public override object Translate2(int value) 
@@ -1356,7 +1354,7 @@ public class ManagedLicenceId : CoreServices.GenericEnumClass<Galdevia.TBUA5Lice
   /// <summary>
   /// A typed overload, chosen at compile time for a LicenceID argument.
   /// </summary>
-  public virtual object Translate2(Galdevia.TBUA5Licence.LicenceID value) 
+  public virtual object Translate2(LicenceID value) 
   {
     ManagedLicenceId retType = new ManagedLicenceId();
     retType.SetValue(value);
@@ -1368,11 +1366,11 @@ public class ManagedLicenceId : CoreServices.GenericEnumClass<Galdevia.TBUA5Lice
  ** ManagedPLDSLicenceId Enumeration and Translation class
 */
 
-public class ManagedPLDSLicenceId : CoreServices.GenericEnumClass<Galdevia.TBUA5Licence.PLDSLicenceID>
+public class ManagedPLDSLicenceId : CoreServices.GenericEnumClass<PLDSLicenceID>
 {
   public override object Translate(int value) 
   {
-    return (Galdevia.TBUA5Licence.PLDSLicenceID)value;
+    return (PLDSLicenceID)value;
   }
 
   public override object Translate2(int value) 
@@ -1385,7 +1383,7 @@ public class ManagedPLDSLicenceId : CoreServices.GenericEnumClass<Galdevia.TBUA5
   /// <summary>
   /// A typed overload, chosen at compile time for a PLDSLicenceID argument.
   /// </summary>
-  public virtual object Translate2(Galdevia.TBUA5Licence.PLDSLicenceID value) 
+  public virtual object Translate2(PLDSLicenceID value) 
   {
     ManagedPLDSLicenceId retType = new ManagedPLDSLicenceId();
     retType.SetValue(value);
@@ -1398,11 +1396,11 @@ public class ManagedPLDSLicenceId : CoreServices.GenericEnumClass<Galdevia.TBUA5
  ** ManagedFirewallType Enumeration and Translation class
 */
 
-public class ManagedFirewallType : CoreServices.GenericEnumClass<Galdevia.TBUA5SystemInventory.FirewallType>
+public class ManagedFirewallType : CoreServices.GenericEnumClass<FirewallType>
 {
   public override object Translate(int value) 
   {
-    return (Galdevia.TBUA5SystemInventory.FirewallType)value;
+    return (FirewallType)value;
   }
 
   public override object Translate2(int value) 
@@ -1415,7 +1413,7 @@ public class ManagedFirewallType : CoreServices.GenericEnumClass<Galdevia.TBUA5S
   /// <summary>
   /// A typed overload, chosen at compile time for a FirewallType argument.
   /// </summary>
-  public virtual object Translate2(Galdevia.TBUA5SystemInventory.FirewallType value) 
+  public virtual object Translate2(FirewallType value) 
   {
     ManagedFirewallType retType = new ManagedFirewallType();
     retType.SetValue(value);
@@ -1428,11 +1426,11 @@ public class ManagedFirewallType : CoreServices.GenericEnumClass<Galdevia.TBUA5S
  ** ManagedSIPTopologySource Enumeration and Translation class
 */
 
-public class ManagedSIPTopologySource : CoreServices.GenericEnumClass<Galdevia.TBUA5SystemInventory.SIPTopologySource>
+public class ManagedSIPTopologySource : CoreServices.GenericEnumClass<SIPTopologySource>
 {
   public override object Translate(int value) 
   {
-    return (Galdevia.TBUA5SystemInventory.SIPTopologySource)value;
+    return (SIPTopologySource)value;
   }
 
   public override object Translate2(int value) 
@@ -1445,7 +1443,7 @@ public class ManagedSIPTopologySource : CoreServices.GenericEnumClass<Galdevia.T
   /// <summary>
   /// A typed overload, chosen at compile time for a SIPTopologySource argument.
   /// </summary>
-  public virtual object Translate2(Galdevia.TBUA5SystemInventory.SIPTopologySource value) 
+  public virtual object Translate2(SIPTopologySource value) 
   {
     ManagedSIPTopologySource retType = new ManagedSIPTopologySource();
     retType.SetValue(value);
@@ -1458,11 +1456,11 @@ public class ManagedSIPTopologySource : CoreServices.GenericEnumClass<Galdevia.T
  ** ManagedSIPProtocol Enumeration and Translation class
 */
 
-public class ManagedSIPProtocol : CoreServices.GenericEnumClass<Galdevia.TBUA5SystemInventory.SIPProtocol>
+public class ManagedSIPProtocol : CoreServices.GenericEnumClass<SIPProtocol>
 {
   public override object Translate(int value) 
   {
-    return (Galdevia.TBUA5SystemInventory.SIPProtocol)value;
+    return (SIPProtocol)value;
   }
 
   public override object Translate2(int value) 
@@ -1475,7 +1473,7 @@ public class ManagedSIPProtocol : CoreServices.GenericEnumClass<Galdevia.TBUA5Sy
   /// <summary>
   /// A typed overload, chosen at compile time for a SIPProtocol argument.
   /// </summary>
-  public virtual object Translate2(Galdevia.TBUA5SystemInventory.SIPProtocol value) 
+  public virtual object Translate2(SIPProtocol value) 
   {
     ManagedSIPProtocol retType = new ManagedSIPProtocol();
     retType.SetValue(value);
@@ -1488,11 +1486,11 @@ public class ManagedSIPProtocol : CoreServices.GenericEnumClass<Galdevia.TBUA5Sy
  ** ManagedSIPCallerIDMethod Enumeration and Translation class
 */
 
-public class ManagedSIPCallerIDMethod : CoreServices.GenericEnumClass<Galdevia.TBUA5SystemInventory.SIPCallerIDMethod>
+public class ManagedSIPCallerIDMethod : CoreServices.GenericEnumClass<SIPCallerIDMethod>
 {
   public override object Translate(int value)
   {
-    return (Galdevia.TBUA5SystemInventory.SIPCallerIDMethod)value;
+    return (SIPCallerIDMethod)value;
   }
 
   public override object Translate2(int value) 
@@ -1505,7 +1503,7 @@ public class ManagedSIPCallerIDMethod : CoreServices.GenericEnumClass<Galdevia.T
   /// <summary>
   /// A typed overload, chosen at compile time for a SIPCallerIDMethod argument.
   /// </summary>
-  public virtual object Translate2(Galdevia.TBUA5SystemInventory.SIPCallerIDMethod value) 
+  public virtual object Translate2(SIPCallerIDMethod value) 
   {
     ManagedSIPCallerIDMethod retType = new ManagedSIPCallerIDMethod();
     retType.SetValue(value);
@@ -1518,11 +1516,11 @@ public class ManagedSIPCallerIDMethod : CoreServices.GenericEnumClass<Galdevia.T
  ** ManagedAssociationMethod Enumeration and Translation class
 */
 
-public class ManagedAssociationMethod : CoreServices.GenericEnumClass<Galdevia.TBUA5SystemInventory.AssociationMethodId>
+public class ManagedAssociationMethod : CoreServices.GenericEnumClass<AssociationMethodId>
 {
   public override object Translate(int value) 
   {
-    return (Galdevia.TBUA5SystemInventory.AssociationMethodId)value;
+    return (AssociationMethodId)value;
   }
 
   public override object Translate2(int value) 
@@ -1535,7 +1533,7 @@ public class ManagedAssociationMethod : CoreServices.GenericEnumClass<Galdevia.T
   /// <summary>
   /// A typed overload, chosen at compile time for an AssociationMethodId argument.
   /// </summary>
-  public virtual object Translate2(Galdevia.TBUA5SystemInventory.AssociationMethodId value) 
+  public virtual object Translate2(AssociationMethodId value) 
   {
     ManagedAssociationMethod retType = new ManagedAssociationMethod();
     retType.SetValue(value);
@@ -1548,11 +1546,11 @@ public class ManagedAssociationMethod : CoreServices.GenericEnumClass<Galdevia.T
  ** ManagedLineNamePriority Enumeration and Translation class
 */
 
-public class ManagedLineNamePriority : CoreServices.GenericEnumClass<Galdevia.TBUA5SystemInventory.LineNamePriorityId>
+public class ManagedLineNamePriority : CoreServices.GenericEnumClass<LineNamePriorityId>
 {
   public override object Translate(int value) 
   {
-    return (Galdevia.TBUA5SystemInventory.LineNamePriorityId)value;
+    return (LineNamePriorityId)value;
   }
 
   public override object Translate2(int value) 
@@ -1565,7 +1563,7 @@ public class ManagedLineNamePriority : CoreServices.GenericEnumClass<Galdevia.TB
   /// <summary>
   /// A typed overload, chosen at compile time for a LineNamePriorityId argument.
   /// </summary>
-  public virtual object Translate2(Galdevia.TBUA5SystemInventory.LineNamePriorityId value) 
+  public virtual object Translate2(LineNamePriorityId value) 
   {
     ManagedLineNamePriority retType = new ManagedLineNamePriority();
     retType.SetValue(value);

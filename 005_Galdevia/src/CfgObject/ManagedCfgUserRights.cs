@@ -1,5 +1,3 @@
-namespace CfgObject
-{
     public partial class ManagedCfgUserRights : ManagedRecord
     {
         #region Properties
@@ -780,4 +778,3 @@ namespace CfgObject
 
         #endregion
     }
-}

@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using ManagedTypedefs;
 
 namespace CfgVoIP
 {
@@ -25,7 +24,7 @@ namespace CfgVoIP
             tmp.SetValue(value);
             return tmp;
         }
-        public virtual object Translate2(CfgVoIP.VoiceComp value)
+        public virtual object Translate2(VoiceComp value)
         {
             ManagedVoiceCompId tmp = new ManagedVoiceCompId();
             tmp.SetValue((int)value);
@@ -38,7 +37,7 @@ namespace CfgVoIP
     // ---------------------------------------------------------------------
     public class ManagedFaxMethodId : GenericEnumClass<FaxMethod>
     {
-        public ManagedFaxMethodId(CfgVoIP.FaxMethod value)
+        public ManagedFaxMethodId(FaxMethod value)
         {
             this.SetValue((int)value);
         }
@@ -62,9 +61,9 @@ namespace CfgVoIP
         /// </summary>
         public override object Translate2(int value)
         {
-            return (new ManagedFaxMethodId((CfgVoIP.FaxMethod)value));
+            return (new ManagedFaxMethodId((FaxMethod)value));
         }
-        public virtual object Translate2(CfgVoIP.FaxMethod value)
+        public virtual object Translate2(FaxMethod value)
         {
             return (new ManagedFaxMethodId(value));
         }

@@ -1,5 +1,4 @@
 using System;
-using galdevia.Csp.Configuration;
 using System.Runtime.InteropServices;
 
 

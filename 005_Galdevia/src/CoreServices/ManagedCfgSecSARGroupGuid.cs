@@ -1,4 +1,3 @@
-using galdevia.Csp.Configuration;
 
 namespace CoreServices
 {

@@ -5,8 +5,6 @@ using System.Collections;
 using System.Reflection;
 using System.Resources;
 
-using galdevia.Csp.Configuration;
-using galdevia.CS.Common;
 
 namespace CoreServices
 {

@@ -9,9 +9,6 @@ namespace IPOfficeAPI2
     using System.Collections;
     using System.Net;
     using System.Runtime.InteropServices;
-      using Galdevia.IPOCM.Avaloncore.EditMngt.EMWrapper;
-      using Galdevia.IPOCM.Avaloncore.EditMngt.EMManagedWrapper ;
-      using Galdevia.IPOCM.Avaloncore.ConfigTypeInfo;
       using System.Xml;
       using System.Text.RegularExpressions ; 
 
@@ -42,7 +39,7 @@ namespace IPOfficeAPI2
             try {
             // The VoIP block sits at a fixed offset inside the unmanaged line record, and the
             // VoipFields setter writes to the same offset, so both must change together.
-            _VoipFields = new ManagedCfgVoIP( this, ( CfgVoIP* )( (long)AVoIPLine + 0x1a0 ) ) ;
+            _VoipFields = new ManagedCfgVoIP( this, ( CfgVoIP.CfgVoIP* )( (long)AVoIPLine + 0x1a0 ) ) ;
             
             created = true;
             } finally {
@@ -562,7 +559,7 @@ namespace IPOfficeAPI2
         get { return _VoipFields; }
             set 
             { 
-                *( CfgVoIP* )( (long)_cfgLine + 0x1a0 ) = *value.VoipSettings ; 
+                *( CfgVoIP.CfgVoIP* )( (long)_cfgLine + 0x1a0 ) = *value.VoipSettings ; 
             }
         }
 

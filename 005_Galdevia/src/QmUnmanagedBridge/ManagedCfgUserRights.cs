@@ -1,5 +1,3 @@
-namespace QmUnmanagedBridge
-{
 	using System;
 
 	public unsafe partial class ManagedCfgUserRights : ManagedRecord
@@ -505,4 +503,3 @@ namespace QmUnmanagedBridge
 			}
 		}
 	}
-}

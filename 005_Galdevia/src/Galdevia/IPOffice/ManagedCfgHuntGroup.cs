@@ -298,7 +298,7 @@ namespace Galdevia.IPOffice
                                             // PIN rules apply only to VoicemailCode, not on an
                                             // application server, on 9.1 or later, and not for
                                             // XMPP groups.
-                                            if (propertyName == "VoicemailCode" &&!_systemdata.IsApplicationServer && _systemdata.Version9p1AndHigher && Profile.Native != Galdevia.IPOffice.HuntGroupProfile.XMPPGroup)
+                                            if (propertyName == "VoicemailCode" &&!_systemdata.IsApplicationServer && _systemdata.Version9p1AndHigher && Profile.Native != HuntGroupProfile.XMPPGroup)
                                             {
                                                 if (_systemdata.Voice.VoicemailModeProLite ||
                                                     _systemdata.Voice.VoicemailModeIntegral ||
@@ -358,7 +358,7 @@ namespace Galdevia.IPOffice
                                                                 failures = failures.TrimEnd(new char[] { });
                                                                 failures = failures.TrimEnd(new char[] { ',' });
                                                                 string msg = string.Format(ValidationException.ErrorMessage("VM_PIN_Security_Req_Message"), failures);
-                                                                LogValidationMessage(results, propertyName, Galdevia.IPOffice.ValidationErrorType.Error, msg);
+                                                                LogValidationMessage(results, propertyName, ValidationErrorType.Error, msg);
                                                             }
                                                         }
                                                     }

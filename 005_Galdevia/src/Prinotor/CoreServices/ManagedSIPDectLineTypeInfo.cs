@@ -3,7 +3,7 @@
 namespace Prinotor.CoreServices
 {
     /* This class can be used to manage and translate between Sip Line Types */
-    public class ManagedSIPDectLineTypeInfo : GenericEnumClass<BTSBCtxt2.SIPDectLineTypeInfo>
+    public class ManagedSIPDectLineTypeInfo : GenericEnumClass<SIPDectLineTypeInfo>
     {
         /// <summary>
         /// Casts the raw native integer to the enum without a range check, so an undefined number
@@ -11,7 +11,7 @@ namespace Prinotor.CoreServices
         /// </summary>
         override public object Translate(int value)
         {
-            return (BTSBCtxt2.SIPDectLineTypeInfo)(value);
+            return (SIPDectLineTypeInfo)(value);
         }
         /// <summary>
         /// Returns a new wrapper holding the value, so the caller's instance is never changed.
@@ -22,7 +22,7 @@ namespace Prinotor.CoreServices
             aGenericEnumClass.SetValue(value);
             return (object)aGenericEnumClass;
         }
-        public virtual object Translate2(BTSBCtxt2.SIPDectLineTypeInfo value)
+        public virtual object Translate2(SIPDectLineTypeInfo value)
         {
             ManagedSIPDectLineTypeInfo aGenericEnumClass = new ManagedSIPDectLineTypeInfo();
             aGenericEnumClass.SetValue((object)value);

@@ -8,8 +8,6 @@ using System.Diagnostics.Contracts;
 using System.Xml.Serialization;
 
 
-namespace Galdevia.Common.Managed
-{
     #region class ManagedCfgUserRights
     /// <summary>
     /// Configure User's right to perform certain operations
@@ -788,4 +786,3 @@ namespace Galdevia.Common.Managed
 		}
 	}
 	#endregion
-}

@@ -1,7 +1,5 @@
 using System;
-using Galdevia.OutboundSolution.ManagedAssistant.UserTemplates;
 
-namespace Galdevia.OutboundSolution.ManagedAssistant {
 	public partial class ManagedCfgUserRights : ManagedRecord
 	{
         /// <summary>
@@ -445,4 +443,3 @@ namespace Galdevia.OutboundSolution.ManagedAssistant {
             return names;
         }
     }
-}

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Xml;
 using System.Windows.Forms;
 
-using com.welralin.utilities;
 
 using Microsoft.Win32;
 

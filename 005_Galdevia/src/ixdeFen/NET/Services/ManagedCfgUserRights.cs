@@ -2,8 +2,6 @@ using System;
 using System.Runtime.InteropServices.ComTypes;
 
 
-namespace ixdeFen.NET.Services
-{
     public unsafe partial class ManagedCfgUserRights : ManagedRecord
     {
         public ManagedUserRightConditionId phone_manager_configure_do_not_disturb_conditions
@@ -431,4 +429,3 @@ namespace ixdeFen.NET.Services
 
 
 	}
-}

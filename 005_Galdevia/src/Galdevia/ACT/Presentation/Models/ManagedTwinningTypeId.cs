@@ -1,4 +1,3 @@
-using Galdevia.ACT.PersistenceManager.Records;
 
 namespace Galdevia.ACT.Presentation.Models {
 /// <summary>

@@ -1,8 +1,5 @@
 using System;
-using Galdevia.CoreServices.Configuration.Common.Managed.Enums;
 
-namespace Galdevia.CoreServices.Configuration.Managed
-{
 	public partial class ManagedCfgUserRights : ManagedRecord {
         /// <summary>
         /// Serialises one user-right record as a single UserRight element. Most settings carry a
@@ -127,7 +124,7 @@ namespace Galdevia.CoreServices.Configuration.Managed
 
             // The raw type value is wrapped in PMTypeInfo and then cast to PMType for its name. An
             // undefined value prints as its number rather than a name.
-            PMTypeInfo phone_manager_type2 = new PMTypeInfo((CfgUser.PMType)_cfgUserRestrictions->IBPhoneManagerType);
+            PMTypeInfo phone_manager_type2 = new PMTypeInfo((PMType)_cfgUserRestrictions->IBPhoneManagerType);
             writer.WriteElementAndAttribute("phone_manager_type", "Type", ((PMType)phone_manager_type2.Type).ToString(), "Condition", ((UserRightConditionType)phone_manager_type_conditions.Native).ToString());
 
 			writer.WriteStartElement("ConfigurationOptions");
@@ -260,4 +257,3 @@ namespace Galdevia.CoreServices.Configuration.Managed
             writer.SetObject(null);
 		}
 	}
-}

@@ -3,7 +3,6 @@ namespace Ixrilia.Nimbus.Assemblies.CoreServices;
 using System;
 using System.Collections;
 using System.Runtime.InteropServices;
-using Ixrilia.Nimbus.Assemblies.CoreServices.Enums;
 
 /// <summary>
 /// Exposes one E1 R2 channel's config record. As with the T1 channel, _channel points into the

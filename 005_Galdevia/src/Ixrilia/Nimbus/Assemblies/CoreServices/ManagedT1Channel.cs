@@ -2,7 +2,6 @@ namespace Ixrilia.Nimbus.Assemblies.CoreServices;
 
 using System;
 using System.Runtime.InteropServices;
-using Ixrilia.Nimbus.Assemblies.CoreServices.Enums;
 
 /// <summary>
 /// Exposes one T1 channel's config record through properties. _channel points into the record that

@@ -1,0 +1,12 @@
+namespace CoreServices
+{
+	/// <summary>
+	/// Busy-tone detection mode, numbered as mBusyToneDetectionType so the two cast into each other.
+	/// </summary>
+	public enum BusyToneDetectionType
+	{
+		SYSTEM_FREQ,
+		SINGLE_FREQ,
+		DUAL_FREQ
+	}
+}
