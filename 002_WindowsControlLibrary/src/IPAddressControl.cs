@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using System.Net;
 using System.Diagnostics;
+using CoreServices.Validation;
+using OfficeServ.Services.CoreServicesInterface;
 
 namespace WindowsControlLibrary
 {

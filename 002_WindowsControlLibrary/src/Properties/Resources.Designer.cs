@@ -56,15 +56,6 @@ namespace WindowsControlLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {0} is not a valid entry. Please specify a value between {1} and {2}..
-        /// </summary>
-        internal static string INVALID_OCTET_RANGE {
-            get {
-                return ResourceManager.GetString("INVALID_OCTET_RANGE", resourceCulture);
-            }
-        }
-        
-        /// <summary>
         ///   Looks up a localized string similar to None.
         /// </summary>
         internal static string SELECT_NONE {

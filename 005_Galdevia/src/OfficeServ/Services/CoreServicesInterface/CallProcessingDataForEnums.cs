@@ -275,6 +275,7 @@ public enum ValidationErrorType: int
 	Error = 0,
 	Warning = 1,
 	Information = 2,
-	Critical = 3
+	Critical = 3,
+	InvalidOctetRangeError = 4
 };
 }
