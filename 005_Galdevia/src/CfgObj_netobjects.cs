@@ -6,7 +6,7 @@ using System.Xml;
 [RecordType(RecordType.E911System)]
 public partial class ManagedCfgE911System : ManagedRecord
 {
-	private readonly AdjuntTrunksValidator2v1 null_AdjuntTrunks;
+	private readonly AdjuntTrunksValidator2v1 null_AdjuntTrunks = new AdjuntTrunksValidator2v1();
 
 	private unsafe CfgE911System* _cfgE911System;
 

@@ -34,4 +34,11 @@ public class ContainedValidatedRecord : ValidatedRecord
 	{
 		_parent = parent;
 	}
+
+	/// <summary>
+	/// A record whose parent is not known when it is made.
+	/// </summary>
+	public ContainedValidatedRecord() : base()
+	{
+	}
 }

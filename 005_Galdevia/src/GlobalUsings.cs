@@ -6,3 +6,6 @@ global using Galdevia.ACM.PClient;
 global using Galdevia.OneXPortal.CoreServices;
 global using OfficeServ.Services.CoreServicesInterface;
 global using TemplateType = ManagedRecord.TemplateType;
+global using IPOfficeAPI2;
+global using com.welralin.radplan;
+global using Ixrilia.Nimbus.Assemblies.CoreServices;

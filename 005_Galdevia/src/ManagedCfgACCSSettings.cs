@@ -85,10 +85,10 @@ unsafe public class ManagedCfgACCSSettings:ContainedValidatedRecord
 		string s = String.Empty;
 
 		string url = new string(_accs->_data._szCCMAUrl);
-		s += url + listItemDelimiter;
+		s += url + ManagedRecord.listItemDelimiter;
 
 		string username = new string(_accs->_data._szCCMAUsername);
-		s += username + listItemDelimiter;
+		s += username + ManagedRecord.listItemDelimiter;
 
 		string password = new string(_accs->_data._szCCMAPassword);
 		// Password is scrambled in the list form, with the CSV variant rather than the XML one.

@@ -216,6 +216,10 @@ public partial class ManagedCfgAuthorizationCode : ManagedRecord
                 return ToString();
             }
         }
+        set
+        {
+            ManagedAssistant.CopyManagedString(_auth->autoRecVMb, MailBoxKey(value), 34);
+        }
     }
     /// <summary>
     /// Same resolution as AutoRecMailBox, applied to the manual-recording mailbox.
@@ -251,6 +255,10 @@ public partial class ManagedCfgAuthorizationCode : ManagedRecord
             {
                 return ToString();
             }
+        }
+        set
+        {
+            ManagedAssistant.CopyManagedString(_auth->manualRecVMb, MailBoxKey(value), 34);
         }
     }
     public unsafe CfgAuthorizationCode* ConfigObject
@@ -433,10 +441,10 @@ public partial class ManagedCfgAuthorizationCode : ManagedRecord
             ManualRecMailBox = manualMailBox;
         }
     }
-    private readonly ManagedCfgAuthorizationCode.AuthorizationCodeErrStrValidator3v2 errStr32_AuthorizationCode;
-    private readonly ManagedCfgAuthorizationCode.AuthorizationCodeValidator3v2 null_AuthorizationCode;
-    private readonly ManagedCfgAuthorizationCode.user_restrictions_groupValidator3v2 null_user_restrictions_group;
-    private readonly ManagedCfgAuthorizationCode.user_nameValidator3v2 null_user_name;
+    private readonly ManagedCfgAuthorizationCode.AuthorizationCodeErrStrValidator3v2 errStr32_AuthorizationCode = new ManagedCfgAuthorizationCode.AuthorizationCodeErrStrValidator3v2();
+    private readonly ManagedCfgAuthorizationCode.AuthorizationCodeValidator3v2 null_AuthorizationCode = new ManagedCfgAuthorizationCode.AuthorizationCodeValidator3v2();
+    private readonly ManagedCfgAuthorizationCode.user_restrictions_groupValidator3v2 null_user_restrictions_group = new ManagedCfgAuthorizationCode.user_restrictions_groupValidator3v2();
+    private readonly ManagedCfgAuthorizationCode.user_nameValidator3v2 null_user_name = new ManagedCfgAuthorizationCode.user_nameValidator3v2();
     public string[,] _displayNames;
     protected unsafe CfgAuthorizationCode* _auth;
 }

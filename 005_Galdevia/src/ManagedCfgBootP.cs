@@ -1,5 +1,4 @@
 using System;
-using System.World;
 using System.Collections;
 using System.Xml;
 
@@ -70,7 +69,7 @@ public partial class ManagedCfgBootP : ManagedRecord
 		_mac.AsString = value;
 
 		// Get IP address
-		value = reader.SelectXmlElementValue(_ipaddr.ToString().ToString(), "IpAddr");
+		value = reader.SelectXmlElementValue(_ipaddr.ToString().ToString(), "IpAddress");
 		System.Net.IPAddress ip = null;
 		// An unparsable address keeps the previous one instead of throwing.
 		if (System.Net.IPAddress.TryParse(value, out ip))

@@ -1,17 +1,24 @@
 using System;
 using System.Collections;
 using System.Net;
+// BUBLIK_VALIDATION: CDRIPAddressValidator3v1 is built on a foreign validation framework (TValidationItem, Localizer, DataStoreContext, ManagedBublikModels, IpAddressValidator3v1) that is not in the tree; nothing else in the class uses it (CDRIPAddress is checked through ValidationHelpers in Validate), so it stays out of the build.
+#if BUBLIK_VALIDATION
 using Bublik.Enums;
+#endif
 using System.Collections.Generic;
+#if BUBLIK_VALIDATION
 using Galdevia.ACM.Infrastructure;
 using Galdevia.ACM.Conversational.MMI;
+#endif
 
 /// <summary>
 /// This class implements the CDRSettings structure.
 /// </summary>
 public unsafe class ManagedCfgCDRSettings : ContainedValidatedRecord
 {
+#if BUBLIK_VALIDATION
     private readonly CDRIPAddressValidator3v1 null_CDRIPAddress;
+#endif
     private CfgCDRSettings* _cdrSettings;
 
     public override bool SkipFieldValidation(String prop)
@@ -46,11 +53,11 @@ public unsafe class ManagedCfgCDRSettings : ContainedValidatedRecord
 
 	public bool CDREnabled
 	{
-		get { return _cdrSettings->CDROutput == CfgCDRSettings.CDROutput.CDRO_CDROUTPUT_ON; }
+		get { return _cdrSettings->CDROutput == CfgCDROutput.CDRO_CDROUTPUT_ON; }
 		// False sets OFF and so replaces any other output mode. The getter is true only for ON.
 		set
 		{
-            CfgCDRSettings.CDROutput cDROutput = value? CfgCDRSettings.CDROutput.CDRO_CDROUTPUT_ON: CfgCDRSettings.CDROutput.CDRO_CDROUTPUT_OFF;
+            CfgCDROutput cDROutput = value? CfgCDROutput.CDRO_CDROUTPUT_ON: CfgCDROutput.CDRO_CDROUTPUT_OFF;
             _cdrSettings->CDROutput = cDROutput;
 		}
 	}
@@ -115,7 +122,7 @@ public unsafe class ManagedCfgCDRSettings : ContainedValidatedRecord
 	public int CDROutput
 	{
 		get { return (int)_cdrSettings->CDROutput; }
-		set { _cdrSettings->CDROutput = (CfgCDRSettings.CDROutput)value; }
+		set { _cdrSettings->CDROutput = (CfgCDROutput)value; }
 	}
 
 	public uint SMDRBuffer
@@ -169,7 +176,7 @@ public unsafe class ManagedCfgCDRSettings : ContainedValidatedRecord
             {
                 // Converts through CDRROutputEnum by number, so the two enums must have the same
                 // numeric values.
-                _cdrSettings->CDROutput = (CfgCDRSettings.CDROutput)(CDRROutputEnum)value.Value;
+                _cdrSettings->CDROutput = (CfgCDROutput)(CDRROutputEnum)value.Value;
             }
         }
 	}
@@ -254,7 +261,7 @@ public unsafe class ManagedCfgCDRSettings : ContainedValidatedRecord
 
         // Where two names are given, the second is the element that FromXml reads back, for
         // example "IPPort" for CDRPort. Renaming either side breaks loading.
-        writer.WriteElement("CDREnabled", (CDRSettings->CDROutput == CfgCDRSettings.CDROutput.CDRO_CDROUTPUT_ON).ToString().ToLower());
+        writer.WriteElement("CDREnabled", (CDRSettings->CDROutput == CfgCDROutput.CDRO_CDROUTPUT_ON).ToString().ToLower());
         writer.WriteElement("LogInternal","EnableIntra-switchCDRs", CDRSettings->bLogInternal.ToString().ToLower());
         // The record format, record options and date order go under a Formatting element, which
         // FromXml reads through "Formatting/..." paths.
@@ -292,10 +299,10 @@ public unsafe class ManagedCfgCDRSettings : ContainedValidatedRecord
             XmlNodeConfigReader reader = new XmlNodeConfigReader(node);
 
             // Use 'current value' for default
-            if (Convert.ToBoolean(reader.SelectXmlElementValue((CDRSettings->CDROutput == CfgCDRSettings.CDROutput.CDRO_CDROUTPUT_ON).ToString(), "CDREnabled")))
-                CDRSettings->CDROutput = (CfgCDRSettings.CDROutput.CDRO_CDROUTPUT_ON);
+            if (Convert.ToBoolean(reader.SelectXmlElementValue((CDRSettings->CDROutput == CfgCDROutput.CDRO_CDROUTPUT_ON).ToString(), "CDREnabled")))
+                CDRSettings->CDROutput = (CfgCDROutput.CDRO_CDROUTPUT_ON);
             else
-                CDRSettings->CDROutput = (CfgCDRSettings.CDROutput.CDRO_CDROUTPUT_OFF);
+                CDRSettings->CDROutput = (CfgCDROutput.CDRO_CDROUTPUT_OFF);
 
             CDRSettings->bLogInternal   = Convert.ToBoolean(reader.SelectXmlElementValue((CDRSettings->bLogInternal == true).ToString(), "EnableIntra-switchCDRs"));
 
@@ -332,7 +339,7 @@ public unsafe class ManagedCfgCDRSettings : ContainedValidatedRecord
             CDRSettings->bUseUDP        = Convert.ToBoolean(reader.SelectXmlElementValue((CDRSettings->bUseUDP == true).ToString(), "UseUDP"));
             // Output is read after CDREnabled and overwrites CDROutput, so a present Output
             // element decides the final output mode. CDREnabled only counts when Output is absent.
-            CDRSettings->CDROutput      = (CfgCDRSettings.CDROutput)Convert.ToInt32(reader.SelectXmlElementValue(((int)CDRSettings->CDROutput).ToString(),"Output"));
+            CDRSettings->CDROutput      = (CfgCDROutput)Convert.ToInt32(reader.SelectXmlElementValue(((int)CDRSettings->CDROutput).ToString(),"Output"));
             CDRSettings->nSMDRIPAddress = (uint)IPAddress.HostToNetworkOrder((int)ManagedAssistant.StringToIPAddress(reader.SelectXmlElementValue(SMDRIPAddress.ToString(), "SMDRIPAddress")).Address);
             CDRSettings->nSMDRPort      = (ushort)Convert.ToUInt32(reader.SelectXmlElementValue(CDRSettings->nSMDRPort.ToString(), "TCPPort"));
             CDRSettings->nSMDRRecords   = (int)Convert.ToUInt32(reader.SelectXmlElementValue(((uint)CDRSettings->nSMDRRecords).ToString(), "RecordsToBuffer"));
@@ -386,7 +393,7 @@ public unsafe class ManagedCfgCDRSettings : ContainedValidatedRecord
 
         // Booleans use bool.ToString, giving "True" or "False". ToXml writes them in lower case
         // instead.
-        text += (CDRSettings->CDROutput == CfgCDRSettings.CDROutput.CDRO_CDROUTPUT_ON).ToString() + msDELIMITER;
+        text += (CDRSettings->CDROutput == CfgCDROutput.CDRO_CDROUTPUT_ON).ToString() + msDELIMITER;
         text += (CDRSettings->bLogInternal).ToString() + msDELIMITER;
         text += ((CDRRecordFormatType)RecFormat.Native).ToString() + msDELIMITER;
         text += ((CDRRecordSubFormatType)RecSubFormat.Native).ToString() + msDELIMITER;
@@ -408,6 +415,7 @@ public unsafe class ManagedCfgCDRSettings : ContainedValidatedRecord
     }
     #endregion
 
+#if BUBLIK_VALIDATION
     #region Test IP Validation
     public class CDRIPAddressValidator3v1 : IpAddressValidator3v1
     {
@@ -549,4 +557,5 @@ public unsafe class ManagedCfgCDRSettings : ContainedValidatedRecord
         #endregion
     }
     #endregion
+#endif
 }

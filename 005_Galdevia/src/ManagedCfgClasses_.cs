@@ -2,7 +2,7 @@ using System;
 using System.Text;
 public partial class ManagedCfgPPP : ContainedValidatedRecord
 {
-	protected readonly ChapChallengeTimeoutErrIntValidator2v1 errInt21_ChapChallengeTimeout;
+	protected readonly ChapChallengeTimeoutErrIntValidator2v1 errInt21_ChapChallengeTimeout = new ChapChallengeTimeoutErrIntValidator2v1();
 	/// <summary>
 	/// Every member below dereferences this pointer, so it must point to a live CfgPPP before any
 	/// property, ToXml, FromXml or WriteDelimitedText is used.
@@ -166,7 +166,7 @@ public partial class ManagedCfgPPP : ContainedValidatedRecord
 		}
 		set {_cfgPPP->bIPFragmentationEnbled = value?(sbyte)(1):(sbyte)(0); }
 	}
-	protected readonly DataPacketSizeErrIntValidator2v1 errInt21_DataPacketSize ;
+	protected readonly DataPacketSizeErrIntValidator2v1 errInt21_DataPacketSize = new DataPacketSizeErrIntValidator2v1();
 
 
 	/// <summary>

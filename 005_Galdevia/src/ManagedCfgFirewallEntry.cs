@@ -198,6 +198,27 @@ public partial class ManagedCfgFirewallEntry : ContainedValidatedRecord, IClonea
 					
 			return matchData;
 		}
+		set
+		{
+			// Text that is not 16 bytes of hex digits is kept as the field's input error, which
+			// the getter returns and validation reports; the native bytes keep their value.
+			byte[]				bytes = new byte[16];
+			
+			for (int index = 0; index < 16; index++)
+			{
+				if ((value == null) || (value.Length != 32) ||
+					!Byte.TryParse(value.Substring(index * 2, 2), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out bytes[index]))
+				{
+					SetInputError("MatchData", value);
+					return;
+				}
+			}
+			ClearInputError("MatchData");
+			for (int index = 0; index < 16; index++)
+			{
+				_cfgFirewallEntry->MatchData[index] = bytes[index];
+			}
+		}
 	}
 	
 	public unsafe string MatchMask
@@ -223,38 +244,59 @@ public partial class ManagedCfgFirewallEntry : ContainedValidatedRecord, IClonea
 					
 			return matchMask;
 		}
+		set
+		{
+			// Text that is not 16 bytes of hex digits is kept as the field's input error, which
+			// the getter returns and validation reports; the native bytes keep their value.
+			byte[]				bytes = new byte[16];
+			
+			for (int index = 0; index < 16; index++)
+			{
+				if ((value == null) || (value.Length != 32) ||
+					!Byte.TryParse(value.Substring(index * 2, 2), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out bytes[index]))
+				{
+					SetInputError("MatchMask", value);
+					return;
+				}
+			}
+			ClearInputError("MatchMask");
+			for (int index = 0; index < 16; index++)
+			{
+				_cfgFirewallEntry->MatchMask[index] = bytes[index];
+			}
+		}
 	}
 
 	public unsafe bool IsDirectionDrop
 	{
 		[return: MarshalAs(UnmanagedType.U1)]
-		get { return (FirewallDirection) _cfgFirewallEntry->Direction == FirewallDirection.DIRECTION_DROP; }
+		get { return (FirewallDirection) _cfgFirewallEntry->Direction == FirewallDirection.Drop; }
 		[param: MarshalAs(UnmanagedType.U1)]
-		set { _cfgFirewallEntry->Direction = (int) FirewallDirection.DIRECTION_DROP; }
+		set { _cfgFirewallEntry->Direction = (int) FirewallDirection.Drop; }
 	}
 
 	public unsafe bool IsDirectionIn
 	{
 		[return: MarshalAs(UnmanagedType.U1)]
-		get { return (FirewallDirection) _cfgFirewallEntry->Direction == FirewallDirection.DIRECTION_IN; }
+		get { return (FirewallDirection) _cfgFirewallEntry->Direction == FirewallDirection.In; }
 		[param: MarshalAs(UnmanagedType.U1)]
-		set { _cfgFirewallEntry->Direction = (int) FirewallDirection.DIRECTION_IN; }
+		set { _cfgFirewallEntry->Direction = (int) FirewallDirection.In; }
 	}
 
 	public unsafe bool IsDirectionOut
 	{
 		[return: MarshalAs(UnmanagedType.U1)]
-		get { return (FirewallDirection) _cfgFirewallEntry->Direction == FirewallDirection.DIRECTION_OUT; }
+		get { return (FirewallDirection) _cfgFirewallEntry->Direction == FirewallDirection.Out; }
 		[param: MarshalAs(UnmanagedType.U1)]
-		set { _cfgFirewallEntry->Direction = (int) FirewallDirection.DIRECTION_OUT; }
+		set { _cfgFirewallEntry->Direction = (int) FirewallDirection.Out; }
 	}
 
 	public unsafe bool IsDirectionBothway
 	{
 		[return: MarshalAs(UnmanagedType.U1)]
-		get { return (FirewallDirection) _cfgFirewallEntry->Direction == FirewallDirection.DIRECTION_BOTHWAY; }
+		get { return (FirewallDirection) _cfgFirewallEntry->Direction == FirewallDirection.Bothway; }
 		[param: MarshalAs(UnmanagedType.U1)]
-		set { _cfgFirewallEntry->Direction = (int) FirewallDirection.DIRECTION_BOTHWAY; }
+		set { _cfgFirewallEntry->Direction = (int) FirewallDirection.Bothway; }
 	}
 
 	public unsafe FirewallDirectionInfo DirectionType

@@ -10,14 +10,14 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
     // Member variables
     //****************************************************************************************
 
-    private readonly IPMaskValidator2v1 null_IPMask;
-    private readonly IPAddressValidator2v1 null_IPAddress;
-    private readonly PrimaryTranslationIPAddrValidator2v1 null_PrimaryTranslationIPAddr;
-    private readonly IsDHCPModeAutomaticValidator2v1 null_IsDHCPModeAutomatic;
-    private readonly ConnectivityValidator4v0 null_Connectivity;
-    private readonly StunServerFqdnValidator9v0 null_StunServerFqdn;
-    private readonly PublicIPAddrValidator9v0 null_PublicIPAddr;
-    private readonly PublicIPAddrLAN2Validator9v0 null_PublicIPAddrLAN2;
+    private readonly IPMaskValidator2v1 null_IPMask = new IPMaskValidator2v1();
+    private readonly IPAddressValidator2v1 null_IPAddress = new IPAddressValidator2v1();
+    private readonly PrimaryTranslationIPAddrValidator2v1 null_PrimaryTranslationIPAddr = new PrimaryTranslationIPAddrValidator2v1();
+    private readonly IsDHCPModeAutomaticValidator2v1 null_IsDHCPModeAutomatic = new IsDHCPModeAutomaticValidator2v1();
+    private readonly ConnectivityValidator4v0 null_Connectivity = new ConnectivityValidator4v0();
+    private readonly StunServerFqdnValidator9v0 null_StunServerFqdn = new StunServerFqdnValidator9v0();
+    private readonly PublicIPAddrValidator9v0 null_PublicIPAddr = new PublicIPAddrValidator9v0();
+    private readonly PublicIPAddrLAN2Validator9v0 null_PublicIPAddrLAN2 = new PublicIPAddrLAN2Validator9v0();
 
     /// <summary>
     /// Every property dereferences this pointer, so it must be assigned through LANSettings before
@@ -242,11 +242,11 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
 	{
 		get
 		{
-			return new RIPModeInfo((RIPMode)_lanSettings->RipMode);
+			return new RIPModeInfo((RIPModeEnum)_lanSettings->RipMode);
 		}
 		set
 		{
-			_lanSettings->RipMode = (int)(RIPMode)value.Mode;
+			_lanSettings->RipMode = (int)(RIPModeEnum)value.Mode;
 		}
 	}
 
@@ -904,8 +904,8 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
         String val = new String(_lanSettings->FirewallProfile);
         writer.WriteElement("FirewallProfile", val);
 
-        RIPModeInfo modeInfo = new RIPModeInfo((ManagedCfgLANSettings.RIPMode)_lanSettings->RipMode);
-        writer.WriteElement("RipMode", "RIPMode", ((ManagedCfgLANSettings.RIPModeEnum)modeInfo.Mode).ToString());
+        RIPModeInfo modeInfo = new RIPModeInfo((RIPModeEnum)_lanSettings->RipMode);
+        writer.WriteElement("RipMode", "RIPMode", ((RIPModeEnum)modeInfo.Mode).ToString());
 
         Boolean tempVal = (_lanSettings->NATforH323 == true) ? true : false;
         // Booleans are written in lower case; Convert.ToBoolean accepts them regardless of case.
@@ -989,10 +989,10 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
         String val = reader.SelectXmlElementValue(OldVal, "FirewallProfile");
         ManagedAssistant.CopyManagedString(_lanSettings->FirewallProfile, val, 16);
 
-        RIPModeInfo modeInfo = new RIPModeInfo((ManagedCfgLANSettings.RIPMode)_lanSettings->RipMode);
-        String tempVal = reader.SelectXmlElementValue(((ManagedCfgLANSettings.RIPModeEnum)modeInfo.Mode).ToString(), "RIPMode");
+        RIPModeInfo modeInfo = new RIPModeInfo((RIPModeEnum)_lanSettings->RipMode);
+        String tempVal = reader.SelectXmlElementValue(((RIPModeEnum)modeInfo.Mode).ToString(), "RIPMode");
         // Enum.Parse throws on a RIPMode name that is not defined.
-        RIPModeInfo ripModeInfo = new RIPModeInfo((ManagedCfgLANSettings.RIPMode)(ManagedCfgLANSettings.RIPModeEnum)System.Enum.Parse(typeof(ManagedCfgLANSettings.RIPModeEnum), tempVal));
+        RIPModeInfo ripModeInfo = new RIPModeInfo((RIPModeEnum)(RIPModeEnum)System.Enum.Parse(typeof(RIPModeEnum), tempVal));
         _lanSettings->RipMode = (int)ripModeInfo.Mode;
 
         tempVal = ((_lanSettings->NATforH323 == true) ? true : false).ToString();

@@ -9,7 +9,7 @@ using TransWrapLib;
 
 public partial class ManagedCfgLicence : ManagedRecord
 {
-  private readonly StatusValidator6v0 null_Status;
+  private readonly StatusValidator6v0 null_Status = new StatusValidator6v0();
 
   // Licence specialised access
   private unsafe CfgLicenceADI *_cfgLicence;

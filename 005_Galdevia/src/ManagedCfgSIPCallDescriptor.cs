@@ -277,8 +277,7 @@ public class ManagedCfgSIPCallDescriptor : ManagedRecord
         // unchanged.
         if(n_Pai.HasChildNodes)
         {
-          // There is no Pai setter, so this assignment depends on a Pai setter defined alongside
-          // this type.
+          // The setter copies the new descriptor into the record's own, which FromXml then fills.
           Pai = new ManagedSIPFieldDescriptor(_systemdata);
           Pai.FromXml(n_Pai, bMerge);
         }
@@ -349,6 +348,17 @@ public class ManagedCfgSIPCallDescriptor : ManagedRecord
      
     #endregion
     
+    /// <summary>
+    /// Copies the given descriptor into the optional field, which gets a descriptor of this
+    /// record's own when it has none.
+    /// </summary>
+    private static unsafe void SetOptionalField(SIPFieldDescriptor **field, ManagedSIPFieldDescriptor value)
+    {
+        if (*field == null)
+            *field = ((SIPFieldDescriptor *)NativeHeap.New((uint)sizeof(SIPFieldDescriptor)))->SIPFieldDescriptor_ctor();
+        (*field)->SIPFieldDescriptor_copy_ctor(value.Operator);
+    }
+
     #region Properties
 
     // LineNumber
@@ -459,6 +469,10 @@ public class ManagedCfgSIPCallDescriptor : ManagedRecord
             }
           	return (null);
         }
+        set
+        {
+            SetOptionalField(&_cfgSIPCallDescriptor->pai, value);
+        }
     }
 
     // Ppi
@@ -487,6 +501,10 @@ public class ManagedCfgSIPCallDescriptor : ManagedRecord
               }
             }
           	return (null);
+        }
+        set
+        {
+            SetOptionalField(&_cfgSIPCallDescriptor->ppi, value);
         }
     }
 
@@ -517,6 +535,10 @@ public class ManagedCfgSIPCallDescriptor : ManagedRecord
             }
           	return (null);
         }
+        set
+        {
+            SetOptionalField(&_cfgSIPCallDescriptor->diversion, value);
+        }
     }
 
     // Rpid
@@ -545,6 +567,10 @@ public class ManagedCfgSIPCallDescriptor : ManagedRecord
               }
             }
           	return (null);
+        }
+        set
+        {
+            SetOptionalField(&_cfgSIPCallDescriptor->rpid, value);
         }
     }
 

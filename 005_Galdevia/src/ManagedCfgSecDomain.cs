@@ -544,6 +544,19 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         }
     }
 
+    /// <summary>
+    /// One ManagedCfgSecCertificateEntry over each certificate of the native list.
+    /// </summary>
+    private unsafe ArrayList GetCertificateCol(CfgSecList* certificates)
+    {
+        ArrayList list = new ArrayList();
+        for (int i = 0; i < certificates->Count; i++)
+        {
+            list.Add(new ManagedCfgSecCertificateEntry((CfgSecCertificateEntry*)certificates->Items[i]));
+        }
+        return list;
+    }
+
     public unsafe ManagedCertificateCheckLevel ClientCertificateChecks
     {
         get

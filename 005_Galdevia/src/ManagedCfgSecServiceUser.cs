@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 
 public class ManagedCfgSecServiceUser : CManagedSecurityRecord
 {
@@ -76,6 +77,10 @@ public class ManagedCfgSecServiceUser : CManagedSecurityRecord
         {
             return new string((char*)m_CfgSecServiceUser->UserNameLocal);
         }
+        set
+        {
+            ManagedAssistant.CopyManagedString((char*)m_CfgSecServiceUser->UserNameLocal, value, 32);
+        }
     }
 
     public unsafe string Password
@@ -83,6 +88,10 @@ public class ManagedCfgSecServiceUser : CManagedSecurityRecord
         get
         {
             return new string((char*)m_CfgSecServiceUser->UserPassword);
+        }
+        set
+        {
+            ManagedAssistant.CopyManagedString((char*)m_CfgSecServiceUser->UserPassword, value, 32);
         }
     }
 
@@ -183,6 +192,22 @@ public class ManagedCfgSecServiceUser : CManagedSecurityRecord
 
             // The status is always written, after any expiry refresh above.
             Module1.xua(m_CfgSecServiceUser, (CfgSecServiceUser.UserAccountStatus)value);
+        }
+    }
+
+    /// <summary>
+    /// The rights groups the user belongs to, one wrapper over each native membership it holds.
+    /// </summary>
+    public unsafe ArrayList ManagedCfgSecSARGroupGuids
+    {
+        get
+        {
+            ArrayList groups = new ArrayList();
+            for (int i = 0; i < m_CfgSecServiceUser->SARGroupGuids.Count; i++)
+            {
+                groups.Add(new ManagedCfgSecSARGroupGuid((CfgSecSARGroupGuid*)m_CfgSecServiceUser->SARGroupGuids.Items[i]));
+            }
+            return groups;
         }
     }
 

@@ -14,14 +14,16 @@ using System.Xml;
                     TemplateType.PIMAutoAttendant |
                     TemplateType.ABGSystem)]  
 [RecordTypeAttribute(6)] //#85556 - Import/Export: UDP
-public class ManagedCfgShortCode : ManagedRecord
+public partial class ManagedCfgShortCode : ManagedRecord
 {
     /// <summary>
     /// Error and string property struct containing 2 error and str properties.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    private struct CodeErrStrValidator2v1
+    private class CodeErrStrValidator2v1 : ValidatorBase
     {
+        public unsafe CodeErrStrValidator2v1() : base(Version21, ValidationErrorType.Error) { }
+
         /// <summary>
         /// This bool is marshalled as a single byte.
         /// </summary>
@@ -42,24 +44,27 @@ public class ManagedCfgShortCode : ManagedRecord
     /// Error property struct containing 6 error properties.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    private struct FeatureValidator6v0
+    private class FeatureValidator6v0 : ValidatorBase
     {
+        public unsafe FeatureValidator6v0() : base(Version60, ValidationErrorType.Error) { }
     }
 
     /// <summary>
     /// null_lineGroupId
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    private struct LineGroupIdValidator6v0
+    private class LineGroupIdValidator6v0 : ValidatorBase
     {
+        public unsafe LineGroupIdValidator6v0() : base(Version60, ValidationErrorType.Error) { }
     }
 
     /// <summary>
     /// error property struct containing 8 error properties
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    private struct DisplayLocaleValidator8v0
+    private class DisplayLocaleValidator8v0 : ValidatorBase
     {
+        public unsafe DisplayLocaleValidator8v0() : base(Version80, ValidationErrorType.Error) { }
     }
 
     /// <summary>

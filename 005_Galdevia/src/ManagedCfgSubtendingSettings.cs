@@ -6,7 +6,7 @@ using System.Xml;
 
 public partial class ManagedCfgSubtendingSettings : ContainedValidatedRecord
 {
-    private readonly CentralOfficeIPAddressValidator2v0 null_CentralOfficeIPAddress;
+    private readonly CentralOfficeIPAddressValidator2v0 null_CentralOfficeIPAddress = new CentralOfficeIPAddressValidator2v0();
 
     private unsafe CfgSubtendingSettings* _subtendingSettings;
 

@@ -12,7 +12,8 @@ using System.Xml;
 /// reads (RegisterXmlGroup) in its own partial part, in the Register...Records method of its family,
 /// and adds its list methods there.
 /// The configuration stream holds, for the system record and then each record, one byte with the
-/// record type followed by the bytes of the record's native data.
+/// record type followed by the bytes of the record's native data, and then the items that data
+/// holds through pointers, as its type writes them (RegisterContainedItems).
 /// </summary>
 public partial class ManagedCfgSystem : ManagedRecord
 {
@@ -26,12 +27,20 @@ public partial class ManagedCfgSystem : ManagedRecord
 	/// </summary>
 	public delegate ManagedRecord NewRecordFactory(ManagedCfgSystem system);
 
+	/// <summary>
+	/// Writes the items a record's data holds through pointers after the record, or reads them
+	/// back into newly read data, whose pointers are stale.
+	/// </summary>
+	public unsafe delegate void ContainedItems(Stream stream, ConfigObj* data);
+
 	private class RecordTypeEntry
 	{
 		public ManagedRecordType Type;
 		public int Size;
 		public RecordFactory Wrap;
 		public NewRecordFactory New;
+		public ContainedItems WriteContained;
+		public ContainedItems ReadContained;
 	}
 
 	// Registered record types, in registration order, which is the order they are saved in.
@@ -71,6 +80,17 @@ public partial class ManagedCfgSystem : ManagedRecord
 		entry.Size = size;
 		entry.Wrap = wrap;
 		entry.New = create;
+	}
+
+	/// <summary>
+	/// Registers how the items that a registered type's data holds through pointers are written
+	/// after the record and read back.
+	/// </summary>
+	public static void RegisterContainedItems(ManagedRecordType rType, ContainedItems write, ContainedItems read)
+	{
+		RecordTypeEntry entry = FindRecordType(rType);
+		entry.WriteContained = write;
+		entry.ReadContained = read;
 	}
 
 	/// <summary>
@@ -252,7 +272,11 @@ public partial class ManagedCfgSystem : ManagedRecord
 			foreach (ManagedRecord record in RecordList(entry.Type))
 			{
 				if (record.ObjectsData != null)
+				{
 					WriteRecord(stream, entry.Type, record.ObjectsData, entry.Size);
+					if (entry.WriteContained != null)
+						entry.WriteContained(stream, record.ObjectsData);
+				}
 			}
 		}
 	}
@@ -293,6 +317,8 @@ public partial class ManagedCfgSystem : ManagedRecord
 			try
 			{
 				ReadRecord(stream, (byte*)data, entry.Size);
+				if (entry.ReadContained != null)
+					entry.ReadContained(stream, data);
 			}
 			catch
 			{

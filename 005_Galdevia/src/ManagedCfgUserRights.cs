@@ -172,11 +172,18 @@ public unsafe partial class ManagedCfgUserRights : ManagedRecord
             _cfgUserRestrictions = NativeMethods.ConstructUserRestrictions(memory, 0, false, 0, 0);
         else
             _cfgUserRestrictions = null;
+        ObjectsData = (ConfigObj*)_cfgUserRestrictions;
+        pShortCodeList = &_cfgUserRestrictions->ShortCodes;
     }
 
     public unsafe ManagedCfgUserRights(ManagedCfgSystem mSystem,CfgUserRestrictions* cfgUserRestrictions) :
         base(mSystem, ManagedRecordType.mRecordUserRestrictions,(ConfigObj*)cfgUserRestrictions)
     {
+        null_coverage_time = new ManagedCfgUserRights.coverage_timeValidator3v0();
+        null_no_answer_time = new ManagedCfgUserRights.no_answer_timeValidator3v0();
+        null_Name = new ManagedCfgUserRights.NameValidator3v0();
+        null_ApplicationServersGroup = new ManagedCfgUserRights.ApplicationServersGroupValidator9v0();
+        null_csr = new ManagedCfgUserRights.csrValidator10v1();
         _cfgUserRestrictions = cfgUserRestrictions;
         // The wrapped record's short-code list is exposed through pShortCodeList so base-class
         // short-code handling works on it in place.

@@ -24,6 +24,10 @@ public partial class ManagedCfgVLAN : ManagedRecord
         try
         {
             _cfgVLAN = cfgVLAN;
+            errStr21_Name = new NameErrStrValidator2v1();
+            null_IpAddr = new IpAddrValidator2v1();
+            null_IpMask = new IpMaskValidator2v1();
+            null_GatewayIpAddr = new GatewayIpAddrValidator2v1();
             constructed = true;
         }
         finally

@@ -7,9 +7,9 @@ using System.ComponentModel.Design;
 
 public partial class ManagedCfgVoIPLine : ManagedCfgLine
 {
-    readonly IPAddrValidator4v0 null_IPAddr;
-	readonly VoipFieldsValidator5v0 null_VoipFields;
-	readonly line_group_idValidator8v1 null_line_group_id;
+    readonly IPAddrValidator4v0 null_IPAddr = new IPAddrValidator4v0();
+	readonly VoipFieldsValidator5v0 null_VoipFields = new VoipFieldsValidator5v0();
+	readonly line_group_idValidator8v1 null_line_group_id = new line_group_idValidator8v1();
     /// <summary>
     /// Most properties below read and write through this wrapper rather than holding their own
     /// state.

@@ -48,6 +48,14 @@ public class ManagedCfgWirelessLAN : ManagedRecord
             // buffer may not be zero-terminated.
             return new System.String(local0->ssid, 0, (System.Byte)(local0->ssidlen));
         }
+        set
+        {
+            // Up to 32 characters; ssidlen says how many the name has.
+            int length = Math.Min(value.Length, 32);
+            for (int i = 0; i < length; i++)
+                _cfgWirelessLAN->ssid[i] = value[i];
+            _cfgWirelessLAN->ssidlen = (System.Byte)length;
+        }
     }
 
     public unsafe System.String Channel
@@ -69,7 +77,7 @@ public class ManagedCfgWirelessLAN : ManagedRecord
     public unsafe EncryptionInfo Encryption
     {
         get { var eval = new EncryptionInfo(); eval.SetValue((int)_cfgWirelessLAN->encryption); return eval; }
-        set { _cfgWirelessLAN->encryption = (CoreServices.Encryption)value.Value; }
+        set { _cfgWirelessLAN->encryption = (Encryption)value.Value; }
     }
 
     public unsafe System.Collections.ArrayList Keys
@@ -254,7 +262,7 @@ public class ManagedCfgWirelessLAN : ManagedRecord
         writer.WriteElement("AcceptAny", Convert.ToString(theAssociateAny).ToLower());
         // The enum name is written rather than the number, so FromXml must parse it with
         // FromEnumString.
-        writer.WriteElement("Encryption", ((CoreServices.Encryption)this.Encryption.Native).ToString());
+        writer.WriteElement("Encryption", ((Encryption)this.Encryption.Native).ToString());
         writer.WriteElement("TxKeyIndex", Convert.ToString(_cfgWirelessLAN->keyIndex));
         // Each slot starts at a multiple of 40. Its text form is used here and is also the
         // fallback value in FromXml.
@@ -290,8 +298,8 @@ public class ManagedCfgWirelessLAN : ManagedRecord
         if (encryptionString != "Not Set")
         {
             EncryptionInfo enc = new EncryptionInfo();
-            enc.SetValue((System.Object)GenericEnumClass<CoreServices.Encryption>.FromEnumString((System.String)encryptionString));
-            _cfgWirelessLAN->encryption = (CoreServices.Encryption)enc.Value;
+            enc.SetValue((System.Object)GenericEnumClass<Encryption>.FromEnumString((System.String)encryptionString));
+            _cfgWirelessLAN->encryption = (Encryption)enc.Value;
         }
         _cfgWirelessLAN->keyIndex = Convert.ToByte(reader.SelectXmlElementValue(Convert.ToString(_cfgWirelessLAN->keyIndex), "TxKeyIndex"));
         ManagedAssistant.CopyStringToByteArray(&(_cfgWirelessLAN->keys[0 * 40]), reader.SelectXmlElementValue(ManagedAssistant.ByteArrayToString(&(_cfgWirelessLAN->keys[0 * 40])), "EncryptKey_0"), 40);

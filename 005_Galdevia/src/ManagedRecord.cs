@@ -1246,6 +1246,7 @@ public abstract partial class CManagedRecordBase : ICloneable 	// Basically it i
 		SubTypeIPDectExtn			= 12,
 		SubTypeSIPExtn				= 13,
 		SubTypeE911Zone				= 14,
+		SubTypeIPOLine				= 15,
 	}
 
 	#endregion

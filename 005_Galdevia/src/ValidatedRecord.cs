@@ -312,6 +312,39 @@ public abstract class ValidatedRecord
     {
         return new ArrayList();
     }
+
+	/// <summary>
+	/// A list as one text: the items joined by the separator, "|" unless another is given
+	/// ("201|*202").
+	/// </summary>
+	public static String WriteSingleBarStringList(ArrayList strings)
+	{
+		return WriteSingleBarStringList(strings, "|");
+	}
+
+	public static String WriteSingleBarStringList(ArrayList strings, String separator)
+	{
+		String[] items = new String[strings.Count];
+		for (int i = 0; i < strings.Count; i++)
+			items[i] = Convert.ToString(strings[i]);
+		return String.Join(separator, items);
+	}
+
+	/// <summary>
+	/// The items of a text written by WriteSingleBarStringList; an empty text has none.
+	/// </summary>
+	public static ArrayList ReadSingleBarStringList(String value)
+	{
+		return ReadSingleBarStringList(value, "|");
+	}
+
+	public static ArrayList ReadSingleBarStringList(String value, String separator)
+	{
+		ArrayList strings = new ArrayList();
+		if (!String.IsNullOrEmpty(value))
+			strings.AddRange(value.Split(new String[] { separator }, StringSplitOptions.None));
+		return strings;
+	}
 }
 
 public class ValidationException : ApplicationException

@@ -28,6 +28,12 @@ namespace CoreServices
 			try
 			{
 				_cfgARS = cfgARS;
+				pShortCodeList = &cfgARS->ShortCodes;
+				null_Name = new NameValidator4v0();
+				null_Id = new IdValidator4v0();
+				null_TimeProfile = new TimeProfileValidator4v0();
+				null_ooh_ars_id = new ooh_ars_idValidator4v0();
+				null_ars_dial_delay_time = new ars_dial_delay_timeValidator4v0();
 				flag = true;
 			}
 			finally

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using CPE.ComConst;
 using System.Net;
 namespace CoreServices
 {
@@ -16,12 +15,9 @@ namespace CoreServices
   {
     #region constructor + managed properties
 
-    private readonly NameValidator9v0 null_Name;
-    private readonly SubnetAddressValidator9v0 null_SubnetAddress;
-    /// <summary>
-    /// These three validator fields are never read or assigned in this part of the class.
-    /// </summary>
-    private readonly SubnetMaskValidator9v0  null_SubnetMask;
+    private readonly NameValidator9v0 null_Name = new NameValidator9v0();
+    private readonly SubnetAddressValidator9v0 null_SubnetAddress = new SubnetAddressValidator9v0();
+    private readonly SubnetMaskValidator9v0  null_SubnetMask = new SubnetMaskValidator9v0();
 
 
 
@@ -316,7 +312,7 @@ namespace CoreServices
         if (l0->parent_location != 0)
           return string.Empty;
 
-        uint val = l0->totalRestriction.maxCalls;
+        uint val = (uint)l0->totalRestriction.maxCalls;
         // 99999 stands for no limit and is shown as "Unlimited".
         return (val == (uint)99999) ? this.GetDisplayName(@"Unlimited") : val.ToString();
       }

@@ -7,14 +7,14 @@ namespace CoreServices
 {
 	public partial class ManagedCfgSNMPSettings : ContainedValidatedRecord
 	{
-		private readonly SNMPServerPortValidator2v1 null_SNMPServerPort;
-		private readonly SNMPServerROCommunityValidator2v1 null_SNMPServerROCommunity;
-		private readonly SNMPTrapDest1IPAddressValidator2v1 null_SNMPTrapDest1IPAddress;
-		private readonly SNMPTrapDest2IPAddressValidator2v1 null_SNMPTrapDest2IPAddress;
-		private readonly SNMPTrapDest1PortValidator2v1 null_SNMPTrapDest1Port;
-		private readonly SNMPTrapDest2PortValidator2v1 null_SNMPTrapDest2Port;
-		private readonly SNMPTrapDest1CommunityValidator2v1 null_SNMPTrapDest1Community;
-		private readonly SNMPTrapDest2CommunityValidator2v1 null_SNMPTrapDest2Community;
+		private readonly SNMPServerPortValidator2v1 null_SNMPServerPort = new SNMPServerPortValidator2v1();
+		private readonly SNMPServerROCommunityValidator2v1 null_SNMPServerROCommunity = new SNMPServerROCommunityValidator2v1();
+		private readonly SNMPTrapDest1IPAddressValidator2v1 null_SNMPTrapDest1IPAddress = new SNMPTrapDest1IPAddressValidator2v1();
+		private readonly SNMPTrapDest2IPAddressValidator2v1 null_SNMPTrapDest2IPAddress = new SNMPTrapDest2IPAddressValidator2v1();
+		private readonly SNMPTrapDest1PortValidator2v1 null_SNMPTrapDest1Port = new SNMPTrapDest1PortValidator2v1();
+		private readonly SNMPTrapDest2PortValidator2v1 null_SNMPTrapDest2Port = new SNMPTrapDest2PortValidator2v1();
+		private readonly SNMPTrapDest1CommunityValidator2v1 null_SNMPTrapDest1Community = new SNMPTrapDest1CommunityValidator2v1();
+		private readonly SNMPTrapDest2CommunityValidator2v1 null_SNMPTrapDest2Community = new SNMPTrapDest2CommunityValidator2v1();
 		/// <summary>
 		/// These are written only by the port setters, before narrowing. They hold the value as it
 		/// was passed in, not the one that reached the record.

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Runtime.InteropServices;
 
 
@@ -78,5 +79,22 @@ namespace CoreServices
                 return str;
             }
         } //GUID
+
+        /// <summary>
+        /// The group's access right entries, one wrapper over each native entry the group holds.
+        /// </summary>
+        public ArrayList ManagedCfgSecSARGroupEntries
+        {
+            get
+            {
+                ArrayList entries = new ArrayList();
+                unsafe
+                {
+                    for (int i = 0; i < m_CfgSecSARGroup->SARGroupEntries.Count; i++)
+                        entries.Add(new ManagedCfgSecSARGroupEntry(m_Security, (CfgSecSARGroupEntry*)m_CfgSecSARGroup->SARGroupEntries.Items[i]));
+                }
+                return entries;
+            }
+        } //ManagedCfgSecSARGroupEntries
     } // ManagedCfgSecSARGroup
 } // namespace CoreServices

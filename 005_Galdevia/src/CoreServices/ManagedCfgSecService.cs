@@ -44,6 +44,18 @@ namespace CoreServices
         } //ManagedSecurity
 
         /// <summary>
+        /// The version of the security configuration that holds the service (its SecurityConfigVer),
+        /// 0 without one. The rights offered depend on it.
+        /// </summary>
+        public ushort Version
+        {
+            get
+            {
+                return (m_Security != null) ? m_Security.SecurityConfigVer : (ushort)0;
+            }
+        } //Version
+
+        /// <summary>
         /// Operator rights exist only for the Configuration service; any other service type gets an
         /// empty list, not null.
         /// </summary>

@@ -199,6 +199,14 @@ namespace CoreServices
 
 				return String.Format("{0}{1:d2}:{2:d2}", sign, num2, num3);
 			}
+			set
+			{
+				// Reads the "[-]hh:mm" text the getter writes back into seconds.
+				bool negative = value.StartsWith("-");
+				string[] parts = value.TrimStart('-').Split(':');
+				int seconds = Convert.ToInt32(parts[0]) * 3600 + Convert.ToInt32(parts[1]) * 60;
+				_cfgTimeADSTDatePair->AdstOffset = negative ? -seconds : seconds;
+			}
 		}
 		public unsafe void ToXml(ManagedXMLWriter writer)
 		{

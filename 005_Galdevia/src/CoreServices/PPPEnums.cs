@@ -7,7 +7,10 @@ namespace CoreServices
 	{
 		PPPPAP,
 		PPPCHAP,
-		PPPMSCHAP
+		PPPMSCHAP,
+		// The names ManagedCfgPPP uses: no password encryption (PAP) and encrypted (CHAP).
+		mPPPNoSecurity = PPPPAP,
+		mPPPEncryptPW = PPPCHAP
 	}
 
 	/// <summary>
@@ -28,7 +31,9 @@ namespace CoreServices
 	public enum PPPMPMode
 	{
 		PPPMPDisable,
-		PPPMPEnable
+		PPPMPEnable,
+		mPPPMPModeOff = PPPMPDisable,
+		mPPPMPModeOn = PPPMPEnable
 	}
 
 	/// <summary>
@@ -37,7 +42,9 @@ namespace CoreServices
 	public enum PPPBACPMode
 	{
 		PPPBACPDisable,
-		PPPBACPEnable
+		PPPBACPEnable,
+		mPPPBACPModeOff = PPPBACPDisable,
+		mPPPBACPModeOn = PPPBACPEnable
 	}
 
 	/// <summary>
@@ -47,6 +54,8 @@ namespace CoreServices
 	{
 		PPPAuthDisable,
 		PPPAuthIncoming,
-		PPPAuthBothway
+		PPPAuthBothway,
+		mPPPAuthenticationNone = PPPAuthDisable,
+		mPPPAuthenticationChapBidirectional = PPPAuthBothway
 	}
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 
-namespace IPOffice
+namespace CoreServices
 {
 	public partial class ManagedCfgTelephonySettings : ContainedValidatedRecord
 	{

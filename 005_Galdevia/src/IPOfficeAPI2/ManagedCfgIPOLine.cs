@@ -16,14 +16,14 @@ namespace IPOfficeAPI2
     {
         #region Internal Properties
 
-        private IPAddrValidator9v1 null_IPAddr;
-        private VoipFieldsValidator9v1 null_VoipFields;
-        private line_group_idValidator9v1 null_line_group_id;
-        private PasswordValidator9v1 null_Password;
-        private GatewayAddressValidator9v1 null_GatewayAddress;
-        private SupportsFallbackValidator9v1 null_SupportsFallback;
-        private RemoteSystemNameValidator9v1 null_RemoteSystemName;
-        private BackupIPDECTPhonesValidator9v1 null_BackupIPDECTPhones;
+        private IPAddrValidator9v1 null_IPAddr = new IPAddrValidator9v1();
+        private VoipFieldsValidator9v1 null_VoipFields = new VoipFieldsValidator9v1();
+        private line_group_idValidator9v1 null_line_group_id = new line_group_idValidator9v1();
+        private PasswordValidator9v1 null_Password = new PasswordValidator9v1();
+        private GatewayAddressValidator9v1 null_GatewayAddress = new GatewayAddressValidator9v1();
+        private SupportsFallbackValidator9v1 null_SupportsFallback = new SupportsFallbackValidator9v1();
+        private RemoteSystemNameValidator9v1 null_RemoteSystemName = new RemoteSystemNameValidator9v1();
+        private BackupIPDECTPhonesValidator9v1 null_BackupIPDECTPhones = new BackupIPDECTPhonesValidator9v1();
         protected ManagedCfgVoIP _VoipFields ;
               protected bool                      _supportsFallback;
 

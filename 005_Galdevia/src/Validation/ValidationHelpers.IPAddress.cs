@@ -1,4 +1,6 @@
+using System.Collections;
 using System.Net;
+using System.Net.Sockets;
 
 namespace CoreServices.Validation
 {
@@ -27,6 +29,34 @@ namespace CoreServices.Validation
 
 			return new ValidationErrorInfo(record, ValidationErrorType.InvalidOctetRangeError, propertyName,
 				string.Format(GetLocalisedString("INVALID_OCTET_RANGE"), octetText, 0, max));
+		}
+
+		/// <summary>
+		/// Checks the address of a field: text that is no IP address is an error, and each octet of
+		/// an IPv4 address is checked by ValidateIPAddressEntry (net masks not allowed). Returns the
+		/// errors, none when the address is good.
+		/// </summary>
+		public static ArrayList ValidateIPAddress(ValidatedRecord record, string propertyName, string address,
+			bool allowMulticast)
+		{
+			ArrayList errors = new ArrayList();
+			IPAddress ip;
+			if (!IPAddress.TryParse(address, out ip))
+			{
+				errors.Add(new ValidationErrorInfo(record, ValidationErrorType.Error, propertyName,
+					string.Format(GetLocalisedString("INVALID_IP_ADDRESS"), address)));
+			}
+			else if (ip.AddressFamily == AddressFamily.InterNetwork)
+			{
+				string[] octets = address.Split('.');
+				for (int i = 0; i < octets.Length; i++)
+				{
+					ValidationErrorInfo error = ValidateIPAddressEntry(record, propertyName, ip, i, octets[i], false, allowMulticast);
+					if (error != null)
+						errors.Add(error);
+				}
+			}
+			return errors;
 		}
 	}
 }

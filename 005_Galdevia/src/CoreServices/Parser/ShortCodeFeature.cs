@@ -249,6 +249,12 @@ namespace CoreServices.Parser
 		/// </summary>
 		LastShortCodeFeature,
 		StartACWUnsupported,
-		ClearACWUnsupported
+		ClearACWUnsupported,
+		TraceRequest,
+		LCRQualsInfoRequest,
+		/// <summary>
+		/// The end of the feature range, as LastShortCodeFeature.
+		/// </summary>
+		NullParam = LastShortCodeFeature
 	}
 }

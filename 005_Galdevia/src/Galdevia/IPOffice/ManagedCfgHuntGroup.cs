@@ -11,25 +11,25 @@ namespace Galdevia.IPOffice
     public partial class ManagedCfgHuntGroup : ManagedRecord
     {
         #region originally generated data members
-        protected readonly ExtnWarnStrValidator2v1 warnStr21_Extn;
-        protected readonly NoAnswerTimeErrIntValidator2v1 errInt21_NoAnswerTime;
-        protected readonly intOverflowTimeErrIntValidator2v1 errInt21_intOverflowTime;
-        protected readonly OverflowTimeErrIntValidator2v1 errInt21_OverflowTime;
-        protected readonly NameValidator2v1 null_Name;
-        protected readonly NameErrStrValidator2v1 errStr21_Name;
-        protected readonly NameWarnStrValidator2v1 warnStr21_Name;
-        protected readonly VoicemailTimeValidator2v1 null_VoicemailTime;
-        protected readonly QueuingLimitValidator2v1 null_QueuingLimit;
-        protected readonly FirstAnnTimeValidator2v1 null_FirstAnnTime;
-        protected readonly ExtensionValidator _Extn;
-        protected readonly OverflowTimeValidator3v2 null_OverflowTime;
-        protected readonly CSRGroupValidator4v2 null_CSRGroup;
-        protected readonly UMSWebServicesValidator5v0 null_UMSWebServices;
-        protected readonly SIPNameValidator6v0 null_SIPName;
-        protected readonly SIPDisplayNameValidator6v0 null_SIPDisplayName;
-        protected readonly SIPContactValidator6v0 null_SIPContact;
-        protected readonly ProfileValidator9v0 null_Profile;
-        protected readonly VoicemailCodeValidator9v1 null_VoicemailCode;
+        protected readonly ExtnWarnStrValidator2v1 warnStr21_Extn = new ExtnWarnStrValidator2v1();
+        protected readonly NoAnswerTimeErrIntValidator2v1 errInt21_NoAnswerTime = new NoAnswerTimeErrIntValidator2v1();
+        protected readonly intOverflowTimeErrIntValidator2v1 errInt21_intOverflowTime = new intOverflowTimeErrIntValidator2v1();
+        protected readonly OverflowTimeErrIntValidator2v1 errInt21_OverflowTime = new OverflowTimeErrIntValidator2v1();
+        protected readonly NameValidator2v1 null_Name = new NameValidator2v1();
+        protected readonly NameErrStrValidator2v1 errStr21_Name = new NameErrStrValidator2v1();
+        protected readonly NameWarnStrValidator2v1 warnStr21_Name = new NameWarnStrValidator2v1();
+        protected readonly VoicemailTimeValidator2v1 null_VoicemailTime = new VoicemailTimeValidator2v1();
+        protected readonly QueuingLimitValidator2v1 null_QueuingLimit = new QueuingLimitValidator2v1();
+        protected readonly FirstAnnTimeValidator2v1 null_FirstAnnTime = new FirstAnnTimeValidator2v1();
+        protected readonly ExtensionValidator _Extn = new ExtensionValidator();
+        protected readonly OverflowTimeValidator3v2 null_OverflowTime = new OverflowTimeValidator3v2();
+        protected readonly CSRGroupValidator4v2 null_CSRGroup = new CSRGroupValidator4v2();
+        protected readonly UMSWebServicesValidator5v0 null_UMSWebServices = new UMSWebServicesValidator5v0();
+        protected readonly SIPNameValidator6v0 null_SIPName = new SIPNameValidator6v0();
+        protected readonly SIPDisplayNameValidator6v0 null_SIPDisplayName = new SIPDisplayNameValidator6v0();
+        protected readonly SIPContactValidator6v0 null_SIPContact = new SIPContactValidator6v0();
+        protected readonly ProfileValidator9v0 null_Profile = new ProfileValidator9v0();
+        protected readonly VoicemailCodeValidator9v1 null_VoicemailCode = new VoicemailCodeValidator9v1();
         #endregion
 
         #region Private attribute data
@@ -137,7 +137,7 @@ namespace Galdevia.IPOffice
                 }
                 this._fixedMemberList = null;
             }
-
+            Module1.HuntGroups.Remove((IntPtr)_cfgHuntGroup);
         }
         #endregion
 
@@ -550,7 +550,7 @@ namespace Galdevia.IPOffice
                 // RingSimultaneous plus the combo flag, and any other choice clears the flag.
                 if (value.Native == ComboRingMode.ComboCollectiveCW)
                 {
-                    _cfgHuntGroup->RingMode = (int) RingMode.RingSimultaneous;
+                    _cfgHuntGroup->RingMode = (int) RingMode.RingGroup;
                     _cfgHuntGroup->ComboRingMode = 1;
                 }
                 else
@@ -1207,11 +1207,11 @@ namespace Galdevia.IPOffice
         {
             get
             {
-                return _cfgHuntGroup->InService == (int)HGServiceMode.InNightService;
+                return _cfgHuntGroup->InService == (int)HGServiceMode.NightService;
             }
             set
             {
-                _cfgHuntGroup->InService = (int)HGServiceMode.InNightService;
+                _cfgHuntGroup->InService = (int)HGServiceMode.NightService;
             }
         }
 
@@ -1246,7 +1246,7 @@ namespace Galdevia.IPOffice
                 {
                     int s = _cfgHuntGroup->InService;
                     if (s == (int)HGServiceMode.InService ||
-                        s == (int)HGServiceMode.InNightService)
+                        s == (int)HGServiceMode.NightService)
                     {
                         return true;
                     }
@@ -1330,14 +1330,14 @@ namespace Galdevia.IPOffice
         {
             get
             {
-                return _cfgHuntGroup->RingMode == (int)RingMode.RingSimultaneous;
+                return _cfgHuntGroup->RingMode == (int)RingMode.RingGroup;
             }
             set
             {
                 // Assigning false leaves RingMode unchanged, as for the three flags below.
                 if (value == true)
                 {
-                    _cfgHuntGroup->RingMode = (int)RingMode.RingSimultaneous;
+                    _cfgHuntGroup->RingMode = (int)RingMode.RingGroup;
                 }
             }
         }
@@ -1350,13 +1350,13 @@ namespace Galdevia.IPOffice
         {
             get
             {
-                return _cfgHuntGroup->RingMode == (int)RingMode.RingCW;
+                return _cfgHuntGroup->RingMode == (int)RingMode.RingHunt;
             }
             set
             {
                 if (value == true)
                 {
-                    _cfgHuntGroup->RingMode = (int)RingMode.RingCW;
+                    _cfgHuntGroup->RingMode = (int)RingMode.RingHunt;
                 }
             }
         }
@@ -1369,13 +1369,13 @@ namespace Galdevia.IPOffice
         {
             get
             {
-                return _cfgHuntGroup->RingMode == (int)RingMode.Vector;
+                return _cfgHuntGroup->RingMode == (int)RingMode.RingRotary;
             }
             set
             {
                 if (value == true)
                 {
-                    _cfgHuntGroup->RingMode = (int)RingMode.Vector;
+                    _cfgHuntGroup->RingMode = (int)RingMode.RingRotary;
                 }
             }
         }
@@ -1388,13 +1388,13 @@ namespace Galdevia.IPOffice
         {
             get
             {
-                return _cfgHuntGroup->RingMode == (int)RingMode.Linear;
+                return _cfgHuntGroup->RingMode == (int)RingMode.RingIdle;
             }
             set
             {
                 if (value == true)
                 {
-                    _cfgHuntGroup->RingMode = (int)RingMode.Linear;
+                    _cfgHuntGroup->RingMode = (int)RingMode.RingIdle;
                 }
             }
         }
@@ -1632,6 +1632,10 @@ namespace Galdevia.IPOffice
                 }
                 return "";
             }
+            set
+            {
+                ManagedAssistant.CopyManagedString(_cfgHuntGroup->AutoRecordGroup, MailBoxKey(value), 34);
+            }
         }
 
 
@@ -1662,7 +1666,7 @@ namespace Galdevia.IPOffice
             {
                 // Off is reported whenever no address is stored, even if a mode other than
                 // EmailOff is recorded.
-                if (_cfgHuntGroup->EmailMode != (int)mVoiceEmailMode.EmailOff && _cfgHuntGroup->EmailAddress[0] != '\0')
+                if (_cfgHuntGroup->EmailMode != (int)mVoiceEmailMode.EmailModeOff && _cfgHuntGroup->EmailAddress[0] != '\0')
                 {
                     return false;
                 }
@@ -1670,7 +1674,7 @@ namespace Galdevia.IPOffice
             }
             set
             {
-                _cfgHuntGroup->EmailMode = (int)mVoiceEmailMode.EmailOff;
+                _cfgHuntGroup->EmailMode = (int)mVoiceEmailMode.EmailModeOff;
             }
         }
 
@@ -1683,7 +1687,7 @@ namespace Galdevia.IPOffice
             get
             {
                 // Forward counts only with a non-empty address, as for Alert and Copy below.
-                if (_cfgHuntGroup->EmailMode == (int)mVoiceEmailMode.EmailForward && _cfgHuntGroup->EmailAddress[0] != '\0')
+                if (_cfgHuntGroup->EmailMode == (int)mVoiceEmailMode.EmailModeForward && _cfgHuntGroup->EmailAddress[0] != '\0')
                 {
                     return true;
                 }
@@ -1691,7 +1695,7 @@ namespace Galdevia.IPOffice
             }
             set
             {
-                _cfgHuntGroup->EmailMode = (int)mVoiceEmailMode.EmailForward;
+                _cfgHuntGroup->EmailMode = (int)mVoiceEmailMode.EmailModeForward;
             }
         }
 
@@ -1703,7 +1707,7 @@ namespace Galdevia.IPOffice
         {
             get
             {
-                if (_cfgHuntGroup->EmailMode == (int)mVoiceEmailMode.EmailNotify && _cfgHuntGroup->EmailAddress[0] != '\0')
+                if (_cfgHuntGroup->EmailMode == (int)mVoiceEmailMode.EmailModeAlert && _cfgHuntGroup->EmailAddress[0] != '\0')
                 {
                     return true;
                 }
@@ -1711,7 +1715,7 @@ namespace Galdevia.IPOffice
             }
             set
             {
-                _cfgHuntGroup->EmailMode = (int)mVoiceEmailMode.EmailNotify;
+                _cfgHuntGroup->EmailMode = (int)mVoiceEmailMode.EmailModeAlert;
             }
         }
 
@@ -1723,7 +1727,7 @@ namespace Galdevia.IPOffice
         {
             get
             {
-                if (_cfgHuntGroup->EmailMode == (int)mVoiceEmailMode.EmailCopy && _cfgHuntGroup->EmailAddress[0] != '\0')
+                if (_cfgHuntGroup->EmailMode == (int)mVoiceEmailMode.EmailModeCopy && _cfgHuntGroup->EmailAddress[0] != '\0')
                 {
                     return true;
                 }
@@ -1731,7 +1735,7 @@ namespace Galdevia.IPOffice
             }
             set
             {
-                _cfgHuntGroup->EmailMode = (int)mVoiceEmailMode.EmailCopy;
+                _cfgHuntGroup->EmailMode = (int)mVoiceEmailMode.EmailModeCopy;
             }
         }
 
@@ -2280,6 +2284,7 @@ namespace Galdevia.IPOffice
                     if (member != null)
                     {
                         Module1.zss(member, &(_cfgHuntGroup->GroupMembers), ManagedAssistant.CopyManagedString(s));
+                        SaveMemberText();
                     }
                     handled = true;
                 }
@@ -2303,7 +2308,9 @@ namespace Galdevia.IPOffice
         public unsafe bool EnableMember(ManagedCfgUser user, bool Enabled)
         {
             // true only when zur returns exactly 1.
-            return (Module1.zur(_cfgHuntGroup, ManagedAssistant.CopyManagedString(user.Extn), Enabled ? 1 : 0, 0) == 1);
+            bool changed = (Module1.zur(_cfgHuntGroup, ManagedAssistant.CopyManagedString(user.Extn), Enabled ? 1 : 0, 0) == 1);
+            SaveMemberText();
+            return changed;
         }
 
 
@@ -2343,10 +2350,10 @@ namespace Galdevia.IPOffice
             // raw extensions.
             returnValue += (this.Name != null ? this.Name : "") + delimiter;
             returnValue += (this.Extn != null ? this.Extn : "") + delimiter;
-            returnValue += (_cfgHuntGroup->RingMode == (int)RingMode.RingSimultaneous ? "1" : "0") + delimiter;  // IsRingGroup
-            returnValue += (_cfgHuntGroup->RingMode == (int)RingMode.RingCW ? "1" : "0") + delimiter;  // IsHuntGroup
-            returnValue += (_cfgHuntGroup->RingMode == (int)RingMode.Vector ? "1" : "0") + delimiter;  // IsRotaryGroup
-            returnValue += (_cfgHuntGroup->RingMode == (int)RingMode.Linear ? "1" : "0") + delimiter;  // IsIdleGroup
+            returnValue += (_cfgHuntGroup->RingMode == (int)RingMode.RingGroup ? "1" : "0") + delimiter;  // IsRingGroup
+            returnValue += (_cfgHuntGroup->RingMode == (int)RingMode.RingHunt ? "1" : "0") + delimiter;  // IsHuntGroup
+            returnValue += (_cfgHuntGroup->RingMode == (int)RingMode.RingRotary ? "1" : "0") + delimiter;  // IsRotaryGroup
+            returnValue += (_cfgHuntGroup->RingMode == (int)RingMode.RingIdle ? "1" : "0") + delimiter;  // IsIdleGroup
             returnValue += (_cfgHuntGroup->QueuingOn == 1 ? "1" : "0") + delimiter;
             returnValue += (_cfgHuntGroup->VoicemailOn == 1 ? "1" : "0") + delimiter;
             returnValue += (_cfgHuntGroup->Broadcast == 1 ? "1" : "0") + delimiter;
@@ -2366,21 +2373,21 @@ namespace Galdevia.IPOffice
 
             // Ring mode is copied only for the four listed modes; any other source mode leaves
             // this record's mode as it is.
-            if (src._cfgHuntGroup->RingMode == (int)RingMode.RingSimultaneous)
+            if (src._cfgHuntGroup->RingMode == (int)RingMode.RingGroup)
             {
-                this._cfgHuntGroup->RingMode = (int)RingMode.RingSimultaneous;
+                this._cfgHuntGroup->RingMode = (int)RingMode.RingGroup;
             }
-            else if (src._cfgHuntGroup->RingMode == (int)RingMode.RingCW)
+            else if (src._cfgHuntGroup->RingMode == (int)RingMode.RingHunt)
             {
-                this._cfgHuntGroup->RingMode = (int)RingMode.RingCW;
+                this._cfgHuntGroup->RingMode = (int)RingMode.RingHunt;
             }
-            else if (src._cfgHuntGroup->RingMode == (int)RingMode.Vector)
+            else if (src._cfgHuntGroup->RingMode == (int)RingMode.RingRotary)
             {
-                this._cfgHuntGroup->RingMode = (int)RingMode.Vector;
+                this._cfgHuntGroup->RingMode = (int)RingMode.RingRotary;
             }
-            else if (src._cfgHuntGroup->RingMode == (int)RingMode.Linear)
+            else if (src._cfgHuntGroup->RingMode == (int)RingMode.RingIdle)
             {
-                this._cfgHuntGroup->RingMode = (int)RingMode.Linear;
+                this._cfgHuntGroup->RingMode = (int)RingMode.RingIdle;
             }
 
             this._cfgHuntGroup->VoicemailOn = (Byte)(src._cfgHuntGroup->VoicemailOn == 1 ? 1 : 0);

@@ -364,7 +364,7 @@ public unsafe struct CfgSIPCallDescriptor
 /// irdaUnitNumber/Port are each one field under the two names the wrappers use for it.
 /// </summary>
 [StructLayout(LayoutKind.Explicit)]
-public partial struct CfgLine
+public unsafe partial struct CfgLine
 {
 	[FieldOffset(84)] public byte adminStatus;
 	[FieldOffset(84)] public byte m_AdminStatus;
@@ -380,6 +380,17 @@ public partial struct CfgLine
 	[FieldOffset(100)] public ushort irdaUnitNumber;
 	[FieldOffset(100)] public short Port;
 	[FieldOffset(104)] public LineIPOSecurityLevel SecurityLevel;
+	[FieldOffset(108)] public LineTypeInfo line_type;
+	[FieldOffset(112)] public int line_subtype;
+	[FieldOffset(116)] public int line_number;
+	[FieldOffset(120)] public int line_group_id;
+	[FieldOffset(124)] public int incoming_group_id;
+	[FieldOffset(128)] public uint Location;
+	[FieldOffset(132)] public byte AdmmProvisioning;
+	[FieldOffset(133)] public byte AdmmResiliency;
+	[FieldOffset(136)] public fixed char AccountName[32];
+	[FieldOffset(200)] public fixed char Password[32];
+	[FieldOffset(264)] public fixed char RemoteSystemName[32];
 	[FieldOffset(0x1A0)] public CfgVoIP.CfgVoIP VoIP;
 	[FieldOffset(0x4C4C)] public CfgAlogLine AlogLine;
 }
@@ -450,6 +461,29 @@ namespace CfgVoIP
 		public fixed char BootFile[34];
 		public ushort VLanId;
 		public fixed byte FixedMac[6];
+		// The addresses in network byte order, as IPAddress.Address holds them.
+		public uint IPAddr;
+		public uint LRQSubnetMask;
+		public fixed char GatewayAddress[64];
+		public int VoicePacketSize;
+		public int CallTimeout;
+		public uint Location;
+		// The on/off settings, one bit each (ManagedCfgVoIP.VoipFlag).
+		public uint VoipFlags;
+		public int Compression;
+		public int FaxTransportMethod;
+		public int H450Support;
+		public int SupServices;
+		public int VoiceNetworking;
+		public CfgT38Fax T38Fax;
+	}
+
+	/// <summary>
+	/// The T38 fax settings of a VoIP line.
+	/// </summary>
+	public struct CfgT38Fax
+	{
+		public int MaxFaxRate;
 	}
 }
 
@@ -518,4 +552,18 @@ public enum ESECPWS_PPPHeaderCompressionMode
 	mPPPVJEnable = 1,
 	mPPPIPHCEnable = 2,
 	mPPPBothEnable = 3
+}
+
+namespace CoreServices
+{
+	/// <summary>
+	/// The system's kind and the VoIP support of its lines (ManagedCfgSystem.Flags.cs).
+	/// </summary>
+	public partial struct CfgSystem
+	{
+		[FieldOffset(25600)] public byte IP1000Server;
+		[FieldOffset(25601)] public byte IP1000Expansion;
+		[FieldOffset(25602)] public byte AardvarkSupported;
+		[FieldOffset(25603)] public byte T38FaxSupported;
+	}
 }

@@ -36,6 +36,21 @@ namespace CoreServices
 		}
 
 		/// <summary>
+		/// Links a channel in at the end of a line's channel list and counts it; the list owns it.
+		/// </summary>
+		public static void AddChannel(CfgLineChannels* lineChannels, CfgChannel* channel)
+		{
+			OSLink* head = &lineChannels->Channels;
+			OSIndirectLink* entry = (OSIndirectLink*)NativeHeap.New((uint)sizeof(OSIndirectLink));
+			entry->item = channel;
+			entry->link.next = head;
+			entry->link.prev = head->prev;
+			head->prev->next = &entry->link;
+			head->prev = &entry->link;
+			lineChannels->Count++;
+		}
+
+		/// <summary>
 		/// Makes a line's channel list a copy of another: its own channels are freed and copies of
 		/// the other's channels take their place, in the same order, with the other's count.
 		/// </summary>

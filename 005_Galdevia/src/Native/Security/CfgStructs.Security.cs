@@ -391,7 +391,11 @@ namespace CoreServices
 
 		public struct Defaults
 		{
-			public fixed byte EditingGuid[16];
+			/// <summary>
+			/// The first of the GUID's 16 bytes (the code takes its address), the rest follow.
+			/// </summary>
+			public byte EditingGuid;
+			private fixed byte _editingGuidRest[15];
 			public ushort MaximumCoresidentServiceUsers;
 			public ushort MaximumCoresidentSARGroups;
 			public bool WhoIs2Active;
@@ -474,18 +478,23 @@ namespace CoreServices
 	/// </summary>
 	public unsafe struct CfgSecSARGroupEntry
 	{
-		public fixed byte guid[16];
+		/// <summary>
+		/// The first of the GUID's 16 bytes (the code takes its address), the rest follow.
+		/// </summary>
+		public byte guid;
+		private fixed byte _guidRest[15];
 		public uint flags;
 	}
 
 	/// <summary>
-	/// A service user's membership of a rights group; GUID and SARGroupGUID are the same field.
+	/// A service user's membership of a rights group; GUID and SARGroupGUID are the same field
+	/// (SARGroupGUID, whose address the code takes, is its first byte).
 	/// </summary>
 	[StructLayout(LayoutKind.Explicit, Size = 80)]
 	public unsafe struct CfgSecSARGroupGuid
 	{
 		[FieldOffset(0)] public fixed byte GUID[16];
-		[FieldOffset(0)] public fixed byte SARGroupGUID[16];
+		[FieldOffset(0)] public byte SARGroupGUID;
 	}
 
 	/// <summary>
@@ -513,7 +522,11 @@ namespace CoreServices
 
 		public struct Defaults
 		{
-			public fixed byte ServiceUserGUID[16];
+			/// <summary>
+			/// The first of the GUID's 16 bytes (the code takes its address), the rest follow.
+			/// </summary>
+			public byte ServiceUserGUID;
+			private fixed byte _serviceUserGuidRest[15];
 		}
 
 		/// <summary>
@@ -533,7 +546,7 @@ namespace CoreServices
 		{
 			byte[] newGuid = System.Guid.NewGuid().ToByteArray();
 			for (int i = 0; i < 16; i++)
-				user->Default.ServiceUserGUID[i] = newGuid[i];
+				(&user->Default.ServiceUserGUID)[i] = newGuid[i];
 			user->StatusFlag = UserAccountStatus.AccStatusEnabled;
 			if (addToList != 0)
 				CfgSecList.Add((CfgSecList*)list, user);

@@ -4,6 +4,14 @@ namespace CoreServices
 {
 	public static unsafe partial class Module1
 	{
+		/// <summary>
+		/// os_startup with the block size as ManagedCfgSecurity passes it.
+		/// </summary>
+		public static void os_startup(void* memory, uint size, KernelCfg* cfg)
+		{
+			os_startup(memory, (int)size, cfg);
+		}
+
 		// CfgSecDomain setters, one field each.
 		public static void xrw(CfgSecDomain* domain, ushort port) { domain->TCPBasePort = port; }
 		public static void xrx(CfgSecDomain* domain, ushort count) { domain->Default.MaximumCoresidentServiceUsers = count; }

@@ -456,9 +456,15 @@ public unsafe partial struct CfgUserRestrictions
 
 #endregion
 
-#region Users (the parts user rights use)
+#region Users
 
-public partial struct CfgUser
+/// <summary>
+/// A user. Its first block is laid out as a user rights record, so the user's GUID (68), name
+/// (112), settings and short code list sit where a user rights record holds them; the
+/// extension and the phone types follow.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct CfgUser
 {
 	/// <summary>
 	/// Numbered as the user status word of CfgUserRestrictions.
@@ -470,6 +476,9 @@ public partial struct CfgUser
 
 	public CfgUserRestrictions poorOne_cfgUserRights;
 	public int possibleCallBar;
+	public fixed char Extn[16];
+	public int PhoneType;
+	public int LastKnownConnectedType;
 }
 
 #endregion
@@ -786,7 +795,7 @@ namespace CoreServices
 	/// An alternate route selection record. The code takes the address of its text fields, so
 	/// each is declared by its first character at its offset.
 	/// </summary>
-	[StructLayout(LayoutKind.Explicit, Size = 260)]
+	[StructLayout(LayoutKind.Explicit, Size = 288)]
 	public unsafe struct CfgARS
 	{
 		// Offset 68: first byte of the 16-byte GUID; callers pass its address
@@ -810,6 +819,8 @@ namespace CoreServices
 		[FieldOffset(257)] public byte secondary_dial_tone_applied;
 		[FieldOffset(258)] public byte user_call_barring_applied;
 		[FieldOffset(259)] public byte priority;
+		// Offset 264: the route's short codes
+		[FieldOffset(264)] public OSIndirectList ShortCodes;
 	}
 }
 

@@ -143,19 +143,6 @@ namespace CoreServices
 
 		#endregion
 
-		#region Short codes
-
-		/// <summary>
-		/// Authorization code short codes are offered only when the configuration holds
-		/// authorization codes.
-		/// </summary>
-		public static bool AuthCodesAllowed(ManagedCfgShortCode shortCode)
-		{
-			return shortCode.ObjectsManagedSystem().AuthorizationCodes().Count > 0;
-		}
-
-		#endregion
-
 		#region Park and page
 
 		/// <summary>

@@ -3,8 +3,6 @@ using System.Runtime.InteropServices;
 
 namespace Prinotor.CoreServices
 {
-    using BTSBCtxt2;
-    using TraceMode = BTSBCtxt2.TraceMode;
 
     public class ManagedCfgACOPersistGWSettings : ContainedValidatedRecord
     {

@@ -1,6 +1,5 @@
 namespace Prinotor.CoreServices
 {
-    using BTSBCtxt2;
     using System;
     using System.Runtime.InteropServices;
     using System.Xml;

@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using System.Xml;
-using Steamboat.Design;
 
-using Steamboat.SCS;
 
 namespace Steamboat.DataAccess
 {

@@ -3,11 +3,6 @@ using System.Collections;
 using System.Xml;
 using System.Net;
 using System.Runtime.InteropServices;
-using CoreServices.Assistant.Guard;
-using CoreServices.Language.SoftKeyValidator;
-using CoreServices.Constants.Hwy;
-using CoreServices.Interface.Hwy;
-using CoreServices.Language.Lang;
 
 namespace CoreServices.Interface.Cfg {
 	public partial class ManagedCfgTunnelIPSecPolicy : ManagedCfgTunnel {
@@ -33,6 +28,16 @@ namespace CoreServices.Interface.Cfg {
 			bool success = false;
 			try {
 				_cfgIPSecPolicy = _ipsecPolicy;
+				null_RemoteIPAddress = new RemoteIPAddressValidator2v1();
+				null_RemoteIPMask = new RemoteIPMaskValidator2v1();
+				null_RemoteEndpointIPAddress = new RemoteEndpointIPAddressValidator2v1();
+				null_LocalIPAddress = new LocalIPAddressValidator2v1();
+				null_LocalIPMask = new LocalIPMaskValidator2v1();
+				null_LocalEndpointIPAddress = new LocalEndpointIPAddressValidator2v1();
+				null_Encryption = new EncryptionValidator9v1();
+				null_Authentication = new AuthenticationValidator9v1();
+				null_IPSecEncryption = new IPSecEncryptionValidator9v1();
+				null_IPSecAuthentication = new IPSecAuthenticationValidator9v1();
 				success = true;
 			}
 			finally {

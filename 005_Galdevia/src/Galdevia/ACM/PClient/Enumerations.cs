@@ -1011,7 +1011,19 @@ namespace Galdevia.ACM.PClient
         /// <summary>
         /// ICN networking type
         /// </summary>
-        VPNN_ICN
+        VPNN_ICN,
+        /// <summary>
+        /// networking off by default
+        /// </summary>
+        VPNN_DEF_OFF,
+        /// <summary>
+        /// direct networking type
+        /// </summary>
+        VPNN_DIRECT,
+        /// <summary>
+        /// networking on
+        /// </summary>
+        VPNN_ON
     }
 
     /// <summary>

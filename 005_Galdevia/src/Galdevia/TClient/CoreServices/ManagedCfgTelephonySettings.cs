@@ -1,10 +1,7 @@
 using System;
 using System.Net;
-using Galdevia.TClient.Log;
-using Galdevia.TClient.Misc;
-using Galdevia.TClient.Networking;
 
-namespace Galdevia.TClient.CoreServices
+namespace CoreServices
 {
     public partial class ManagedCfgTelephonySettings : ContainedValidatedRecord
     {

@@ -22,9 +22,9 @@ namespace com.welralin.radplan
 		/// </summary>
 		CfgAlogLine* _cfgAlog;
 
-		protected readonly LineAppearanceIdInfoStrValidator3v0 infoStr30_LineAppearanceId;
+		protected readonly LineAppearanceIdInfoStrValidator3v0 infoStr30_LineAppearanceId = new LineAppearanceIdInfoStrValidator3v0();
 
-		protected readonly LineAppearanceIdErrStrValidator3v0 errStr30_LineAppearanceId;
+		protected readonly LineAppearanceIdErrStrValidator3v0 errStr30_LineAppearanceId = new LineAppearanceIdErrStrValidator3v0();
 
 		#endregion
 

@@ -18,7 +18,7 @@ namespace Braleto.PAR.CSI.CoreServices
         /// it, so the record must outlive this object.
         /// </summary>
         protected CfgAccountCode* _ac;
-        private readonly AccountCodeValidator3v2 null_AccountCode;
+        private readonly AccountCodeValidator3v2 null_AccountCode = new AccountCodeValidator3v2();
         #endregion //Members
         #region public members
         /// <summary>

@@ -1,11 +1,8 @@
 using System;
 using System.Xml;
 
-using Galdevia.ACT.Persistence;
 using Galdevia.ACT.Presentation.Models;
-using Galdevia.ACT.Persistence.Records;
 
-using Galdevia.CCMM.LocalLocalization.Services;
 
 namespace Galdevia.ACT.PersistenceManager.Records {
 /// <summary>

@@ -1,8 +1,6 @@
 namespace com.galdevia.sme.services
 {
-    using Galdevia.CSAPI;
 
-    using com.galdevia.sme.util;
 
     using System;
     using System.Collections;
@@ -11,7 +9,6 @@ namespace com.galdevia.sme.services
     using System.Windows.Forms;
     using System.Xml;
 
-    using com.galdevia.swindows;
 
     public unsafe class ManagedCfgSOGSettings : ContainedValidatedRecord
     {

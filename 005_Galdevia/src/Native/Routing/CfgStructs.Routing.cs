@@ -1,0 +1,222 @@
+// Native records of routing, data networking and time profiles (survey step 6), holding the fields
+// their managed wrappers use. The records start with the 84-byte common header (the GUID at 68,
+// where the code reads it by byte offset); their fields follow at 84, or at the byte offsets the
+// code reads them at. Strings are fixed wide-character buffers sized from the lengths the code
+// copies with. A GUID that the code takes the address of (&p->uiGUID) is its first byte, the other
+// 15 following it. Records kept inside another record (firewall entries, DHCP pools, NAPT records,
+// DLCIs) have no header and the sizes the code allocates them with.
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// An IP route: address, mask and gateway in network byte order, the destination (a LAN, a
+/// service or a RAS name) and the metric; proxy ARP is 'T' or 'F'.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public unsafe struct CfgIPRoute
+{
+	private fixed byte _header[68];
+	public byte uiGUID;
+	private fixed byte _guidRest[15];
+	public int uiIPAddr;
+	public int uiIPMask;
+	public int uiGateway;
+	public fixed char wzDestination[32];
+	public int iMetric;
+	public sbyte byProxyARP;
+}
+
+/// <summary>
+/// An IPv6 route: the 16 bytes of the address and of the gateway, the prefix length, the
+/// destination and the metric.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public unsafe struct CfgIPV6Route
+{
+	private fixed byte _header[68];
+	public fixed byte GUID[16];
+	public fixed byte ipAddr[16];
+	public int prefixLen;
+	public fixed byte gateway[16];
+	public fixed char szDestination[32];
+	public int metric;
+}
+
+/// <summary>
+/// A VLAN interface (228 bytes), read by byte offset: GUID 68, name 104 (32 characters), address
+/// 168, mask 172, gateway MAC 176, gateway 184, firewall profile 188 (16 characters), primary
+/// translation address 220, NAT flag 224.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 228)]
+public unsafe struct CfgVLAN
+{
+}
+
+/// <summary>
+/// One rule of a firewall profile (100 bytes): the direction, the addresses and masks in network
+/// byte order, the IP protocol, and 16 bytes of data matched under a 16-byte mask at an offset in
+/// the packet, with notes. The first 8 bytes link the entry into its profile.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 100)]
+public unsafe struct CfgFirewallEntry
+{
+	[FieldOffset(8)] public int Direction;
+	[FieldOffset(12)] public uint RemoteIpAddress;
+	[FieldOffset(16)] public uint RemoteIpMask;
+	[FieldOffset(20)] public uint LocaleIpAddress;
+	[FieldOffset(24)] public uint LocaleIpMask;
+	[FieldOffset(28)] public byte IPProtocol;
+	[FieldOffset(29)] public byte MatchOffset;
+	[FieldOffset(30)] public byte MatchLength;
+	[FieldOffset(31)] public fixed byte MatchData[16];
+	[FieldOffset(47)] public fixed byte MatchMask[16];
+	[FieldOffset(64)] public fixed char pNotes[18];
+}
+
+/// <summary>
+/// A NAPT rule of the SSL VPN service (44 bytes), read by byte offset: application 4, transport
+/// protocol 8, external port 12, internal address 36 (network byte order), internal port 40.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 44)]
+public unsafe struct NAPTRecord
+{
+}
+
+/// <summary>
+/// A DLCI of a frame relay WAN port (132 bytes), read by byte offset: frame link type 64, DLCI 68,
+/// RAS name 72 (16 characters), TC 104, CIR 108, EIR 112, IPHC flag 116, TCP contexts 120, non-TCP
+/// contexts 124.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 132)]
+public unsafe struct CfgDLCI
+{
+}
+
+/// <summary>
+/// A DHCP address pool of a LAN (20 bytes): start address, subnet mask and default router in
+/// network byte order, and the number of addresses.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 20)]
+public unsafe struct DHCPAddressPool
+{
+	[FieldOffset(4)] public int iStartAddr;
+	[FieldOffset(8)] public int iSubnet;
+	[FieldOffset(12)] public int iRouter;
+	[FieldOffset(16)] public int iPoolSize;
+}
+
+/// <summary>
+/// An IPv6 DHCP address pool (40 bytes): the 16 bytes of the start address and of the default
+/// router, and the number of addresses.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 40)]
+public unsafe struct DHCPv6AddressPool
+{
+	[FieldOffset(0)] public fixed byte _startAddress[16];
+	[FieldOffset(16)] public fixed byte _defaultRouter[16];
+	[FieldOffset(32)] public int _poolSize;
+
+	/// <summary>
+	/// Constructor: an empty pool (the block comes zeroed).
+	/// </summary>
+	public DHCPv6AddressPool* Init()
+	{
+		fixed (DHCPv6AddressPool* pool = &this)
+		{
+			return pool;
+		}
+	}
+}
+
+/// <summary>
+/// An L2TP tunnel: its name, the account names and passwords at each end, the addresses in network
+/// byte order, the tunnel options and its PPP settings. The checksum and sequence number flags
+/// hold 0 when the option is on.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public unsafe struct CfgTunnel
+{
+	private fixed byte _header[68];
+	public fixed byte GUID[16];
+	public fixed char Name[16];
+	public fixed char LocalAccountName[34];
+	public fixed char RemoteAccountName[34];
+	public fixed char LocalAccountPassword[32];
+	public fixed char RemoteAccountPassword[32];
+	public fixed char SharedSecret[32];
+	public uint LocalIPAddress;
+	public uint RemoteIPAddress;
+	public int MinCallTime;
+	public bool Multicast;
+	public bool UseHiding;
+	public byte AddChecksumOnUDPPacket;
+	public byte SeqNumberOnDataChannel;
+	public ushort ReceiveWindowSize;
+	public ushort TotalCtrlReTransmitInterval;
+	public CfgPPP PPP;
+}
+
+/// <summary>
+/// An IPSec tunnel policy: its name, the local and remote networks and end points in network byte
+/// order, and the IKE (phase 1) and IPSec (phase 2) settings.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public unsafe struct CfgIPSecPolicy
+{
+	private fixed byte _header[68];
+	public fixed byte guid[16];
+	public fixed char name[34];
+	public fixed char sharedSecret[32];
+	public uint localIPAddress;
+	public uint localIPMask;
+	public uint endPointIPAddress;
+	public uint remoteIPAddress;
+	public uint remoteIPMask;
+	public uint remoteEndPointIPAddress;
+	public IKEexchangeType exchangeType;
+	public IKECipherType encryption;
+	public IKEHashType authentication;
+	public DHGroupType dhGroup;
+	public mLifeType lifeType;
+	public uint life;
+	public IPSecProtType ipSecProtocol;
+	public IPSecCipherType ipSecEncryption;
+	public IPSecHashType ipSecAuthentication;
+	public DHGroupType ipSecDHGroup;
+	public mLifeType ipSecLifeType;
+	public uint ipSecLife;
+	public bool pfs;
+}
+
+/// <summary>
+/// A remote access service: its name, extension and COM port, the TA and fax flags, the addresses
+/// it gives callers in network byte order, its RIP mode, channel and modem limits and PPP settings.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public unsafe struct CfgRAS
+{
+	private fixed byte _header[68];
+	public fixed byte ManagedGUID_[16];
+	public fixed char szName_[16];
+	public fixed char szExtn_[16];
+	public fixed char szComPort_[16];
+	public CfgBool bTAEnable_;
+	public CfgBool bFaxEnable_;
+	public uint dwPPTPIPAddress_;
+	public RIPModeEnum sRIPMode_;
+	public uint dwWINSIPAddress_;
+	public uint dwDNSIPAddress_;
+	public int nMaxChannels_;
+	public int nMaxModems_;
+	public CfgPPP Ppp_;
+}
+
+/// <summary>
+/// The gatekeeper location request settings of an H.323 line: its id and the LRQ timeout.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public unsafe struct CfgH323LRQSettings
+{
+	private fixed byte _header[84];
+	public uint ID;
+	public byte lrq_timeout;
+}
