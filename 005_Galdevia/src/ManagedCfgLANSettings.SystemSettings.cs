@@ -18,6 +18,46 @@ public partial class ManagedCfgLANSettings
 		DHCP_Client
 	}
 
+	private unsafe class IPMaskValidator2v1 : ValidatorBase
+	{
+		public IPMaskValidator2v1() : base(SystemSettingsValidatorVersions.V21, ValidationErrorType.Error) { }
+	}
+
+	private unsafe class IPAddressValidator2v1 : ValidatorBase
+	{
+		public IPAddressValidator2v1() : base(SystemSettingsValidatorVersions.V21, ValidationErrorType.Error) { }
+	}
+
+	private unsafe class PrimaryTranslationIPAddrValidator2v1 : ValidatorBase
+	{
+		public PrimaryTranslationIPAddrValidator2v1() : base(SystemSettingsValidatorVersions.V21, ValidationErrorType.Error) { }
+	}
+
+	private unsafe class IsDHCPModeAutomaticValidator2v1 : ValidatorBase
+	{
+		public IsDHCPModeAutomaticValidator2v1() : base(SystemSettingsValidatorVersions.V21, ValidationErrorType.Error) { }
+	}
+
+	private unsafe class ConnectivityValidator4v0 : ValidatorBase
+	{
+		public ConnectivityValidator4v0() : base(SystemSettingsValidatorVersions.V40, ValidationErrorType.Error) { }
+	}
+
+	private unsafe class StunServerFqdnValidator9v0 : ValidatorBase
+	{
+		public StunServerFqdnValidator9v0() : base(SystemSettingsValidatorVersions.V90, ValidationErrorType.Error) { }
+	}
+
+	private unsafe class PublicIPAddrValidator9v0 : ValidatorBase
+	{
+		public PublicIPAddrValidator9v0() : base(SystemSettingsValidatorVersions.V90, ValidationErrorType.Error) { }
+	}
+
+	private unsafe class PublicIPAddrLAN2Validator9v0 : ValidatorBase
+	{
+		public PublicIPAddrLAN2Validator9v0() : base(SystemSettingsValidatorVersions.V90, ValidationErrorType.Error) { }
+	}
+
 	public unsafe ManagedCfgLANSettings(ManagedRecord parent, CfgLANSettings* lanSettings) : base(parent)
 	{
 		_lanSettings = lanSettings;

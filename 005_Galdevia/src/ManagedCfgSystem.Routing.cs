@@ -1,5 +1,6 @@
 using System.Collections;
 using CoreServices.Interface.Cfg;
+using ManagedCS.CoreServices;
 
 /// <summary>
 /// The routing and data networking family of records: their record types, the XML groups they
@@ -17,6 +18,11 @@ public unsafe partial class ManagedCfgSystem
 		RegisterRecordType(ManagedRecordType.mRecordIPSecPolicy, sizeof(CfgIPSecPolicy),
 			(system, obj) => new ManagedCfgTunnelIPSecPolicy(system, (CfgIPSecPolicy*)obj), null);
 		RegisterXmlGroup("IPSecPolicies", system => system.CreateTemporary(ManagedRecordType.mRecordIPSecPolicy));
+		RegisterRecordType(ManagedRecordType.mRecordTunnel, sizeof(CfgTunnel),
+			(system, obj) => new ManagedCfgTunnelL2TP(system, (CfgTunnel*)obj), null);
+		RegisterXmlGroup("Tunnels", system => system.CreateTemporary(ManagedRecordType.mRecordTunnel));
+		RegisterRecordType(ManagedRecordType.mRecordLRQSettings, sizeof(CfgH323LRQSettings),
+			(system, obj) => new ManagedCfgH323LRQSettings(system, (CfgH323LRQSettings*)obj), null);
 	}
 
 	public ArrayList VLANs()
@@ -27,5 +33,13 @@ public unsafe partial class ManagedCfgSystem
 	public ArrayList IPSecPolicies()
 	{
 		return RecordList(ManagedRecordType.mRecordIPSecPolicy);
+	}
+
+	/// <summary>
+	/// The VoIP (H.323 VPN) lines.
+	/// </summary>
+	public ArrayList VPNLines()
+	{
+		return VoipLines();
 	}
 }

@@ -31,6 +31,8 @@ public partial class ManagedCfgTunnelL2TP : ManagedCfgTunnel
     unsafe public ManagedCfgTunnelL2TP(ManagedCfgSystem configRoot, CfgTunnel * pCfgTunnelL2TP) : base(configRoot, ManagedRecord.ManagedRecordType.mRecordTunnel, (ConfigObj *)pCfgTunnelL2TP)
     {
         _cfgTunnelL2TP = pCfgTunnelL2TP;
+        null_LocalIPAddress = new LocalIPAddressValidator2v1();
+        null_RemoteIPAddress = new RemoteIPAddressValidator2v1();
     }
 
 

@@ -197,7 +197,7 @@ public class ManagedDSSKey : ICloneable
                     switch (em)
                     {
                         case EmulationFunction.DefinityVVoice:
-                        case EmulationFunction.DefinityDoNotDisturb:
+                        case EmulationFunction.DefinitySAC:
                             {
                                 // This needs to be added if it's not there
                                 if (!string.IsNullOrEmpty(_data) && !_data.StartsWith("\""))
@@ -226,7 +226,7 @@ public class ManagedDSSKey : ICloneable
                     switch (em)
                     {
                         case EmulationFunction.DefinityVVoice:
-                        case EmulationFunction.DefinityDoNotDisturb:
+                        case EmulationFunction.DefinitySAC:
                             {
                                 // Quotes are only stripped when they are present at both ends. A
                                 // lone quote character matches both tests and is reduced to an

@@ -314,8 +314,8 @@ public abstract class ValidatedRecord
     }
 
 	/// <summary>
-	/// A list as one text: the items joined by the separator, "|" unless another is given
-	/// ("201|*202").
+	/// A list as one text: each item followed by the separator, "|" unless another is given
+	/// ("201|*202|").
 	/// </summary>
 	public static String WriteSingleBarStringList(ArrayList strings)
 	{
@@ -324,14 +324,14 @@ public abstract class ValidatedRecord
 
 	public static String WriteSingleBarStringList(ArrayList strings, String separator)
 	{
-		String[] items = new String[strings.Count];
-		for (int i = 0; i < strings.Count; i++)
-			items[i] = Convert.ToString(strings[i]);
-		return String.Join(separator, items);
+		String s = String.Empty;
+		foreach (object item in strings)
+			s += item + separator;
+		return s;
 	}
 
 	/// <summary>
-	/// The items of a text written by WriteSingleBarStringList; an empty text has none.
+	/// The items of a text written by WriteSingleBarStringList, without empty pieces.
 	/// </summary>
 	public static ArrayList ReadSingleBarStringList(String value)
 	{
@@ -342,7 +342,13 @@ public abstract class ValidatedRecord
 	{
 		ArrayList strings = new ArrayList();
 		if (!String.IsNullOrEmpty(value))
-			strings.AddRange(value.Split(new String[] { separator }, StringSplitOptions.None));
+		{
+			foreach (String item in value.Split(new String[] { separator }, StringSplitOptions.None))
+			{
+				if (item.Length > 0)
+					strings.Add(item);
+			}
+		}
 		return strings;
 	}
 }

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Xml;
 using CoreServices;
 using Xunit;
-using RecordType = CManagedRecordBase.ManagedRecordType;
+using RecordKind = CManagedRecordBase.ManagedRecordType;
 
 namespace Tests.Model
 {
@@ -14,8 +14,8 @@ namespace Tests.Model
         public void Dispose()
         {
             DummyManagedCfgSystem system = new DummyManagedCfgSystem();
-            while (system.GetRecordCount(RecordType.mRecordOperator) > 0)
-                system.DeleteItem(system.GetRecordByIndex(RecordType.mRecordOperator, 0));
+            while (system.GetRecordCount(RecordKind.mRecordOperator) > 0)
+                system.DeleteItem(system.GetRecordByIndex(RecordKind.mRecordOperator, 0));
         }
 
         private static XmlElement WriteXml(Action<ManagedXMLWriter> toXml)
@@ -42,15 +42,15 @@ namespace Tests.Model
             DummyManagedCfgSystem system = new DummyManagedCfgSystem();
             ManagedCfgOperator.CreateOperator(system);
 
-            Assert.Equal(9, system.GetRecordCount(RecordType.mRecordOperator));
-            Assert.Equal("Builtin ReadOnly Group", system.GetRecordByIndex(RecordType.mRecordOperator, 0).ToString());
-            Assert.Null(system.GetRecordByIndex(RecordType.mRecordOperator, 9));
-            ManagedCfgOperator admin = (ManagedCfgOperator)system.GetRecord(RecordType.mRecordOperator, "Builtin Administrator Group");
+            Assert.Equal(9, system.GetRecordCount(RecordKind.mRecordOperator));
+            Assert.Equal("Builtin ReadOnly Group", system.GetRecordByIndex(RecordKind.mRecordOperator, 0).ToString());
+            Assert.Null(system.GetRecordByIndex(RecordKind.mRecordOperator, 9));
+            ManagedCfgOperator admin = (ManagedCfgOperator)system.GetRecord(RecordKind.mRecordOperator, "Builtin Administrator Group");
             Assert.True(admin.IsAdministrator());
             Assert.False(admin.IsManager());
             Assert.True(system.DeleteItem(admin));
-            Assert.Equal(8, system.GetRecordCount(RecordType.mRecordOperator));
-            Assert.Null(system.GetRecord(RecordType.mRecordOperator, "Builtin Administrator Group"));
+            Assert.Equal(8, system.GetRecordCount(RecordKind.mRecordOperator));
+            Assert.Null(system.GetRecord(RecordKind.mRecordOperator, "Builtin Administrator Group"));
         }
 
         [Theory]
@@ -66,12 +66,12 @@ namespace Tests.Model
 
         // Record types that share a category slot share their rights.
         [Theory]
-        [InlineData(RecordType.mRecordTunnel, RecordType.mRecordL2TP, true)]
-        [InlineData(RecordType.mRecordARS, RecordType.mRecordLCR, true)]
-        [InlineData(RecordType.mRecordUnknown, RecordType.mRecordSystem, true)]
-        [InlineData(RecordType.mRecordOperator, RecordType.mRecordBootp, false)]
-        [InlineData(RecordType.mRecordUser, RecordType.mRecordHuntGroup, false)]
-        public void RightsAreKeptPerCategorySlot(RecordType set, RecordType read, bool shared)
+        [InlineData(RecordKind.mRecordTunnel, RecordKind.mRecordL2TP, true)]
+        [InlineData(RecordKind.mRecordARS, RecordKind.mRecordLCR, true)]
+        [InlineData(RecordKind.mRecordUnknown, RecordKind.mRecordSystem, true)]
+        [InlineData(RecordKind.mRecordOperator, RecordKind.mRecordBootp, false)]
+        [InlineData(RecordKind.mRecordUser, RecordKind.mRecordHuntGroup, false)]
+        public void RightsAreKeptPerCategorySlot(RecordKind set, RecordKind read, bool shared)
         {
             ManagedCfgOperator opr = new ManagedCfgOperator(new DummyManagedCfgSystem());
             PermissionInfo rights = opr.get_Permission(set);
@@ -88,7 +88,7 @@ namespace Tests.Model
         public void SelectedCategoriesOfASlotStayWhenARightIsCleared()
         {
             ManagedCfgOperator opr = new ManagedCfgOperator(new DummyManagedCfgSystem());
-            ArrayList offered = opr.get_Categories(RecordType.mRecordSystem);
+            ArrayList offered = opr.get_Categories(RecordKind.mRecordSystem);
             ArrayList selected = new ArrayList();
             foreach (Category c in offered)
             {
@@ -99,15 +99,15 @@ namespace Tests.Model
                     selected.Add(c);
                 }
             }
-            opr.set_Categories(RecordType.mRecordSystem, selected);
-            PermissionInfo rights = opr.get_Permission(RecordType.mRecordSystem);
+            opr.set_Categories(RecordKind.mRecordSystem, selected);
+            PermissionInfo rights = opr.get_Permission(RecordKind.mRecordSystem);
             rights.CanView = false;
-            opr.set_Permission(RecordType.mRecordSystem, rights);
+            opr.set_Permission(RecordKind.mRecordSystem, rights);
 
-            Assert.Equal("DNS,CDR", opr[RecordType.mRecordSystem]);
-            Assert.Equal("", opr.get_Permission(RecordType.mRecordSystem).ToString());
-            Assert.Equal("", opr.get_Permission(RecordType.mRecordAuthorizationCode).ToString());
-            Assert.Equal("View", opr.get_Permission(RecordType.mRecordUser).ToString());
+            Assert.Equal("DNS,CDR", opr[RecordKind.mRecordSystem]);
+            Assert.Equal("", opr.get_Permission(RecordKind.mRecordSystem).ToString());
+            Assert.Equal("", opr.get_Permission(RecordKind.mRecordAuthorizationCode).ToString());
+            Assert.Equal("View", opr.get_Permission(RecordKind.mRecordUser).ToString());
         }
 
         [Fact]
@@ -125,7 +125,7 @@ namespace Tests.Model
         public void BootPEntryReadsBackFromItsXml()
         {
             DummyManagedCfgSystem system = new DummyManagedCfgSystem();
-            ManagedCfgBootP entry = (ManagedCfgBootP)system.NewItem(RecordType.mRecordBootp);
+            ManagedCfgBootP entry = (ManagedCfgBootP)system.NewItem(RecordKind.mRecordBootp);
             entry.Mac = "00a0b1c2d3e4";
             entry.IpAddr = "192.168.42.7";
             entry.Enabled = false;
@@ -133,7 +133,7 @@ namespace Tests.Model
             entry.IntTimeOffset = -90;
             entry.SystemName = "unit1";
 
-            ManagedCfgBootP read = (ManagedCfgBootP)system.CreateTemporary(RecordType.mRecordBootp);
+            ManagedCfgBootP read = (ManagedCfgBootP)system.CreateTemporary(RecordKind.mRecordBootp);
             read.FromXml(WriteXml(entry.ToXml), false);
 
             Assert.Equal("phone.bin,192.168.42.7,00a0b1c2d3e4,False,-01:30,unit1", read.WriteDelimitedText("", ","));
@@ -153,7 +153,7 @@ namespace Tests.Model
             ManagedCfgSystem system = new ManagedCfgSystem();
             system.GodSystem->MajorVersion = major;
             system.GodSystem->MinorVersion = minor;
-            ManagedCfgBootP entry = (ManagedCfgBootP)system.NewItem(RecordType.mRecordBootp);
+            ManagedCfgBootP entry = (ManagedCfgBootP)system.NewItem(RecordKind.mRecordBootp);
             entry.IpAddr = ip;
             entry.Enabled = enabled;
 

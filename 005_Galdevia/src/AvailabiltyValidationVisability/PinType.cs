@@ -7,6 +7,7 @@ namespace AvailabiltyValidationVisability
 	{
 		ExtensionDefault = 0,
 		PinFixedLength = 1,
-		PinMinMaxLength = 2
+		PinMinMaxLength = 2,
+		PasswordValidationGeneral = PinMinMaxLength
 	}
 }

@@ -7,6 +7,7 @@ namespace AvailabiltyValidationVisability
 	public enum ValidationLevel
 	{
 		ExtensionDefault = 0,
-		KeyValid = 1
+		KeyValid = 1,
+		USER = 2
 	}
 }

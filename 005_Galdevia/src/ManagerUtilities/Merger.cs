@@ -123,19 +123,19 @@ namespace ManagerUtilities
         /// </summary>
         unsafe public void ReleaseUnmanagedAllocations(sbyte** ppconfig, char** pperror)
         {
-            uint new_pt;
-            new_pt = *(uint*)(ppconfig);
+            nuint new_pt;
+            new_pt = *(nuint*)(ppconfig);
             if (new_pt != 0)
             {
                 NativeModule.delete(new_pt);
-                *(int*)(ppconfig) = 0;
+                *(nint*)(ppconfig) = 0;
 
             }
-            new_pt = *(uint*)(pperror);
+            new_pt = *(nuint*)(pperror);
             if (new_pt != 0)
             {
                 NativeModule.delete(new_pt);
-                *(int*)(pperror) = 0;
+                *(nint*)(pperror) = 0;
             }
         }
         public int GetTestValue()

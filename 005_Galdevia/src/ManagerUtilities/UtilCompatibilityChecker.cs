@@ -46,17 +46,16 @@ namespace ManagerUtilities
             return _systemLiveConfig.isCompatibleWithSystem(_systemBackupConfig.System, _sizeBackup, ref anyProblems, ref _IPOfficeErrorInfo);
         }
         /// <summary>
-        /// Reads the pointer as a 32-bit value, frees it, then zeroes it, so a second call does
-        /// nothing.
+        /// Reads the pointer, frees it, then zeroes it, so a second call does nothing.
         /// </summary>
         unsafe public void ReleaseUnmanagedAllocations(char** pperror)
         {
-            uint new_pt;
-            new_pt = *(uint*)(pperror);
+            nuint new_pt;
+            new_pt = *(nuint*)(pperror);
             if (new_pt != 0)
             {
                 NativeModule.delete(new_pt);
-                *(int*)(pperror) = 0;
+                *(nint*)(pperror) = 0;
             }
 
 

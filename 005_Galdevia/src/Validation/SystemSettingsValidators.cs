@@ -14,62 +14,11 @@ internal static unsafe class SystemSettingsValidatorVersions
 	public static readonly char* V90 = (char*)Marshal.StringToHGlobalUni("9.0");
 }
 
-public partial class ManagedCfgLANSettings
-{
-	private unsafe class IPMaskValidator2v1 : ValidatorBase
-	{
-		public IPMaskValidator2v1() : base(SystemSettingsValidatorVersions.V21, ValidationErrorType.Error) { }
-	}
-
-	private unsafe class IPAddressValidator2v1 : ValidatorBase
-	{
-		public IPAddressValidator2v1() : base(SystemSettingsValidatorVersions.V21, ValidationErrorType.Error) { }
-	}
-
-	private unsafe class PrimaryTranslationIPAddrValidator2v1 : ValidatorBase
-	{
-		public PrimaryTranslationIPAddrValidator2v1() : base(SystemSettingsValidatorVersions.V21, ValidationErrorType.Error) { }
-	}
-
-	private unsafe class IsDHCPModeAutomaticValidator2v1 : ValidatorBase
-	{
-		public IsDHCPModeAutomaticValidator2v1() : base(SystemSettingsValidatorVersions.V21, ValidationErrorType.Error) { }
-	}
-
-	private unsafe class ConnectivityValidator4v0 : ValidatorBase
-	{
-		public ConnectivityValidator4v0() : base(SystemSettingsValidatorVersions.V40, ValidationErrorType.Error) { }
-	}
-
-	private unsafe class StunServerFqdnValidator9v0 : ValidatorBase
-	{
-		public StunServerFqdnValidator9v0() : base(SystemSettingsValidatorVersions.V90, ValidationErrorType.Error) { }
-	}
-
-	private unsafe class PublicIPAddrValidator9v0 : ValidatorBase
-	{
-		public PublicIPAddrValidator9v0() : base(SystemSettingsValidatorVersions.V90, ValidationErrorType.Error) { }
-	}
-
-	private unsafe class PublicIPAddrLAN2Validator9v0 : ValidatorBase
-	{
-		public PublicIPAddrLAN2Validator9v0() : base(SystemSettingsValidatorVersions.V90, ValidationErrorType.Error) { }
-	}
-}
-
 public partial class ManagedCfgSubtendingSettings
 {
 	private unsafe class CentralOfficeIPAddressValidator2v0 : ValidatorBase
 	{
 		public CentralOfficeIPAddressValidator2v0() : base(SystemSettingsValidatorVersions.V20, ValidationErrorType.Error) { }
-	}
-}
-
-public partial class ManagedCfgLicence
-{
-	private unsafe class StatusValidator6v0 : ValidatorBase
-	{
-		public StatusValidator6v0() : base(SystemSettingsValidatorVersions.V60, ValidationErrorType.Error) { }
 	}
 }
 
@@ -123,24 +72,6 @@ namespace CoreServices
 		private unsafe class SNMPTrapDest2CommunityValidator2v1 : ValidatorBase
 		{
 			public SNMPTrapDest2CommunityValidator2v1() : base(SystemSettingsValidatorVersions.V21, ValidationErrorType.Error) { }
-		}
-	}
-
-	public partial class ManagedCfgLocation
-	{
-		private unsafe class NameValidator9v0 : ValidatorBase
-		{
-			public NameValidator9v0() : base(SystemSettingsValidatorVersions.V90, ValidationErrorType.Error) { }
-		}
-
-		private unsafe class SubnetAddressValidator9v0 : ValidatorBase
-		{
-			public SubnetAddressValidator9v0() : base(SystemSettingsValidatorVersions.V90, ValidationErrorType.Error) { }
-		}
-
-		private unsafe class SubnetMaskValidator9v0 : ValidatorBase
-		{
-			public SubnetMaskValidator9v0() : base(SystemSettingsValidatorVersions.V90, ValidationErrorType.Error) { }
 		}
 	}
 

@@ -205,7 +205,6 @@ namespace Galdevia.IPOffice
         /// </summary>
         public unsafe ArrayList MembersAsStringList()
         {
-            RestoreMembers();
             ArrayList members = new ArrayList();
             for (CfgString* member = _cfgHuntGroup->GroupMembers.first; member != null; member = member->next)
             {
@@ -225,33 +224,6 @@ namespace Galdevia.IPOffice
             {
                 CfgString* member = (CfgString*)Module1.@new(136);
                 Module1.zss(member, &(_cfgHuntGroup->GroupMembers), ManagedAssistant.CopyManagedString(text));
-            }
-            _cfgHuntGroup->Self = _cfgHuntGroup;
-            SaveMemberText();
-        }
-
-        /// <summary>
-        /// Copies the member entries into the record's MemberText after they change.
-        /// </summary>
-        private unsafe void SaveMemberText()
-        {
-            ArrayList members = new ArrayList();
-            for (CfgString* member = _cfgHuntGroup->GroupMembers.first; member != null; member = member->next)
-            {
-                members.Add(new string(member->text));
-            }
-            ManagedAssistant.CopyManagedString(_cfgHuntGroup->MemberText, WriteSingleBarStringList(members), 1024);
-        }
-
-        /// <summary>
-        /// A record read from a configuration stream (or new) has no member entries of its own yet:
-        /// they are built from its MemberText.
-        /// </summary>
-        internal unsafe void RestoreMembers()
-        {
-            if (_cfgHuntGroup->Self != _cfgHuntGroup)
-            {
-                MembersFromStringList(ReadSingleBarStringList(new string(_cfgHuntGroup->MemberText)));
             }
         }
 

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
+using AvailabiltyValidationVisability;
 
 namespace Galdevia.IPOffice
 {
@@ -315,15 +316,15 @@ namespace Galdevia.IPOffice
 
                                                         if (!_systemdata.Version10p1AndHigher)
                                                         {
-                                                            res = ManagedAssistant.PasswordComplexityCheck(VoicemailCode, ManagedSystemValidations.ValidationLevel.USER, (byte)_systemdata.Voice.MinPasswordLength,
+                                                            res = ManagedAssistant.PasswordComplexityCheck(VoicemailCode, ValidationLevel.USER, (byte)_systemdata.Voice.MinPasswordLength,
                                                                            _systemdata.Voice.VMPINComplexityEnabled ? 1 : 0,
-                                                                           dummyLogin, string.Empty, ManagedCfgSystem.PinType.PasswordValidationGeneral);
+                                                                           dummyLogin, string.Empty, PinType.PasswordValidationGeneral);
                                                         }
                                                         else
                                                         {
-                                                            res = ManagedAssistant.PasswordComplexityCheckVersion10p1AndHigher(VoicemailCode, ManagedSystemValidations.ValidationLevel.USER, (byte)_systemdata.Voice.MinPasswordLength,
+                                                            res = ManagedAssistant.PasswordComplexityCheckVersion10p1AndHigher(VoicemailCode, ValidationLevel.USER, (byte)_systemdata.Voice.MinPasswordLength,
                                                                                             _systemdata.Voice.VMPINComplexityEnabled ? 1 : 0,
-                                                                                            dummyLogin, string.Empty, ManagedCfgSystem.PinType.PasswordValidationGeneral);
+                                                                                            dummyLogin, string.Empty, PinType.PasswordValidationGeneral);
                                                         }
                                                         // res is a bit mask; each known failure bit adds one
                                                         // line to the message. Bits not listed here add
@@ -2284,7 +2285,6 @@ namespace Galdevia.IPOffice
                     if (member != null)
                     {
                         Module1.zss(member, &(_cfgHuntGroup->GroupMembers), ManagedAssistant.CopyManagedString(s));
-                        SaveMemberText();
                     }
                     handled = true;
                 }
@@ -2308,9 +2308,7 @@ namespace Galdevia.IPOffice
         public unsafe bool EnableMember(ManagedCfgUser user, bool Enabled)
         {
             // true only when zur returns exactly 1.
-            bool changed = (Module1.zur(_cfgHuntGroup, ManagedAssistant.CopyManagedString(user.Extn), Enabled ? 1 : 0, 0) == 1);
-            SaveMemberText();
-            return changed;
+            return (Module1.zur(_cfgHuntGroup, ManagedAssistant.CopyManagedString(user.Extn), Enabled ? 1 : 0, 0) == 1);
         }
 
 

@@ -29,6 +29,7 @@ namespace ManagedCS.CoreServices
 			try
 			{
 				_lrqSettings = lrqsettings;
+				errInt40_LRQTimeout = new LRQTimeoutErrIntValidator4v0();
 			}
 			catch
 			{

@@ -211,12 +211,17 @@ public unsafe struct CfgRAS
 }
 
 /// <summary>
-/// The gatekeeper location request settings of an H.323 line: its id and the LRQ timeout.
+/// The location request settings of H.323 dialling: the id, the LRQ timeout and the addresses the
+/// requests go to (network byte order).
 /// </summary>
 [StructLayout(LayoutKind.Sequential)]
 public unsafe struct CfgH323LRQSettings
 {
+	public const int MaxAddresses = 16;
+
 	private fixed byte _header[84];
 	public uint ID;
 	public byte lrq_timeout;
+	public int lrq_address_count;
+	public fixed int lrq_addresses[MaxAddresses];
 }
