@@ -205,7 +205,7 @@ public partial class ManagedCfgVoIPLine : ManagedCfgLine
 
         LocalHoldMusic = bool.Parse(reader.SelectXmlElementValue(LocalHoldMusic.ToString().ToLower(), "LocalHoldMusic"));
 
-        VoiceNetworkingBool = bool.Parse(reader.SelectXmlElementValue(VoiceNetworkingBool.ToString().ToLower(), "VoiceNetworking"));
+        VoiceNetworkingBool = bool.Parse(reader.SelectXmlElementValue(VoiceNetworkingBool.ToString().ToLower(), "VoiceNetworkingBool"));
 
         EnableFastStart = bool.Parse(reader.SelectXmlElementValue(EnableFastStart.ToString().ToLower(), "EnableFastStart"));
 

@@ -69,6 +69,11 @@ public abstract partial class ManagedRecord
 		UpdateReferences(ManagedRecordType.mRecordAuthorizationCode, oldValue, newValue);
 	}
 
+	public void UpdateLocations(string oldValue, string newValue, ManagedRecordType rType, UpdateType updateType)
+	{
+		UpdateReferences(ManagedRecordType.mRecordLocation, oldValue, newValue);
+	}
+
 	public void UpdateUsers(ArrayList records, ManagedRecordType rType, UpdateType updateType)
 	{
 		RemoveReferences(ManagedRecordType.mRecordUser, records);

@@ -25,7 +25,7 @@ public class ManagedSIPFieldDescriptor : ManagedRecord
 
     // Constructor
     public unsafe ManagedSIPFieldDescriptor(ManagedCfgSystem mSystem)
-    : base(mSystem,ManagedRecord.ManagedRecordType.mRecordSIPCallDescriptor,null)
+    : base(mSystem,ManagedRecord.ManagedRecordType.mRecordSIPFieldDescriptor,null)
     {
         try
         {

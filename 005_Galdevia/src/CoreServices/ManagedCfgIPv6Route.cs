@@ -93,7 +93,7 @@ namespace CoreServices
                 ManagedAssistant.CopyGuidFromString(_cfgIPRouteV6->GUID, val);
             }
 			
-			strIPAddrV6 = thisNodeXML.SelectXmlElementValue(this.IPAddrV6.ToString(), "IPAddrV6");
+			strIPAddrV6 = thisNodeXML.SelectXmlElementValue(this.IPAddrV6.ToString(), "IPAddress");
             System.Net.IPAddress ipAddrV6 = this.IPAddrV6;
 			// IPAddress.Parse throws FormatException on text that is not an address. The fallback
 			// is the current address rendered as text.

@@ -304,7 +304,7 @@ namespace IPOfficeAPI2
             _VoipFields.LocalHoldMusic = boolValue;
 
             boolValue = _VoipFields.VoiceNetworkingBool;
-            boolValue = bool.Parse( xmlReader.SelectXmlElementValue( boolValue.ToString().ToLower(), "VoiceNetworking") );
+            boolValue = bool.Parse( xmlReader.SelectXmlElementValue( boolValue.ToString().ToLower(), "VoiceNetworkingBool") );
             _VoipFields.VoiceNetworkingBool = boolValue;
 
             boolValue = _VoipFields.EnableFastStart;

@@ -148,7 +148,7 @@ namespace ManagerUtilities
         {
             Boolean bRetVal = true;
             System.Text.Encoding env = new System.Text.ASCIIEncoding();
-            if (env.GetByteCount(password) != password.Length)
+            if (env.GetString(env.GetBytes(password)) != password)
             {
                 bRetVal = false;
                 err.AddError("", "Invalid system password. Only ASCII characters permitted.", ValidationErrorType.Error);

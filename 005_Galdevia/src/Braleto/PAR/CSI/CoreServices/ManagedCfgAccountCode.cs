@@ -118,7 +118,7 @@ namespace Braleto.PAR.CSI.CoreServices
             {
                 // Stores the native form of the recording id; the getter wraps the same value in a
                 // new ManagedAutoRecInfoId on each read.
-                _ac->uiRecordOutbound = value.Native;
+                _ac->uiRecordOutbound = (AutoRecording)value.Native;
             }
         }
         /// <summary>
@@ -132,7 +132,7 @@ namespace Braleto.PAR.CSI.CoreServices
             }
             set
             {
-                _ac->uiRecordInbound = value.Native;
+                _ac->uiRecordInbound = (AutoRecording)value.Native;
             }
         }
 
