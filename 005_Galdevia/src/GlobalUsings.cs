@@ -9,3 +9,7 @@ global using TemplateType = ManagedRecord.TemplateType;
 global using IPOfficeAPI2;
 global using com.welralin.radplan;
 global using Ixrilia.Nimbus.Assemblies.CoreServices;
+global using Galdevia.IPOffice;
+global using Galdevia.CoreServices.Provisioning;
+global using ElderixProductivity.Configuration;
+global using ManagedCS.CoreServices;

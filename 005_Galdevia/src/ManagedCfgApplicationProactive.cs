@@ -389,7 +389,7 @@ public partial class ManagedCfgApplicationProactive
 			{
 				ValidationErrorInfo vi = new ValidationErrorInfo(
 						_mSystem, ValidationErrorType.Error, "ExtnStart",
-						Galdevia.IPOffice.Localise.LocalisedString.GetString("REMOTE_DIALER_EXTN_LEN_ERR"));
+						ValidationHelpers.GetLocalisedString("REMOTE_DIALER_EXTN_LEN_ERR"));
 				alErrorList.Add(vi);
 				return alErrorList;
 			}
@@ -409,7 +409,7 @@ public partial class ManagedCfgApplicationProactive
 		{
             ValidationErrorInfo vi = new ValidationErrorInfo(
                 _mSystem, ValidationErrorType.Error, "ExtnStart",
-                Galdevia.IPOffice.Localise.LocalisedString.GetString("EXISTING_EXTN_IN_DIALER_RANGE"));
+                ValidationHelpers.GetLocalisedString("EXISTING_EXTN_IN_DIALER_RANGE"));
             alErrorList.Add(vi);
 		}
         

@@ -141,7 +141,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
             // Only these three connectivity types produce the STUN port warning.
             if ((FirewallType)Connectivity.Value == FirewallType.SymmetricNAT
                 || (FirewallType)Connectivity.Value == FirewallType.RestrictedConeNAT
-                || (FirewallType)Connectivity.Value == FirewallType.SymmetricUDPFirewall)
+                || (FirewallType)Connectivity.Value == FirewallType.SymmetricFirewall)
             {
                 LogValidationMessage(ValidationErrors, "Connectivity", ValidationErrorType.Warning, ValidationException.ErrorMessage("StunPortRestrictedNAT"));
             }
@@ -723,7 +723,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
          // A port counts as behind a firewall only when its connectivity is not Internet and
          // either a STUN server is set (an IP or a non-empty FQDN) or a public address is set that
          // differs from the port's own. Both addresses are compared in stored byte order.
-         if (this._lanSettings->Connectivity != (int)FirewallType.Internet)
+         if (this._lanSettings->Connectivity != (int)FirewallType.OpenInternet)
          {
            // A zero first character means the native FQDN string is empty.
            if (this._lanSettings->StunServerIPAddr != 0 || this._lanSettings->StunServerFqdn[0] != 0)

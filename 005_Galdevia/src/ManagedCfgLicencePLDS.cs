@@ -8,7 +8,7 @@ using TransWrapLib;
 /// </summary> 
 [TemplateConfigItem(TemplateType.ABGSystem)]
 [RecordTypeAttribute(RecordType.LicencePLDS)]
-public class ManagedCfgLicencePLDS : ManagedRecord
+public partial class ManagedCfgLicencePLDS : ManagedRecord
 {
     // Licence specialised access
     private unsafe CfgLicencePLDS *_cfgLicencePlds;

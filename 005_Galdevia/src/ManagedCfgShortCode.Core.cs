@@ -29,4 +29,27 @@ public unsafe partial class ManagedCfgShortCode
 		null_LineGroupId = new LineGroupIdValidator6v0();
 		null_DisplayLocale = new DisplayLocaleValidator8v0();
 	}
+
+	/// <summary>
+	/// Writes the short code as one ShortCode element, as FromXml reads it: Barred as the localised
+	/// "Busy" text and, for ABG user templates, the feature as its number.
+	/// </summary>
+	public override void ToXml(ManagedXMLWriter writer)
+	{
+		writer.WriteStartElement("ShortCode");
+		writer.WriteAttribute("GUID", ManagedGUID);
+		writer.WriteElement("Code", Code);
+		writer.WriteElement("TelephoneNumber", TelephoneNumber);
+		writer.WriteElement("LineGroupId", LineGroupId.ToString());
+		if (ManagedCfgSystem.IsTemplateTypeABGUser)
+			writer.WriteElement("Feature", ((byte)Feature.featureId).ToString());
+		else if (Feature.featureId == ShortCodeFeature.Barred)
+			writer.WriteElement("Feature", ValidationHelpers.GetLocalisedString("Busy"));
+		else
+			writer.WriteElement("Feature", Feature.featureId.ToString());
+		writer.WriteElement("Locale", Locale);
+		writer.WriteElement("ForceAccountCode", ForceAccountCode.ToString().ToLower());
+		writer.WriteElement("ForceAuthCode", ForceAuthorizationCode.ToString().ToLower());
+		writer.WriteEndElement();
+	}
 }

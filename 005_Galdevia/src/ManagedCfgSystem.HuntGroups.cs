@@ -16,7 +16,7 @@ public unsafe partial class ManagedCfgSystem
 {
 	static partial void RegisterGroupRecords()
 	{
-		RegisterRecordType(ManagedRecordType.mRecordHuntGroup, sizeof(CfgHuntGroup),
+		RegisterRecordType(ManagedRecordType.mRecordHuntGroup, sizeof(CfgHuntGroup) + sizeof(CfgHuntGroupOverflow),
 			(system, obj) =>
 			{
 				Module1.HuntGroups.Add((IntPtr)obj);

@@ -19,6 +19,12 @@ public partial class ManagedCfgSystem
 			RegisterRecordType(ManagedRecordType.mRecordBootp, 0,
 				delegate(ManagedCfgSystem system, ConfigObj* obj) { return new ManagedCfgBootP(system); },
 				delegate(ManagedCfgSystem system) { return new ManagedCfgBootP(system); });
+			RegisterRecordType(ManagedRecordType.mRecordUnit, sizeof(CfgUnit),
+				delegate(ManagedCfgSystem system, ConfigObj* obj) { return new ManagedCfgUnit(system, (CfgUnit*)obj); }, null);
+			RegisterRecordType(ManagedRecordType.mRecordDirectory, sizeof(ConfigObj),
+				delegate(ManagedCfgSystem system, ConfigObj* obj) { return new ManagedCfgDirectory(system, obj); }, null);
+			RegisterRecordType(ManagedRecordType.mRecordFirewallProfile, sizeof(ConfigObj),
+				delegate(ManagedCfgSystem system, ConfigObj* obj) { return new ManagedCfgFirewallProfile(system, obj); }, null);
 		}
 	}
 

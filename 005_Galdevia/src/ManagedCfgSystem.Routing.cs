@@ -23,6 +23,42 @@ public unsafe partial class ManagedCfgSystem
 		RegisterXmlGroup("Tunnels", system => system.CreateTemporary(ManagedRecordType.mRecordTunnel));
 		RegisterRecordType(ManagedRecordType.mRecordLRQSettings, sizeof(CfgH323LRQSettings),
 			(system, obj) => new ManagedCfgH323LRQSettings(system, (CfgH323LRQSettings*)obj), null);
+		RegisterRecordType(ManagedRecordType.mRecordRAS, sizeof(CfgRAS),
+			(system, obj) => new ManagedCfgRAS(system, (CfgRAS*)obj), null);
+		RegisterXmlGroup("RASs", system => system.CreateTemporary(ManagedRecordType.mRecordRAS));
+		RegisterIPRouteRecords();
+		RegisterInCallRouteRecords();
+		RegisterTimeProfileRecords();
+	}
+
+	// The records of the family that join the build later register in their own parts.
+	static partial void RegisterIPRouteRecords();
+	static partial void RegisterInCallRouteRecords();
+	static partial void RegisterTimeProfileRecords();
+
+	public ArrayList IPRoutes()
+	{
+		return RecordList(ManagedRecordType.mRecordIPRoute);
+	}
+
+	public ArrayList RASs()
+	{
+		return RecordList(ManagedRecordType.mRecordRAS);
+	}
+
+	public ArrayList InCallRoutes()
+	{
+		return RecordList(ManagedRecordType.mRecordInCallRoute);
+	}
+
+	public ArrayList AutoAttendants()
+	{
+		return RecordList(ManagedRecordType.mRecordAutoAttendant);
+	}
+
+	public ArrayList TimeProfiles()
+	{
+		return RecordList(ManagedRecordType.mRecordTimeProfile);
 	}
 
 	public ArrayList VLANs()

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.IO;
 using ManagedCS.CoreServices;
 
 /// <summary>
@@ -13,16 +14,75 @@ public unsafe partial class ManagedCfgSystem
 		RegisterRecordType(ManagedRecordType.mRecordUserRestrictions, sizeof(CfgUserRestrictions),
 			(system, obj) => new ManagedCfgUserRights(system, (CfgUserRestrictions*)obj),
 			system => new ManagedCfgUserRights(system));
+		RegisterContainedItems(ManagedRecordType.mRecordUserRestrictions, WriteUserRightsLists, ReadUserRightsLists);
 		RegisterXmlGroup("UserRights", system => system.CreateTemporary(ManagedRecordType.mRecordUserRestrictions));
+		RegisterContainedItems(ManagedRecordType.mRecordUser, WriteUserShortCodes, ReadUserShortCodes);
 		RegisterRecordType(ManagedRecordType.mRecordShortCode, sizeof(CfgShortCode),
 			(system, obj) => new ManagedCfgShortCode(system, system, (CfgShortCode*)obj), null);
 		RegisterXmlGroup("ShortCodes", system => system.CreateTemporary(ManagedRecordType.mRecordShortCode));
 		RegisterRecordType(ManagedRecordType.mRecordARS, sizeof(CfgARS),
 			(system, obj) => new ManagedCfgARS(system, (CfgARS*)obj), null);
+		RegisterContainedItems(ManagedRecordType.mRecordARS, WriteARSShortCodes, ReadARSShortCodes);
 		RegisterXmlGroup("AlternateRoutes", system => system.CreateTemporary(ManagedRecordType.mRecordARS));
 		RegisterRecordType(ManagedRecordType.mRecordLCR, sizeof(CfgLCR),
 			(system, obj) => new ManagedCfgLCR(system, (CfgLCR*)obj), null);
 		RegisterXmlGroup("LCRs", system => system.CreateTemporary(ManagedRecordType.mRecordLCR));
+	}
+
+	// A native list is followed by the number of its items and each item's bytes.
+	private static void WriteIndirectList(Stream stream, OSIndirectList* list, int itemSize)
+	{
+		stream.Write(BitConverter.GetBytes(list->count), 0, 4);
+		for (int i = 0; i < list->count; i++)
+			WriteBytes(stream, (byte*)NativeMethods.osindal_get_item((OSLink*)list, i), itemSize);
+	}
+
+	// The list read with its owner still links the saved items: it is emptied and the items read
+	// after it are added.
+	private static void ReadIndirectList(Stream stream, OSIndirectList* list, int itemSize)
+	{
+		*list = default(OSIndirectList);
+		byte* countBytes = stackalloc byte[4];
+		ReadRecord(stream, countBytes, 4);
+		int count = *(int*)countBytes;
+		for (int i = 0; i < count; i++)
+		{
+			byte* item = (byte*)Module1.@new((uint)itemSize);
+			ReadRecord(stream, item, itemSize);
+			list->Add(item);
+		}
+	}
+
+	private static void WriteUserRightsLists(Stream stream, ConfigObj* data)
+	{
+		WriteIndirectList(stream, &((CfgUserRestrictions*)data)->ShortCodes, sizeof(CfgShortCode));
+		WriteIndirectList(stream, &((CfgUserRestrictions*)data)->LogMissedCallsForHG, 16);
+	}
+
+	private static void ReadUserRightsLists(Stream stream, ConfigObj* data)
+	{
+		ReadIndirectList(stream, &((CfgUserRestrictions*)data)->ShortCodes, sizeof(CfgShortCode));
+		ReadIndirectList(stream, &((CfgUserRestrictions*)data)->LogMissedCallsForHG, 16);
+	}
+
+	private static void WriteUserShortCodes(Stream stream, ConfigObj* data)
+	{
+		WriteIndirectList(stream, &((CfgUser*)data)->poorOne_cfgUserRights.ShortCodes, sizeof(CfgShortCode));
+	}
+
+	private static void ReadUserShortCodes(Stream stream, ConfigObj* data)
+	{
+		ReadIndirectList(stream, &((CfgUser*)data)->poorOne_cfgUserRights.ShortCodes, sizeof(CfgShortCode));
+	}
+
+	private static void WriteARSShortCodes(Stream stream, ConfigObj* data)
+	{
+		WriteIndirectList(stream, &((CfgARS*)data)->ShortCodes, sizeof(CfgShortCode));
+	}
+
+	private static void ReadARSShortCodes(Stream stream, ConfigObj* data)
+	{
+		ReadIndirectList(stream, &((CfgARS*)data)->ShortCodes, sizeof(CfgShortCode));
 	}
 
 	/// <summary>

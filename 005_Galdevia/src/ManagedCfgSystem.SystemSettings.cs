@@ -11,6 +11,7 @@ public unsafe partial class ManagedCfgSystem
 		RegisterRecordType(ManagedRecordType.mRecordWirelessLAN, sizeof(CfgWirelessLAN),
 			(system, obj) => new ManagedCfgWirelessLAN(system, (CfgWirelessLAN*)obj), null);
 		RegisterXmlGroup("WirelessLANs", system => system.CreateTemporary(ManagedRecordType.mRecordWirelessLAN));
+		RegisterExtensionRecords();
 	}
 
 	public ArrayList WirelessLANs()

@@ -65,5 +65,4 @@ public class ManagedEmulationFunction
 	{
 		return ValidationHelpers.GetLocalisedString(_function.ToString());
 	}
-
 }

@@ -33,4 +33,12 @@ public abstract partial class ManagedRecord
 			}
 		}
 	}
+
+	/// <summary>
+	/// The platform of the record's system.
+	/// </summary>
+	public unsafe int PlatformType
+	{
+		get { return _systemdata.GodSystem->PlatformType; }
+	}
 }

@@ -54,6 +54,12 @@ public abstract partial class ManagedRecord
 		get { return VersionAndHigher(6, 1); }
 	}
 
+	public bool Version6AndHigher
+	{
+		[return: MarshalAs(UnmanagedType.U1)]
+		get { return VersionAndHigher(6, 0); }
+	}
+
 	public bool Version7AndHigher
 	{
 		[return: MarshalAs(UnmanagedType.U1)]

@@ -25,6 +25,13 @@ public class ManagedShortCodeList
 
         return null;
     }
+    /// <summary>
+    /// The native short code list of a user.
+    /// </summary>
+    public static unsafe OSIndirectList* FromIndirectListObj(CfgUser* user)
+    {
+        return &user->poorOne_cfgUserRights.ShortCodes;
+    }
     public ManagedCfgSystem ObjectsManagedSystem()
     {
         return _systemdata;

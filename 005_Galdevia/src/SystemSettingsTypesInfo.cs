@@ -32,3 +32,72 @@ public class EncryptionInfo : CoreServices.GenericEnumClass<Encryption>
 		return info;
 	}
 }
+
+/// <summary>
+/// A ring sequence as the telephony settings hold it, numbered as mRingSeq so the two cast into
+/// each other.
+/// </summary>
+public enum RingSeq
+{
+	DefaultRing = 0,
+	RingNormal = 1,
+	RingType1 = 2,
+	RingType2 = 3,
+	RingType3 = 4,
+	RingType4 = 5,
+	RingType5 = 6,
+	RingType6 = 7,
+	RingType7 = 8,
+	RingType8 = 9,
+	RingType9 = 10,
+	RingType0 = 11
+}
+
+/// <summary>
+/// Wraps a ring sequence, holding it as RingSeq and giving it as mRingSeq.
+/// </summary>
+public class RingSeqInfo
+{
+	private RingSeq _seq;
+
+	public RingSeqInfo(RingSeq seq)
+	{
+		_seq = seq;
+	}
+
+	public RingSeqInfo(mRingSeq seq)
+	{
+		_seq = (RingSeq)seq;
+	}
+
+	public mRingSeq Seq
+	{
+		get { return (mRingSeq)_seq; }
+	}
+}
+
+/// <summary>
+/// The echo return loss of the telephony settings.
+/// </summary>
+public class ManagedERLTypeInfo : CoreServices.GenericEnumClass<ManagedERLType>
+{
+	public override object Translate2(int value)
+	{
+		ManagedERLTypeInfo info = new ManagedERLTypeInfo();
+		info.SetValue(value);
+		return info;
+	}
+}
+
+/// <summary>
+/// The non-linear processor mode of the telephony settings.
+/// </summary>
+public class ManagedNLPTypeInfo : CoreServices.GenericEnumClass<ManagedNLPType>
+{
+	public override object Translate2(int value)
+	{
+		ManagedNLPTypeInfo info = new ManagedNLPTypeInfo();
+		info.SetValue(value);
+		return info;
+	}
+}

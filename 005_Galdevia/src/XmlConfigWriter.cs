@@ -291,12 +291,12 @@ public class XmlConfigWriter
 			if ( _visManager.IsVisible( typeof( ManagedCfgRAS), _type)  && !ManagedCfgSystem.IsSystemTypeABGLinux)
 				WriteRecords(system.RASs(), "RASs");
 				
-			if ( _visManager.IsVisible( typeof( ManagedCfgAuthCode), _type) )
+			if ( _visManager.IsVisible( typeof( ManagedCfgAuthorizationCode), _type) )
 				WriteRecords(system.AuthorizationCodes(), "AuthorizationCodes");
 				
 			// Locations are gated on the ManagedCfgAuthCode visibility, the same check as
 			// authorization codes.
-			if ( _visManager.IsVisible( typeof( ManagedCfgAuthCode), _type) )
+			if ( _visManager.IsVisible( typeof( ManagedCfgAuthorizationCode), _type) )
 				WriteRecords(system.Locations(), "Locations");
 				
 				
@@ -391,7 +391,7 @@ public class XmlConfigWriter
 				}
 				
 				_writer.WriteElement("givenName", _fullname);
-				_writer.WriteElement("loginName", r.Name.ToString() + "@" + domainname);
+				_writer.WriteElement("loginName", ((ManagedCfgUser)r).Name.ToString() + "@" + domainname);
 				_writer.WriteElement("middleName", _middlename);
 				_writer.WriteElement("surname", _surname);
 				_writer.WriteElement("userPassword", ManagedAssistant.CSVScramblePassword(((ManagedCfgUser)r).Password.ToString(), true));

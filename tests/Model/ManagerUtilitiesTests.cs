@@ -1,8 +1,10 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using CoreServices;
 using ManagerUtilities;
+using OfficeServ.Services.CoreServicesInterface;
 using Xunit;
 
 namespace Tests.Model
@@ -12,6 +14,104 @@ namespace Tests.Model
         private static ArrayList Templates(params ManagedRecord.TemplateType[] types)
         {
             return new ArrayList(types);
+        }
+
+        // A configuration with a control unit of the device type and firmware, and an expansion
+        // unit unless left out.
+        private static SystemConfig UnitConfig(int devType, string version, bool expansion)
+        {
+            SystemConfig config = new SystemConfig();
+            config.System.GodSystem->MaxConfigFileSize = 1 << 20;
+            AddUnit(config.System, 1, devType, version);
+            if (expansion)
+                AddUnit(config.System, 2, 40, version);
+            config.LogWriter = new UtilLogWriter("ManagerUtilitiesTests");
+            return config;
+        }
+
+        private static void AddUnit(ManagedCfgSystem system, int devNo, int devType, string version)
+        {
+            ManagedCfgUnit unit = (ManagedCfgUnit)system.NewItem(ManagedRecord.ManagedRecordType.mRecordUnit);
+            unit.DevNo = devNo;
+            unit.DevType = devType;
+            unit.Version = version;
+        }
+
+        private static string[] Messages(string xml, ValidationErrorType type)
+        {
+            return new Serializer().Deserialize(xml).Errors.Where(e => e.Type == type).Select(e => e.Message).ToArray();
+        }
+
+        // Validation returns the errors as ErrorInfo XML, with the system's reboot and
+        // altered-elsewhere warnings; only the size limit blocks here.
+        [Theory]
+        [InlineData(1 << 20, false)]
+        [InlineData(10, true)]
+        public void SystemConfigValidateReturnsWarningsAndTheSizeCheckAsXml(int maxSize, bool tooBig)
+        {
+            SystemConfig config = new SystemConfig();
+            config.System.GodSystem->MaxConfigFileSize = maxSize;
+            config.System.GodSystem->RequiresReboot = 1;
+            config.System.GodSystem->SpecialControl = 1;
+            bool anyProblems = !tooBig;
+
+            string xml = config.Validate(ref anyProblems);
+
+            Assert.Equal(tooBig, anyProblems);
+            if (!tooBig)
+            {
+                Assert.Equal("", xml);
+                return;
+            }
+            Assert.Equal(new[] { "CSM requires reboot", "CSM config altered elsewhere" }, Messages(xml, ValidationErrorType.Warning));
+            Assert.Equal(new[] { "Merged CFG is too big for this device" }, Messages(xml, ValidationErrorType.Error));
+        }
+
+        // The checker loads both configurations from their bytes; a different control unit blocks.
+        [Theory]
+        [InlineData(5, false)]
+        [InlineData(6, true)]
+        public void CompatibilityCheckerComparesLiveAndBackupConfigurations(int backupDevType, bool problems)
+        {
+            byte[] live = UnitConfig(5, "9.1", true).GetConfigStream().ToArray();
+            byte[] backup = UnitConfig(backupDevType, "9.1", true).GetConfigStream().ToArray();
+            UtilCompatibilityChecker checker = new UtilCompatibilityChecker();
+            checker.LogWriter = new UtilLogWriter("ManagerUtilitiesTests");
+            fixed (byte* l = live, b = backup)
+            {
+                checker.SetLiveConfig((sbyte*)l, live.Length);
+                checker.SetBackupConfig((sbyte*)b, backup.Length);
+            }
+            bool anyProblems = !problems;
+
+            Assert.True(checker.RunChecks(ref anyProblems));
+            Assert.Equal(problems, anyProblems);
+        }
+
+        // Units are paired by device number and the first mismatch is reported; only the control
+        // unit's type or number blocks. The backup's size is checked against its own limit.
+        [Theory]
+        [InlineData(5, "9.1", true, 100, null, null)]
+        [InlineData(6, "9.1", true, 100, "Hardware mis-match detected. Different control unit.", null)]
+        [InlineData(5, "9.0", true, 100, null, "Firmware mis-match detected")]
+        [InlineData(5, "9.1", false, 100, null, "Hardware mis-match detected. Different number of units.")]
+        [InlineData(5, "9.1", true, 2 << 20, "Stored CFG is too big for this device", null)]
+        public void CompatibilityRulesOfUnitsAndSize(int devType, string version, bool expansion, int backupSize,
+            string error, string warning)
+        {
+            SystemConfig live = UnitConfig(5, "9.1", expansion);
+            SystemConfig backup = UnitConfig(devType, version, true);
+            bool anyProblems = false;
+            string xml = null;
+
+            Assert.True(live.isCompatibleWithSystem(backup.System, backupSize, ref anyProblems, ref xml));
+
+            Assert.Equal(error != null, anyProblems);
+            Assert.Equal(error == null ? new string[0] : new[] { error }, Messages(xml, ValidationErrorType.Error));
+            string[] warnings = Messages(xml, ValidationErrorType.Warning);
+            Assert.Equal("SNMP disabled in stored CFG", warnings.Last());
+            if (warning != null)
+                Assert.Contains(warning, warnings);
         }
 
         // A record type is deleted only when its bit is set, it is not a fixed type, and every

@@ -7,6 +7,10 @@ namespace CoreServices
 	{
 		SYSTEM_FREQ,
 		SINGLE_FREQ,
-		DUAL_FREQ
+		DUAL_FREQ,
+		// The names the telephony settings' busy tone table uses.
+		None = SYSTEM_FREQ,
+		SingleTone = SINGLE_FREQ,
+		DualTone = DUAL_FREQ
 	}
 }

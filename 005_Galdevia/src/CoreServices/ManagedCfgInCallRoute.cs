@@ -1,9 +1,7 @@
 using System;
 using System.Xml;
 using System.Collections;
-using CommandDLL;
 using System.Xml.Serialization;
-using OSCLR;
 using System.Security.Permissions;
 
 #pragma warning disable 0168 // Disable warning CS0168: variable declared but not used
@@ -50,6 +48,12 @@ namespace CoreServices
             {
                 _cfgInCallRoute = inCallRoute;
                 _isUnique = false;
+                errInt21_LineGroupId = new LineGroupIdErrIntValidator2v1();
+                null_Destination = new DestinationValidator2v0();
+                null_NightServiceDestination = new NightServiceDestinationValidator2v0();
+                null_FallbackExtn = new FallbackExtnValidator2v0();
+                null_DisplayLocale = new DisplayLocaleValidator8v0();
+                null_CLI = new CLIValidator2v0();
             }
         }
         #endregion
@@ -102,7 +106,7 @@ namespace CoreServices
             {
                 unsafe
                 {
-                    _cfgInCallRoute->BearerCap = (SystemCommon.BearerCap)value.Value;
+                    _cfgInCallRoute->BearerCap = (BearerCap)value.Value;
                 }
             }
         }
@@ -165,6 +169,10 @@ namespace CoreServices
 
                     return "";
                 }
+            }
+            set
+            {
+                SetTargetDestination(0, value);
             }
         }
 
@@ -270,6 +278,10 @@ namespace CoreServices
                     return "";
                 }
             }
+            set
+            {
+                SetTargetFallback(0, value);
+            }
         }
 
         public string NightServiceTimeProfile
@@ -293,6 +305,10 @@ namespace CoreServices
                     return "";
                 }
             }
+            set
+            {
+                SetTargetTimeProfile(1, value);
+            }
         }
 
         public string NightServiceDestination
@@ -313,6 +329,10 @@ namespace CoreServices
 
                     return "";
                 }
+            }
+            set
+            {
+                SetTargetDestination(1, value);
             }
         }
 
@@ -476,6 +496,10 @@ namespace CoreServices
                     return ToString();
                 }
             }
+            set
+            {
+                SetAutoRecMailBox(value);
+            }
         }
 
         public ManagedAutoRecInfoId InboundAutoRecord
@@ -595,6 +619,10 @@ namespace CoreServices
                     }
                     return icrt;
                 }
+            }
+            set
+            {
+                SetTargets(value);
             }
         }
 
@@ -961,7 +989,7 @@ namespace CoreServices
 
                     BearerCapabilityInfo bearerCapability = new BearerCapabilityInfo();
                     bearerCapability.SetValue(GenericEnumClass<BearerCap>.FromEnumString(reader.SelectXmlElementValue(((BearerCap)BearerCapability.Native).ToString(), "BearerCapability")));
-                    _cfgInCallRoute->BearerCap = (SystemCommon.BearerCap)bearerCapability.Value;;
+                    _cfgInCallRoute->BearerCap = (BearerCap)bearerCapability.Value;;
 
                     string incomingNumber = new string(_cfgInCallRoute->InComingNumber.asCharPointer);
                     string strVal = reader.SelectXmlElementValue(incomingNumber, "IncomingNumber");

@@ -230,9 +230,9 @@ namespace CoreServices
             icrtarget_ctor(m_icrtarget);
 
             // Zeroing the first character makes each string read back as empty.
-            m_icrtarget->TimeProfile[0] = (char)0;
+            m_icrtarget->TimeProfile.asCharPointer[0] = (char)0;
             m_icrtarget->Destination[0] = (char)0;
-            m_icrtarget->Fallback[0] = (char)0;
+            m_icrtarget->Fallback.asCharPointer[0] = (char)0;
         }
         
 
@@ -243,7 +243,7 @@ namespace CoreServices
                 ICRTarget* target = m_icrtarget;
                 if (target != null)
                 {
-                    return new string((char*)target->TimeProfile);
+                    return new string(target->TimeProfile.asCharPointer);
                 }
                 else
                 {
@@ -256,7 +256,7 @@ namespace CoreServices
                 if (target != null)
                 {
                     // 16 is the limit here, against 34 for the other two strings.
-                    ManagedAssistant.CopyManagedString(target->TimeProfile, value, 16);
+                    ManagedAssistant.CopyManagedString(target->TimeProfile.asCharPointer, value, 16);
                 }
             }
         }
@@ -292,7 +292,7 @@ namespace CoreServices
                 ICRTarget* target = m_icrtarget;
                 if (target != null)
                 {
-                    return new string((char*)target->Fallback);
+                    return new string(target->Fallback.asCharPointer);
                 }
                 else
                 {
@@ -304,7 +304,7 @@ namespace CoreServices
                 ICRTarget* target = m_icrtarget;
                 if (target != null)
                 {
-                    ManagedAssistant.CopyManagedString(target->Fallback, value, 34);
+                    ManagedAssistant.CopyManagedString(target->Fallback.asCharPointer, value, 34);
                 }
             }
         }

@@ -509,7 +509,7 @@ namespace CoreServices
 				strTemp = xmlReader.SelectXmlElementValue("Not Set", "RTCPServerAddress");
 				if(strTemp != "Not Set")
 				{
-					ManagedIPAddress tmpRTCPServerAddress =  ManagedAssistant.StringToIPAddress(xmlReader.SelectXmlElementValue(RTCPServerAddress.ToString(), "RTCPServerAddress"));
+					System.Net.IPAddress tmpRTCPServerAddress =  ManagedAssistant.StringToIPAddress(xmlReader.SelectXmlElementValue(RTCPServerAddress.ToString(), "RTCPServerAddress"));
 					// HostToNetworkOrder reverses the byte order on a little-endian host. For
 					// example, 0x0100A8C0 is stored as 0xC0A80001.
 					TempUInt32 = (UInt32)System.Net.IPAddress.HostToNetworkOrder((int)tmpRTCPServerAddress.Address);

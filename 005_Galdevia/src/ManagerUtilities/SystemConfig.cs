@@ -123,7 +123,7 @@ namespace ManagerUtilities
         /// only when an exception is thrown. Mismatches are reported through error (XML) and
         /// anyProblems instead.
         /// </summary>
-        public Boolean isCompatibleWithSystem(ManagedCfgSystem anotherSys, int backupSize, ref bool anyProblems, ref string error)
+        public unsafe Boolean isCompatibleWithSystem(ManagedCfgSystem anotherSys, int backupSize, ref bool anyProblems, ref string error)
         {
             //
             //source object must pass all tests. 
@@ -233,8 +233,8 @@ namespace ManagerUtilities
                 if (anotherSys.AutoAttendants().Count > 0)
                 {
                     // The warning is raised only when none of the four checks holds.
-                    if (!_system.GodSystem.isNoLocalVM_IPSE() && !_system.GodSystem.isNoLocalVM_IPS_ENORTEL() &&
-                           !_system.GodSystem.isNoLocalVM_IP500_VM() && !_system.GodSystem.isNoLocalVM_IPSECQ())
+                    if (!_system.GodSystem->isNoLocalVM_IPSE() && !_system.GodSystem->isNoLocalVM_IPS_ENORTEL() &&
+                           !_system.GodSystem->isNoLocalVM_IP500_VM() && !_system.GodSystem->isNoLocalVM_IPSECQ())
                     {
                         _ulw.Log("Compatibility check::" + "VM/AA not supported by device");
                         _errorInfo.AddError("Compatibility check", "VM/AA not supported by device", ValidationErrorType.Warning);

@@ -168,18 +168,20 @@ namespace Galdevia.IPOffice
         {
             get
             {
+                char* names = ((CfgHuntGroupOverflow*)(_cfgHuntGroup + 1))->Names;
                 ArrayList groups = new ArrayList();
-                for (int i = 0; i < 10 && _cfgHuntGroup->OverflowGroupNames[i * 16] != '\0'; i++)
+                for (int i = 0; i < 10 && names[i * 16] != '\0'; i++)
                 {
-                    groups.Add(new string(_cfgHuntGroup->OverflowGroupNames + i * 16));
+                    groups.Add(new string(names + i * 16));
                 }
                 return groups;
             }
             set
             {
+                char* names = ((CfgHuntGroupOverflow*)(_cfgHuntGroup + 1))->Names;
                 for (int i = 0; i < 10; i++)
                 {
-                    ManagedAssistant.CopyManagedString(_cfgHuntGroup->OverflowGroupNames + i * 16, i < value.Count ? (string)value[i] : "", 16);
+                    ManagedAssistant.CopyManagedString(names + i * 16, i < value.Count ? (string)value[i] : "", 16);
                 }
             }
         }

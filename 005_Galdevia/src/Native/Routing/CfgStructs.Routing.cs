@@ -225,3 +225,192 @@ public unsafe struct CfgH323LRQSettings
 	public int lrq_address_count;
 	public fixed int lrq_addresses[MaxAddresses];
 }
+
+/// <summary>
+/// A C bool of the native records: MTRUE is 1.
+/// </summary>
+public enum MBool
+{
+	MFALSE,
+	MTRUE
+}
+
+// The text fields of the incoming call routes: a wide-character buffer of the length the code
+// copies with, read as asCharPointer (or one character with asChar).
+
+public unsafe struct OSString4
+{
+	public fixed char asCharPointer[4];
+
+	public char asChar(int index)
+	{
+		fixed (char* p = asCharPointer) return p[index];
+	}
+}
+
+public unsafe struct OSString16
+{
+	public fixed char asCharPointer[16];
+
+	public char asChar(int index)
+	{
+		fixed (char* p = asCharPointer) return p[index];
+	}
+}
+
+public unsafe struct OSString20
+{
+	public fixed char asCharPointer[20];
+
+	public char asChar(int index)
+	{
+		fixed (char* p = asCharPointer) return p[index];
+	}
+}
+
+public unsafe struct OSString34
+{
+	public fixed char asCharPointer[34];
+
+	public char asChar(int index)
+	{
+		fixed (char* p = asCharPointer) return p[index];
+	}
+}
+
+public unsafe struct OSString128
+{
+	public fixed char asCharPointer[128];
+
+	public char asChar(int index)
+	{
+		fixed (char* p = asCharPointer) return p[index];
+	}
+}
+
+/// <summary>
+/// An item of a native list, as the list hands it out; the caller casts it to the item's type.
+/// </summary>
+public struct OSListObj
+{
+}
+
+/// <summary>
+/// One target of an incoming call route: the time profile it applies in, the destination
+/// (ExtensionNumber and Destination are the same field) and the fallback destination.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 168)]
+public unsafe struct ICRTarget
+{
+	[FieldOffset(0)] public OSString16 TimeProfile;
+	[FieldOffset(32)] public OSString34 ExtensionNumber;
+	[FieldOffset(32)] public fixed char Destination[34];
+	[FieldOffset(100)] public OSString34 Fallback;
+}
+
+/// <summary>
+/// The targets of an incoming call route, held in the route so that they are saved with it: the
+/// first is the day target, the second the night service target, then one per time profile.
+/// </summary>
+public unsafe struct ICRTargetList
+{
+	public const int MaxTargets = 16;
+
+	private fixed byte _targets[MaxTargets * 168];
+
+	/// <summary>
+	/// The target at the index; null past the last one the route can hold.
+	/// </summary>
+	public OSListObj* AtIndex(int index)
+	{
+		if ((index < 0) || (index >= MaxTargets))
+			return null;
+		fixed (byte* targets = _targets)
+		{
+			return (OSListObj*)(targets + index * sizeof(ICRTarget));
+		}
+	}
+}
+
+/// <summary>
+/// The common part of a partner record: whether it is in use.
+/// </summary>
+public struct PartnerCommonObj
+{
+	public byte Valid;
+}
+
+/// <summary>
+/// The partner settings of an incoming call route: ring pattern, the voicemail script delays by
+/// day and night, the auto attendant destination and the script schedule.
+/// </summary>
+public unsafe struct PartnerICR
+{
+	public PartnerCommonObj CommonObj;
+	public byte RingPattern;
+	public byte VMSDelayDay;
+	public byte VMSDelayNight;
+	public fixed char AADestination[34];
+	public MVMSSchedule VMSSchedule;
+
+	/// <summary>
+	/// Constructor: no partner settings (the block comes zeroed).
+	/// </summary>
+	public void Construct()
+	{
+	}
+
+	public static void copyPartnerICR(PartnerICR* destination, PartnerICR* source)
+	{
+		*destination = *source;
+	}
+}
+
+/// <summary>
+/// An incoming call route: the calls it takes (bearer capability, line group, incoming number,
+/// sub address, CLI), its priority, locale, recording and music on hold settings, its targets and
+/// partner settings.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public unsafe struct CfgInCallRoute
+{
+	private fixed byte _header[68];
+	public byte GUID;
+	private fixed byte _guidRest[15];
+	public BearerCap BearerCap;
+	public int LineGroupID;
+	public OSString34 InComingNumber;
+	public OSString20 Subaddress;
+	public OSString34 CLI;
+	public OSString4 Locale;
+	public byte PriorityLevel;
+	public byte AutoVRL;
+	public byte MohSource;
+	public byte ICRRingToneOverridePlanIndex;
+	public OSString16 AutoRecordTimeProfile;
+	public OSString16 AutoRecordMailbox;
+	public int InboundAutoRecord;
+	public OSString128 RouteTag;
+	public PartnerICR PartnerConfig;
+	public int NoOfTargets;
+	public ICRTargetList Targets;
+
+	/// <summary>
+	/// Makes a route of the system's incoming routes, with its first targets (zeroed).
+	/// </summary>
+	public static CfgInCallRoute* @new(OSIndirectList* routes, int targets)
+	{
+		CfgInCallRoute* route = (CfgInCallRoute*)CoreServices.Module1.@new((uint)sizeof(CfgInCallRoute));
+		route->NoOfTargets = targets;
+		return route;
+	}
+}
+
+/// <summary>
+/// The fields a merge reports as changed, as bits of its difference mask: the name is bit 0.
+/// </summary>
+[System.Flags]
+public enum RecordField : uint
+{
+	fldName = 1
+}

@@ -1,7 +1,7 @@
 // Native records of the system settings (survey step 7), holding the fields their managed
 // wrappers use. The settings that belong to the system as a whole (LAN 1 and 2, telephony, SNMP,
 // CDR, syslog, time, subtending, SOG and the applications) live inside the system record, in
-// CfgSystem from byte 8192 to 24000, so they are saved and loaded with it. The records of their own
+// CfgSystem from byte 4000 to 24000, so they are saved and loaded with it. The records of their own
 // (wireless LANs, licences, locations, E911 zones) start with the core's ConfigObj header and
 // put their fields after it; the licences keep their fields at the byte offsets the code reads
 // (type at 108, status at 104, ...). String fields are fixed char buffers of the size the code
@@ -33,7 +33,14 @@ namespace CoreServices
 		[FieldOffset(19408)] public CfgApplicationProactive Proactive;
 		[FieldOffset(19860)] public CfgE911System E911;
 		[FieldOffset(19980)] public fixed char SysAdminEMailAddress[128];
-		[FieldOffset(20236)] public CfgTelephonySettings Telephony;
+		// 4136 bytes: here, where it ends before the LAN settings, not after the e-mail address,
+		// where it would reach the users' fields from byte 24000.
+		[FieldOffset(4000)] public CfgTelephonySettings Telephony;
+		// What the system's hardware has: a second LAN and an application card.
+		[FieldOffset(8140)] public byte Lan2Applicable;
+		[FieldOffset(8141)] public byte AppCardInstalled;
+		// The system runs on a Linux server (its licences are numbered as the Linux ones).
+		[FieldOffset(8142)] public byte GaldeviaInside;
 	}
 
 	/// <summary>
@@ -100,6 +107,18 @@ namespace CoreServices
 		/// Up to 8 DHCP address pools of 20 bytes each.
 		/// </summary>
 		public fixed byte DHCPPoolData[160];
+		/// <summary>
+		/// The H.323 gatekeeper settings of this port.
+		/// </summary>
+		public CfgH323 H323;
+	}
+
+	/// <summary>
+	/// The H.323 gatekeeper settings of a LAN port.
+	/// </summary>
+	public struct CfgH323
+	{
+		public bool SIPRemoteExtnEnabled;
 	}
 
 	/// <summary>
@@ -525,6 +544,16 @@ namespace CoreServices
 	}
 
 	/// <summary>
+	/// An extension record: the ConfigObj header, then the extension number.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Size = 128)]
+	public unsafe struct CfgExtn
+	{
+		public ConfigObj CommonObj;
+		public fixed char Extn[16];
+	}
+
+	/// <summary>
 	/// A location record, after the ConfigObj header, with up to 20 civic address elements.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential)]
@@ -660,7 +689,7 @@ namespace CoreServices
 	/// m_bAutoHoldProp2, ...), so each field carries both names at one offset. Where ToXml takes
 	/// the address of a string (&amp;Locale), its name is the first character of the buffer.
 	/// </summary>
-	[StructLayout(LayoutKind.Explicit)]
+	[StructLayout(LayoutKind.Explicit, Size = 4136)]
 	public unsafe struct CfgTelephonySettings
 	{
 	[FieldOffset(0)] public char Locale;

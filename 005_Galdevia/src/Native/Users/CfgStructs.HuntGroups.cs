@@ -1,26 +1,28 @@
 using System.Runtime.InteropServices;
 
-// The parts of the hunt group record and of the system record that the native layer of the users
-// did not declare: the overflow groups of a hunt group, and the system settings its checks read.
+// The overflow groups of a hunt group, and the parts of the system record that the checks of a
+// hunt group read, which the native layer of the users did not declare.
 
-public unsafe partial struct CfgHuntGroup
+/// <summary>
+/// The names of up to 10 overflow groups of a hunt group, 16 characters each; an empty slot ends
+/// the list. They follow the hunt group record in its data block: the hunt group's registered size
+/// covers both.
+/// </summary>
+public unsafe struct CfgHuntGroupOverflow
 {
-	/// <summary>
-	/// The names of up to 10 overflow groups, 16 characters each; an empty slot ends the list.
-	/// </summary>
-	public fixed char OverflowGroupNames[160];
+	public fixed char Names[160];
 }
 
 namespace CoreServices
 {
 	public unsafe partial struct CfgSystem
 	{
-		// Offset 24100
-		[FieldOffset(24100)] public int MinPasswordLength;
-		// Offset 24104
-		[FieldOffset(24104)] public byte VMPINSecurityEnforced;
-		[FieldOffset(24105)] public byte VMPINComplexityEnabled;
-		[FieldOffset(24106)] public byte ApplicationServer;
-		[FieldOffset(24107)] public byte DisplayUserSIPFields;
+		// Offset 24500, after the telephony settings (20236 to 24372)
+		[FieldOffset(24500)] public int MinPasswordLength;
+		// Offset 24504
+		[FieldOffset(24504)] public byte VMPINSecurityEnforced;
+		[FieldOffset(24505)] public byte VMPINComplexityEnabled;
+		[FieldOffset(24506)] public byte ApplicationServer;
+		[FieldOffset(24507)] public byte DisplayUserSIPFields;
 	}
 }

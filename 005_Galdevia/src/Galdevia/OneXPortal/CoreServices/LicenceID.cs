@@ -144,5 +144,21 @@ public enum LicenceID
 	/// <summary>
 	/// 0x100 is 256, one past the highest named ID, and does not fit in a byte.
 	/// </summary>
-	LICENCE_LAST_VALUE = 0x100
+	LICENCE_LAST_VALUE = 0x100,
+	/// <summary>
+	/// Types the licence checks name, in the unnamed range from 128.
+	/// </summary>
+	LICENCE_ADVANCED_CALLING_FEATURES = 128,
+	LICENCE_CCR_ANALOG,
+	LICENCE_BASIC_VOICEMAIL,
+	LICENCE_LMBC_BACKUP,
+	LICENCE_TELEBLOCK_ACADEMY,
+	LICENCE_ENHANCED_OPERATOR_CONSOLE,
+	LICENCE_SVM_PORTS,
+	LICENCE_NTUC_SVM_PORTS,
+	LICENCE_CCMS,
+	LICENCE_RCC,
+	LICENCE_MMS,
+	LICENCE_CT_GATEWAY_SERVER,
+	LICENCE_SC_PORTS
 }

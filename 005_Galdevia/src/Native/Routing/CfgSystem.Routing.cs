@@ -1,0 +1,12 @@
+using System.Runtime.InteropServices;
+
+namespace CoreServices
+{
+	/// <summary>
+	/// The system record's list of incoming call routes, which new routes are made for.
+	/// </summary>
+	public unsafe partial struct CfgSystem
+	{
+		[FieldOffset(25608)] public OSIndirectList IncomingRoutes;
+	}
+}

@@ -1,0 +1,292 @@
+using System.Collections;
+using System.IO;
+using System.Net;
+using System.Xml;
+using CoreServices;
+using CoreServices.Interface.Cfg;
+using CoreServices.Parser;
+using CoreServices.Validation;
+using Galdevia.OneXPortal.CoreServices;
+using OfficeServ.Services.CoreServicesInterface;
+using Xunit;
+
+namespace Tests.Model
+{
+    public unsafe class RoutingTests
+    {
+        private static ManagedCfgSystem NewSystem(int major, int minor)
+        {
+            ManagedCfgSystem system = new ManagedCfgSystem();
+            system.GodSystem->MajorVersion = major;
+            system.GodSystem->MinorVersion = minor;
+            return system;
+        }
+
+        private static ManagedCfgSystem SaveAndLoad(ManagedCfgSystem system)
+        {
+            MemoryStream stream = new MemoryStream();
+            system.SaveConfigStream(stream);
+            ManagedCfgSystem loaded = new ManagedCfgSystem();
+            loaded.OpenConfigStream(stream);
+            return loaded;
+        }
+
+        // Writes the records in their group of a configuration document and builds a new system
+        // from it.
+        private static ManagedCfgSystem ThroughXml(string group, ArrayList records)
+        {
+            ManagedXMLWriter writer = new ManagedXMLWriter();
+            writer.Open();
+            writer.WriteStartElement("ipOfficeConfiguration");
+            writer.WriteStartElement(group);
+            foreach (ManagedRecord record in records)
+                record.ToXml(writer);
+            writer.WriteEndElement();
+            writer.WriteEndElement();
+            writer.Close();
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(writer.GetXMLString());
+            ManagedCfgSystem system = new ManagedCfgSystem();
+            system.OpenConfigXml(doc);
+            return system;
+        }
+
+        private static ArrayList Errors(ValidatedRecord record, string field)
+        {
+            return record.Validate(field);
+        }
+
+        [Fact]
+        public void VlanIsSavedLoadedAndReadBackFromItsXml()
+        {
+            ManagedCfgSystem system = NewSystem(9, 1);
+            ManagedCfgVLAN vlan = (ManagedCfgVLAN)system.NewItem(ManagedRecord.ManagedRecordType.mRecordVLAN);
+            vlan.Name = "Office";
+            vlan.IpAddr = IPAddress.Parse("192.168.10.1");
+            vlan.PrimaryTranslationIPAddress = IPAddress.Parse("10.0.0.1");
+            vlan.IpMask = IPAddress.Parse("255.255.255.0");
+            vlan.GatewayMacAddr = "0a1b2c3d4e5f";
+            vlan.EnableNAT = true;
+            ManagedAssistant.CopyGuidFromString(vlan.GetGuidValue(), "00112233445566778899AABBCCDDEEFF");
+
+            ManagedCfgVLAN loaded = (ManagedCfgVLAN)SaveAndLoad(system).VLANs()[0];
+            Assert.Equal("Office", loaded.Name);
+            Assert.Equal("10.0.0.1", loaded.PrimaryTranslationIPAddress.ToString());
+
+            ManagedCfgVLAN back = (ManagedCfgVLAN)ThroughXml("VLANs", system.VLANs()).VLANs()[0];
+            Assert.Equal("Office", back.Name);
+            Assert.Equal("192.168.10.1", back.IpAddr.ToString());
+            Assert.Equal("10.0.0.1", back.PrimaryTranslationIPAddress.ToString());
+            Assert.Equal("255.255.255.0", back.IpMask.ToString());
+            Assert.Equal("0a1b2c3d4e5f", back.GatewayMacAddr);
+            Assert.True(back.EnableNAT);
+            Assert.Equal("00112233445566778899AABBCCDDEEFF", back.ManagedGUID);
+        }
+
+        [Fact]
+        public void Ipv6RouteIsSavedLoadedAndReadBackFromItsXml()
+        {
+            ManagedCfgSystem system = NewSystem(9, 1);
+            ManagedCfgIPv6Route route = (ManagedCfgIPv6Route)system.NewItem(ManagedRecord.ManagedRecordType.mRecordIPRouteV6);
+            route.IPAddrV6 = IPAddress.Parse("fd00:1::");
+            route.PrefixLen = 64;
+            route.GatewayV6 = IPAddress.Parse("fd00::1");
+            route.DestinationV6 = "LAN1";
+            route.Metric = 2;
+
+            ManagedCfgIPv6Route loaded = (ManagedCfgIPv6Route)SaveAndLoad(system)
+                .GetRecord(ManagedRecord.ManagedRecordType.mRecordIPRouteV6, "fd00:1::");
+            ManagedXMLWriter writer = new ManagedXMLWriter();
+            loaded.ToXml(writer);
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(writer.GetXMLString());
+            ManagedCfgIPv6Route back = (ManagedCfgIPv6Route)system.CreateTemporary(ManagedRecord.ManagedRecordType.mRecordIPRouteV6);
+            back.FromXml(doc.DocumentElement, false);
+
+            Assert.Equal("fd00:1::", back.IPAddrV6.ToString());
+            Assert.Equal(64, back.PrefixLen);
+            Assert.Equal("fd00::1", back.GatewayV6.ToString());
+            Assert.Equal("LAN1", back.DestinationV6);
+            Assert.Equal(2, back.Metric);
+        }
+
+        [Fact]
+        public void L2tpTunnelIsSavedLoadedAndReadBackFromItsXml()
+        {
+            ManagedCfgSystem system = NewSystem(9, 1);
+            ManagedCfgTunnelL2TP tunnel = (ManagedCfgTunnelL2TP)system.NewItem(ManagedRecord.ManagedRecordType.mRecordTunnel);
+            tunnel.Name = "Branch";
+            tunnel.LocalAcctName = "local";
+            tunnel.RemoteIPAddress = IPAddress.Parse("203.0.113.5");
+            tunnel.AddChecksumOnUDPPkt = true;
+            tunnel.SeqNumberOnDataChannel = false;
+            tunnel.ReceiveWindowSize = 8;
+            tunnel.PPP.ChapChallengeTimeout = 30;
+
+            ManagedCfgSystem loaded = SaveAndLoad(system);
+            ArrayList tunnels = new ArrayList();
+            tunnels.Add(loaded.GetRecord(ManagedRecord.ManagedRecordType.mRecordTunnel, "Branch"));
+            ManagedCfgTunnelL2TP back = (ManagedCfgTunnelL2TP)ThroughXml("Tunnels", tunnels)
+                .GetRecordByIndex(ManagedRecord.ManagedRecordType.mRecordTunnel, 0);
+
+            Assert.Equal("Branch", back.Name);
+            Assert.Equal("local", back.LocalAcctName);
+            Assert.Equal("203.0.113.5", back.RemoteIPAddress.ToString());
+            Assert.True(back.AddChecksumOnUDPPkt);
+            Assert.False(back.SeqNumberOnDataChannel);
+            Assert.Equal(8, back.ReceiveWindowSize);
+            Assert.Equal(30u, (uint)back.PPP.ChapChallengeTimeout);
+        }
+
+        [Fact]
+        public void RasIsSavedLoadedAndReadBackFromItsXml()
+        {
+            ManagedCfgSystem system = NewSystem(9, 1);
+            ManagedCfgRAS ras = (ManagedCfgRAS)system.NewItem(ManagedRecord.ManagedRecordType.mRecordRAS);
+            ras.Name = "Dial In";
+            ras.Extn = "299";
+            ras.TAEnable = true;
+            ras.DNSIPAddress = IPAddress.Parse("192.168.1.2");
+            ras.RASRipMode = new RIPModeInfo(RIPModeEnum.mRIP2);
+            ras.MaxModems = 2;
+            ras.PPP.ChapChallengeTimeout = 45;
+
+            ManagedCfgRAS back = (ManagedCfgRAS)ThroughXml("RASs", SaveAndLoad(system).RASs()).RASs()[0];
+
+            Assert.Equal("Dial In", back.Name);
+            Assert.Equal("299", back.Extn);
+            Assert.True(back.TAEnable);
+            Assert.False(back.FaxEnable);
+            Assert.Equal("192.168.1.2", back.DNSIPAddress.ToString());
+            Assert.Equal(RIPModeEnum.mRIP2, back.RASRipMode.Mode);
+            Assert.Equal(2, back.MaxModems);
+            Assert.Equal(45u, (uint)back.PPP.ChapChallengeTimeout);
+        }
+
+        // A firewall rule reads back from its XML; match data that is not 16 hex bytes is kept
+        // as typed, leaves the rule's bytes alone and is reported.
+        [Theory]
+        [InlineData("000102030405060708090A0B0C0D0E0F", true)]
+        [InlineData("00010203", false)]
+        [InlineData("00010203040506070809GG0B0C0D0E0F", false)]
+        public void FirewallEntryReadsBackFromItsXmlAndChecksItsMatchData(string matchData, bool good)
+        {
+            ManagedCfgSystem system = NewSystem(9, 1);
+            ManagedRecord parent = system.NewItem(ManagedRecord.ManagedRecordType.mRecordVLAN);
+            CfgFirewallEntry* entry = (CfgFirewallEntry*)Module1.@new((uint)sizeof(CfgFirewallEntry));
+            ManagedCfgFirewallEntry rule = new ManagedCfgFirewallEntry(entry, parent, true);
+            rule.IsDirectionOut = true;
+            rule.IPProtocol = 6;
+            rule.RemoteIpAddress = IPAddress.Parse("10.1.0.0");
+            rule.RemoteIpMask = IPAddress.Parse("255.255.0.0");
+            rule.Notes = "web";
+            ManagedXMLWriter writer = new ManagedXMLWriter();
+            rule.ToXml(writer);
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(writer.GetXMLString().Replace("00000000000000000000000000000000</MatchData>", matchData + "</MatchData>"));
+
+            CfgFirewallEntry* other = (CfgFirewallEntry*)Module1.@new((uint)sizeof(CfgFirewallEntry));
+            ManagedCfgFirewallEntry back = new ManagedCfgFirewallEntry(other, parent, true);
+            back.FromXml(doc.DocumentElement, false);
+
+            Assert.True(back.IsDirectionOut);
+            Assert.Equal(6, back.IPProtocol);
+            Assert.Equal("10.1.0.0", back.RemoteIpAddress.ToString());
+            Assert.Equal("web", back.Notes);
+            Assert.Equal(matchData, back.MatchData);
+            Assert.Equal(good ? 1 : 0, other->MatchData[1]);
+            Assert.Equal(good ? 0 : 1, Errors(back, "MatchData").Count);
+        }
+
+        [Theory]
+        [InlineData("255.255.255.0", "192.168.1.0", true)]
+        [InlineData("255.255.255.255", "192.168.1.1", true)]
+        [InlineData("0.0.0.0", "0.0.0.0", true)]
+        [InlineData("0.0.0.0", "10.0.0.0", false)]
+        [InlineData("255.0.255.0", "10.0.0.0", false)]
+        [InlineData("255.255.255.1", "10.0.0.0", false)]
+        [InlineData("mask", "10.0.0.0", false)]
+        public void NetmaskIsOnesFollowedByZeros(string mask, string address, bool good)
+        {
+            ArrayList errors = ValidationHelpers.ValidateNetmaskAddress(null, "IPMask", mask, IPAddress.Parse(address));
+
+            Assert.Equal(good ? 0 : 1, errors.Count);
+        }
+
+        [Theory]
+        [InlineData("192.168.1.0", "255.255.255.0", "192.168.1.128", "255.255.255.128", true)]
+        [InlineData("192.168.1.0", "255.255.255.0", "192.168.2.0", "255.255.255.0", false)]
+        [InlineData("10.0.0.0", "255.0.0.0", "10.20.0.0", "255.255.0.0", true)]
+        [InlineData("10.20.0.0", "255.255.0.0", "10.21.0.0", "255.255.0.0", false)]
+        public void SubnetsOverlapUnderTheShorterMask(string a1, string m1, string a2, string m2, bool overlap)
+        {
+            Assert.Equal(overlap, ValidationHelpers.ValidateIsIPAddressOverlap(a1, m1, a2, m2));
+            Assert.Equal(overlap, ValidationHelpers.ValidateIsIPAddressOverlap(a2, m2, a1, m1));
+        }
+
+        [Theory]
+        [InlineData("Name", "Office|1", 1)]
+        [InlineData("Name", "Office", 0)]
+        [InlineData("IpMask", "255.0.255.0", 1)]
+        [InlineData("IpMask", "255.255.0.0", 0)]
+        public void VlanValidatesItsNameAndMask(string field, string value, int errors)
+        {
+            ManagedCfgSystem system = NewSystem(9, 1);
+            ManagedCfgVLAN vlan = (ManagedCfgVLAN)system.NewItem(ManagedRecord.ManagedRecordType.mRecordVLAN);
+            vlan.IpAddr = IPAddress.Parse("10.1.0.1");
+            if (field == "Name")
+                vlan.Name = value;
+            else
+                vlan.IpMask = IPAddress.Parse(value);
+
+            Assert.Equal(errors, Errors(vlan, field).Count);
+        }
+
+        // The IKE/IPSec choices other than triple DES and SHA are warned of, from 9.1 on; an
+        // empty remote network is warned of.
+        [Theory]
+        [InlineData("Encryption", 9, 1, 1)]
+        [InlineData("Encryption", 9, 0, 0)]
+        [InlineData("Authentication", 9, 1, 1)]
+        [InlineData("IPSecEncryption", 9, 1, 1)]
+        [InlineData("IPSecAuthentication", 9, 1, 1)]
+        [InlineData("RemoteIPAddress", 9, 1, 1)]
+        public void IpSecTunnelWarnsOfWeakOrEmptySettings(string field, int major, int minor, int warnings)
+        {
+            ManagedCfgSystem system = NewSystem(major, minor);
+            ManagedCfgTunnelIPSecPolicy tunnel = (ManagedCfgTunnelIPSecPolicy)system.NewItem(ManagedRecord.ManagedRecordType.mRecordIPSecPolicy);
+
+            ArrayList errors = Errors(tunnel, field);
+
+            Assert.Equal(warnings, errors.Count);
+            if (warnings > 0)
+                Assert.Equal(ValidationErrorType.Warning, ((ValidationErrorInfo)errors[0]).ErrorType);
+        }
+
+        [Fact]
+        public void IpSecTunnelStopsWarningOfStrongSettings()
+        {
+            ManagedCfgSystem system = NewSystem(9, 1);
+            ManagedCfgTunnelIPSecPolicy tunnel = (ManagedCfgTunnelIPSecPolicy)system.NewItem(ManagedRecord.ManagedRecordType.mRecordIPSecPolicy);
+            IKECipherTypeInfo cipher = new IKECipherTypeInfo();
+            cipher.SetValue(IKECipherType.DES3_CBC);
+            tunnel.Encryption = cipher;
+
+            Assert.Empty(Errors(tunnel, "Encryption"));
+        }
+
+        [Theory]
+        [InlineData("192.168.1.10", true)]
+        [InlineData("192.168.1.19", true)]
+        [InlineData("192.168.1.20", false)]
+        [InlineData("192.168.1.9", false)]
+        public void DhcpPoolHoldsItsAddressRange(string address, bool inside)
+        {
+            ManagedDHCPAddressPool pool = new ManagedDHCPAddressPool();
+            pool.StartAddress = IPAddress.Parse("192.168.1.10");
+            pool.PoolSize = 10;
+
+            Assert.Equal(inside, pool.Contains(IPAddress.Parse(address)));
+        }
+    }
+}
