@@ -13,3 +13,5 @@ global using Galdevia.IPOffice;
 global using Galdevia.CoreServices.Provisioning;
 global using ElderixProductivity.Configuration;
 global using ManagedCS.CoreServices;
+global using RecordServices;
+global using Galdevia.ASM.Entities;

@@ -1,5 +1,4 @@
 using System;
-using Talrovio.Common;
 using System.Collections;
 using System.Collections.Generic;
 using System.Xml;

@@ -12,6 +12,9 @@ public unsafe partial class ManagedCfgSystem
 			(system, obj) => new ManagedCfgWirelessLAN(system, (CfgWirelessLAN*)obj), null);
 		RegisterXmlGroup("WirelessLANs", system => system.CreateTemporary(ManagedRecordType.mRecordWirelessLAN));
 		RegisterExtensionRecords();
+		RegisterLicenceRecords();
+		RegisterLocationRecords();
+		RegisterE911ZoneRecords();
 	}
 
 	public ArrayList WirelessLANs()

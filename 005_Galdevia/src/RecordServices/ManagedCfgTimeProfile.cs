@@ -22,6 +22,8 @@ namespace RecordServices
             try
             {
                 this._cfgTimeProfile = (CfgTimeProfile*) ptr.ToPointer();
+                this.null_Name = new NameValidator2v1();
+                this.errStr21_Name = new NameErrStrValidator2v1();
                 // The partner settings are prepared only when the system is a partner system and
                 // the configuration is version 6.1 or later.
                 if (ManagedCfgSystem.PartnerSystem && system.Version61AndHigher)
@@ -48,6 +50,8 @@ namespace RecordServices
             try
             {
                 this._cfgTimeProfile = cfgTimeProfile;
+                this.null_Name = new NameValidator2v1();
+                this.errStr21_Name = new NameErrStrValidator2v1();
                 if (ManagedCfgSystem.PartnerSystem && system.Version61AndHigher)
                 {
                     this.InitializePartnerTimeProfile();
@@ -754,7 +758,7 @@ namespace RecordServices
         
         private readonly ManagedCfgTimeProfile.NameErrStrValidator2v1 errStr21_Name;
         
-        private readonly ArrayList dates;
+        private readonly ArrayList dates = new ArrayList();
         
         private unsafe CfgTimeProfile* _cfgTimeProfile;
     }

@@ -544,6 +544,100 @@ namespace CoreServices
 	}
 
 	/// <summary>
+	/// An E911 zone record (204 bytes): the ConfigObj header (its GUID at 68), the zone name, the
+	/// line type of its trunks, and its stations (extension numbers) and trunks (line numbers) as
+	/// lists of strings.
+	/// </summary>
+	[StructLayout(LayoutKind.Explicit, Size = 204)]
+	public unsafe struct CfgE911Zone
+	{
+		[FieldOffset(0)] public ConfigObj CommonObj;
+		[FieldOffset(68)] public fixed byte cfg_guid[16];
+		[FieldOffset(84)] public fixed char sName[16];
+		[FieldOffset(116)] public LineTypeInfo line_type;
+		[FieldOffset(120)] public CfgStringList station_list;
+		[FieldOffset(136)] public CfgStringList trunk_list;
+
+		public int NumberStations
+		{
+			get { return station_list.count; }
+		}
+
+		public int NumberTrunks
+		{
+			get { return trunk_list.count; }
+		}
+
+		public string GetName()
+		{
+			fixed (char* name = sName)
+			{
+				return new string(name);
+			}
+		}
+
+		/// <summary>
+		/// Adds the extension's number to the stations.
+		/// </summary>
+		public void Add(CfgExtn* extn)
+		{
+			fixed (CfgStringList* list = &station_list)
+			{
+				AddString(list, extn->Extn);
+			}
+		}
+
+		/// <summary>
+		/// Adds the line's number to the trunks.
+		/// </summary>
+		public void Add(CfgLine* line)
+		{
+			fixed (CfgStringList* list = &trunk_list)
+			fixed (char* number = line->line_number.ToString())
+			{
+				AddString(list, number);
+			}
+		}
+
+		public void Remove(CfgExtn* extn)
+		{
+			fixed (CfgStringList* list = &station_list)
+			{
+				RemoveString(list, new string(extn->Extn));
+			}
+		}
+
+		public void Remove(CfgLine* line)
+		{
+			fixed (CfgStringList* list = &trunk_list)
+			{
+				RemoveString(list, line->line_number.ToString());
+			}
+		}
+
+		private static void AddString(CfgStringList* list, char* text)
+		{
+			CfgString* entry = (CfgString*)ManagedLibraryHelper.malloc(sizeof(CfgString));
+			entry->ctor(list, text);
+		}
+
+		private static void RemoveString(CfgStringList* list, string text)
+		{
+			for (CfgString** link = &list->first; *link != null; link = &(*link)->next)
+			{
+				if (new string((*link)->text) == text)
+				{
+					CfgString* entry = *link;
+					*link = entry->next;
+					list->count--;
+					ManagedLibraryHelper.free(entry);
+					return;
+				}
+			}
+		}
+	}
+
+	/// <summary>
 	/// An extension record: the ConfigObj header, then the extension number.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Size = 128)]

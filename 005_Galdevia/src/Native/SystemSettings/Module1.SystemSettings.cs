@@ -112,6 +112,32 @@ namespace CoreServices
 			return Module1.@new((uint)sizeof(CfgProactiveIPOfficeServer));
 		}
 	}
+
+	/// <summary>
+	/// Native memory of the E911 zones: blocks are zeroed, and a zone is constructed empty.
+	/// </summary>
+	public static unsafe class ManagedLibraryHelper
+	{
+		public static void* malloc(int size)
+		{
+			return Module1.@new((uint)size);
+		}
+
+		public static void free(void* block)
+		{
+			Module1.delete(block);
+		}
+
+		/// <summary>
+		/// Constructs a zone in the block: no name, no stations and no trunks. The other two
+		/// arguments are the native constructor's flags, unused here.
+		/// </summary>
+		public static CfgE911Zone* Ctor(CfgE911Zone* zone, int a, int b)
+		{
+			*zone = new CfgE911Zone();
+			return zone;
+		}
+	}
 }
 
 namespace TransWrapLib

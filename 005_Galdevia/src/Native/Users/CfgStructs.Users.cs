@@ -479,6 +479,11 @@ public unsafe partial struct CfgUser
 	public fixed char Extn[16];
 	public int PhoneType;
 	public int LastKnownConnectedType;
+	// The time profiles of the user's rights, dial in, automatic recording and twinning (names).
+	public fixed char UserRightsTimeProfile[16];
+	public fixed char DialInTimeProfile[16];
+	public fixed char AutoRecTimeProfile[16];
+	public fixed char TwinnedTimeProfile[16];
 }
 
 #endregion

@@ -182,12 +182,12 @@ namespace Steamboat.DataAccess
 
 		unsafe public void AddLine( ManagedCfgLine l )
 		{
-			_cfgE911Zone->Add( l.ConfigObject );
+			_cfgE911Zone->Add( (CfgLine*)l.ObjectsData );
 		}
 
 		unsafe public void RemoveLine( ManagedCfgLine l )
 		{
-			_cfgE911Zone->Remove( l.ConfigObject );
+			_cfgE911Zone->Remove( (CfgLine*)l.ObjectsData );
 		}
 
 		/// <summary>

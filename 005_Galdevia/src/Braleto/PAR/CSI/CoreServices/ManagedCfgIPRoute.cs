@@ -41,6 +41,9 @@ namespace Braleto.PAR.CSI.CoreServices
                 // The flag is set only after the pointer is stored, so Dispose(true) runs only if
                 // this assignment throws.
                 _cfgIPRoute = ipRoute;
+                null_IPAddr = new IPAddrValidator2v1();
+                null_IPMask = new IPMaskValidator2v1();
+                null_Gateway = new GatewayValidator2v1();
                 bError = true;
             }
             finally
