@@ -15,3 +15,4 @@ global using ElderixProductivity.Configuration;
 global using ManagedCS.CoreServices;
 global using RecordServices;
 global using Galdevia.ASM.Entities;
+global using Braleto.PAR.CSI.CoreServices;

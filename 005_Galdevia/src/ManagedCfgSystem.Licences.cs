@@ -14,10 +14,10 @@ public unsafe partial class ManagedCfgSystem
 			(system, obj) => new ManagedCfgLicence(system, (CfgLicenceADI*)obj), null);
 		RegisterRecordType(ManagedRecordType.mRecordLicencePLDS, sizeof(CfgLicencePLDS),
 			(system, obj) => new ManagedCfgLicencePLDS(system, (CfgLicencePLDS*)obj), null);
-		RegisterXmlGroup("Licences", system => system.CreateTemporary(ManagedRecordType.mRecordLicence));
+		RegisterXmlGroup("Licenses", system => system.CreateTemporary(ManagedRecordType.mRecordLicence));
 	}
 
-	public ArrayList Licences()
+	public ArrayList Licenses()
 	{
 		return RecordList(ManagedRecordType.mRecordLicence);
 	}
@@ -40,7 +40,7 @@ public unsafe partial class ManagedCfgSystem
 
 	private ManagedCfgLicence FindLicence(LicenceID id, bool valid)
 	{
-		foreach (ManagedCfgLicence licence in Licences())
+		foreach (ManagedCfgLicence licence in Licenses())
 		{
 			if (licence.LicenceEnumType == (int)id
 				&& (!valid || licence.ConfigObject->Status == (int)LicenceStatus.eVALID))

@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Runtime.InteropServices;
 using CoreServices.Interface.Cfg;
 using ManagedCS.CoreServices;
 
@@ -26,15 +27,33 @@ public unsafe partial class ManagedCfgSystem
 		RegisterRecordType(ManagedRecordType.mRecordRAS, sizeof(CfgRAS),
 			(system, obj) => new ManagedCfgRAS(system, (CfgRAS*)obj), null);
 		RegisterXmlGroup("RASs", system => system.CreateTemporary(ManagedRecordType.mRecordRAS));
-		RegisterIPRouteRecords();
-		RegisterInCallRouteRecords();
-		RegisterTimeProfileRecords();
+		RegisterRecordType(ManagedRecordType.mRecordIPRoute, sizeof(CfgIPRoute),
+			(system, obj) => new ManagedCfgIPRoute(system, (CfgIPRoute*)obj), null);
+		RegisterXmlGroup("IPRoutes", system => system.CreateTemporary(ManagedRecordType.mRecordIPRoute));
+		RegisterRecordType(ManagedRecordType.mRecordInCallRoute, sizeof(CfgInCallRoute),
+			(system, obj) => new ManagedCfgInCallRoute(system, (CfgInCallRoute*)obj),
+			system => new ManagedCfgInCallRoute(system));
+		RegisterXmlGroup("IncomingCallRoutes", system => system.CreateTemporary(ManagedRecordType.mRecordInCallRoute));
+		RegisterRecordType(ManagedRecordType.mRecordAutoAttendant, sizeof(CfgAutoAttendant),
+			(system, obj) => new ManagedCfgAutoAttendant(system, (CfgAutoAttendant*)obj), null);
+		RegisterRecordType(ManagedRecordType.mRecordTimeProfile, sizeof(CfgTimeProfile),
+			(system, obj) => new ManagedCfgTimeProfile(system, (CfgTimeProfile*)obj), null);
+		RegisterXmlGroup("TimeProfiles", system => system.CreateTemporary(ManagedRecordType.mRecordTimeProfile));
+		RegisterRecordType(ManagedRecordType.mRecordService, sizeof(CfgService),
+			(system, obj) => new ManagedCfgService(system, (CfgService*)obj), null);
 	}
 
-	// The records of the family that join the build later register in their own parts.
-	static partial void RegisterIPRouteRecords();
-	static partial void RegisterInCallRouteRecords();
-	static partial void RegisterTimeProfileRecords();
+	/// <summary>
+	/// Whether the system runs as a hosted operation, where a LAN with a host mask does not limit
+	/// the gateways of its IP routes.
+	/// </summary>
+	public bool IsHostedOperation
+	{
+		[return: MarshalAs(UnmanagedType.U1)]
+		get { return GodSystem->HostedOperation != 0; }
+		[param: MarshalAs(UnmanagedType.U1)]
+		set { GodSystem->HostedOperation = (byte)(value ? 1 : 0); }
+	}
 
 	public ArrayList IPRoutes()
 	{
@@ -77,5 +96,10 @@ public unsafe partial class ManagedCfgSystem
 	public ArrayList VPNLines()
 	{
 		return VoipLines();
+	}
+
+	public ArrayList Services()
+	{
+		return RecordList(ManagedRecordType.mRecordService);
 	}
 }

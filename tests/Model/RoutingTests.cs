@@ -1,3 +1,8 @@
+using System;
+using Braleto.PAR.CSI.CoreServices;
+using Galdevia.ACM.PClient;
+using Galdevia.ASM.Entities;
+using RecordServices;
 using System.Collections;
 using System.IO;
 using System.Net;
@@ -287,6 +292,215 @@ namespace Tests.Model
             pool.PoolSize = 10;
 
             Assert.Equal(inside, pool.Contains(IPAddress.Parse(address)));
+        }
+
+        private static ManagedCfgIPRoute AddIPRoute(ManagedCfgSystem system, string address, string mask)
+        {
+            ManagedCfgIPRoute route = (ManagedCfgIPRoute)system.NewItem(ManagedRecord.ManagedRecordType.mRecordIPRoute);
+            route.IPAddr = IPAddress.Parse(address);
+            route.IPMask = IPAddress.Parse(mask);
+            return route;
+        }
+
+        [Fact]
+        public void IPRouteIsSavedLoadedAndReadBackFromItsXml()
+        {
+            ManagedCfgSystem system = NewSystem(9, 1);
+            ManagedCfgIPRoute route = AddIPRoute(system, "10.1.0.0", "255.255.0.0");
+            route.Gateway = IPAddress.Parse("192.168.42.254");
+            route.Destination = "LAN1";
+            route.Metric = 3;
+            route.ProxyARP = true;
+            route.ManagedGUID = "00112233445566778899AABBCCDDEEFF";
+
+            ManagedCfgIPRoute back = (ManagedCfgIPRoute)ThroughXml("IPRoutes", SaveAndLoad(system).IPRoutes()).IPRoutes()[0];
+
+            Assert.Equal("10.1.0.0", back.IPAddr.ToString());
+            Assert.Equal("255.255.0.0", back.IPMask.ToString());
+            Assert.Equal("192.168.42.254", back.Gateway.ToString());
+            Assert.Equal("LAN1", back.Destination);
+            Assert.Equal(3, back.Metric);
+            Assert.True(back.ProxyARP);
+            Assert.Equal("00112233445566778899AABBCCDDEEFF", back.ManagedGUID);
+        }
+
+        // A route to the network of another route (same mask) is a duplicate.
+        [Theory]
+        [InlineData("10.1.0.0", "255.255.0.0", 1)]
+        [InlineData("10.1.7.0", "255.255.0.0", 1)]
+        [InlineData("10.2.0.0", "255.255.0.0", 0)]
+        [InlineData("10.1.0.0", "255.255.255.0", 0)]
+        public void IPRouteToTheSameNetworkIsADuplicate(string address, string mask, int errors)
+        {
+            ManagedCfgSystem system = NewSystem(9, 1);
+            AddIPRoute(system, "10.1.0.0", "255.255.0.0");
+            ManagedCfgIPRoute other = AddIPRoute(system, address, mask);
+
+            Assert.Equal(errors, other.Validate("IPAddr").Count);
+            Assert.Equal(errors, other.Validate("IPMask").Count);
+        }
+
+        // A gateway of a route to LAN1 lies in LAN1's subnet, unless the system is hosted and
+        // LAN1 has a host mask.
+        [Theory]
+        [InlineData("LAN1", "192.168.42.254", "255.255.255.0", false, 0)]
+        [InlineData("LAN1", "192.168.43.254", "255.255.255.0", false, 1)]
+        [InlineData("WAN", "192.168.43.254", "255.255.255.0", false, 0)]
+        [InlineData("LAN1", "192.168.43.254", "255.255.255.255", true, 0)]
+        [InlineData("LAN1", "192.168.43.254", "255.255.255.255", false, 1)]
+        public void IPRouteGatewayLiesInItsLanSubnet(string destination, string gateway, string lanMask, bool hosted, int errors)
+        {
+            ManagedCfgSystem system = NewSystem(9, 1);
+            system.Lan1.IPAddress = IPAddress.Parse("192.168.42.1");
+            system.Lan1.IPMask = IPAddress.Parse(lanMask);
+            system.IsHostedOperation = hosted;
+            ManagedCfgIPRoute route = AddIPRoute(system, "10.1.0.0", "255.255.0.0");
+            route.Destination = destination;
+            route.Gateway = IPAddress.Parse(gateway);
+
+            Assert.Equal(errors, route.Validate("Gateway").Count);
+        }
+
+        private static ManagedCfgInCallRoute AddRoute(ManagedCfgSystem system, int group, string number, string destination)
+        {
+            ManagedCfgInCallRoute route = (ManagedCfgInCallRoute)system.NewItem(ManagedRecord.ManagedRecordType.mRecordInCallRoute);
+            route.LineGroupId = group;
+            route.IncomingNumber = number;
+            route.Destination = destination;
+            return route;
+        }
+
+        [Fact]
+        public void InCallRouteIsSavedLoadedAndReadBackFromItsXml()
+        {
+            ManagedCfgSystem system = NewSystem(9, 1);
+            ManagedCfgInCallRoute route = AddRoute(system, 5, "01234", "201");
+            route.CLI = "999";
+            route.FallbackExtn = "202";
+            route.NightServiceTimeProfile = "Night";
+            route.NightServiceDestination = "VoiceMail";
+            route.Priority = 2;
+            route.RouteTag = "Sales";
+
+            ManagedCfgInCallRoute back = (ManagedCfgInCallRoute)ThroughXml("IncomingCallRoutes", SaveAndLoad(system).InCallRoutes()).InCallRoutes()[0];
+
+            Assert.Equal(5, back.LineGroupId);
+            Assert.Equal("01234", back.IncomingNumber);
+            Assert.Equal("999", back.CLI);
+            Assert.Equal("201", back.Destination);
+            Assert.Equal("202", back.FallbackExtn);
+            Assert.Equal("Night", back.NightServiceTimeProfile);
+            Assert.Equal("VoiceMail", back.NightServiceDestination);
+            Assert.Equal(2, back.Priority);
+            Assert.Equal("Sales", back.RouteTag);
+            Assert.False(back.CommonObjectDiffers(route));
+        }
+
+        // A destination is required; digits, VoiceMail and known names pass, other text is warned
+        // of. Night service and fallback destinations are checked only when set.
+        [Theory]
+        [InlineData("Destination", "", 1, ValidationErrorType.Error)]
+        [InlineData("Destination", "201", 0, ValidationErrorType.Error)]
+        [InlineData("Destination", "VoiceMail", 0, ValidationErrorType.Error)]
+        [InlineData("Destination", "Ann", 0, ValidationErrorType.Error)]
+        [InlineData("Destination", "Nobody", 1, ValidationErrorType.Warning)]
+        [InlineData("NightServiceDestination", "", 0, ValidationErrorType.Error)]
+        [InlineData("NightServiceDestination", "Nobody", 1, ValidationErrorType.Warning)]
+        public void InCallRouteDestinationMustBeKnown(string field, string destination, int count, ValidationErrorType type)
+        {
+            ManagedCfgSystem system = NewSystem(9, 1);
+            ManagedCfgUser user = (ManagedCfgUser)system.NewItem(ManagedRecord.ManagedRecordType.mRecordUser);
+            user.Name = "Ann";
+            ManagedCfgInCallRoute route = AddRoute(system, 0, "", field == "Destination" ? destination : "201");
+            if (field != "Destination")
+                route.NightServiceDestination = destination;
+
+            ArrayList errors = route.Validate(field);
+
+            Assert.Equal(count, errors.Count);
+            if (count > 0)
+                Assert.Equal(type, ((ValidationErrorInfo)errors[0]).ErrorType);
+        }
+
+        // Two routes taking the same calls clash; another number or CLI does not.
+        [Theory]
+        [InlineData("123", "", 1)]
+        [InlineData("124", "", 0)]
+        [InlineData("123", "999", 0)]
+        public void InCallRoutesMayNotTakeTheSameCalls(string number, string cli, int errors)
+        {
+            ManagedCfgSystem system = NewSystem(9, 1);
+            AddRoute(system, 0, "123", "201");
+            ManagedCfgInCallRoute other = AddRoute(system, 0, number, "202");
+            other.CLI = cli;
+
+            Assert.Equal(errors, other.Validate("CLI").Count);
+        }
+
+        [Fact]
+        public void TimeProfileIsSavedLoadedAndReadBackFromItsXml()
+        {
+            ManagedCfgSystem system = NewSystem(9, 1);
+            ManagedCfgTimeProfile profile = (ManagedCfgTimeProfile)system.NewItem(ManagedRecord.ManagedRecordType.mRecordTimeProfile);
+            profile.Name = "Night";
+            profile.IsLatchActive = true;
+            ManagedCfgTimeEntry weekly = new ManagedCfgTimeEntry(profile);
+            weekly.StartTime = "18:00";
+            weekly.EndTime = "23:59";
+            weekly.MondaySelected = true;
+            weekly.FridaySelected = true;
+            ManagedCfgTimeEntry calendar = new ManagedCfgTimeEntry(profile);
+            calendar.TimeEntryFormat = ManagedTimeEntryFormat.TIMEENTRYFORMAT_CALENDAR;
+            calendar.Dates = new DateTime[] { new DateTime(2026, 12, 25), new DateTime(2026, 1, 1) };
+            profile.TimeEntries = new ArrayList(new object[] { weekly, calendar });
+
+            ManagedCfgSystem loaded = SaveAndLoad(system);
+            ManagedCfgTimeProfile back = (ManagedCfgTimeProfile)ThroughXml("TimeProfiles", loaded.TimeProfiles()).TimeProfiles()[0];
+
+            Assert.Equal("Night", back.Name);
+            Assert.True(back.IsLatchActive);
+            ArrayList entries = back.TimeEntries;
+            Assert.Equal(2, entries.Count);
+            ManagedCfgTimeEntry first = (ManagedCfgTimeEntry)entries[0];
+            Assert.Equal("18:00", first.StartTime);
+            Assert.Equal("23:59", first.EndTime);
+            Assert.Equal((byte)0x22, first.Recurrence);
+            ManagedCfgTimeEntry second = (ManagedCfgTimeEntry)entries[1];
+            Assert.True(second.CalendarBased);
+            Assert.Equal(new DateTime[] { new DateTime(2026, 1, 1), new DateTime(2026, 12, 25) }, second.Dates);
+        }
+
+        // A calendar entry holds its dates in one year, or in every year when its dates fall in
+        // several.
+        [Theory]
+        [InlineData(2026, 2026, 12, 25, true)]
+        [InlineData(2026, 2027, 12, 25, false)]
+        [InlineData(2026, 2026, 12, 24, false)]
+        [InlineData(2027, 2030, 12, 25, true)]
+        public void CalendarEntryMatchesItsDates(int otherYear, int year, int month, int day, bool match)
+        {
+            ManagedCfgSystem system = NewSystem(9, 1);
+            ManagedCfgTimeProfile profile = (ManagedCfgTimeProfile)system.NewItem(ManagedRecord.ManagedRecordType.mRecordTimeProfile);
+            ManagedCfgTimeEntry calendar = new ManagedCfgTimeEntry(profile);
+            calendar.TimeEntryFormat = ManagedTimeEntryFormat.TIMEENTRYFORMAT_CALENDAR;
+            calendar.Dates = new DateTime[] { new DateTime(2026, 12, 25), new DateTime(otherYear, 12, 25) };
+
+            Assert.Equal(match, calendar.TestDate(new DateTime(year, month, day)));
+        }
+
+        [Theory]
+        [InlineData("Night", 1)]
+        [InlineData("Day", 0)]
+        [InlineData("", 1)]
+        [InlineData("Day|1", 1)]
+        public void TimeProfileNameIsRequiredAndUnique(string name, int errors)
+        {
+            ManagedCfgSystem system = NewSystem(9, 1);
+            ((ManagedCfgTimeProfile)system.NewItem(ManagedRecord.ManagedRecordType.mRecordTimeProfile)).Name = "Night";
+            ManagedCfgTimeProfile profile = (ManagedCfgTimeProfile)system.NewItem(ManagedRecord.ManagedRecordType.mRecordTimeProfile);
+            profile.Name = name;
+
+            Assert.Equal(errors, profile.Validate("Name").Count);
         }
     }
 }

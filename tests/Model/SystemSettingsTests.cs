@@ -317,6 +317,7 @@ namespace Tests.Model
         {
             ManagedCfgSystem system = NewSystem();
             ManagedCfgE911Zone zone = NewZone(system, "North", "201", "202");
+            ManagedAssistant.CopyGuidFromString(zone.ConfigObj->cfg_guid, "00112233445566778899AABBCCDDEEFF");
             ManagedCfgLine line = (ManagedCfgLine)system.NewItem(ManagedRecord.ManagedRecordType.mRecordLine);
             line.line_number = 5;
             zone.AddLine(line);
@@ -325,6 +326,7 @@ namespace Tests.Model
             ManagedCfgE911Zone loadedZone = ManagedCfgE911Zone.ZoneByName(loaded, "North");
             Assert.Equal(new ArrayList { "201", "202" }, loadedZone.Extns);
             Assert.Equal(5, ((ManagedCfgLine)Assert.Single(loadedZone.Trunks)).LineNumber);
+            Assert.Empty(loadedZone.Validate("Name"));
 
             XmlDocument config = new XmlDocument();
             config.LoadXml("<ipOfficeConfiguration><E911Zones>" + Xml(writer => loadedZone.ToXml(writer)).OuterXml + "</E911Zones></ipOfficeConfiguration>");
@@ -334,6 +336,7 @@ namespace Tests.Model
             ManagedCfgE911Zone read = (ManagedCfgE911Zone)Assert.Single(fromXml.E911Zones());
             Assert.Equal("North", read.Name);
             Assert.Equal(new ArrayList { "201", "202" }, read.Extns);
+            Assert.Equal(loadedZone.GetGuidValueAsHexStr(), read.GetGuidValueAsHexStr());
         }
 
         // Only the default zone may be empty, and a station belongs to one zone only.
@@ -363,7 +366,7 @@ namespace Tests.Model
             ManagedCfgLicence licence = (ManagedCfgLicence)system.NewItem(ManagedRecord.ManagedRecordType.mRecordLicence);
             licence.LicenceKey = "NOT-A-LICENCE-KEY";
 
-            ManagedCfgLicence loaded = (ManagedCfgLicence)SaveAndLoad(system).Licences()[0];
+            ManagedCfgLicence loaded = (ManagedCfgLicence)SaveAndLoad(system).Licenses()[0];
             Assert.Equal("NOT-A-LICENCE-KEY", loaded.LicenceKey);
 
             ManagedCfgLicence read = (ManagedCfgLicence)NewSystem().NewItem(ManagedRecord.ManagedRecordType.mRecordLicence);

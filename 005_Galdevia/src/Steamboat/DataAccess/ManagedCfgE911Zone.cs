@@ -17,6 +17,10 @@ namespace Steamboat.DataAccess
 
 		unsafe public ManagedCfgE911Zone( ManagedCfgSystem sys, CfgE911Zone* e ): base(sys, ManagedRecordType.mRecordE911Zone, (ConfigObj*)e)
 		{
+			this.null_Stations = new ManagedCfgE911Zone.StationsValidator2v1();
+			this.null_Name = new ManagedCfgE911Zone.NameValidator2v1();
+			this.null_Trunks = new ManagedCfgE911Zone.TrunksValidator2v1();
+
 			bool	initialized	= false;
 
 			try
@@ -340,7 +344,7 @@ namespace Steamboat.DataAccess
 
 			// Each Select call falls back to the current value when the element is absent, so a
 			// partial node keeps the existing settings.
-			string guid = reader.SelectXmlElementValue(GetGuidValueAsHexStr(), "GUID");
+			string guid = reader.SelectXmlAttributeValue(GetGuidValueAsHexStr(), "GUID");
 			ManagedAssistant.CopyGuidFromString(_cfgE911Zone->cfg_guid, guid);
 
 			string name = _cfgE911Zone->GetName() ;
