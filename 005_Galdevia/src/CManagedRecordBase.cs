@@ -30,8 +30,20 @@ public abstract partial class CManagedRecordBase : ValidatedRecord
 		get { return 0; }
 	}
 
-	public override string GetKey()
+	/// <summary>
+	/// Records are keyed by their GUID; one with no data or no GUID yet by its key field.
+	/// </summary>
+	public override unsafe string GetKey()
 	{
+		byte* guid = GetGuidValue();
+		if (guid != null)
+		{
+			for (int i = 0; i < 16; i++)
+			{
+				if (guid[i] != 0)
+					return ManagedAssistant.GuidAsString(guid);
+			}
+		}
 		return GetKeyFieldValue();
 	}
 

@@ -16,3 +16,4 @@ global using ManagedCS.CoreServices;
 global using RecordServices;
 global using Galdevia.ASM.Entities;
 global using Braleto.PAR.CSI.CoreServices;
+global using Steamboat.DataAccess;

@@ -191,6 +191,18 @@ namespace Tests.Model
                 Assert.Equal(error, ((ValidationErrorInfo)errors[0]).Error);
         }
 
+        [Fact]
+        public void UserRightsNamedLikeAnotherAreReported()
+        {
+            ManagedCfgSystem system = NewSystem();
+            AddRights(system, "Support", "00112233445566778899AABBCCDDEEFF");
+            ManagedCfgUserRights rights = AddRights(system, "Support", "FF112233445566778899AABBCCDDEEFF");
+
+            ArrayList errors = rights.Validate("Name");
+
+            Assert.Equal("User rights duplicate name", ((ValidationErrorInfo)Assert.Single(errors)).Error);
+        }
+
         [Theory]
         [InlineData("Name", "Main,Route", "Comma in ARS name")]
         [InlineData("Id", "100000", "ARS invalid range")]

@@ -1052,7 +1052,7 @@ namespace CoreServices
                     {
                         // Partner settings are read only on partner systems when the child element
                         // exists. Otherwise they keep their current values.
-                        XmlNode partnerICRNodeObj = node.SelectSingleNode("PartnerConfig");
+                        XmlNode partnerICRNodeObj = node.SelectSingleNode("PartnerConfig/PartnerICR");
                         if (null != partnerICRNodeObj)
                         {
                             ManagedPartnerICR partnerICR = new ManagedPartnerICR((PartnerICR*)(&(_cfgInCallRoute->PartnerConfig)), this);

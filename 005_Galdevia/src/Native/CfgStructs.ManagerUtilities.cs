@@ -3,10 +3,12 @@ using System.Runtime.InteropServices;
 namespace CoreServices
 {
 	/// <summary>
-	/// The system record's state and its device's limits, as the manager utilities read them.
+	/// The system record's name, state and its device's limits, as the manager utilities and
+	/// XmlConfigWriter read them.
 	/// </summary>
 	public unsafe partial struct CfgSystem
 	{
+		[FieldOffset(25520)] public fixed char Name[32];
 		[FieldOffset(25640)] public int MaxConfigFileSize;
 		[FieldOffset(25644)] public byte RequiresReboot;
 		[FieldOffset(25645)] public byte SpecialControl;

@@ -638,13 +638,14 @@ namespace CoreServices
 	}
 
 	/// <summary>
-	/// An extension record: the ConfigObj header, then the extension number.
+	/// An extension record: the ConfigObj header, then the extension number and its kind (ExtnType).
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Size = 128)]
 	public unsafe struct CfgExtn
 	{
 		public ConfigObj CommonObj;
 		public fixed char Extn[16];
+		public int Type;
 	}
 
 	/// <summary>

@@ -484,6 +484,10 @@ public unsafe partial struct CfgUser
 	public fixed char DialInTimeProfile[16];
 	public fixed char AutoRecTimeProfile[16];
 	public fixed char TwinnedTimeProfile[16];
+	// The user's full name, password and login code, as a user export writes them.
+	public fixed char FullName[32];
+	public fixed char Password[32];
+	public fixed char LoginCode[16];
 }
 
 #endregion
