@@ -77,6 +77,22 @@ namespace Tests
             Assert.Equal(expected, fault.Detail.ProblemType);
         }
 
+        [Fact]
+        public void ConfigurationSetOnTheUnitComesBackFromIt()
+        {
+            ManagedCfgSystem system = new ManagedCfgSystem();
+            ManagedCfgUser user = (ManagedCfgUser)system.NewItem(ManagedRecord.ManagedRecordType.mRecordUser);
+            user.Name = "Alice";
+            user.Extn = "201";
+
+            string answer = service.SetUnitConfiguration("127.0.0.1", unit.ManagementPort, unit.Account, unit.Password,
+                                                         new XmlConfigWriter().GetConfigAsString(system), true);
+            XElement back = XElement.Parse(service.GetUnitConfiguration("127.0.0.1", unit.ManagementPort, unit.Account, unit.Password));
+
+            Assert.NotEmpty(answer);
+            Assert.Equal("201", back.Descendants("User").Single(u => (string)u.Element("Name") == "Alice").Element("Extn").Value);
+        }
+
         private static int FreePort()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);

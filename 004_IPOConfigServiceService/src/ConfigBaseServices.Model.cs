@@ -1,22 +1,41 @@
-// The configuration model's side of ConfigBaseServices. Replaced when 005's XmlConfigWriter
-// compiles: ConfigurationToXml loads the bytes into a ManagedCfgSystem and returns
-// XmlConfigWriter.GetConfigAsString(system); ConfigurationFromXml builds a ManagedCfgSystem from
-// the XML through the records' FromXml, validates it and returns its SaveConfigStream bytes, or
-// null with the errors when something blocks.
-using System;
+using System.IO;
+using System.Xml;
+
+using ManagerUtilities;
 
 namespace Galdevia.IPO.ConfigBaseServices
 {
+    /// <summary>
+    /// The configuration model's side of ConfigBaseServices: the unit's configuration bytes as XML,
+    /// and XML back to configuration bytes.
+    /// </summary>
     public partial class ConfigBaseServices
     {
+        /// <summary>
+        /// Loads the configuration bytes into a ManagedCfgSystem and returns it as XML.
+        /// </summary>
         private string ConfigurationToXml(byte[] configuration)
         {
-            throw new NotSupportedException("the configuration model (005) is not in the build yet");
+            ManagedCfgSystem system = new ManagedCfgSystem();
+            system.OpenConfigStream(new MemoryStream(configuration));
+            return new XmlConfigWriter().GetConfigAsString(system);
         }
 
+        /// <summary>
+        /// Builds a configuration from the XML through its records' FromXml and validates it.
+        /// Returns its configuration bytes, or null with the validation errors (ErrorInfo XML) when
+        /// something blocks.
+        /// </summary>
         private byte[] ConfigurationFromXml(string xml, out string errors)
         {
-            throw new NotSupportedException("the configuration model (005) is not in the build yet");
+            SystemConfig systemConfig = new SystemConfig();
+            XmlDocument document = new XmlDocument();
+            document.LoadXml(xml);
+            systemConfig.System.OpenConfigXml(document);
+
+            bool anyProblems = false;
+            errors = systemConfig.Validate(ref anyProblems);
+            return anyProblems ? null : systemConfig.GetConfigStream().ToArray();
         }
     }
 }

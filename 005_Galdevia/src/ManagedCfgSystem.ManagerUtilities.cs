@@ -44,11 +44,12 @@ public unsafe partial class ManagedCfgSystem
 	}
 
 	/// <summary>
-	/// The largest configuration, in bytes, that the system's device takes.
+	/// The largest configuration, in bytes, that the system's device takes; a system whose record
+	/// names no device limit (0, e.g. one built from XML) takes any size.
 	/// </summary>
 	public int MaxConfigFileSize
 	{
-		get { return GodSystem->MaxConfigFileSize; }
+		get { return GodSystem->MaxConfigFileSize != 0 ? GodSystem->MaxConfigFileSize : int.MaxValue; }
 	}
 
 	/// <summary>

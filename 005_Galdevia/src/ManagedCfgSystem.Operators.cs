@@ -25,8 +25,11 @@ public partial class ManagedCfgSystem
 				delegate(ManagedCfgSystem system, ConfigObj* obj) { return new ManagedCfgDirectory(system, obj); }, null);
 			RegisterRecordType(ManagedRecordType.mRecordFirewallProfile, sizeof(ConfigObj),
 				delegate(ManagedCfgSystem system, ConfigObj* obj) { return new ManagedCfgFirewallProfile(system, obj); }, null);
-			// Groups XmlConfigWriter writes beside the families' own: the ADMM lines, and the E911
-			// settings, which it writes only for an E911 system: they are read into the system's own.
+			// Groups XmlConfigWriter writes beside the families' own: units, extensions, the ADMM lines,
+			// and the E911 settings, which it writes only for an E911 system; they are read into the
+			// system's own settings and make it one.
+			RegisterXmlGroup("Units", delegate(ManagedCfgSystem system) { return system.CreateTemporary(ManagedRecordType.mRecordUnit); });
+			RegisterXmlGroup("Extensions", delegate(ManagedCfgSystem system) { return system.CreateTemporary(ManagedRecordType.mRecordExtn); });
 			RegisterXmlGroup("Lines/ADMMLines", delegate(ManagedCfgSystem system) { return system.NewLine(LineTypeInfo.LineADMM); });
 			RegisterXmlGroup("E911Systems", delegate(ManagedCfgSystem system)
 			{

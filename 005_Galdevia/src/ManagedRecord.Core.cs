@@ -143,10 +143,11 @@ public abstract partial class ManagedRecord : CManagedRecordBase, IDisposable
 	}
 
 	/// <summary>
-	/// The configuration templates, as flags; the attributes TemplateConfigItem and
-	/// TemplateHiddenConfigItem name them.
+	/// The configuration templates, one bit each, combined with | where the attributes
+	/// TemplateConfigItem and TemplateHiddenConfigItem name several. Not [Flags]: Mono writes the
+	/// zero alias into every flags name ("TEMPLATE_NONE, PIMUser"), and a single type's name is what
+	/// the XML writer puts out.
 	/// </summary>
-	[Flags]
 	public enum TemplateType
 	{
 		None = 0,

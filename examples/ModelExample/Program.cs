@@ -1,6 +1,8 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Runtime.InteropServices;
+using Galdevia.OneXPortal.CoreServices;
 using ManagerUtilities;
 
 namespace ModelExample
@@ -17,6 +19,7 @@ namespace ModelExample
             system.GodSystem->MajorVersion = 9;
             system.GodSystem->MinorVersion = 1;
             system.GodSystem->MaxConfigFileSize = 1 << 20;
+            system.Name = "Office1";
 
             ManagedCfgUnit unit = (ManagedCfgUnit)system.NewItem(ManagedRecord.ManagedRecordType.mRecordUnit);
             unit.DevNo = 1;
@@ -25,7 +28,13 @@ namespace ModelExample
 
             ManagedCfgUser user = (ManagedCfgUser)system.NewItem(ManagedRecord.ManagedRecordType.mRecordUser);
             user.Name = "Ann";
+            user.FullName = "Ann Lee";
             user.Extn = "201";
+            user.Password = "secret";
+            user.LoginCode = "1234";
+            ManagedCfgExtn extn = (ManagedCfgExtn)system.NewItem(ManagedRecord.ManagedRecordType.mRecordExtn);
+            extn.Extn = "201";
+            extn.TypeInfo = new ExtnTypeInfo(ExtnType.ExtnSIP);
             return system;
         }
 
@@ -66,6 +75,28 @@ namespace ModelExample
             char* error = (char*)Marshal.AllocHGlobal(16);
             security.ReleaseUnmanagedAllocations(&config, &error);
             Console.WriteLine("UtilSecurity.ReleaseUnmanagedAllocations: " + (config == null && error == null ? "freed" : "kept"));
+
+            // Templates, licences and contact kept for a merge.
+            Merger merger = new Merger();
+            merger.LogWriter = log;
+            fixed (char* template = "PIMUser", licences = "KEY-A, KEY-B", contact = "Ann Lee")
+            {
+                merger.AddTemplate(template);
+                merger.SetLicences(licences);
+                merger.SetContactInfo(contact);
+            }
+            Console.WriteLine("Merger.RebootRequired: " + merger.RebootRequired() + ", GetTestValue: " + merger.GetTestValue());
+
+            // The configuration as XML, to a file, and its user for import.
+            XmlConfigWriter writer = new XmlConfigWriter();
+            Console.WriteLine("XmlConfigWriter.GetConfigAsString: " + writer.GetConfigAsString(live));
+            string configFile = Path.Combine(Path.GetTempPath(), "ModelExample.xml");
+            writer.WriteConfigToFile(live, configFile);
+            Console.WriteLine("XmlConfigWriter.WriteConfigToFile: " + configFile + ", " + new FileInfo(configFile).Length + " bytes");
+            string usersFile = Path.Combine(Path.GetTempPath(), "ModelExampleUsers.xml");
+            writer.WriteSelectedUsersToFile(live, new ArrayList(live.Users()), usersFile, "example.com");
+            Console.WriteLine("XmlConfigWriter.WriteSelectedUsersToFile: " + usersFile);
+            Console.WriteLine(File.ReadAllText(usersFile));
         }
     }
 }

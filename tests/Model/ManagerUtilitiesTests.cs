@@ -2,7 +2,10 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Xml;
 using CoreServices;
+using Galdevia.OneXPortal.CoreServices;
 using ManagerUtilities;
 using OfficeServ.Services.CoreServicesInterface;
 using Xunit;
@@ -43,9 +46,10 @@ namespace Tests.Model
         }
 
         // Validation returns the errors as ErrorInfo XML, with the system's reboot and
-        // altered-elsewhere warnings; only the size limit blocks here.
+        // altered-elsewhere warnings; only the size limit blocks here (none named: no limit).
         [Theory]
         [InlineData(1 << 20, false)]
+        [InlineData(0, false)]
         [InlineData(10, true)]
         public void SystemConfigValidateReturnsWarningsAndTheSizeCheckAsXml(int maxSize, bool tooBig)
         {
@@ -216,18 +220,159 @@ namespace Tests.Model
 
         // The buffers handed to the native caller are freed and the whole 64-bit pointers zeroed,
         // so a second release does nothing.
-        [Fact]
-        public void ReleasedAllocationsAreFreedAndZeroed()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ReleasedAllocationsAreFreedAndZeroed(bool merger)
         {
             sbyte* config = (sbyte*)Module1.@new(16);
             char* error = (char*)Module1.@new(16);
-            UtilSecurity security = new UtilSecurity();
 
-            security.ReleaseUnmanagedAllocations(&config, &error);
+            for (int i = 0; i < 2; i++)
+            {
+                if (merger)
+                    new Merger().ReleaseUnmanagedAllocations(&config, &error);
+                else
+                    new UtilSecurity().ReleaseUnmanagedAllocations(&config, &error);
+            }
 
             Assert.True(config == null);
             Assert.True(error == null);
-            security.ReleaseUnmanagedAllocations(&config, &error);
+        }
+
+        // Licence keys are split on commas and trimmed, blanks dropped; an empty contact keeps the
+        // previous one.
+        [Fact]
+        public void MergerKeepsTemplatesLicencesAndContact()
+        {
+            Merger merger = new Merger();
+            fixed (char* template = "PIMUser", licences = " KEY-A, ,KEY-B", contact = "Ann", none = "")
+            {
+                merger.AddTemplate(template);
+                merger.SetLicences(licences);
+                merger.SetContactInfo(contact);
+                merger.SetContactInfo(none);
+            }
+
+            Assert.Equal(new[] { "PIMUser" }, Field<System.Collections.Generic.List<string>>(merger, "_templates"));
+            Assert.Equal(new[] { "KEY-A", "KEY-B" }, Field<ArrayList>(merger, "_licences").Cast<ManagedCfgLicence>().Select(l => l.LicenceKey));
+            Assert.Equal("Ann", Field<string>(merger, "_contact"));
+            Assert.False(merger.RebootRequired());
+            merger.ClearLicenceList();
+            Assert.Empty(Field<ArrayList>(merger, "_licences"));
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        // A record of every family that has XML, and a unit, in an E911 system.
+        private static ManagedCfgSystem FamiliesSystem()
+        {
+            ManagedCfgSystem system = new ManagedCfgSystem();
+            system.GodSystem->MajorVersion = 10;
+            system.GodSystem->E911System = 1;
+            ManagedRecord.ManagedRecordType[] types =
+            {
+                ManagedRecord.ManagedRecordType.mRecordLine, ManagedRecord.ManagedRecordType.mRecordUser,
+                ManagedRecord.ManagedRecordType.mRecordHuntGroup, ManagedRecord.ManagedRecordType.mRecordShortCode,
+                ManagedRecord.ManagedRecordType.mRecordUserRestrictions, ManagedRecord.ManagedRecordType.mRecordAuthorizationCode,
+                ManagedRecord.ManagedRecordType.mRecordInCallRoute, ManagedRecord.ManagedRecordType.mRecordTimeProfile,
+                ManagedRecord.ManagedRecordType.mRecordIPRoute, ManagedRecord.ManagedRecordType.mRecordIPSecPolicy,
+                ManagedRecord.ManagedRecordType.mRecordTunnel, ManagedRecord.ManagedRecordType.mRecordVLAN,
+                ManagedRecord.ManagedRecordType.mRecordRAS, ManagedRecord.ManagedRecordType.mRecordWirelessLAN,
+                ManagedRecord.ManagedRecordType.mRecordE911Zone, ManagedRecord.ManagedRecordType.mRecordLicence,
+                ManagedRecord.ManagedRecordType.mRecordExtn,
+            };
+            foreach (ManagedRecord.ManagedRecordType type in types)
+                system.NewItem(type);
+            AddUnit(system, 1, 5, "9.1");
+            ((ManagedCfgUser)system.Users()[0]).Name = "Ann";
+            ((ManagedCfgVLAN)system.VLANs()[0]).Name = "Office";
+            ((ManagedCfgWirelessLAN)system.WirelessLANs()[0]).SSID = "Guest";
+            system.E911.Enable = true;
+            return system;
+        }
+
+        // The configuration written as XML builds the same configuration again through
+        // OpenConfigXml, which writes the same XML.
+        [Fact]
+        public void ConfigurationXmlOfEveryFamilyReadsBack()
+        {
+            ManagedCfgSystem system = FamiliesSystem();
+            string xml = new XmlConfigWriter().GetConfigAsString(system);
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(xml);
+
+            ManagedCfgSystem back = new ManagedCfgSystem();
+            back.GodSystem->MajorVersion = 10;
+            back.OpenConfigXml(doc);
+
+            Assert.Equal("ipOfficeConfiguration", doc.DocumentElement.Name);
+            Assert.Equal(typeof(ManagedCfgSystem).Assembly.GetName().Version.Major + 2,
+                new Version(doc.DocumentElement.GetAttribute("ManagerVersion")).Major);
+            Assert.Equal("Ann", ((ManagedCfgUser)back.Users()[0]).Name);
+            Assert.Equal("9.1", back.GetUnitRecordByDeviceNo(1).Version);
+            Assert.True(back.E911.Enable);
+            Assert.Equal(xml, new XmlConfigWriter().GetConfigAsString(back));
+        }
+
+        // A template's file holds only the records that template shows.
+        [Fact]
+        public void ConfigurationFileOfATemplateHoldsItsRecordsOnly()
+        {
+            string file = Path.GetTempFileName();
+            new XmlConfigWriter(ManagedRecord.TemplateType.PIMUser).WriteConfigToFile(FamiliesSystem(), file);
+            XmlDocument doc = new XmlDocument();
+            doc.Load(file);
+            File.Delete(file);
+
+            Assert.Equal("PIMUser", doc.DocumentElement.GetAttribute("Type"));
+            Assert.Equal("Ann", doc.SelectSingleNode("/ipOfficeConfiguration/Users/User/Name").InnerText);
+            Assert.Null(doc.SelectSingleNode("/ipOfficeConfiguration/WirelessLANs"));
+            Assert.Null(doc.SelectSingleNode("/ipOfficeConfiguration/Systems"));
+        }
+
+        // Selected users go out with their names split, their login at the domain, scrambled
+        // passwords and their extension's kind.
+        [Theory]
+        [InlineData("Ann Marie Lee", "Ann", "Marie", "Lee")]
+        [InlineData("Ann", "Ann", "", "Ann")]
+        public void SelectedUsersFileHoldsEachUserForImport(string fullName, string given, string middle, string surname)
+        {
+            ManagedCfgSystem system = FamiliesSystem();
+            system.Name = "Office1";
+            ManagedCfgUser user = (ManagedCfgUser)system.Users()[0];
+            user.Extn = "201";
+            user.FullName = fullName;
+            user.Password = "pw,1";
+            user.LoginCode = "1234";
+            ManagedCfgExtn extn = (ManagedCfgExtn)system.Extensions()[0];
+            extn.Extn = "201";
+            extn.TypeInfo = new ExtnTypeInfo(ExtnType.ExtnSIP);
+            string file = Path.GetTempFileName();
+
+            new XmlConfigWriter().WriteSelectedUsersToFile(system, new ArrayList { user }, file, "example.com");
+            XmlDocument doc = new XmlDocument();
+            doc.Load(file);
+            File.Delete(file);
+
+            XmlNamespaceManager ns = new XmlNamespaceManager(doc.NameTable);
+            ns.AddNamespace("tns", "http://xml.vendor.example/schema/import");
+            ns.AddNamespace("csm", "http://xml.vendor.example/schema/import_csm_b5800");
+            XmlNode node = doc.SelectSingleNode("/tns:users/tns:user", ns);
+            Assert.Equal(given, node["givenName"].InnerText);
+            Assert.Equal(middle, node["middleName"].InnerText);
+            Assert.Equal(surname, node["surname"].InnerText);
+            Assert.Equal("Ann@example.com", node["loginName"].InnerText);
+            Assert.Equal("pw,1", ManagedAssistant.CSVUnScramblePassword(node["userPassword"].InnerText));
+            Assert.Equal("1234", ManagedAssistant.CSVUnScramblePassword(node["commPassword"].InnerText));
+            XmlNode profile = node.SelectSingleNode("commProfileSet/commProfileList/commProfile", ns);
+            Assert.Equal("Office1", profile.SelectSingleNode("csm:deviceName", ns).InnerText);
+            Assert.Equal("Sip", profile.SelectSingleNode("csm:extensionType", ns).InnerText);
+            Assert.Equal("201", profile.SelectSingleNode("csm:data/csm:ws_object/csm:Extension/csm:Extn", ns).InnerText);
+            Assert.NotNull(profile.SelectSingleNode("csm:data/csm:ws_object/csm:User", ns));
         }
     }
 }
