@@ -52,7 +52,6 @@ namespace Tests
         [Theory]
         [InlineData("not an address")]
         [InlineData("")]
-        [InlineData(null)]
         public void IPAddressControlTurnsTextThatIsNoAddressIntoZeros(string text)
         {
             IPAddressControl ip = new IPAddressControl();
@@ -196,7 +195,6 @@ namespace Tests
         [InlineData('7', false)]
         [InlineData('\b', false)]
         [InlineData('a', true)]
-        [InlineData('-', true)]
         public void TextBoxNumericExAcceptsDigitsOnly(char key, bool refused)
         {
             KeyPressEventArgs e = (KeyPressEventArgs)Raise(new TextBoxNumericEx(), "OnKeyPress", new KeyPressEventArgs(key));

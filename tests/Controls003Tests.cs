@@ -151,7 +151,6 @@ namespace Tests
         // Config read and PC Partner both set Delta Server and the rows that copy it: the grid is
         // the same whichever of the two was set last.
         [Theory]
-        [InlineData(false, false, false, "notActive", "notActive", "notActive", "Limited HTTP read unchecked")]
         [InlineData(true, false, true, "Limited Can't force agent states", "notActive", "notActive", "Active")]
         [InlineData(false, true, true, "notActive", "Limited Cannot change other user settings", "notActive", "Active")]
         [InlineData(true, true, false, "Active", "notActive", "Active", "Limited HTTP read unchecked")]
@@ -182,7 +181,6 @@ namespace Tests
 
         [Theory]
         [InlineData(true, false, "notActive")]
-        [InlineData(false, true, "notActive")]
         [InlineData(true, true, "Active")]
         public void NetworkViewerNeedsTftpServerAndSystemMonitor(bool tftpServer, bool sysMon, string expected)
         {

@@ -84,6 +84,7 @@ namespace Tests
             ManagedCfgUser user = (ManagedCfgUser)system.NewItem(ManagedRecord.ManagedRecordType.mRecordUser);
             user.Name = "Alice";
             user.Extn = "201";
+            system.Name = "Office1";
 
             string answer = service.SetUnitConfiguration("127.0.0.1", unit.ManagementPort, unit.Account, unit.Password,
                                                          new XmlConfigWriter().GetConfigAsString(system), true);
@@ -91,6 +92,7 @@ namespace Tests
 
             Assert.NotEmpty(answer);
             Assert.Equal("201", back.Descendants("User").Single(u => (string)u.Element("Name") == "Alice").Element("Extn").Value);
+            Assert.Equal("Office1", back.Element("Systems").Element("System").Element("Name").Value);
         }
 
         private static int FreePort()

@@ -295,12 +295,16 @@ namespace Tests.Model
             return system;
         }
 
-        // The configuration written as XML builds the same configuration again through
-        // OpenConfigXml, which writes the same XML.
+        // The configuration written as XML, the system's own settings with it, builds the same
+        // configuration again through OpenConfigXml, which writes the same XML.
         [Fact]
         public void ConfigurationXmlOfEveryFamilyReadsBack()
         {
             ManagedCfgSystem system = FamiliesSystem();
+            system.Name = "Office1";
+            system.Telephony.LocalNumberLength = "3";
+            system.Lan1.IPAddress = System.Net.IPAddress.Parse("192.168.42.1");
+            system.Lan2.IPAddress = System.Net.IPAddress.Parse("10.1.0.1");
             string xml = new XmlConfigWriter().GetConfigAsString(system);
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(xml);
@@ -315,6 +319,10 @@ namespace Tests.Model
             Assert.Equal("Ann", ((ManagedCfgUser)back.Users()[0]).Name);
             Assert.Equal("9.1", back.GetUnitRecordByDeviceNo(1).Version);
             Assert.True(back.E911.Enable);
+            Assert.Equal("Office1", back.Name);
+            Assert.Equal("3", back.Telephony.LocalNumberLength);
+            Assert.Equal("192.168.42.1", back.Lan1.IPAddress.ToString());
+            Assert.Equal("10.1.0.1", back.Lan2.IPAddress.ToString());
             Assert.Equal(xml, new XmlConfigWriter().GetConfigAsString(back));
         }
 
