@@ -195,6 +195,7 @@ namespace Tests
         [InlineData('7', false)]
         [InlineData('\b', false)]
         [InlineData('a', true)]
+        [InlineData('-', true)]
         public void TextBoxNumericExAcceptsDigitsOnly(char key, bool refused)
         {
             KeyPressEventArgs e = (KeyPressEventArgs)Raise(new TextBoxNumericEx(), "OnKeyPress", new KeyPressEventArgs(key));

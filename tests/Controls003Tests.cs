@@ -181,6 +181,7 @@ namespace Tests
 
         [Theory]
         [InlineData(true, false, "notActive")]
+        [InlineData(false, true, "notActive")]
         [InlineData(true, true, "Active")]
         public void NetworkViewerNeedsTftpServerAndSystemMonitor(bool tftpServer, bool sysMon, string expected)
         {

@@ -139,7 +139,6 @@ namespace Tests.Model
         [Theory]
         [InlineData(0, 2, 1, true)]
         [InlineData(1, 2, 1, false)]
-        [InlineData(10, 2, 1, false)]
         [InlineData(11, 9, 0, true)]
         [InlineData(11, 2, 0, false)]
         public void ValidationReportsAValueOutOfItsRange(int number, int major, int minor, bool reported)

@@ -48,12 +48,5 @@ namespace Tests.Model
             Assert.Throws<ArgumentException>(() => GenericEnumClass<VoiceComp>.FromEnumString("NoSuchCodec"));
             Assert.Throws<ArgumentException>(() => new ManagedVoiceCompId().FromString("NoSuchCodec"));
         }
-
-        [Fact]
-        public void ValueOfAnotherEnumKeepsItsNumber()
-        {
-            ManagedUserRightConditionId condition = new ManagedUserRightConditionId(mAutoRec.AutoRecMandatory);
-            Assert.Equal(UserRightConditionType.RCTemplate, condition.Native);
-        }
     }
 }

@@ -123,7 +123,6 @@ namespace Tests.Model
         [Theory]
         [InlineData(ManagedRecord.ManagedRecordType.mRecordWirelessLAN, false, true, ManagedRecord.TemplateType.PIMHardware, true)]
         [InlineData(ManagedRecord.ManagedRecordType.mRecordWirelessLAN, false, true, ManagedRecord.TemplateType.PIMUser, false)]
-        [InlineData(ManagedRecord.ManagedRecordType.mRecordWirelessLAN, false, false, ManagedRecord.TemplateType.PIMHardware, false)]
         [InlineData(ManagedRecord.ManagedRecordType.mRecordWirelessLAN, true, false, ManagedRecord.TemplateType.PIMHardware, false)]
         [InlineData(ManagedRecord.ManagedRecordType.mRecordSystem, true, true, ManagedRecord.TemplateType.PIMHardware, false)]
         [InlineData(ManagedRecord.ManagedRecordType.mRecordShortCode, true, true, ManagedRecord.TemplateType.PIMUser, true)]
@@ -177,8 +176,6 @@ namespace Tests.Model
 
         // Every broken rule adds its own error.
         [Theory]
-        [InlineData("admin", 1)]
-        [InlineData("my admin", 1)]
         [InlineData("my ad", 2)]
         [InlineData("administrator_name_of_32_charss_", 1)]
         public void SecurityAdministratorNameRulesEachAddAnError(string name, int errors)

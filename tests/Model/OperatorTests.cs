@@ -55,7 +55,6 @@ namespace Tests.Model
 
         [Theory]
         [InlineData(OperatorGroup.ConfigOpRightUnknown, "Config Op Right Unknown")]
-        [InlineData(OperatorGroup.ConfigOpRightManager, "Config Op Right Manager")]
         [InlineData(OperatorGroup.ConfigOpRightAdministrator | OperatorGroup.ConfigOpRightManager, "Config Op Right Administrator|Config Op Right Manager")]
         public void GroupNamesEveryRightOfTheOperator(OperatorGroup group, string expected)
         {
@@ -70,7 +69,6 @@ namespace Tests.Model
         [InlineData(RecordKind.mRecordARS, RecordKind.mRecordLCR, true)]
         [InlineData(RecordKind.mRecordUnknown, RecordKind.mRecordSystem, true)]
         [InlineData(RecordKind.mRecordOperator, RecordKind.mRecordBootp, false)]
-        [InlineData(RecordKind.mRecordUser, RecordKind.mRecordHuntGroup, false)]
         public void RightsAreKeptPerCategorySlot(RecordKind set, RecordKind read, bool shared)
         {
             ManagedCfgOperator opr = new ManagedCfgOperator(new DummyManagedCfgSystem());

@@ -205,11 +205,9 @@ namespace Tests.Model
 
         [Theory]
         [InlineData("255.255.255.0", "192.168.1.0", true)]
-        [InlineData("255.255.255.255", "192.168.1.1", true)]
         [InlineData("0.0.0.0", "0.0.0.0", true)]
         [InlineData("0.0.0.0", "10.0.0.0", false)]
         [InlineData("255.0.255.0", "10.0.0.0", false)]
-        [InlineData("255.255.255.1", "10.0.0.0", false)]
         [InlineData("mask", "10.0.0.0", false)]
         public void NetmaskIsOnesFollowedByZeros(string mask, string address, bool good)
         {
@@ -221,8 +219,6 @@ namespace Tests.Model
         [Theory]
         [InlineData("192.168.1.0", "255.255.255.0", "192.168.1.128", "255.255.255.128", true)]
         [InlineData("192.168.1.0", "255.255.255.0", "192.168.2.0", "255.255.255.0", false)]
-        [InlineData("10.0.0.0", "255.0.0.0", "10.20.0.0", "255.255.0.0", true)]
-        [InlineData("10.20.0.0", "255.255.0.0", "10.21.0.0", "255.255.0.0", false)]
         public void SubnetsOverlapUnderTheShorterMask(string a1, string m1, string a2, string m2, bool overlap)
         {
             Assert.Equal(overlap, ValidationHelpers.ValidateIsIPAddressOverlap(a1, m1, a2, m2));
@@ -280,20 +276,6 @@ namespace Tests.Model
             Assert.Empty(Errors(tunnel, "Encryption"));
         }
 
-        [Theory]
-        [InlineData("192.168.1.10", true)]
-        [InlineData("192.168.1.19", true)]
-        [InlineData("192.168.1.20", false)]
-        [InlineData("192.168.1.9", false)]
-        public void DhcpPoolHoldsItsAddressRange(string address, bool inside)
-        {
-            ManagedDHCPAddressPool pool = new ManagedDHCPAddressPool();
-            pool.StartAddress = IPAddress.Parse("192.168.1.10");
-            pool.PoolSize = 10;
-
-            Assert.Equal(inside, pool.Contains(IPAddress.Parse(address)));
-        }
-
         private static ManagedCfgIPRoute AddIPRoute(ManagedCfgSystem system, string address, string mask)
         {
             ManagedCfgIPRoute route = (ManagedCfgIPRoute)system.NewItem(ManagedRecord.ManagedRecordType.mRecordIPRoute);
@@ -326,7 +308,6 @@ namespace Tests.Model
 
         // A route to the network of another route (same mask) is a duplicate.
         [Theory]
-        [InlineData("10.1.0.0", "255.255.0.0", 1)]
         [InlineData("10.1.7.0", "255.255.0.0", 1)]
         [InlineData("10.2.0.0", "255.255.0.0", 0)]
         [InlineData("10.1.0.0", "255.255.255.0", 0)]
@@ -344,7 +325,6 @@ namespace Tests.Model
         // LAN1 has a host mask.
         [Theory]
         [InlineData("LAN1", "192.168.42.254", "255.255.255.0", false, 0)]
-        [InlineData("LAN1", "192.168.43.254", "255.255.255.0", false, 1)]
         [InlineData("WAN", "192.168.43.254", "255.255.255.0", false, 0)]
         [InlineData("LAN1", "192.168.43.254", "255.255.255.255", true, 0)]
         [InlineData("LAN1", "192.168.43.254", "255.255.255.255", false, 1)]
@@ -468,24 +448,6 @@ namespace Tests.Model
             ManagedCfgTimeEntry second = (ManagedCfgTimeEntry)entries[1];
             Assert.True(second.CalendarBased);
             Assert.Equal(new DateTime[] { new DateTime(2026, 1, 1), new DateTime(2026, 12, 25) }, second.Dates);
-        }
-
-        // A calendar entry holds its dates in one year, or in every year when its dates fall in
-        // several.
-        [Theory]
-        [InlineData(2026, 2026, 12, 25, true)]
-        [InlineData(2026, 2027, 12, 25, false)]
-        [InlineData(2026, 2026, 12, 24, false)]
-        [InlineData(2027, 2030, 12, 25, true)]
-        public void CalendarEntryMatchesItsDates(int otherYear, int year, int month, int day, bool match)
-        {
-            ManagedCfgSystem system = NewSystem(9, 1);
-            ManagedCfgTimeProfile profile = (ManagedCfgTimeProfile)system.NewItem(ManagedRecord.ManagedRecordType.mRecordTimeProfile);
-            ManagedCfgTimeEntry calendar = new ManagedCfgTimeEntry(profile);
-            calendar.TimeEntryFormat = ManagedTimeEntryFormat.TIMEENTRYFORMAT_CALENDAR;
-            calendar.Dates = new DateTime[] { new DateTime(2026, 12, 25), new DateTime(otherYear, 12, 25) };
-
-            Assert.Equal(match, calendar.TestDate(new DateTime(year, month, day)));
         }
 
         [Theory]

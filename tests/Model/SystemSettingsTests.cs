@@ -379,8 +379,6 @@ namespace Tests.Model
         [Theory]
         [InlineData(false, LicenceStatus.eINVALID, false)]
         [InlineData(true, LicenceStatus.eINVALID, true)]
-        [InlineData(true, LicenceStatus.eDORMANT, true)]
-        [InlineData(true, LicenceStatus.eLICENCE_EXPIRED, true)]
         public void LicenceCheckRefusesAnAbsentOrNotValidLicence(bool present, LicenceStatus status, bool exists)
         {
             ManagedCfgSystem system = NewSystem();

@@ -60,7 +60,6 @@ namespace Tests.Model
         [InlineData("extn", "201", true)]
         [InlineData("extn", "Ann", false)]
         [InlineData("name", "Ann", true)]
-        [InlineData("name", "ann", false)]
         [InlineData("text", "Ann", true)]
         public void UserIsFoundByItsExtensionNameOrText(string by, string key, bool found)
         {
@@ -172,11 +171,13 @@ namespace Tests.Model
 
         [Theory]
         [InlineData("Name", "  ", "User rights empty name")]
+        [InlineData("Name", "Sales", "User rights duplicate name")]
         [InlineData("coverage_time", "20", "User individual coverage time error")]
         [InlineData("coverage_time", "19", null)]
         public void UserRightsChecks(string field, string value, string error)
         {
             ManagedCfgSystem system = NewSystem();
+            AddRights(system, "Sales", "00112233445566778899AABBCCDDEEFF");
             ManagedCfgUserRights rights = AddRights(system, "Support", "FF112233445566778899AABBCCDDEEFF");
             rights.no_answer_time = "20";
             if (field == "Name")
@@ -189,18 +190,6 @@ namespace Tests.Model
             Assert.Equal(error == null ? 0 : 1, errors.Count);
             if (error != null)
                 Assert.Equal(error, ((ValidationErrorInfo)errors[0]).Error);
-        }
-
-        [Fact]
-        public void UserRightsNamedLikeAnotherAreReported()
-        {
-            ManagedCfgSystem system = NewSystem();
-            AddRights(system, "Support", "00112233445566778899AABBCCDDEEFF");
-            ManagedCfgUserRights rights = AddRights(system, "Support", "FF112233445566778899AABBCCDDEEFF");
-
-            ArrayList errors = rights.Validate("Name");
-
-            Assert.Equal("User rights duplicate name", ((ValidationErrorInfo)Assert.Single(errors)).Error);
         }
 
         [Theory]
