@@ -9,6 +9,7 @@ using IPOConfigService.Service;
 using IPOConfigService.Service.FaultContracts;
 using FaultCode = IPOConfigService.Service.FaultContracts.FaultCode;
 using IPOConfigService.Service.Interface;
+using Galdevia.IPOffice;
 using Stubs;
 using Xunit;
 
@@ -88,11 +89,27 @@ namespace Tests
 
             string answer = service.SetUnitConfiguration("127.0.0.1", unit.ManagementPort, unit.Account, unit.Password,
                                                          new XmlConfigWriter().GetConfigAsString(system), true);
-            XElement back = XElement.Parse(service.GetUnitConfiguration("127.0.0.1", unit.ManagementPort, unit.Account, unit.Password));
+            XElement back = XElement.Parse(service.GetUnitConfiguration("127.0.0.1", unit.ManagementPort, unit.Account, unit.Password, "SE"));
 
             Assert.NotEmpty(answer);
             Assert.Equal("201", back.Descendants("User").Single(u => (string)u.Element("Name") == "Alice").Element("Extn").Value);
             Assert.Equal("Office1", back.Element("Systems").Element("System").Element("Name").Value);
+        }
+
+        [Fact]
+        public unsafe void ConfigurationThatFailsValidationIsNotSentAndItsErrorsAreReturned()
+        {
+            ManagedCfgSystem system = new ManagedCfgSystem();
+            system.GodSystem->MajorVersion = 10;   // the version the validators check against
+            ManagedCfgHuntGroup group = (ManagedCfgHuntGroup)system.NewItem(ManagedRecord.ManagedRecordType.mRecordHuntGroup);
+            group.Name = "Sa|es";
+            group.Extn = "300";
+
+            string answer = service.SetUnitConfiguration("127.0.0.1", unit.ManagementPort, unit.Account, unit.Password,
+                                                         new XmlConfigWriter().GetConfigAsString(system), false, "SE");
+
+            Assert.Contains("Invalid name character", XElement.Parse(answer).Elements("Error").Select(e => e.Value));
+            Assert.Empty(unit.Configuration);
         }
 
         private static int FreePort()

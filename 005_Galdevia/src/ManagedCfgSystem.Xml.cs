@@ -3,7 +3,8 @@ using System.Xml;
 
 /// <summary>
 /// The system record as XML, as XmlConfigWriter writes it in its Systems group and OpenConfigXml
-/// reads it back: one System element with the system's name and the settings inside the system
+/// reads it back: one System element with the system's name, its version (which the version gates
+/// of every record's XML and validation read, so it comes first) and the settings inside the system
 /// record that write themselves as XML. Those settings write their values with no element of their
 /// own, so each goes inside an element named after the system's property that holds it (the name
 /// the writer's visibility check looks up on the system).
@@ -15,6 +16,8 @@ public unsafe partial class ManagedCfgSystem
 		writer.SetObject(this);
 		writer.WriteStartElement("System");
 		writer.WriteElement("Name", Name);
+		writer.WriteElement("MajorVersion", GodSystem->MajorVersion.ToString());
+		writer.WriteElement("MinorVersion", GodSystem->MinorVersion.ToString());
 		if (writer.ShouldWrite("Telephony"))
 		{
 			writer.WriteStartElement("Telephony");
@@ -44,6 +47,8 @@ public unsafe partial class ManagedCfgSystem
 	{
 		XmlNodeConfigReader reader = new XmlNodeConfigReader(node);
 		Name = reader.SelectXmlElementValue(Name, "Name");
+		GodSystem->MajorVersion = int.Parse(reader.SelectXmlElementValue(GodSystem->MajorVersion.ToString(), "MajorVersion"));
+		GodSystem->MinorVersion = int.Parse(reader.SelectXmlElementValue(GodSystem->MinorVersion.ToString(), "MinorVersion"));
 		Telephony.FromXml(node.SelectSingleNode("Telephony"), bMerge);
 		Lan1.FromXml(node.SelectSingleNode("Lan1"), bMerge);
 		Lan2.FromXml(node.SelectSingleNode("Lan2"), bMerge);
