@@ -9,6 +9,7 @@ using Galdevia.ACM.PClient;
 using ManagerUtilities;
 using OfficeServ.Services.CoreServicesInterface;
 using Xunit;
+using static Tests.Model.ModelSteps;
 
 namespace Tests.Model
 {
@@ -71,14 +72,6 @@ namespace Tests.Model
             ManagedCfgSystem.RegisterRecordType(ManagedTestItem.TestType, sizeof(CfgTestItem),
                 (system, obj) => new ManagedTestItem(system, obj), null);
             ManagedCfgSystem.RegisterXmlGroup("Group/TestItems", system => system.CreateTemporary(ManagedTestItem.TestType));
-        }
-
-        private static ManagedCfgSystem NewSystem(int major, int minor)
-        {
-            ManagedCfgSystem system = new ManagedCfgSystem();
-            system.GodSystem->MajorVersion = major;
-            system.GodSystem->MinorVersion = minor;
-            return system;
         }
 
         private static ManagedTestItem AddItem(ManagedCfgSystem system, string name, int number)

@@ -7,19 +7,12 @@ using Galdevia.IPOffice;
 using OfficeServ.Services.CoreServicesInterface;
 using CoreServices;
 using Xunit;
+using static Tests.Model.ModelSteps;
 
 namespace Tests.Model
 {
     public unsafe class HuntGroupTests
     {
-        private static ManagedCfgSystem NewSystem(int major, int minor)
-        {
-            ManagedCfgSystem system = new ManagedCfgSystem();
-            system.GodSystem->MajorVersion = major;
-            system.GodSystem->MinorVersion = minor;
-            return system;
-        }
-
         private static ManagedCfgUser AddUser(ManagedCfgSystem system, string name, string extn)
         {
             ManagedCfgUser user = (ManagedCfgUser)system.NewItem(ManagedRecord.ManagedRecordType.mRecordUser);
@@ -34,15 +27,6 @@ namespace Tests.Model
             group.Name = name;
             group.Extn = extn;
             return group;
-        }
-
-        private static ManagedCfgSystem SaveAndLoad(ManagedCfgSystem system)
-        {
-            MemoryStream stream = new MemoryStream();
-            system.SaveConfigStream(stream);
-            ManagedCfgSystem loaded = new ManagedCfgSystem();
-            loaded.OpenConfigStream(stream);
-            return loaded;
         }
 
         private static XmlDocument WriteXml(string group, ManagedRecord record)

@@ -10,6 +10,7 @@ using Galdevia.ACM.PClient;
 using Galdevia.OneXPortal.CoreServices;
 using OfficeServ.Services.CoreServicesInterface;
 using Xunit;
+using static Tests.Model.ModelSteps;
 
 namespace Tests.Model
 {
@@ -30,15 +31,6 @@ namespace Tests.Model
         {
             return "<" + group + "><" + element + "><Line><line_number>" + number + "</line_number>" + more +
                 "</Line></" + element + "></" + group + ">";
-        }
-
-        private static ManagedCfgSystem SaveAndLoad(ManagedCfgSystem system)
-        {
-            MemoryStream stream = new MemoryStream();
-            system.SaveConfigStream(stream);
-            ManagedCfgSystem loaded = new ManagedCfgSystem();
-            loaded.OpenConfigStream(stream);
-            return loaded;
         }
 
         // The record's XML inside its group, as XmlConfigWriter writes it, read into a new system.

@@ -14,28 +14,12 @@ using CoreServices.Validation;
 using Galdevia.OneXPortal.CoreServices;
 using OfficeServ.Services.CoreServicesInterface;
 using Xunit;
+using static Tests.Model.ModelSteps;
 
 namespace Tests.Model
 {
     public unsafe class RoutingTests
     {
-        private static ManagedCfgSystem NewSystem(int major, int minor)
-        {
-            ManagedCfgSystem system = new ManagedCfgSystem();
-            system.GodSystem->MajorVersion = major;
-            system.GodSystem->MinorVersion = minor;
-            return system;
-        }
-
-        private static ManagedCfgSystem SaveAndLoad(ManagedCfgSystem system)
-        {
-            MemoryStream stream = new MemoryStream();
-            system.SaveConfigStream(stream);
-            ManagedCfgSystem loaded = new ManagedCfgSystem();
-            loaded.OpenConfigStream(stream);
-            return loaded;
-        }
-
         // Writes the records in their group of a configuration document and builds a new system
         // from it.
         private static ManagedCfgSystem ThroughXml(string group, ArrayList records)

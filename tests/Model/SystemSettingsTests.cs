@@ -8,6 +8,7 @@ using CoreServices.Validation;
 using Galdevia.OneXPortal.CoreServices;
 using Steamboat.DataAccess;
 using Xunit;
+using static Tests.Model.ModelSteps;
 
 namespace Tests.Model
 {
@@ -19,15 +20,6 @@ namespace Tests.Model
             system.GodSystem->MajorVersion = 9;
             system.GodSystem->MinorVersion = 1;
             return system;
-        }
-
-        private static ManagedCfgSystem SaveAndLoad(ManagedCfgSystem system)
-        {
-            MemoryStream stream = new MemoryStream();
-            system.SaveConfigStream(stream);
-            ManagedCfgSystem loaded = new ManagedCfgSystem();
-            loaded.OpenConfigStream(stream);
-            return loaded;
         }
 
         private static XmlElement Xml(Action<ManagedXMLWriter> write)
