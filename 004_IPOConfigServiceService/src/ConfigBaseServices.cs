@@ -1,11 +1,10 @@
-using System;
-using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 
 using Galdevia.IPO.ConfigBaseServices.Exceptions;
+using IPOConfigService.Utilities;
 
 namespace Galdevia.IPO.ConfigBaseServices
 {
@@ -66,11 +65,11 @@ namespace Galdevia.IPO.ConfigBaseServices
             received = null;
             if (port == 0)
             {
-                port = Setting("ManagementPort", 50804);
+                port = ConnectionAvailable.Setting("ManagementPort", 50804);
             }
             using (TcpClient client = new TcpClient(address.AddressFamily))
             {
-                client.SendTimeout = client.ReceiveTimeout = Setting("ManagementTimeout", 10000);
+                client.SendTimeout = client.ReceiveTimeout = ConnectionAvailable.Setting("ManagementTimeout", 10000);
                 client.Connect(address, port);
                 try
                 {
@@ -111,12 +110,6 @@ namespace Galdevia.IPO.ConfigBaseServices
                     throw new IPOCommuncationException("The unit broke off the exchange: " + ioException.Message, ioException);
                 }
             }
-        }
-
-        private static int Setting(string name, int standard)
-        {
-            int value;
-            return int.TryParse(ConfigurationManager.AppSettings[name], out value) ? value : standard;
         }
     }
 }

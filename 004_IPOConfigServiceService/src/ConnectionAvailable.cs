@@ -1,4 +1,3 @@
-using System;
 using System.Configuration;
 using System.Net;
 using System.Net.Sockets;
@@ -66,7 +65,7 @@ namespace IPOConfigService.Utilities
             }
         }
 
-        private static int Setting(string name, int standard)
+        internal static int Setting(string name, int standard)
         {
             int value;
             return int.TryParse(ConfigurationManager.AppSettings[name], out value) ? value : standard;

@@ -1,5 +1,3 @@
-using CoreServices;
-
 /// <summary>
 /// The switch this instance built, and the release of what it allocated.
 /// </summary>

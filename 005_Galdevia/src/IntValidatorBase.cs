@@ -12,16 +12,7 @@ public abstract class IntValidatorBase : ValidatorBase {
         inclusiveMin = min;
     }
 
-    /// <summary>
-    /// Every item must lie between min and max inclusive; the first one outside throws, with the
-    /// bounds in the message. Empty content passes.
-    /// </summary>
     public override void Validate(string propertyName) {
-        for (var index = 0; index < content.Count; index++) {
-            var value = System.Convert.ToInt64(content[index]);
-            if (value < inclusiveMin || value > inclusiveMax)
-                throw new NumericalValidationException(Classification, propertyName,
-                    string.Format(ValidationException.ErrorMessage("RestrictedIntExceptionMsg"), inclusiveMin, inclusiveMax));
-        }
+        ValidateRange(propertyName, inclusiveMin, inclusiveMax);
     }
 }

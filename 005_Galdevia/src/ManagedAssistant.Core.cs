@@ -47,28 +47,18 @@ public partial class ManagedAssistant
 	private const Int32 ScrambleFirst = 0x20;
 	private const Int32 ScrambleRange = 95;
 
-	private static Int32 ScrambleShift(Int32 position)
-	{
-		return (position * 7 + 13) % ScrambleRange;
-	}
-
 	public static string ScramblePassword(string value)
 	{
-		if (String.IsNullOrEmpty(value))
-			return String.Empty;
-		StringBuilder sb = new StringBuilder(value.Length);
-		for (Int32 ii = 0; ii < value.Length; ii++)
-		{
-			Int32 ch = value[ii];
-			if (ch >= ScrambleFirst && ch < ScrambleFirst + ScrambleRange)
-				ch = ScrambleFirst + (ch - ScrambleFirst + ScrambleShift(ii)) % ScrambleRange;
-			sb.Append((char)ch);
-		}
-		return sb.ToString();
+		return ShiftPassword(value, 1);
 	}
 
 	public static string UnScramblePassword(string value)
 	{
+		return ShiftPassword(value, -1);
+	}
+
+	private static string ShiftPassword(string value, Int32 direction)
+	{
 		if (String.IsNullOrEmpty(value))
 			return String.Empty;
 		StringBuilder sb = new StringBuilder(value.Length);
@@ -76,7 +66,7 @@ public partial class ManagedAssistant
 		{
 			Int32 ch = value[ii];
 			if (ch >= ScrambleFirst && ch < ScrambleFirst + ScrambleRange)
-				ch = ScrambleFirst + (ch - ScrambleFirst + ScrambleRange - ScrambleShift(ii)) % ScrambleRange;
+				ch = ScrambleFirst + (ch - ScrambleFirst + ScrambleRange + direction * ((ii * 7 + 13) % ScrambleRange)) % ScrambleRange;
 			sb.Append((char)ch);
 		}
 		return sb.ToString();

@@ -28,12 +28,6 @@ public unsafe class ManagedCfgAutoAttAction
 		get { return _cfgAutoAttAction; }
 	}
 
-	public ActionTypeInfo Action
-	{
-		get { return new ActionTypeInfo((CfgAutoAttAction.ActionType)_cfgAutoAttAction->Action); }
-		set { _cfgAutoAttAction->Action = (int)value.ActionTypeEnum; }
-	}
-
 	public string Destination
 	{
 		get { return new string(_cfgAutoAttAction->Destination); }

@@ -1,5 +1,3 @@
-using System.Runtime.InteropServices;
-
 /// <summary>
 /// An extension of the system: a port or an IP endpoint with its extension number, keyed by that
 /// number.

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Net;
 using System.Runtime.InteropServices;
 using System.Xml;

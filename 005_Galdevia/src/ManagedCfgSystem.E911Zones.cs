@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.IO;
-using Steamboat.DataAccess;
 
 /// <summary>
 /// The system settings family: the E911 zone records, saved with their station and trunk lists.

@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Runtime.InteropServices;
-using Braleto.PAR.CSI.CoreServices;
-using Galdevia.IPOffice;
 
 /// <summary>
 /// The group records of the users family: hunt groups, remote users, account and authorization

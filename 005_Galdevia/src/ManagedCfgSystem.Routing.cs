@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Runtime.InteropServices;
 using CoreServices.Interface.Cfg;
-using ManagedCS.CoreServices;
 
 /// <summary>
 /// The routing and data networking family of records: their record types, the XML groups they

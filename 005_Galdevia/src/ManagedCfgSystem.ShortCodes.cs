@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.IO;
-using ManagedCS.CoreServices;
 
 /// <summary>
 /// User rights, short codes, ARS and LCR records: their registration, lists and lookups, and the

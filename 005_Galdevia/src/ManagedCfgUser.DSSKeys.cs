@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// The users that the data of a button names. Coverage (and multiple call) appearances hold
 /// "name[:ring delay]", bridged (and single call) appearances "name;button[:ring delay]", call and

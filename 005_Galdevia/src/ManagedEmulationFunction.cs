@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// The emulation function of a programmable button or button menu. It is shown by the localised
 /// text of its name, as the feature of a short code is.

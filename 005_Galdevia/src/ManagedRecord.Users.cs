@@ -1,5 +1,3 @@
-using System.Runtime.InteropServices;
-
 // Members of a record that the users family calls.
 public abstract partial class ManagedRecord
 {

@@ -523,6 +523,22 @@ public class ValidatorBase : IComparable
 	public virtual void Validate(String propertyName)
 	{
 	}
+
+	/// <summary>
+	/// Every item must lie between min and max inclusive; the first one outside throws, with the
+	/// bounds in the message. Empty content passes. The Validate of IntValidatorBase and
+	/// Int64ValidatorBase.
+	/// </summary>
+	protected void ValidateRange(String propertyName, long min, long max)
+	{
+		for (int index = 0; index < content.Count; index++)
+		{
+			long value = Convert.ToInt64(content[index]);
+			if (value < min || value > max)
+				throw new NumericalValidationException(Classification, propertyName,
+					String.Format(ValidationException.ErrorMessage("RestrictedIntExceptionMsg"), min, max));
+		}
+	}
 }
 
 /// <summary>

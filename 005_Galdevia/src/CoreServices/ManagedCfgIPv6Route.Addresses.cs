@@ -23,7 +23,7 @@ namespace CoreServices
 			set { WriteAddress(_cfgIPRouteV6->gateway, value); }
 		}
 
-		private static IPAddress ReadAddress(byte* address)
+		internal static IPAddress ReadAddress(byte* address)
 		{
 			byte[] bytes = new byte[16];
 			for (int i = 0; i < 16; i++)
@@ -32,9 +32,9 @@ namespace CoreServices
 		}
 
 		/// <summary>
-		/// An IPv4 address is kept in its IPv6-mapped form.
+		/// An IPv4 address is kept in its IPv6-mapped form. ManagedDHCPv6AddressPool uses both.
 		/// </summary>
-		private static void WriteAddress(byte* address, IPAddress value)
+		internal static void WriteAddress(byte* address, IPAddress value)
 		{
 			byte[] bytes = value.MapToIPv6().GetAddressBytes();
 			for (int i = 0; i < 16; i++)

@@ -1,6 +1,4 @@
 using System.Collections;
-using Braleto.PAR.CSI.CoreServices;
-using Galdevia.IPOffice;
 
 namespace CoreServices.Validation
 {

@@ -1,5 +1,4 @@
 using System.Collections;
-using Steamboat.DataAccess;
 
 namespace CoreServices.Validation
 {

@@ -348,11 +348,6 @@ namespace Galdevia.IPOffice
                 _remUser = system.GetRemoteUserRecordByExtn(_extn);
         }
 
-        public string Extn
-        {
-            get { return _extn; }
-        }
-
         public bool Enabled
         {
             get { return _enabled; }

@@ -13,15 +13,7 @@ namespace CoreServices
 		/// </summary>
 		public static void* aawi(OSLink* list, int Index)
 		{
-			if (list->next == null)
-				return null;
-			int i = 0;
-			for (OSLink* link = list->next; link != list; link = link->next, i++)
-			{
-				if (i == Index)
-					return ((OSIndirectLink*)link)->item;
-			}
-			return null;
+			return NativeMethods.osindal_get_item(list, Index);
 		}
 
 		/// <summary>

@@ -1,7 +1,6 @@
-// The native heap of the lines and channels: blocks from Marshal.AllocHGlobal, zeroed, as for
-// Module1.@new, so a block from either may be freed by the other's delete.
+// The native heap of the lines and channels: zeroed blocks of Module1.@new, so a block from
+// either may be freed by the other's delete.
 using System;
-using System.Runtime.InteropServices;
 
 public static unsafe class NativeHeap
 {
@@ -12,14 +11,12 @@ public static unsafe class NativeHeap
 
 	public static void* New(uint size)
 	{
-		void* block = (void*)Marshal.AllocHGlobal((int)size);
-		Clear(block, (int)size);
-		return block;
+		return Module1.@new(size);
 	}
 
 	public static void Delete(void* block)
 	{
-		Marshal.FreeHGlobal((IntPtr)block);
+		Module1.delete(block);
 	}
 
 	/// <summary>

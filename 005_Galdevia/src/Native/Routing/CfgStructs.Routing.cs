@@ -236,16 +236,11 @@ public enum MBool
 }
 
 // The text fields of the incoming call routes: a wide-character buffer of the length the code
-// copies with, read as asCharPointer (or one character with asChar).
+// copies with, read as asCharPointer (OSString16 also gives one character with asChar).
 
 public unsafe struct OSString4
 {
 	public fixed char asCharPointer[4];
-
-	public char asChar(int index)
-	{
-		fixed (char* p = asCharPointer) return p[index];
-	}
 }
 
 public unsafe struct OSString16
@@ -261,31 +256,16 @@ public unsafe struct OSString16
 public unsafe struct OSString20
 {
 	public fixed char asCharPointer[20];
-
-	public char asChar(int index)
-	{
-		fixed (char* p = asCharPointer) return p[index];
-	}
 }
 
 public unsafe struct OSString34
 {
 	public fixed char asCharPointer[34];
-
-	public char asChar(int index)
-	{
-		fixed (char* p = asCharPointer) return p[index];
-	}
 }
 
 public unsafe struct OSString128
 {
 	public fixed char asCharPointer[128];
-
-	public char asChar(int index)
-	{
-		fixed (char* p = asCharPointer) return p[index];
-	}
 }
 
 /// <summary>

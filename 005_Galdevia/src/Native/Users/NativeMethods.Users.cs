@@ -1,6 +1,5 @@
 // Native functions of the user rights and short code records.
 using System;
-using System.Runtime.InteropServices;
 
 public static unsafe partial class NativeMethods
 {
@@ -9,11 +8,7 @@ public static unsafe partial class NativeMethods
 	/// </summary>
 	public static void* @new(uint size)
 	{
-		IntPtr memory = Marshal.AllocHGlobal((int)size);
-		byte* p = (byte*)memory;
-		for (uint i = 0; i < size; i++)
-			p[i] = 0;
-		return (void*)memory;
+		return Module1.@new(size);
 	}
 
 	/// <summary>

@@ -8,14 +8,14 @@ namespace Prinotor.CoreServices
     {
         public unsafe IPAddress StartAddress
         {
-            get { return ReadAddress(this._pool->_startAddress); }
-            set { WriteAddress(this._pool->_startAddress, value); }
+            get { return ManagedCfgIPv6Route.ReadAddress(this._pool->_startAddress); }
+            set { ManagedCfgIPv6Route.WriteAddress(this._pool->_startAddress, value); }
         }
 
         public unsafe IPAddress DefaultRouter
         {
-            get { return ReadAddress(this._pool->_defaultRouter); }
-            set { WriteAddress(this._pool->_defaultRouter, value); }
+            get { return ManagedCfgIPv6Route.ReadAddress(this._pool->_defaultRouter); }
+            set { ManagedCfgIPv6Route.WriteAddress(this._pool->_defaultRouter, value); }
         }
 
         /// <summary>
@@ -26,24 +26,6 @@ namespace Prinotor.CoreServices
             ManagedDHCPv6AddressPool copy = new ManagedDHCPv6AddressPool();
             *copy._pool = *this._pool;
             return copy;
-        }
-
-        private static unsafe IPAddress ReadAddress(byte* address)
-        {
-            byte[] bytes = new byte[16];
-            for (int i = 0; i < 16; i++)
-                bytes[i] = address[i];
-            return new IPAddress(bytes);
-        }
-
-        /// <summary>
-        /// An IPv4 address is kept in its IPv6-mapped form.
-        /// </summary>
-        private static unsafe void WriteAddress(byte* address, IPAddress value)
-        {
-            byte[] bytes = value.MapToIPv6().GetAddressBytes();
-            for (int i = 0; i < 16; i++)
-                address[i] = bytes[i];
         }
     }
 }
