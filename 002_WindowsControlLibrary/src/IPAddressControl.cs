@@ -62,10 +62,10 @@ namespace WindowsControlLibrary
         {
             get
             {
-                if (this.HasError)
+                if (this.HasError && this.last_good_addr != null)
                 {
-                    // last_good_addr changes only in SetAddress, so typed values are ignored while
-                    // an error is shown.
+                    // last_good_addr changes only in SetAddress, so once an address has been set,
+                    // typed values are ignored while an error is shown.
                     return this.last_good_addr.ToString();
                 }
                 return this.ToString();
