@@ -176,12 +176,19 @@ public class ManagedButtonLabelPrintingList
 	// Copy a user's information; so we can save changes later if anything changed
 	private void CopyArray(ManagedButtonLabelPrintingUser[] from, ManagedButtonLabelPrintingUser[] to)
 	{
-		// Pairs entries by index, so both arrays must come from Users() in the same order, and the
-		// target must be at least as long as the source.
-		for (int i = 0; i < from.Length; i++)
+		// Pairs entries by user name, so users added, removed or reordered since either array was
+		// made keep their own types.
+		foreach (ManagedButtonLabelPrintingUser t in to)
 		{
-			to[i].PhoneType = from[i].PhoneType;
-			to[i].BMDeviceType = from[i].BMDeviceType;
+			foreach (ManagedButtonLabelPrintingUser f in from)
+			{
+				if (f.Name == t.Name)
+				{
+					t.PhoneType = f.PhoneType;
+					t.BMDeviceType = f.BMDeviceType;
+					break;
+				}
+			}
 		}
 	}
 
