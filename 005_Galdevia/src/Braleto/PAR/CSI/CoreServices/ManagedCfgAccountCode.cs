@@ -486,7 +486,7 @@ namespace Braleto.PAR.CSI.CoreServices
             if( ManagedCfgSystem._partnerSystem )
             {
                 uint idPartnerIndex = ( byte )_ac->uiPartnerIndex;
-                writer.WriteElement( "Partner Index", idPartnerIndex.ToString() );
+                writer.WriteElement( "PartnerIndex", idPartnerIndex.ToString() );
             }
             writer.WriteEndElement();
         }
