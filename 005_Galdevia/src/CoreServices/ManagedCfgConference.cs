@@ -534,22 +534,26 @@ namespace CoreServices
                 ManagedAssistant.CopyManagedString(_cfgConference->name, strName, 16);
 
                 // Moderators
-                System.Xml.XmlNodeList list = node.SelectSingleNode("Conf_Moderators").SelectNodes("Conf_Moderator");
-
-                System.Collections.ArrayList moderatorList = new System.Collections.ArrayList();
-	
-                foreach (System.Xml.XmlNode moderatorNode in list)
+                System.Xml.XmlNode moderatorsNode = node.SelectSingleNode("Conf_Moderators");
+                if (moderatorsNode != null)
                 {
-                    Moderator moderator = new Moderator("", "");
-                    XmlNodeConfigReader modNodeReader = new XmlNodeConfigReader(moderatorNode);
-                    moderator.Name = modNodeReader.SelectXmlElementValue(moderator.Name, "Name");
-                    moderator.Telephone = modNodeReader.SelectXmlElementValue(moderator.Telephone, "Telephone");
-                    moderatorList.Add (moderator);
-                }
+                    System.Xml.XmlNodeList list = moderatorsNode.SelectNodes("Conf_Moderator");
 
-                // The loaded list replaces all existing moderators. An empty Conf_Moderators
-                // element clears them.
-                Moderators = moderatorList;
+                    System.Collections.ArrayList moderatorList = new System.Collections.ArrayList();
+	
+                    foreach (System.Xml.XmlNode moderatorNode in list)
+                    {
+                        Moderator moderator = new Moderator("", "");
+                        XmlNodeConfigReader modNodeReader = new XmlNodeConfigReader(moderatorNode);
+                        moderator.Name = modNodeReader.SelectXmlElementValue(moderator.Name, "Name");
+                        moderator.Telephone = modNodeReader.SelectXmlElementValue(moderator.Telephone, "Telephone");
+                        moderatorList.Add (moderator);
+                    }
+
+                    // The loaded list replaces all existing moderators. An empty Conf_Moderators
+                    // element clears them.
+                    Moderators = moderatorList;
+                }
 
                 strDelegatePin = objTextNode.SelectXmlElementValue(new string(_cfgConference->szDelegatePin).Trim(), "Conf_DelegatePin");
                 strDelegatePin = strDelegatePin.Trim();
