@@ -278,7 +278,7 @@ namespace CoreServices
 				
 			fi	= new ManagedFieldInfo[]
 												{
-													new ManagedFieldInfo("IPAddressv6VoipLabel", GetDisplayName("IPAddressv6VoipLabel")),
+													new ManagedFieldInfo("IPAddrV6", GetDisplayName("IPAddressv6VoipLabel")),
 												};
 
 			return fi;
