@@ -57,114 +57,114 @@ namespace CoreServices
 		// then this method must return TRUE
 		unsafe public override bool SkipFieldValidation(String prop)
 		{
-            // The server port and both communities skip validation whenever agenttype equals
+            // The server port and both communities skip validation whenever agenttype differs from
             // ClientAgentType.SNMP. Otherwise they fall through to the final return and are
             // validated.
             if (prop == "SNMPServerPort")
 				{
-                    if (_snmpSettings->agenttype == (byte)ClientAgentType.SNMP)
+                    if (_snmpSettings->agenttype != (byte)ClientAgentType.SNMP)
 						return true;
 				}
 
             if (prop == "SNMPServerROCommunity")
 				{
-                    if (_snmpSettings->agenttype == (byte)ClientAgentType.SNMP)
+                    if (_snmpSettings->agenttype != (byte)ClientAgentType.SNMP)
 						return true;
 				}
 
             if (prop == "SNMPServerRWCommunity")
 				{
-                    if (_snmpSettings->agenttype == (byte)ClientAgentType.SNMP)
+                    if (_snmpSettings->agenttype != (byte)ClientAgentType.SNMP)
 						return true;
 				}
 
 			if (prop == "SNMPTrapDest1Port")
 				{
-					if (!SNMPTrapDest1IPAddress.Equals(IPAddress.Any))
+					if (SNMPTrapDest1IPAddress.Equals(IPAddress.Any))
 						return true;
 				}
 			
 			if (prop == "SNMPTrapDest1Community")
 				{
-					if (!SNMPTrapDest1IPAddress.Equals(IPAddress.Any))
+					if (SNMPTrapDest1IPAddress.Equals(IPAddress.Any))
 						return true;
 				}
 			
 			if (prop == "SNMPTrapDest1EventMask")
 				{
-					if (!SNMPTrapDest1IPAddress.Equals(IPAddress.Any))
+					if (SNMPTrapDest1IPAddress.Equals(IPAddress.Any))
 						return true;
 				}
 			
 			if (prop == "SNMPTrapDest2Port")
 				{
-					if (!SNMPTrapDest2IPAddress.Equals(IPAddress.Any))
+					if (SNMPTrapDest2IPAddress.Equals(IPAddress.Any))
 						return true;
 				}
 			
 			if (prop == "SNMPTrapDest2Community")
 				{
-					if (!SNMPTrapDest2IPAddress.Equals(IPAddress.Any))
+					if (SNMPTrapDest2IPAddress.Equals(IPAddress.Any))
 						return true;
 				}
 			
 			if (prop == "SNMPTrapDest2EventMask")
 				{
-					if (!SNMPTrapDest2IPAddress.Equals(IPAddress.Any))
+					if (SNMPTrapDest2IPAddress.Equals(IPAddress.Any))
 						return true;
 				}
 			
 			if (prop == "SNMPTrapDest3Port")
 				{
-					if (!SNMPTrapDest3IPAddress.Equals(IPAddress.Any))
+					if (SNMPTrapDest3IPAddress.Equals(IPAddress.Any))
 						return true;
 				}
 			
 			if (prop == "SNMPTrapDest3Community")
 				{
-					if (!SNMPTrapDest3IPAddress.Equals(IPAddress.Any))
+					if (SNMPTrapDest3IPAddress.Equals(IPAddress.Any))
 						return true;
 				}
 			
 			if (prop == "SNMPTrapDest3EventMask")
 				{
-					if (!SNMPTrapDest3IPAddress.Equals(IPAddress.Any))
+					if (SNMPTrapDest3IPAddress.Equals(IPAddress.Any))
 						return true;
 				}
 			
 			if (prop == "SNMPTrapDest4Port")
 				{
-					if (!SNMPTrapDest4IPAddress.Equals(IPAddress.Any))
+					if (SNMPTrapDest4IPAddress.Equals(IPAddress.Any))
 						return true;
 				}
 			
 			if (prop == "SNMPTrapDest4Community")
 				{
-					if (!SNMPTrapDest4IPAddress.Equals(IPAddress.Any))
+					if (SNMPTrapDest4IPAddress.Equals(IPAddress.Any))
 						return true;
 				}
 			
 			if (prop == "SNMPTrapDest4EventMask")
 				{
-					if (!SNMPTrapDest4IPAddress.Equals(IPAddress.Any))
+					if (SNMPTrapDest4IPAddress.Equals(IPAddress.Any))
 						return true;
 				}
 			
 			if (prop == "SNMPTrapDest5Port")
 				{
-					if (!SNMPTrapDest5IPAddress.Equals(IPAddress.Any))
+					if (SNMPTrapDest5IPAddress.Equals(IPAddress.Any))
 						return true;
 				}
 			
 			if (prop == "SNMPTrapDest5Community")
 				{
-					if (!SNMPTrapDest5IPAddress.Equals(IPAddress.Any))
+					if (SNMPTrapDest5IPAddress.Equals(IPAddress.Any))
 						return true;
 				}
 			
 			if (prop == "SNMPTrapDest5EventMask")
 				{
-					if (!SNMPTrapDest5IPAddress.Equals(IPAddress.Any))
+					if (SNMPTrapDest5IPAddress.Equals(IPAddress.Any))
 						return true;
 				}
 			
