@@ -133,15 +133,15 @@ public class ManagedCfgZangSyncSettings : ContainedValidatedRecord {
             valueStr = reader.SelectXmlElementValue( "Not Set", "ZangAccountURL" );
             if (valueStr != "Not Set")
                ManagedAssistant.CopyManagedString( (char *)_zang->settingsURL,reader.SelectXmlElementValue( new string(_zang->settingsURL),"ZangAccountURL" ), 80 );
-            if (valueStr != "Not Set")
+            if ( reader.SelectXmlElementValue( "Not Set", "ZangDomain" ) != "Not Set" )
                ManagedAssistant.CopyManagedString( (char *)_zang->settingsDomain,reader.SelectXmlElementValue( new string(_zang->settingsDomain),"ZangDomain" ), 80 );
-            if (valueStr != "Not Set")
+            if ( reader.SelectXmlElementValue( "Not Set", "ZangAPIKey" ) != "Not Set" )
                ManagedAssistant.CopyManagedString( (char *)_zang->settingsKey,reader.SelectXmlElementValue( new string(_zang->settingsKey),"ZangAPIKey" ), 150 );
-            if (valueStr != "Not Set")
+            if ( reader.SelectXmlElementValue( "Not Set", "ZangAPISecret" ) != "Not Set" )
                ManagedAssistant.CopyManagedString( (char *)_zang->settingsSecret,reader.SelectXmlElementValue( new string(_zang->settingsSecret),"ZangAPISecret" ), 150 );
-            if (valueStr != "Not Set")
+            if ( reader.SelectXmlElementValue( "Not Set", "UserSyncEnabled" ) != "Not Set" )
                _zang->isUserSyncEnabled = (sbyte) ( ( Convert.ToBoolean( reader.SelectXmlElementValue( ( _zang->isUserSyncEnabled == 1 ).ToString(),"UserSyncEnabled" ) ) == false ) ? 0 : 1 );
-            if (valueStr != "Not Set")
+            if ( reader.SelectXmlElementValue( "Not Set", "ManualSyncEnabled" ) != "Not Set" )
                _zang->isManualSyncEnabled = (sbyte) ( ( Convert.ToBoolean( reader.SelectXmlElementValue( ( _zang->isManualSyncEnabled == 1 ).ToString(),"ManualSyncEnabled" ) ) == false ) ? 0 : 1 );
             if ( reader.SelectXmlElementValue( "Not Set", "ZangProfileName" ) != "Not Set" ) {
                ManagedAssistant.CopyManagedString( (char *)_zang->firstNameSource,reader.SelectXmlElementValue( new string(_zang->firstNameSource),"ZangProfileName" ), 16 );
