@@ -2326,6 +2326,7 @@ namespace Galdevia.IPOffice
             returnValue += "Extn" + delimiter;
             returnValue += "IsRingGroup" + delimiter;
             returnValue += "IsHuntGroup" + delimiter;
+            returnValue += "IsRotaryGroup" + delimiter;
             returnValue += "IsIdleGroup" + delimiter;
             returnValue += "QueuingOn" + delimiter;
             returnValue += "VoicemailOn" + delimiter;
@@ -2356,6 +2357,7 @@ namespace Galdevia.IPOffice
             returnValue += (_cfgHuntGroup->VoicemailOn == 1 ? "1" : "0") + delimiter;
             returnValue += (_cfgHuntGroup->Broadcast == 1 ? "1" : "0") + delimiter;
             returnValue += (new string(_cfgHuntGroup->EmailAddress) != null ? new string(_cfgHuntGroup->EmailAddress) : "") + delimiter;
+            returnValue += (_cfgHuntGroup->UMSWebServicesOn == 1 ? "1" : "0") + delimiter;  // UMSWeb
             returnValue += (new string(_cfgHuntGroup->TimeProfile) != null ? new string(_cfgHuntGroup->TimeProfile) : "") + delimiter;
             returnValue += (LookupUserExtn(new string(_cfgHuntGroup->FallbackGroup)) != null ? LookupUserExtn(new string(_cfgHuntGroup->FallbackGroup)) : "") + delimiter;
             returnValue += (LookupUserExtn(new string(_cfgHuntGroup->NightFallbackGroup)) != null ? LookupUserExtn(new string(_cfgHuntGroup->NightFallbackGroup)) : "") + delimiter;
