@@ -464,7 +464,7 @@ namespace IPOfficeAPI2
             byteValue = Convert.ToByte(xmlReader.SelectXmlElementValue( Convert.ToString(_cfgLine->Crypto_Suite_SHA_32), "Crypto_Suite_SHA_32"));
             _cfgLine->Crypto_Suite_SHA_32 = byteValue;
 
-            int value = _VoipFields.CallTimeout;
+            uint value = this.Location;
             //The default value for this method call is necessary for backwards 
             //    compatability with older versions of the API.
             Location = uint.Parse( xmlReader.SelectXmlElementValue( value.ToString(), "Location") );
