@@ -601,7 +601,7 @@ public class ManagedT1Channel : ManagedT1_E1R2ChannelBase
                 return true;
             }
         }
-        else if(ObjectsManagedSystem().Version61AndHigher )
+        if(ObjectsManagedSystem().Version61AndHigher )
         {
             if(keyfield == "AdminState")
             {
@@ -619,8 +619,8 @@ public class ManagedT1Channel : ManagedT1_E1R2ChannelBase
         base.ToXml(writer);
         writer.WriteElement("T1Type","TrunkType",((TrunkType)(T1Type.Native)).ToString());
         writer.WriteElement("ANI", ((ANIType)(ANI.Native)).ToString());
-        writer.WriteElement("IncomingHandshake ", ((AddressHandshake)(IncomingHandshake.Native)).ToString());
-        writer.WriteElement("OutgoingHandshake ", ((AddressHandshake)(OutgoingHandshake.Native)).ToString());
+        writer.WriteElement("IncomingHandshake", ((AddressHandshake)(IncomingHandshake.Native)).ToString());
+        writer.WriteElement("OutgoingHandshake", ((AddressHandshake)(OutgoingHandshake.Native)).ToString());
         writer.WriteElement("OutGoingGroupID", _channel->outGrpKey.ToString());
 
         writer.WriteElement("IncomingGroupID", _channel->inGrpKey.ToString());
@@ -628,7 +628,7 @@ public class ManagedT1Channel : ManagedT1_E1R2ChannelBase
 
         writer.WriteElement("LineAppearanceID", str);
         str = new string(_channel->DialServices);
-        writer.WriteElement("DialServices ", str);
+        writer.WriteElement("DialServices", str);
         writer.WriteElement("Direction", ((AnalogueChanDirection)(Direction.Native)).ToString());
         writer.WriteElement("Bearer", ((AnalogueCBCBearer)(CBC.Native)).ToString());
         writer.WriteElement("TxGain", ((T1Gain)(TxGain.Native)).ToString());
