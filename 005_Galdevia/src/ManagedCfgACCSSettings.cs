@@ -137,7 +137,7 @@ unsafe public class ManagedCfgACCSSettings:ContainedValidatedRecord
             ManagedAssistant.CopyManagedString(_accs->_data._szCCMAUsername,
                                                username, 32);
 
-            tmp = new string(_accs->_data._szCCMAPassword);
+            tmp = ManagedAssistant.ScramblePassword(new string(_accs->_data._szCCMAPassword));
             string password = ManagedAssistant.UnScramblePassword(rdr.SelectXmlElementValue(tmp, "CCMAPassword"));
             ManagedAssistant.CopyManagedString(_accs->_data._szCCMAPassword,
                                                password, 32);
