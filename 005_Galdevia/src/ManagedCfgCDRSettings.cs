@@ -534,7 +534,7 @@ public unsafe class ManagedCfgCDRSettings : ContainedValidatedRecord
                 {
                     // Converted to host order so it can be compared numerically with the range
                     // bounds.
-                    long address = IPAddress.NetworkToHostOrder(ipAddress.Address);
+                    long address = (uint)IPAddress.NetworkToHostOrder((int)ipAddress.Address);
                     //block out any in 10.* (10.0.0.0 -> 10.255.255.255) or 172.* (172.0.0.0 -> 172.255.255.255) or 192.* (192.0.0.0 -> 192.255.255.255)
                     if ((address >= ManagedAssistant.StringToIPAddress(LOW_IP_RANGE).Address && address <= ManagedAssistant.StringToIPAddress(EXEMPT_HIGH_IP_RANGE).Address) ||
                             (address >= ManagedAssistant.StringToIPAddress(LOW_IP_RANGE).Address && address <= ManagedAssistant.StringToIPAddress(EXEMPT_HIGH_IP_RANGE2).Address) ||
