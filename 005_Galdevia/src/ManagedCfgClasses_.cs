@@ -454,11 +454,11 @@ public partial class ManagedCfgPPP : ContainedValidatedRecord
 
 		_cfgPPP->bIPFragmentationEnbled = Convert.ToBoolean(xml.SelectXmlElementValue((_cfgPPP->bIPFragmentationEnbled == 1 ? true : false).ToString(), "IPFragmentationEnbled")) ? (sbyte)(1) : (sbyte)(0);
 	
-		// This is read after SecurityMode, so it overrides the mode just loaded: false yields
-		// mPPPNoSecurity.
+		// This is read after SecurityMode and overrides the mode just loaded only when the flag
+		// differs from it: false then yields mPPPNoSecurity.
 		bool value = EncryptedPassword;
 		value= Convert.ToBoolean(xml.SelectXmlElementValue(value.ToString(),"EncryptedPassword"));
-		EncryptedPassword = value;
+		if (value != EncryptedPassword) EncryptedPassword = value;
 	
 		// IPHC and VJ are each applied through their property setters. This way each one changes
 		// only its own bit, and the two combine into mPPPBothEnable when both are true.
@@ -470,7 +470,13 @@ public partial class ManagedCfgPPP : ContainedValidatedRecord
 		valueVJ= Convert.ToBoolean(xml.SelectXmlElementValue(valueVJ.ToString(),"HeaderCompressionVJEnabled"));
 		HeaderCompressionVJEnabled = valueVJ;
 	
-		CompressionMode.SetValue(GenericEnumClass<PPPCompressionModeType>.FromEnumString(xml.SelectXmlElementValue(CompressionMode.Native.ToString(),"CompressionMode")));
+		PPPCompressionModeTypeInfo cmpMode = CompressionMode;
+		cmpMode.SetValue(GenericEnumClass<PPPCompressionModeType>.FromEnumString(xml.SelectXmlElementValue(cmpMode.Native.ToString(),"CompressionMode")));
+		CompressionMode = cmpMode;
+	
+		PPPCallbackModeTypeInfo cbMode = CallbackMode;
+		cbMode.SetValue(GenericEnumClass<PPPCallbackModeType>.FromEnumString(xml.SelectXmlElementValue(cbMode.Native.ToString(),"CallbackMode")));
+		CallbackMode = cbMode;
 	
         bool bBACPMode;
 	    bBACPMode = (int)_cfgPPP->eBACPMode == 1 ? true : false ;
@@ -480,13 +486,14 @@ public partial class ManagedCfgPPP : ContainedValidatedRecord
 	    bMultiLinkMode = (int)_cfgPPP->eMPMode == 1 ? true : false ;
         PPPMPMode mpMode = Convert.ToBoolean(xml.SelectXmlElementValue(bMultiLinkMode.ToString(), "MultiLinkMode"))==true?PPPMPMode.mPPPMPModeOn:PPPMPMode.mPPPMPModeOff;
         _cfgPPP->eMPMode = (ESECPWS_PPPMPMode)mpMode;
-	    // This is applied last, after AuthenticationMode, so its result decides
-	    // eAuthenticationMode: false yields None and true yields ChapBidirectional.
+	    // This is applied last, after AuthenticationMode, and changes eAuthenticationMode only
+	    // when it disagrees with it: false yields None and true yields ChapBidirectional.
 	    bool bBiDirectionalChap;
 	    bBiDirectionalChap = (int)_cfgPPP->eAuthenticationMode == 2 ? true : false ;
         
-        PPPAuth auth = Convert.ToBoolean(xml.SelectXmlElementValue(bBiDirectionalChap.ToString(), "BiDirectionalChap"))==false?PPPAuth.mPPPAuthenticationNone:PPPAuth.mPPPAuthenticationChapBidirectional;
-        _cfgPPP->eAuthenticationMode = (ESECPWS_PPPAuth)auth;
+        bool bChapXml = Convert.ToBoolean(xml.SelectXmlElementValue(bBiDirectionalChap.ToString(), "BiDirectionalChap"));
+        PPPAuth auth = bChapXml==false?PPPAuth.mPPPAuthenticationNone:PPPAuth.mPPPAuthenticationChapBidirectional;
+        if (bChapXml != bBiDirectionalChap) _cfgPPP->eAuthenticationMode = (ESECPWS_PPPAuth)auth;
     } 
     /// <summary>
     /// The column order here must match the value order in WriteDelimitedText, or the header row
