@@ -141,8 +141,11 @@ public unsafe partial class ManagedCfgParkPageSettings
             string cpMask = configReader.SelectXmlElementValue(mask, "CentralParkMask");
 
             ManagedAssistant.CopyManagedString((char*)((byte*)_mParkPageSettings + 4), cpMask, 17);
-			// Throws if TargetList is absent, because SelectSingleNode returns null.
-			XmlNodeList targetNodes = node.SelectSingleNode("TargetList").SelectNodes("Target");
+			// A missing TargetList keeps the existing targets.
+			XmlNode targetListNode = node.SelectSingleNode("TargetList");
+			if (targetListNode == null)
+				return;
+			XmlNodeList targetNodes = targetListNode.SelectNodes("Target");
 			ArrayList targets = new ArrayList();
 
 			foreach (XmlNode targetnode in targetNodes)
