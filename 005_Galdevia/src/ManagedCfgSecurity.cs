@@ -361,7 +361,7 @@ public unsafe partial class ManagedCfgSecurity : CManagedSecurityRecord, IManage
     }
     /// <summary>
     /// Compares the native settings field by field; equal means Compare returns 0. The diff block
-    /// is allocated on every call and is not freed here. Equals is overridden without GetHashCode.
+    /// is allocated on every call and freed before returning. Equals is overridden without GetHashCode.
     /// </summary>
     public override bool Equals(object obj)
     {
@@ -381,7 +381,14 @@ public unsafe partial class ManagedCfgSecurity : CManagedSecurityRecord, IManage
             Module1.delete(cfg);
             throw;
         }
-        return (0 == CfgSecuritySettings.Compare(this._SecuritySettings, security._SecuritySettings, diff));
+        try
+        {
+            return (0 == CfgSecuritySettings.Compare(this._SecuritySettings, security._SecuritySettings, diff));
+        }
+        finally
+        {
+            Module1.delete(diff);
+        }
     }
 
     /// <summary>
