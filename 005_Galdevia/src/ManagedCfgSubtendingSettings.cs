@@ -229,7 +229,7 @@ public partial class ManagedCfgSubtendingSettings : ContainedValidatedRecord
             // SelectXmlElementValue. That lets a merge keep existing values for elements the node
             // does not contain.
             string pppoeFWProfile = new string(_subtendingSettings->PPPOESNetFirewall);
-            var s1 = cxr.SelectXmlElementValue(pppoeFWProfile, "SNetFirewall");
+            var s1 = cxr.SelectXmlElementValue(pppoeFWProfile, "IPO-SNetFirewall");
             ManagedAssistant.CopyManagedString(_subtendingSettings->PPPOESNetFirewall, s1, 16);
 
             bool subtendingSettingsEnabled = _subtendingSettings->Enabled;
@@ -275,11 +275,10 @@ public partial class ManagedCfgSubtendingSettings : ContainedValidatedRecord
             ManagedAssistant.CopyManagedString(_subtendingSettings->PPPOEName, s2, 34);
 
             // The stored password is plain text, and ToXml writes it scrambled. The fallback here
-            // is the plain current value, yet it is passed through UnScramblePassword together
-            // with any value read from the file.
+            // is the current value scrambled, so it passes through UnScramblePassword unchanged.
             string unscrambledPPPOEPassword = new string(_subtendingSettings->PPPOEPassword);
             var s3 = ManagedAssistant.UnScramblePassword(cxr.SelectXmlElementValue(
-              unscrambledPPPOEPassword, "PPPOEPassword"));
+              ManagedAssistant.ScramblePassword(unscrambledPPPOEPassword), "PPPOEPassword"));
             ManagedAssistant.CopyManagedString(_subtendingSettings->PPPOEPassword, s3, 32);
 
             bool subtendingSettingsPppoeChap = _subtendingSettings->PPPOEChap;
