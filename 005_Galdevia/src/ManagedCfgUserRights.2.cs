@@ -135,9 +135,10 @@ public partial class ManagedCfgUserRights : ManagedRecord
 
             // Create a short code record from each node in the XML.
             var list = new ArrayList();
-            // SelectSingleNode returns null when there is no ShortCodes element, so the element
-            // has to be present for this load to continue.
-            var shortCodeNodes = node.SelectSingleNode("ShortCodes").ChildNodes;
+            // SelectSingleNode returns null when there is no ShortCodes element, in which case an
+            // empty node list is used.
+            var shortCodesNode = node.SelectSingleNode("ShortCodes");
+            var shortCodeNodes = shortCodesNode != null ? shortCodesNode.ChildNodes : new XmlDocument().ChildNodes;
             var enumerator = shortCodeNodes.GetEnumerator();
             // The do/while after a first MoveNext visits every child once. No children leaves the
             // list empty. Each child is loaded with the same bMerge mode as this record, and the
@@ -154,9 +155,10 @@ public partial class ManagedCfgUserRights : ManagedRecord
                 } while (enumerator.MoveNext());
             }
 
-            // ShortCodes is replaced by the new list, so short codes from the existing object are
-            // not kept across a load.
-            ShortCodes = list;
+            // ShortCodes is replaced by the new list when the element is present, so short codes
+            // from the existing object are not kept across such a load.
+            if (shortCodesNode != null)
+                ShortCodes = list;
             if (ReadConditionFromXml(cfg, short_code_conditions, "ShortCodes").Native == UserRightConditionType.RCTemplate)
             {
                 template_short_code = true;
