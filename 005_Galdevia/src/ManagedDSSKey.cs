@@ -47,9 +47,9 @@ public class ManagedDSSKey : ICloneable
     {
         writer.WriteStartElement("DSSKey");
         writer.WriteAttribute("Key", _keyNo.ToString());
-        // For template-type systems the typed action object is replaced in place by its integer
-        // code. The key keeps holding that int after ToXml returns, so later IsAppearance checks
-        // on it see no typed action.
+        // For template-type systems the typed action object is written as its integer code; the
+        // key itself keeps its typed action.
+        object actionValue = _actionObject;
         if (_actionObject != null && ManagedCfgSystem.IsTemplateTypeQUABERENUser)
         {
             Object actionObject = _actionObject;
@@ -61,12 +61,12 @@ public class ManagedDSSKey : ICloneable
                 // KeyType records which kind of code ActionObject holds, so FromXml can rebuild
                 // the matching typed object.
                 _keyType = 1; // 0 is emulation function, 1 is Feature Button
-                _actionObject = (int)featureId.featureId;
+                actionValue = (int)featureId.featureId;
             }
             else if (emulationFunction != null)
             {
                 _keyType = 0; // 0 is emulation function, 1 is Feature Button
-                _actionObject = (int)emulationFunction.eFunction;
+                actionValue = (int)emulationFunction.eFunction;
             }
         }
 
@@ -74,9 +74,8 @@ public class ManagedDSSKey : ICloneable
         // 0 for a new key.
         writer.WriteElement("KeyType", _keyType.ToString());
         writer.WriteElement("Label", Label);
-        // A null _actionObject throws a NullReferenceException here, unlike the Action property,
-        // which returns an empty string.
-        writer.WriteElement("ActionObject", _actionObject.ToString());
+        // A null action object is written as an empty string, like the Action property returns.
+        writer.WriteElement("ActionObject", actionValue != null ? actionValue.ToString() : string.Empty);
         // Data is written through its getter, so coverage and bridged appearances are written with
         // the user name and ring delay, not the raw stored string.
         writer.WriteElement("Data", Data);
@@ -119,9 +118,9 @@ public class ManagedDSSKey : ICloneable
         }
         else
         {
-            // This reads _actionObject.ToString() as the fallback, so a null action object throws
-            // here; the action is kept as the raw string, not as a typed object.
-            _actionObject = reader.SelectXmlElementValue(_actionObject.ToString(), "ActionObject");
+            // This reads Action as the fallback, so a null action object falls back to an empty
+            // string; the action is kept as the raw string, not as a typed object.
+            _actionObject = reader.SelectXmlElementValue(Action, "ActionObject");
         }
         // Assigning through the Data setter strips surrounding quotes for VVoice and DoNotDisturb
         // keys. This relies on the action object set just above, so it must stay after the action
@@ -132,10 +131,10 @@ public class ManagedDSSKey : ICloneable
         Convert.ToInt32(reader.SelectXmlElementValue(RingDelay.ToString(), "RingDelay"));
         String Idle_Pos_String = reader.SelectXmlElementValue("Not Set", "IdlePos");
         // An absent IdlePos element leaves _idlePos unchanged. An empty element, as ToXml writes
-        // for zero, is not "Not Set" and makes Convert.ToInt16 throw a FormatException.
+        // for zero, sets it to 0.
         if (Idle_Pos_String != "Not Set")
         {
-            _idlePos = Convert.ToInt16(Idle_Pos_String);
+            _idlePos = string.IsNullOrEmpty(Idle_Pos_String) ? 0 : Convert.ToInt16(Idle_Pos_String);
         }
     }
     public int KeyNumber { get { return _keyNo; } set { _keyNo = value; } }
@@ -732,8 +731,8 @@ public class ManagedDSSKey : ICloneable
     /// <summary>
     /// The clone shares the same action object reference. If _user is set, the clone takes the user
     /// constructor and gets no user rights; otherwise it takes the rights constructor, which
-    /// ignores the userright argument, so the user-right flag is lost. _keyType and _idlePos are
-    /// not copied.
+    /// ignores the userright argument; the user-right flag, _keyType and _idlePos are then
+    /// copied onto the clone.
     /// </summary>
     public virtual object Clone()
     {
@@ -749,6 +748,9 @@ public class ManagedDSSKey : ICloneable
             key = new ManagedDSSKey(_system, _userrights, _keyNo, _label, _actionObject,
                                     _data, _userrightkey);
         }
+        key._userrightkey = _userrightkey;
+        key._keyType = _keyType;
+        key._idlePos = _idlePos;
         return (key);
     }
 
