@@ -9,8 +9,8 @@ using System.Windows.Forms;
 	public class ManagedFeatureId : IComparable
 	{
 		/// <summary>
-		/// A special feature keeps only its text; _feature stays at the enum's default, so Equals
-		/// will match it to any other instance holding that default value.
+		/// A special feature keeps only its text; _feature stays at the enum's default, and Equals
+		/// also compares the special flag and the text.
 		/// </summary>
 		public ManagedFeatureId(string f)
 		{
@@ -47,22 +47,26 @@ using System.Windows.Forms;
 			}
 		}
 		/// <summary>
-		/// Only the enum value is compared; the special flag and the feature string are ignored, so
-		/// two special features with different text are equal. GetHashCode is not overridden to
-		/// match.
+		/// The enum value, the special flag and the feature string are all compared. GetHashCode is
+		/// overridden to match.
 		/// </summary>
 		public override bool Equals(object rhs)
 		{
 			// The exact type check means an instance of a derived class never equals a
 			// ManagedFeatureId, even with the same feature.
-			if ((rhs != null) && (rhs.GetType() == typeof(ManagedFeatureId)) && ((rhs as ManagedFeatureId)._feature == _feature))
+			if ((rhs != null) && (rhs.GetType() == typeof(ManagedFeatureId)) && ((rhs as ManagedFeatureId)._feature == _feature)
+				&& ((rhs as ManagedFeatureId)._special == _special) && string.Equals((rhs as ManagedFeatureId)._featurestring, _featurestring))
 				return true;
 
 			return false;
 		}
+		public override int GetHashCode()
+		{
+			return _special ? (_featurestring ?? string.Empty).GetHashCode() : _feature.GetHashCode();
+		}
         /// <summary>
         /// Ordering is by ToString, so it follows the current translation mode and locale and can
-        /// disagree with Equals, which uses the enum value.
+        /// disagree with Equals, which uses the enum value, special flag and text.
         /// </summary>
         public virtual int CompareTo(object obj)
         {
