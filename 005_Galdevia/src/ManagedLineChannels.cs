@@ -214,6 +214,8 @@ public class ManagedLineChannels : ManagedRecord
                     String[] sParenRes = sCycleRes[i].Split(Convert.ToChar(ManagedRecord.listItemDelimiter));
                     // Parsing only updates existing channels and never adds new ones.
                     ManagedChannel chan = GetChannel(i);
+                    if (chan == null)
+                        continue;
                     for (Int32 j = 0; j < sParenRes.Length; j++)
                     {
                         String sValue = sParenRes[j];
