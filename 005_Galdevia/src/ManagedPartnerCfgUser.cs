@@ -616,7 +616,6 @@ public partial class ManagedPartnerCfgUser : ContainedValidatedRecord
         s = s + "IsContactClosure2" + delimiter;
         s = s + "IsViobExtension" + delimiter;
         s = s + "TransferReturnExtension" + delimiter;
-        s = s + "RingPattern" + delimiter;
         s = s + "OverrideLineRinging"  + delimiter;
         s = s + "LineOutboundRestrictions1" + delimiter;
         s = s + "LineOutboundRestrictions2" + delimiter;
