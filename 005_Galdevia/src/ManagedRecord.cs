@@ -573,21 +573,21 @@ public abstract partial class CManagedRecordBase : ICloneable 	// Basically it i
         }
 
         // A null fieldInfo, meaning the property name was not found, throws here. GetFieldValue
-        // returns "****" instead. Every branch hands the raw string to SetValue, so any property
-        // whose type is not string will throw from SetValue.
+        // returns "****" instead. Integer, boolean and address values are converted first; any
+        // other type that is not string gets the raw string and will throw from SetValue.
         switch (fieldInfo.PropertyType.FullName)
         {
             case "System.String":
                 fieldInfo.SetValue(this, value, null);
                 return fieldInfo.GetValue(this, null) as string;
             case "System.Int32":
-                fieldInfo.SetValue(this, value, null);
+                fieldInfo.SetValue(this, Convert.ToInt32(value, CultureInfo.CurrentCulture), null);
                 return Convert.ToString((int)fieldInfo.GetValue(this, null), CultureInfo.CurrentCulture);
             case "System.Boolean":
-                fieldInfo.SetValue(this, value, null);
+                fieldInfo.SetValue(this, Convert.ToBoolean(value, CultureInfo.CurrentCulture), null);
                 return Convert.ToString((bool)fieldInfo.GetValue(this, null), CultureInfo.CurrentCulture);
             case "System.Net.IPAddress":
-                fieldInfo.SetValue(this, value, null);
+                fieldInfo.SetValue(this, System.Net.IPAddress.Parse(value), null);
                 return (fieldInfo.GetValue(this, null) as System.Net.IPAddress).ToString();
             default:
                 fieldInfo.SetValue(this, value, null);
@@ -664,7 +664,7 @@ public abstract partial class CManagedRecordBase : ICloneable 	// Basically it i
 
 		// When syncValidator is true, the property's current value is copied into the validator's
 		// Value property before Validate runs. The property is found by the validator field's name
-		// taken as it is, so a property named differently from the field is not found.
+		// with underscores removed, matching the lookup in Validate.
 		if (syncValidator == true)
 		{
 			//To sycn value of CManagedObject field with its validators (updating veirifying validator)
@@ -672,7 +672,7 @@ public abstract partial class CManagedRecordBase : ICloneable 	// Basically it i
 			//Value of CManagedObject.val1 -> Val1Validator.Min/Max
 
 			//get value of field which we intent to validate
-			PropertyInfo objInfoOfPropertyToValidate = this.GetType().GetProperty(validatorFieldInfo.Name);
+			PropertyInfo objInfoOfPropertyToValidate = this.GetType().GetProperty(validatorFieldInfo.Name.Replace("_", null));
 			Debug.Assert(objInfoOfPropertyToValidate != null);
 			object objOfPropertyToValidate = objInfoOfPropertyToValidate.GetValue(this,null);
 
@@ -699,10 +699,11 @@ public abstract partial class CManagedRecordBase : ICloneable 	// Basically it i
 		{
 			ValidationException vException = tie.InnerException as ValidationException;
 
-			// This loop only walks down the chain of ValidationException objects. Nothing is added
-			// to valErrors, so this method always returns an empty list.
+			// This loop walks down the chain of ValidationException objects and adds each one
+			// to valErrors.
 			while (vException != null)
 			{
+				valErrors.Add(vException);
 				vException = vException.InnerException as ValidationException;
 			}
 		}
@@ -818,7 +819,7 @@ public abstract partial class CManagedRecordBase : ICloneable 	// Basically it i
 	public virtual ArrayList ValidateAllFields()
 	{
 		// Get the array of fields for the ManagedRecord object
-		FieldInfo[] fieldInfoArray = this.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance);
+		FieldInfo[] fieldInfoArray = this.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance);
 
 		ArrayList validationErrors = new ArrayList();
 		for (int index = 0; index < fieldInfoArray.Length; ++index)
@@ -926,9 +927,8 @@ public abstract partial class CManagedRecordBase : ICloneable 	// Basically it i
 	/// <returns>Comma delimited text representation of the object</returns>
 	public virtual string WriteDelimitedText (string header, string delimiter)
 	{
-		// The arguments are passed as (header, delimiter) to a method whose parameters are
-		// (delimiter, header).
-		return ToDelimitedText(header, delimiter);
+		// The arguments are passed as (delimiter, header) to match the method's parameters.
+		return ToDelimitedText(delimiter, header);
 	}
 
 	/// <summary>
@@ -940,9 +940,9 @@ public abstract partial class CManagedRecordBase : ICloneable 	// Basically it i
 	/// <returns></returns>
 	public virtual void ReadDelimitedText (string header, string value, string delimiter)
 	{
-		// The arguments are passed in the order (header, value, delimiter) to
+		// The arguments are passed in the order of
 		// FromDelimitedText(value, delimiter, header).
-		FromDelimitedText(header, value, delimiter);
+		FromDelimitedText(value, delimiter, header);
 	}
 
 
@@ -1016,8 +1016,8 @@ public abstract partial class CManagedRecordBase : ICloneable 	// Basically it i
 			ManagedFieldInfo[] info = GetFields();
 
 			char[] delim = {Convert.ToChar(delimiter)};
-			// Values are split without removing quotes, so quoted text from ToDelimitedText is
-			// passed on to SetFieldValue together with its quote marks.
+			// Values are split on the delimiter, and the surrounding quotes written by
+			// ToDelimitedText are trimmed before each value is passed to SetFieldValue.
 			string[] values = value.Split(delim);
 			int i =0;
 
@@ -1029,7 +1029,7 @@ public abstract partial class CManagedRecordBase : ICloneable 	// Basically it i
 				{
                     // Values are consumed in order, one per field shown for display. A line with
                     // fewer values than those fields throws IndexOutOfRangeException.
-                    SetFieldValue(rinfo.Name, values[i]);
+                    SetFieldValue(rinfo.Name, values[i].Trim('"'));
 					i++;
 				}
 			}
@@ -1048,7 +1048,7 @@ public abstract partial class CManagedRecordBase : ICloneable 	// Basically it i
 
 				// Each header name takes the value at the same position. Extra values are ignored,
 				// and too few values throw.
-				SetFieldValue(temp, values[i]);
+				SetFieldValue(temp, values[i].Trim('"'));
 			}
 		}
 	}
