@@ -35,10 +35,10 @@ public abstract class ManagedT1_E1R2ChannelBase : ManagedRecord
     /// </summary>
     public override ManagedFieldInfo GetFieldInfo(String A_0)
     {
-        // DeclaredOnly searches only the members declared on the runtime type, meaning the derived
-        // class and not this base. The name match is case-sensitive, and null is returned when no
+        // The search covers the public instance members of the runtime type, inherited ones
+        // included. The name match is case-sensitive, and null is returned when no
         // property matches.
-        MemberInfo[] aMembers = this.GetType().GetMembers(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+        MemberInfo[] aMembers = this.GetType().GetMembers(BindingFlags.Public | BindingFlags.Instance);
         for (int i = 0; i < aMembers.Length; i++)
         {
             if ((aMembers[i].MemberType == MemberTypes.Property) && (aMembers[i].Name == A_0))
