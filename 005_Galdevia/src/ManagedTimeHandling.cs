@@ -558,6 +558,9 @@ public partial class ManagedCfgBasicTimeHandling
         // Commas become '~', as in ManagedCfgTimeHandling.ToSingleBarString.
         result += (expression.Replace(',', '~') + delimiter);
 
+        // The NtpServers column is kept empty so the fields line up with ParameterNames.
+        result += (string.Empty + delimiter);
+
         // Add the NTP UTC Offset to the string.
         int intNTPUTCOffset = _cfgBasicTimeHandling->ntpUTCOffset;
         result += (Convert.ToString(intNTPUTCOffset) + delimiter);
