@@ -122,8 +122,8 @@ public class ManagedUSPRIChannel : ManagedRecord
         writer.WriteAttribute("GUID", GetGuidValueAsHexStr());
         // Enum-backed fields below are written as enum member names, and FromXml parses them back
         // by name. Renaming an enum member breaks files already saved.
-        writer.WriteElement("IncomingGroupID ", _channel->m_IncomingGroupID.ToString());
-        writer.WriteElement("OutGoingGroupID ", _channel->m_OutGoingGroupID.ToString());
+        writer.WriteElement("IncomingGroupID", _channel->m_IncomingGroupID.ToString());
+        writer.WriteElement("OutGoingGroupID", _channel->m_OutGoingGroupID.ToString());
         writer.WriteElement("LineAppearanceID", new string(_channel->m_LineAppearanceID).ToString());
         writer.WriteElement("Direction", ((AnalogueChanDirection)Direction.Native).ToString());
         writer.WriteElement("Bearer", ((AnalogueCBCBearer)Bearer.Native).ToString());
