@@ -84,7 +84,7 @@ public class ManagedUserRightConditionId : GenericEnumClass<UserRightConditionTy
 		int x;
 		ManagedUserRightConditionId entity;
 		int j;
-		object[] items = new object[TypeCount() - 1];
+		object[] items = new object[TypeCount() - 2];
 		j = 0;
 		x = 0;
 		if (0 != TypeCount()) {
