@@ -193,11 +193,11 @@ public class ManagedcfgPartnerEmulation : ContainedValidatedRecord
                 int j;
                 int offset = allowedListNum * 684;
 
-                // Only the first strings.Count slots are written, and later slots keep their
-                // previous text. 34 is the slot size in chars.
-                for (j = -612; j < 68 && i < strings.Count; j += 68, i++)
+                // All 10 slots are written, and slots past strings.Count are cleared. 34 is the
+                // slot size in chars.
+                for (j = -612; j < 68; j += 68, i++)
                 {
-                    ManagedAssistant.CopyManagedString((char*)((byte*)_cfgPartnerEmulation + j + offset), (String)strings[i], 34);
+                    ManagedAssistant.CopyManagedString((char*)((byte*)_cfgPartnerEmulation + j + offset), i < strings.Count ? (String)strings[i] : String.Empty, 34);
                 }
             }
         }
@@ -226,7 +226,7 @@ public class ManagedcfgPartnerEmulation : ContainedValidatedRecord
     public unsafe void SetDisAllowedListByNumber(int DisallowedListNum, ArrayList strings)
     {
         // As with the allowed lists, an empty or over-long list is ignored, and slots past the
-        // count keep their old text.
+        // count are cleared.
         if (strings.Count > 0 && strings.Count <= 10)
         {
             int i = 0;
@@ -236,9 +236,9 @@ public class ManagedcfgPartnerEmulation : ContainedValidatedRecord
                 int j;
                 int offset = DisallowedListNum * 684;
 
-                for (j = 0; j < 680 && i < strings.Count; j += 68, i++)
+                for (j = 0; j < 680; j += 68, i++)
                 {
-                    ManagedAssistant.CopyManagedString((char*)((byte*)_cfgPartnerEmulation + j + offset + 4860), (String)strings[i], 34);
+                    ManagedAssistant.CopyManagedString((char*)((byte*)_cfgPartnerEmulation + j + offset + 4860), i < strings.Count ? (String)strings[i] : String.Empty, 34);
                 }
             }
         }
@@ -273,9 +273,9 @@ public class ManagedcfgPartnerEmulation : ContainedValidatedRecord
             {
                 int j;
 
-                for (j = 11016; j < 11696 && i < strings.Count; j += 68, i++)
+                for (j = 11016; j < 11696; j += 68, i++)
                 {
-                    ManagedAssistant.CopyManagedString((char*)((byte*)_cfgPartnerEmulation + j), (String)strings[i], 34);
+                    ManagedAssistant.CopyManagedString((char*)((byte*)_cfgPartnerEmulation + j), i < strings.Count ? (String)strings[i] : String.Empty, 34);
                 }
             }
         }
@@ -462,8 +462,8 @@ public class ManagedcfgPartnerEmulation : ContainedValidatedRecord
             _cfgPartnerEmulation->systemMode = (int)emp4.Native;
 
             // "Not Set" marks an absent element, so that list keeps its current slots. Empty
-            // pieces are dropped when the text is split, so "|123|" fills only slot 0, and the
-            // remaining slots keep their old text.
+            // pieces keep their slots, so "|123|" clears slot 0, fills slot 1 and clears the
+            // remaining slots.
             s = xr.SelectXmlElementValue("Not Set", "AllowedList1");
             if (s != "Not Set")
             {
@@ -812,9 +812,9 @@ public class ManagedcfgPartnerEmulation : ContainedValidatedRecord
     }
 
     /// <summary>
-    /// Splits on '|' and keeps only non-empty pieces. The ten trailing bars written by
-    /// WriteSingleBarStringList therefore add nothing, and a list of all-empty slots reads back as
-    /// empty, which SetAllowedListByNumber ignores.
+    /// Splits on '|' and keeps every piece in its position, empty ones included, except the empty
+    /// piece after a final '|'. The ten slots written by WriteSingleBarStringList therefore read
+    /// back as ten entries.
     /// </summary>
     private ArrayList ReadSingleBarStringList(String value)
     {
@@ -831,7 +831,7 @@ public class ManagedcfgPartnerEmulation : ContainedValidatedRecord
             {
                 for (i = 0; i < splitString.Length; i++)
                 {
-                    if (splitString[i] != null && splitString[i].Length > 0)
+                    if (i < splitString.Length - 1 || splitString[i].Length > 0)
                     {
                         al.Add(splitString[i]);
                     }
