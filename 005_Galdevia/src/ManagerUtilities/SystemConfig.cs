@@ -34,6 +34,7 @@ namespace ManagerUtilities
             catch (Exception e)
             {
                 String error = e.Message;
+                throw;
 
             }
         }
@@ -94,6 +95,8 @@ namespace ManagerUtilities
             // and HasAnyProblems below need it.
             if (_errorInfo == null)
                 _errorInfo = new ErrorInfo();
+            else if (validationErrors.Count == 0)
+                _errorInfo.Clear();
 
             //new check for max CFG size
             //retrieve device's max cfg size
