@@ -40,10 +40,22 @@ public class UtilLogWriter
 
         string data = "Thread::" + _currentThreadID + "__" + today.ToShortDateString() + ":" + now.ToShortTimeString() + "__" + message;
         _m.WaitOne();
-        // If the write throws, the mutex is not released and other writers block.
-        StreamWriter sw = File.AppendText(_fname);
-        sw.WriteLine(data);
-        sw.Close();
-        _m.ReleaseMutex();
+        // The mutex is released even if the write throws, so other writers do not block.
+        try
+        {
+            StreamWriter sw = File.AppendText(_fname);
+            try
+            {
+                sw.WriteLine(data);
+            }
+            finally
+            {
+                sw.Close();
+            }
+        }
+        finally
+        {
+            _m.ReleaseMutex();
+        }
     }
 }
