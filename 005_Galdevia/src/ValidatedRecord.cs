@@ -18,8 +18,8 @@ public abstract class ValidatedRecord
 
 	/// <summary>
 	/// Builds mValidators from this record's own non-public fields. GetFields skips private fields
-	/// declared on base classes, and its order is unspecified, which decides which version group
-	/// wins below.
+	/// declared on base classes, and its order is unspecified, so each field's list is sorted
+	/// newest version first below.
 	/// </summary>
 	private void CreateValidatorList() 
 	{
@@ -64,14 +64,16 @@ public abstract class ValidatedRecord
                 string testThis = (String)allFields.Key;
 
                 ArrayList fieldValidators = (ArrayList)allFields.Value;
+                fieldValidators.Sort();
+                fieldValidators.Reverse();
 
                 ArrayList filtered = new ArrayList();
                 ValidatorBase versionValidator = null;
 
                 // Each pass below keeps validators of one classification, from the first one found
                 // up to the first of that classification with another version. Later ones are
-                // dropped even when they match. Example: Critical versions 5.0, 5.0, 4.0, 5.0 keep
-                // only the first two.
+                // dropped even when they match. As the list is sorted newest first, only the
+                // newest applicable version of each classification is kept.
                 int index;
                 // Critical ones first
                 for (index = 0; index < fieldValidators.Count; index++)
