@@ -94,17 +94,17 @@ namespace com.galdevia.sme.services
                 const int arraysize = 12; //12 bytes per host entry
                 int NumHosts = 0;
 
-                // Walks the same ten slots as the getter, so value must hold at least ten items or
-                // the ArrayList indexer throws.
+                // Walks the same ten slots as the getter; slots beyond the end of value are
+                // cleared.
                 for (int i = 0; i < arraysize * 10; i += arraysize)
                 {
-                    // A zero item leaves whatever address is already in that slot untouched rather
-                    // than clearing it.
-                    if ((uint)value[NumHosts] > 0)
+                    // A zero item clears the address in that slot.
+                    uint hostAddress = 0;
+                    if (NumHosts < value.Count && (uint)value[NumHosts] > 0)
                     {
-                        uint hostAddress = (uint)(IPAddress.HostToNetworkOrder((int)value[NumHosts]));
-                        _sogSettings->HostAddress[i / 4] = hostAddress;
+                        hostAddress = (uint)(IPAddress.HostToNetworkOrder((int)(uint)value[NumHosts]));
                     }
+                    _sogSettings->HostAddress[i / 4] = hostAddress;
                     NumHosts++;
                 }
             }
