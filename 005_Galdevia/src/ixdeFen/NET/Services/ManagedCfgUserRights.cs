@@ -162,12 +162,13 @@ using System.Runtime.InteropServices.ComTypes;
         {
             get 
             {
-                // Unlike the DND, compact mode, screen pop and agent mode conditions, this one
-                // never reports RCLocked. The voicemail NoUpdate bit is exposed through
-                // unlocked_phone_manager_configure_voicemail but ignored here, so the result is
-                // only RCTemplate or RCNone.
+                // Like the DND, compact mode, screen pop and agent mode conditions, this one
+                // reports RCLocked when the voicemail NoUpdate bit is set and the template flag
+                // is clear.
                 if (_cfgUserRestrictions->m_BitField1.Bmp.ConfigureVoicemail_UseTemplate == true)
                     return new ManagedUserRightConditionId(UserRightConditionType.RCTemplate);
+                else if (unlocked_phone_manager_configure_voicemail == false)
+                    return new ManagedUserRightConditionId(UserRightConditionType.RCLocked);
                 else
                     return new ManagedUserRightConditionId(UserRightConditionType.RCNone);
             }
@@ -200,10 +201,12 @@ using System.Runtime.InteropServices.ComTypes;
         {
             get
             {
-                // As with voicemail, the options NoUpdate bit does not affect this result, so
-                // RCLocked is never returned.
+                // As with voicemail, the options NoUpdate bit yields RCLocked when the template
+                // flag is clear.
                 if (_cfgUserRestrictions->m_BitField1.Bmp.ConfigureOptions_UseTemplate == true)
                     return new ManagedUserRightConditionId(UserRightConditionType.RCTemplate);
+                else if (unlocked_phone_manager_configure_options == false)
+                    return new ManagedUserRightConditionId(UserRightConditionType.RCLocked);
                 else
                     return new ManagedUserRightConditionId(UserRightConditionType.RCNone);
             }
