@@ -58,7 +58,8 @@ public partial class ManagedAssistant
 
         if (!String.IsNullOrEmpty(source))
         {
-            if (IPAddress.TryParse(source, out addr))
+            if (IPAddress.TryParse(source, out addr) &&
+                addr.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
             {
                 result = (UInt32)IPAddress.HostToNetworkOrder(
                     (Int32)addr.Address);
