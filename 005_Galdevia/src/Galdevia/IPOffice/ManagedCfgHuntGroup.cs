@@ -2595,9 +2595,9 @@ namespace Galdevia.IPOffice
                 // Password.
                 {
                     text = new string(_cfgHuntGroup->VoicemailCode);
-                    // The default passed in is the unscrambled form of the current code. Whatever
-                    // is selected is copied into VoicemailCode without further conversion.
-                    text = reader.SelectXmlElementValue(ManagedAssistant.UnScramblePassword(text), "VoicemailCode");
+                    // The default passed in is the current code. Whatever is selected is copied
+                    // into VoicemailCode without further conversion.
+                    text = reader.SelectXmlElementValue(text, "VoicemailCode");
                     ManagedAssistant.CopyManagedString(_cfgHuntGroup->VoicemailCode, text, 32);
                 }
                 // Email
