@@ -93,6 +93,18 @@ namespace Tests
         }
 
         [Fact]
+        public void OctetErrorBeforeAnyAddressWasSetKeepsTheTypedText()
+        {
+            IPAddressControl ip = new IPAddressControl();
+            TextBox field = Find<TextBox>(ip, "txtField0");
+            field.Text = "224";
+            Raise(field, "OnValidating", new CancelEventArgs());
+
+            Assert.True(ip.HasError);
+            Assert.Equal("224.0.0.0", ip.Text);
+        }
+
+        [Fact]
         public void IPAddressFieldWithOtherThanDigitsIsResetToZero()
         {
             IPAddressControl ip = new IPAddressControl();
