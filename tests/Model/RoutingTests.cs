@@ -139,6 +139,14 @@ namespace Tests.Model
             ras.RASRipMode = new RIPModeInfo(RIPModeEnum.mRIP2);
             ras.MaxModems = 2;
             ras.PPP.ChapChallengeTimeout = 45;
+            ras.PPP.SecurityMode = new PPPSecurityModeInfo(PPPSecurityMode.PPPMSCHAP);
+            ras.PPP.AuthenticationMode = new PPPAuthInfo(PPPAuth.PPPAuthIncoming);
+            PPPCompressionModeTypeInfo compression = new PPPCompressionModeTypeInfo();
+            compression.SetValue(PPPCompressionModeType.mPPPCompMPPC);
+            ras.PPP.CompressionMode = compression;
+            PPPCallbackModeTypeInfo callback = new PPPCallbackModeTypeInfo();
+            callback.SetValue(PPPCallbackModeType.mPPPCBCBCP);
+            ras.PPP.CallbackMode = callback;
 
             ManagedCfgRAS back = (ManagedCfgRAS)ThroughXml("RASs", SaveAndLoad(system).RASs()).RASs()[0];
 
@@ -150,6 +158,10 @@ namespace Tests.Model
             Assert.Equal(RIPModeEnum.mRIP2, back.RASRipMode.Mode);
             Assert.Equal(2, back.MaxModems);
             Assert.Equal(45u, (uint)back.PPP.ChapChallengeTimeout);
+            Assert.Equal(PPPSecurityMode.PPPMSCHAP, back.PPP.SecurityMode.PPPSecurityModeEnum);
+            Assert.Equal(PPPAuth.PPPAuthIncoming, back.PPP.AuthenticationMode.PPPAuthEnum);
+            Assert.Equal(PPPCompressionModeType.mPPPCompMPPC, back.PPP.CompressionMode.Native);
+            Assert.Equal(PPPCallbackModeType.mPPPCBCBCP, back.PPP.CallbackMode.Native);
         }
 
         // A firewall rule reads back from its XML; match data that is not 16 hex bytes is kept
