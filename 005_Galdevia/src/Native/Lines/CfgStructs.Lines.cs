@@ -1,4 +1,4 @@
-// Native records of the lines and channels (survey step 4), holding the fields their managed
+// Native records of the lines and channels, holding the fields their managed
 // wrappers use. The channel and entry records keep bytes 0-63 for their header, and their fields
 // start at 64, where the code reads them by byte offset (so their bytes 68-83, where the core's
 // ConfigObj keeps its GUID, are fields). The records whose fields have no fixed place (CfgLine,

@@ -1,4 +1,4 @@
-// Native functions of the lines and channels (survey step 4), under the names their callers use.
+// Native functions of the lines and channels, under the names their callers use.
 // What each does is read from its call sites: a constructor takes a block (from @new, or its own
 // allocation) and sets up the record in it; a copy takes the fields of one record into another,
 // and each keeps its own ConfigObj header, as the wrappers' op_Assign methods do.

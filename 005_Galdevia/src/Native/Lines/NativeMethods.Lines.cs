@@ -1,4 +1,4 @@
-// Native functions of the SIP trunk channels (survey step 4).
+// Native functions of the SIP trunk channels.
 
 public static unsafe partial class NativeMethods
 {

@@ -1,4 +1,4 @@
-// Native records of routing, data networking and time profiles (survey step 6), holding the fields
+// Native records of routing, data networking and time profiles, holding the fields
 // their managed wrappers use. The records start with the 84-byte common header (the GUID at 68,
 // where the code reads it by byte offset); their fields follow at 84, or at the byte offsets the
 // code reads them at. Strings are fixed wide-character buffers sized from the lengths the code

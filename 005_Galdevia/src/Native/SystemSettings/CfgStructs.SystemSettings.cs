@@ -1,4 +1,4 @@
-// Native records of the system settings (survey step 7), holding the fields their managed
+// Native records of the system settings, holding the fields their managed
 // wrappers use. The settings that belong to the system as a whole (LAN 1 and 2, telephony, SNMP,
 // CDR, syslog, time, subtending, SOG and the applications) live inside the system record, in
 // CfgSystem from byte 4000 to 24000, so they are saved and loaded with it. The records of their own

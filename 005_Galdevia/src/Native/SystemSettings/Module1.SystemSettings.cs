@@ -1,4 +1,4 @@
-// Native functions of the system settings (survey step 7), under the names their callers use.
+// Native functions of the system settings, under the names their callers use.
 // What each does is read from its call sites.
 using System;
 
