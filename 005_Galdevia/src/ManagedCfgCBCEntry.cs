@@ -23,7 +23,7 @@ public class ManagedCfgCBCEntry : ManagedRecord
 				{
 					// A new record starts with bearer 2 and service 99, with no short code or
 					// number passed in.
-					cbcEntry = Module1.zhv(ptr, null, null, (CBCBearer)2, 99);
+					cbcEntry = Module1.ConstructCfgCBCEntry(ptr, null, null, (CBCBearer)2, 99);
 				}
 				else
 				{
@@ -33,7 +33,7 @@ public class ManagedCfgCBCEntry : ManagedRecord
 			}
 			finally
 			{
-				// If construction through zhv throws, the raw allocation is released here so it is
+				// If construction through ConstructCfgCBCEntry throws, the raw allocation is released here so it is
 				// not leaked.
 				if (!flag2)
 				{
@@ -84,7 +84,7 @@ public class ManagedCfgCBCEntry : ManagedRecord
 				CfgCBCEntry* ptr2 = this._cbcEntry;
 				// The clone is built from this record's short code, number, bearer and service, so
 				// it holds its own native copy rather than sharing this record's memory.
-				cbcEntry = Module1.zhv(ptr, (char*)((byte*)ptr2 + 64), (char*)((byte*)ptr2 + 132), (CBCBearer)(*(int*)((byte*)ptr2 + 200)), *((byte*)ptr2 + 204));
+				cbcEntry = Module1.ConstructCfgCBCEntry(ptr, (char*)((byte*)ptr2 + 64), (char*)((byte*)ptr2 + 132), (CBCBearer)(*(int*)((byte*)ptr2 + 200)), *((byte*)ptr2 + 204));
 			}
 			else
 			{

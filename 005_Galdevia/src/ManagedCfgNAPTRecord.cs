@@ -21,7 +21,7 @@ public class ManagedCfgNAPTRecord
         {
             if (ptr != null)
             {
-                ptr2 = Module1.zxm(ptr);
+                ptr2 = Module1.ConstructNAPTRecord(ptr);
             }
             else
             {

@@ -226,7 +226,7 @@ public unsafe class ManagedCfgRAS : ManagedRecord
 	{
 		set
 		{
-			Module1.zxl(&(_cfgRAS->Ppp_), value.PPP, 0xffffffff);
+			Module1.CopyCfgPPP(&(_cfgRAS->Ppp_), value.PPP, 0xffffffff);
 		}		
 		get
 		{

@@ -25,7 +25,7 @@ public class ManagedCfgSSSEntry : ManagedRecord
         // being thrown.
         if (ptr1 != null)
         {
-          SSSEntry_1 = Module1.zhk(ptr1, null, null, (Special)0, (CfgSSSEntry.Plan)1);
+          SSSEntry_1 = Module1.ConstructCfgSSSEntry(ptr1, null, null, (Special)0, (CfgSSSEntry.Plan)1);
           flag1 = true;
         }
         else
@@ -36,7 +36,7 @@ public class ManagedCfgSSSEntry : ManagedRecord
       }
       finally
       {
-        // The raw block is freed only if zhk throws. After a successful init, the entry owns the
+        // The raw block is freed only if ConstructCfgSSSEntry throws. After a successful init, the entry owns the
         // block.
         if (!flag1)
         {
@@ -92,7 +92,7 @@ public class ManagedCfgSSSEntry : ManagedRecord
         CfgSSSEntry *_SSSEntry = this._SSSEntry;
         // The new entry takes the short code, the number, Special and Plan from this one. The GUID
         // is not passed.
-        clone = Module1.zhk(ptr, (char *) ((byte *)_SSSEntry + 64), (char *) ((byte *)_SSSEntry + 132), (Special)(*((int *)_SSSEntry + (0xC8/4))), (CfgSSSEntry.Plan)(*((int *)_SSSEntry + (0xCC/4))));
+        clone = Module1.ConstructCfgSSSEntry(ptr, (char *) ((byte *)_SSSEntry + 64), (char *) ((byte *)_SSSEntry + 132), (Special)(*((int *)_SSSEntry + (0xC8/4))), (CfgSSSEntry.Plan)(*((int *)_SSSEntry + (0xCC/4))));
         flag = true;
       }
       else

@@ -27,12 +27,12 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
 
     public unsafe bool DeleteIPOCertificate(ManagedCfgSecCertificateEntry cert)
     {
-        return Module1.xrd(m_CfgSecDomain, cert.CfgSecCertificate);
+        return Module1.RemoveSecDomainStoreCertificate(m_CfgSecDomain, cert.CfgSecCertificate);
     }
 
     public unsafe bool AddIPOCertificate(ManagedCfgSecCertificateEntry cert)
     {
-        return Module1.xre(m_CfgSecDomain, cert.CfgSecCertificate, false);
+        return Module1.AddSecDomainStoreCertificate(m_CfgSecDomain, cert.CfgSecCertificate, false);
     }
 
     /// <summary>
@@ -48,7 +48,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         }
         set
         {
-            Module1.xrw(m_CfgSecDomain, value);
+            Module1.SetSecDomainTCPBasePort(m_CfgSecDomain, value);
         }
     }
 
@@ -60,7 +60,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         }
         set
         {
-            Module1.xrx(m_CfgSecDomain, value);
+            Module1.SetSecDomainMaximumCoresidentServiceUsers(m_CfgSecDomain, value);
         }
     }
 
@@ -72,7 +72,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         }
         set
         {
-            Module1.xry(m_CfgSecDomain, value);
+            Module1.SetSecDomainMaximumCoresidentSARGroups(m_CfgSecDomain, value);
         }
     }
 
@@ -84,7 +84,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         }
         set
         {
-            Module1.xrz(m_CfgSecDomain, value ? 1 : 0);
+            Module1.SetSecDomainWhoIs2Active(m_CfgSecDomain, value ? 1 : 0);
         }
     }
 
@@ -96,7 +96,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         }
         set
         {
-            Module1.xsv(m_CfgSecDomain, value ? 1 : 0);
+            Module1.SetSecDomainTftpServer(m_CfgSecDomain, value ? 1 : 0);
         }
     }
 
@@ -108,7 +108,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         }
         set
         {
-            Module1.xsc(m_CfgSecDomain, value ? 1 : 0);
+            Module1.SetSecDomainLegacyConfigRead(m_CfgSecDomain, value ? 1 : 0);
         }
     }
 
@@ -120,7 +120,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         }
         set
         {
-            Module1.xsd(m_CfgSecDomain, value ? 1 : 0);
+            Module1.SetSecDomainLegacyConfigWrite(m_CfgSecDomain, value ? 1 : 0);
         }
     }
 
@@ -132,7 +132,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         }
         set
         {
-            Module1.xse(m_CfgSecDomain, value ? 1 : 0);
+            Module1.SetSecDomainLegacyDirRead(m_CfgSecDomain, value ? 1 : 0);
         }
     }
 
@@ -144,7 +144,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         }
         set
         {
-            Module1.xsf(m_CfgSecDomain, value ? 1 : 0);
+            Module1.SetSecDomainLegacyVMProActive(m_CfgSecDomain, value ? 1 : 0);
         }
     }
 
@@ -156,7 +156,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         }
         set
         {
-            Module1.xsu(m_CfgSecDomain, value ? 1 : 0);
+            Module1.SetSecDomainSysMonActive(m_CfgSecDomain, value ? 1 : 0);
         }
     }
 
@@ -168,7 +168,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         }
         set
         {
-            Module1.xsg(m_CfgSecDomain, value ? 1 : 0);
+            Module1.SetSecDomainLegacyRebootActive(m_CfgSecDomain, value ? 1 : 0);
         }
     }
 
@@ -180,7 +180,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         }
         set
         {
-            Module1.xsh(m_CfgSecDomain, value ? 1 : 0);
+            Module1.SetSecDomainLegacyTapiActive(m_CfgSecDomain, value ? 1 : 0);
         }
     }
 
@@ -192,7 +192,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         }
         set
         {
-            Module1.xsi(m_CfgSecDomain, value ? 1 : 0);
+            Module1.SetSecDomainLegacyEconfActive(m_CfgSecDomain, value ? 1 : 0);
         }
     }
 
@@ -204,7 +204,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         }
         set
         {
-            Module1.xsj(m_CfgSecDomain, value ? 1 : 0);
+            Module1.SetSecDomainLegacyPCPartner(m_CfgSecDomain, value ? 1 : 0);
         }
     }
 
@@ -216,7 +216,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         }
         set
         {
-            Module1.xsk(m_CfgSecDomain, value ? 1 : 0);
+            Module1.SetSecDomainLegacyProgramCode(m_CfgSecDomain, value ? 1 : 0);
         }
     }
 
@@ -228,7 +228,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         }
         set
         {
-            Module1.xsl(m_CfgSecDomain, value ? 1 : 0);
+            Module1.SetSecDomainLegacyWhoIsActive(m_CfgSecDomain, value ? 1 : 0);
         }
     }
 
@@ -264,7 +264,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         }
         set
         {
-            Module1.xsw(m_CfgSecDomain, value ? 1 : 0);
+            Module1.SetSecDomainUseServiceUserCreds(m_CfgSecDomain, value ? 1 : 0);
         }
     }
 
@@ -276,7 +276,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         }
         set
         {
-            Module1.xsa(m_CfgSecDomain, value ? 1 : 0);
+            Module1.SetSecDomainDirectoryReadActive(m_CfgSecDomain, value ? 1 : 0);
         }
     }
 
@@ -288,7 +288,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         }
         set
         {
-            Module1.xsb(m_CfgSecDomain, value ? 1 : 0);
+            Module1.SetSecDomainDirectoryWriteActive(m_CfgSecDomain, value ? 1 : 0);
         }
     }
 
@@ -303,7 +303,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         }
         set
         {
-            Module1.xsq(m_CfgSecDomain, value * 3600u);
+            Module1.SetSecDomainSessionIDLifetime(m_CfgSecDomain, value * 3600u);
         }
     }
 
@@ -317,7 +317,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         }
         set
         {
-            Module1.xss(m_CfgSecDomain, value * 1000u);
+            Module1.SetSecDomainHttpChallengeExpiryTime(m_CfgSecDomain, value * 1000u);
         }
     }
 
@@ -330,7 +330,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         }
         set
         {
-            Module1.xst(m_CfgSecDomain, value * 60u);
+            Module1.SetSecDomainHttpAuthSessionTime(m_CfgSecDomain, value * 60u);
         }
     }
 
@@ -406,7 +406,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
             // The key is applied with whatever key type is currently stored, so
             // DomainPrivateKeyType must be set before this property for a new key type to take
             // effect.
-            Module1.xrt(m_CfgSecDomain, ptr, (ushort)length, (PrivateKeyType)((CfgSecDomain*)m_CfgSecDomain)->DomainPrivateKeyType);
+            Module1.SetSecDomainPrivateKey(m_CfgSecDomain, ptr, (ushort)length, (PrivateKeyType)((CfgSecDomain*)m_CfgSecDomain)->DomainPrivateKeyType);
             // The temporary buffer is released only after the native call returns; an exception
             // from the copy or the call skips the release.
             if (ptr != null)
@@ -434,7 +434,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
             byte* ptr = (byte*)Module1.@new((uint)(length + 1));
             ManagedAssistant.CopyStringToByteArray(ptr, value, length);
             // Uses the telephony key type, so DomainPrivateKeyType_Tel must be set first.
-            Module1.xrv(m_CfgSecDomain, ptr, (ushort)length, (PrivateKeyType)((CfgSecDomain*)m_CfgSecDomain)->DomainPrivateKeyType_Tel);
+            Module1.SetSecDomainTelPrivateKey(m_CfgSecDomain, ptr, (ushort)length, (PrivateKeyType)((CfgSecDomain*)m_CfgSecDomain)->DomainPrivateKeyType_Tel);
             if (ptr != null)
             {
                 Module1.delete(ptr);
@@ -450,7 +450,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         }
         set
         {
-            Module1.xsr(m_CfgSecDomain, value ? 1 : 0);
+            Module1.SetSecDomainAllowHTTPS(m_CfgSecDomain, value ? 1 : 0);
         }
     }
 
@@ -463,7 +463,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         set
         {
             // Values outside 0 to 255 wrap when cast to byte.
-            Module1.xsp(m_CfgSecDomain, (byte)value);
+            Module1.SetSecDomainMinimumProtocol(m_CfgSecDomain, (byte)value);
         }
     }
 
@@ -484,23 +484,23 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         get
         {
             ManagedUseTelephoneIdentityCert managedUseTelephoneIdentityCert = new ManagedUseTelephoneIdentityCert();
-            managedUseTelephoneIdentityCert.SetValue((UseTelephoneIdentityCert)Module1.xtd(m_CfgSecDomain));
+            managedUseTelephoneIdentityCert.SetValue((UseTelephoneIdentityCert)Module1.GetSecDomainTelIdentityCertificateUsage(m_CfgSecDomain));
             return managedUseTelephoneIdentityCert;
         }
         set
         {
-            Module1.xtc(m_CfgSecDomain, Convert.ToByte(value.Value));
+            Module1.SetSecDomainTelIdentityCertificateUsage(m_CfgSecDomain, Convert.ToByte(value.Value));
         }
     }
 
     public unsafe bool DeleteCertificate()
     {
-        return Module1.xrf(m_CfgSecDomain);
+        return Module1.RemoveSecDomainIdentityCertificate(m_CfgSecDomain);
     }
 
     public unsafe bool DeleteCertificate_Tel()
     {
-        return Module1.xrg(m_CfgSecDomain);
+        return Module1.RemoveSecDomainTelIdentityCertificate(m_CfgSecDomain);
     }
 
     public unsafe bool AssignCertificate(ManagedCfgSecCertificateEntry cert)
@@ -508,7 +508,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         CfgSecCertificateEntry* cfgSecCertificate = cert.CfgSecCertificate;
         // The native call reports success as 1; any other value maps to false. Only this variant
         // passes the trailing flag of 1.
-        bool result = Module1.xrs(m_CfgSecDomain, (X509CertificateEncoding)((CfgSecCertificateEntry*)cfgSecCertificate)->Type, ((CfgSecCertificateEntry*)cfgSecCertificate)->CertificateData, ((CfgSecCertificateEntry*)cfgSecCertificate)->CertificateDataLength, 1) == 1;
+        bool result = Module1.SetSecDomainIdentityCertificate(m_CfgSecDomain, (X509CertificateEncoding)((CfgSecCertificateEntry*)cfgSecCertificate)->Type, ((CfgSecCertificateEntry*)cfgSecCertificate)->CertificateData, ((CfgSecCertificateEntry*)cfgSecCertificate)->CertificateDataLength, 1) == 1;
         return result;
     }
 
@@ -516,7 +516,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         CfgSecCertificateEntry* cfgSecCertificate = cert.CfgSecCertificate;
         // Same as AssignCertificate but for the telephony identity, without the trailing flag.
-        bool result = Module1.xru(m_CfgSecDomain, (X509CertificateEncoding)((CfgSecCertificateEntry*)cfgSecCertificate)->Type, ((CfgSecCertificateEntry*)cfgSecCertificate)->CertificateData, ((CfgSecCertificateEntry*)cfgSecCertificate)->CertificateDataLength) == 1;
+        bool result = Module1.SetSecDomainTelIdentityCertificate(m_CfgSecDomain, (X509CertificateEncoding)((CfgSecCertificateEntry*)cfgSecCertificate)->Type, ((CfgSecCertificateEntry*)cfgSecCertificate)->CertificateData, ((CfgSecCertificateEntry*)cfgSecCertificate)->CertificateDataLength) == 1;
         return result;
     }
 
@@ -777,7 +777,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         }
         set
         {
-            Module1.xsx(m_CfgSecDomain, value * 86400u);
+            Module1.SetSecDomainCertificateExpiryWarning(m_CfgSecDomain, value * 86400u);
         }
     }
 
@@ -790,7 +790,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         }
         set
         {
-            Module1.xsy(m_CfgSecDomain, value ? 1 : 0);
+            Module1.SetSecDomainEnterpriseAccountIsEnabled(m_CfgSecDomain, value ? 1 : 0);
         }
     }
 
@@ -804,7 +804,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         }
         set
         {
-            Module1.xsz(m_CfgSecDomain, (uint)value);
+            Module1.SetSecDomainTimeTermAccepted(m_CfgSecDomain, (uint)value);
         }
     }
 
@@ -816,7 +816,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         }
         set
         {
-            Module1.xta(m_CfgSecDomain, value);
+            Module1.SetSecDomainEnterpriseAccountPort(m_CfgSecDomain, value);
         }
     }
 
@@ -832,11 +832,11 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
             // Any value other than 1 is written as uint.MaxValue rather than as the value given.
             if (value == 1)
             {
-                Module1.xtb(m_CfgSecDomain, 1u);
+                Module1.SetSecDomainNumberOfEasgInterfaces(m_CfgSecDomain, 1u);
             }
             else
             {
-                Module1.xtb(m_CfgSecDomain, uint.MaxValue);
+                Module1.SetSecDomainNumberOfEasgInterfaces(m_CfgSecDomain, uint.MaxValue);
             }
         }
     }

@@ -33,7 +33,7 @@ public class ManagedCfgSecServiceUser : CManagedSecurityRecord
         CfgSecSARGroupGuid* group;
         try
         {
-            group = ptr != null ? Module1.xuf(ptr) : null;
+            group = ptr != null ? Module1.ConstructCfgSecSARGroupGuid(ptr) : null;
         }
         catch
         {
@@ -44,14 +44,14 @@ public class ManagedCfgSecServiceUser : CManagedSecurityRecord
         ManagedAssistant.CopyGuidFromString((byte*)&group->SARGroupGUID, strGUID);
         // Ownership of the new group entry passes to the service user record; it is not freed
         // here.
-        Module1.xty(m_CfgSecServiceUser, group);
+        Module1.AddSecServiceUserSARGroup(m_CfgSecServiceUser, group);
     }
 
     public unsafe void ResetPasswordHistory()
     {
         // Passing 0 as the size clears the whole password history;
         // TruncatePreviousServicePasswordStore passes a chosen size instead.
-        Module1.xue(m_CfgSecServiceUser, 0, 0);
+        Module1.TrimSecServiceUserPreviousPasswords(m_CfgSecServiceUser, 0, 0);
     }
 
     public unsafe ManagedCfgSecurity Security
@@ -105,7 +105,7 @@ public class ManagedCfgSecServiceUser : CManagedSecurityRecord
         }
         set
         {
-            Module1.xub(m_CfgSecServiceUser, (uint)value);
+            Module1.SetSecServiceUserAccountTimeExpiry(m_CfgSecServiceUser, (uint)value);
         }
     }
 
@@ -117,7 +117,7 @@ public class ManagedCfgSecServiceUser : CManagedSecurityRecord
         }
         set
         {
-            Module1.xuc(m_CfgSecServiceUser, (uint)value);
+            Module1.SetSecServiceUserAccountIdleExpiry(m_CfgSecServiceUser, (uint)value);
         }
     }
 
@@ -129,7 +129,7 @@ public class ManagedCfgSecServiceUser : CManagedSecurityRecord
         }
         set
         {
-            Module1.xud(m_CfgSecServiceUser, (uint)value);
+            Module1.SetSecServiceUserPasswordExpiry(m_CfgSecServiceUser, (uint)value);
         }
     }
 
@@ -158,7 +158,7 @@ public class ManagedCfgSecServiceUser : CManagedSecurityRecord
                             // expiry.
                             if (m_Security.GlobalSecurity.ServiceUserPasswordTimeLimit == 0)
                             {
-                                Module1.xud(m_CfgSecServiceUser, 0u);
+                                Module1.SetSecServiceUserPasswordExpiry(m_CfgSecServiceUser, 0u);
                             }
                             else
                             {
@@ -168,13 +168,13 @@ public class ManagedCfgSecServiceUser : CManagedSecurityRecord
                                 int value2 = (int)m_Security.GlobalSecurity.ServiceUserPasswordTimeLimit * 86400;
                                 now = now.AddSeconds(value2);
                                 long num = ManagedAssistant.DateTimeTicks2Time_T(now.Ticks);
-                                Module1.xud(m_CfgSecServiceUser, (uint)num);
+                                Module1.SetSecServiceUserPasswordExpiry(m_CfgSecServiceUser, (uint)num);
                             }
                             // Same rule for the idle limit: 0 writes no expiry, otherwise now plus
                             // that many days.
                             if (m_Security.GlobalSecurity.ServiceUserAccountIdleTime == 0)
                             {
-                                Module1.xuc(m_CfgSecServiceUser, 0u);
+                                Module1.SetSecServiceUserAccountIdleExpiry(m_CfgSecServiceUser, 0u);
                             }
                             else
                             {
@@ -182,7 +182,7 @@ public class ManagedCfgSecServiceUser : CManagedSecurityRecord
                                 int value3 = (int)m_Security.GlobalSecurity.ServiceUserAccountIdleTime * 86400;
                                 now2 = now2.AddSeconds(value3);
                                 long num2 = ManagedAssistant.DateTimeTicks2Time_T(now2.Ticks);
-                                Module1.xuc(m_CfgSecServiceUser, (uint)num2);
+                                Module1.SetSecServiceUserAccountIdleExpiry(m_CfgSecServiceUser, (uint)num2);
                             }
                         }
 
@@ -191,7 +191,7 @@ public class ManagedCfgSecServiceUser : CManagedSecurityRecord
             }
 
             // The status is always written, after any expiry refresh above.
-            Module1.xua(m_CfgSecServiceUser, (CfgSecServiceUser.UserAccountStatus)value);
+            Module1.SetSecServiceUserStatus(m_CfgSecServiceUser, (CfgSecServiceUser.UserAccountStatus)value);
         }
     }
 
@@ -213,6 +213,6 @@ public class ManagedCfgSecServiceUser : CManagedSecurityRecord
 
     public unsafe void TruncatePreviousServicePasswordStore(int iSize)
     {
-        Module1.xue(m_CfgSecServiceUser, 0, iSize);
+        Module1.TrimSecServiceUserPreviousPasswords(m_CfgSecServiceUser, 0, iSize);
     }
 }

@@ -101,7 +101,7 @@ public partial class ManagedCfgSubtendingSettings : ContainedValidatedRecord
         // The returned wrapper points into the native settings rather than holding its own copy of
         // the key.
         get { return new ManagedCfgEncryptionKey(&_subtendingSettings->SubtendingKey); }
-        set { Module1.xwv(&_subtendingSettings->SubtendingKey, value.EncryptionKey); }
+        set { Module1.CopyCfgEncryptionKey(&_subtendingSettings->SubtendingKey, value.EncryptionKey); }
     }
 
     public unsafe bool PPPOEEnabled

@@ -61,7 +61,7 @@ public unsafe partial class ManagedCfgSystem
 		{
 			CfgString* member = (CfgString*)Module1.@new(136);
 			ReadRecord(stream, (byte*)member->text, 128);
-			Module1.zss(member, &group->GroupMembers, member->text);
+			Module1.AddStringListEntry(member, &group->GroupMembers, member->text);
 		}
 	}
 

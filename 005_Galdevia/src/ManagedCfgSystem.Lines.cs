@@ -99,7 +99,7 @@ public unsafe partial class ManagedCfgSystem
 			count++;
 		stream.Write(BitConverter.GetBytes(count), 0, 4);
 		for (int i = 0; i < count; i++)
-			WriteBytes(stream, (byte*)Module1.aawi(head, i), sizeof(CfgChannel));
+			WriteBytes(stream, (byte*)Module1.GetIndirectListItem(head, i), sizeof(CfgChannel));
 	}
 
 	// The list read with its owner still links the saved channels: it is emptied and the
@@ -115,7 +115,7 @@ public unsafe partial class ManagedCfgSystem
 		int count = *(int*)countBytes;
 		for (int i = 0; i < count; i++)
 		{
-			CfgChannel* channel = Module1.zms((CfgChannel*)NativeHeap.New((uint)sizeof(CfgChannel)));
+			CfgChannel* channel = Module1.ConstructCfgChannel((CfgChannel*)NativeHeap.New((uint)sizeof(CfgChannel)));
 			ReadRecord(stream, (byte*)channel, sizeof(CfgChannel));
 			Module1.AddChannel(channels, channel);
 		}

@@ -48,21 +48,21 @@ public class ManagedChannel : ManagedRecord
         CfgChannel* ptrChan = (CfgChannel*)Module1.@new(180u);
         try
         {
-            // A null allocation gives a null record instead of calling zms on it.
-            ptrNewchan = (ptrChan != null ? Module1.zms(ptrChan) : null);
+            // A null allocation gives a null record instead of calling ConstructCfgChannel on it.
+            ptrNewchan = (ptrChan != null ? Module1.ConstructCfgChannel(ptrChan) : null);
             bAllocated = true;
         }
         finally
         {
-            // Frees the raw block only when zms threw. After success the block belongs to the
+            // Frees the raw block only when ConstructCfgChannel threw. After success the block belongs to the
             // constructed record and must not be deleted here.
             if (!bAllocated)
                 Module1.delete((void*)ptrChan);
         }
 
-        // Copies the native contents from this record into the new one with zmx. The clone then
+        // Copies the native contents from this record into the new one with CopyCfgChannel. The clone then
         // holds its own storage and does not share this record's.
-        Module1.zmx(ptrNewchan, _channel);
+        Module1.CopyCfgChannel(ptrNewchan, _channel);
 
         ManagedChannel channel = new ManagedChannel(_systemdata, ptrNewchan);
 
@@ -83,7 +83,7 @@ public class ManagedChannel : ManagedRecord
 
             // Copies the native contents of rhs into this record. The copy runs in the same
             // direction as in Clone.
-            Module1.zmx(_channel, channel._channel);
+            Module1.CopyCfgChannel(_channel, channel._channel);
 
             return channel;
         }

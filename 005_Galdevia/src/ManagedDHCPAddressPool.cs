@@ -25,7 +25,7 @@ using System.Xml;
 				{
 					if (pPool != null)
 					{
-						tempAssignOut0 = Module1.xxb((DHCPAddressPool*) pPool);
+						tempAssignOut0 = Module1.ConstructDHCPAddressPool((DHCPAddressPool*) pPool);
 					}
 					else
 					{
@@ -268,7 +268,7 @@ using System.Xml;
 				{
 					if (pData != null)
 					{
-						pPoolData = Module1.xxb((DHCPAddressPool*) pData);
+						pPoolData = Module1.ConstructDHCPAddressPool((DHCPAddressPool*) pData);
 					}
 					else
 					{

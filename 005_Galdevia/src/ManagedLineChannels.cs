@@ -30,12 +30,12 @@ public class ManagedLineChannels : ManagedRecord
             CfgLineChannels* plc = (CfgLineChannels*)(Module1.@new(104u));
             try
             {
-                ptrLChan = (plc != null ? Module1.zmz(plc) : null);
+                ptrLChan = (plc != null ? Module1.ConstructCfgLineChannels(plc) : null);
                 bAllocated = true;
             }
             finally
             {
-                // Deletes the raw block only when zmz threw. After success the block is owned by
+                // Deletes the raw block only when ConstructCfgLineChannels threw. After success the block is owned by
                 // the record.
                 if (!bAllocated)
                     Module1.delete((void*)plc);
@@ -84,7 +84,7 @@ public class ManagedLineChannels : ManagedRecord
         CfgLineChannels* ptrLChan = (CfgLineChannels*)Module1.@new(104u);
         try
         {
-            ptrNewLnChan = (ptrLChan != null ? Module1.zmz(ptrLChan) : null);
+            ptrNewLnChan = (ptrLChan != null ? Module1.ConstructCfgLineChannels(ptrLChan) : null);
             bAllocated = true;
         }
         finally
@@ -93,9 +93,9 @@ public class ManagedLineChannels : ManagedRecord
                 Module1.delete((void*)ptrLChan);
         }
 
-        // Copies this record's contents into the new one with zne, in the same direction as
+        // Copies this record's contents into the new one with CopyCfgLineChannels, in the same direction as
         // op_Assign.
-        Module1.zne(ptrNewLnChan, _lineChannels);
+        Module1.CopyCfgLineChannels(ptrNewLnChan, _lineChannels);
 
         ManagedLineChannels lc = new ManagedLineChannels(_systemdata, ptrNewLnChan);
 
@@ -112,7 +112,7 @@ public class ManagedLineChannels : ManagedRecord
         {
             ManagedLineChannels lc = rhs as ManagedLineChannels;
 
-            Module1.zne(_lineChannels, lc._lineChannels);
+            Module1.CopyCfgLineChannels(_lineChannels, lc._lineChannels);
 
             return lc;
         }
@@ -127,7 +127,7 @@ public class ManagedLineChannels : ManagedRecord
     {
         // Looks up the channel at Index in the list whose link sits at offset 64. A null result,
         // such as for an index past the end, gives null.
-        CfgChannel* ptrCFGChannel = (CfgChannel*)Module1.aawi((OSLink*)((byte*)_lineChannels + 64), Index);
+        CfgChannel* ptrCFGChannel = (CfgChannel*)Module1.GetIndirectListItem((OSLink*)((byte*)_lineChannels + 64), Index);
         if (ptrCFGChannel != null)
         {
             // The wrapper points straight at the list entry, so setting its properties changes the

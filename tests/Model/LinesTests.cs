@@ -224,7 +224,7 @@ namespace Tests.Model
         {
             ManagedLineChannels channels = (ManagedLineChannels)system.NewItem(ManagedRecord.ManagedRecordType.mRecordLineChannels);
             for (int i = 0; i < count; i++)
-                Module1.AddChannel(channels.ConfigObject, Module1.zms((CfgChannel*)NativeHeap.New((uint)sizeof(CfgChannel))));
+                Module1.AddChannel(channels.ConfigObject, Module1.ConstructCfgChannel((CfgChannel*)NativeHeap.New((uint)sizeof(CfgChannel))));
             return channels;
         }
 

@@ -23,7 +23,7 @@ namespace CoreServices
             CfgSecSARGroupGuid* pSG = null;
 
             if (pNew != null)
-                pSG = xuf(pNew);
+                pSG = ConstructCfgSecSARGroupGuid(pNew);
 
             m_pCfgSecSARGroupGuid = pSG;
 

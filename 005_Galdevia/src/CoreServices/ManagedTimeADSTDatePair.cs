@@ -23,14 +23,14 @@ namespace CoreServices
 		public unsafe ManagedTimeADSTDatePair()
 		{
 			bool flag;
-			// If yhc throws, the finally block frees the fresh allocation so it does not leak.
+			// If ConstructCfgTimeADSTDatePair throws, the finally block frees the fresh allocation so it does not leak.
 			CoreServices.CfgTimeADSTDatePair* ptr = (CoreServices.CfgTimeADSTDatePair*)Module1.@new(28u);
 			flag = false;
 			try
 			{
 				if (ptr != null)
 				{
-					_cfgTimeADSTDatePair = Module1.yhc(ptr);
+					_cfgTimeADSTDatePair = Module1.ConstructCfgTimeADSTDatePair(ptr);
 					flag = true;
 				}
 				else
@@ -276,7 +276,7 @@ namespace CoreServices
 			{
 				if (ptr != null)
 				{
-					copy = Module1.yhc(ptr);
+					copy = Module1.ConstructCfgTimeADSTDatePair(ptr);
 					flag = true;
 				}
 				else

@@ -56,7 +56,7 @@ namespace CoreServices
 		/// <summary>
 		/// KernelCfg constructor.
 		/// </summary>
-		public static KernelCfg* aaum(KernelCfg* cfg)
+		public static KernelCfg* ConstructKernelCfg(KernelCfg* cfg)
 		{
 			return cfg;
 		}
@@ -64,7 +64,7 @@ namespace CoreServices
 		/// <summary>
 		/// NetworkedPBX constructor: the switch starts with empty user and group lists.
 		/// </summary>
-		public static NetworkedPBX* zev(NetworkedPBX* pbx, void* parent)
+		public static NetworkedPBX* ConstructNetworkedPBX(NetworkedPBX* pbx, void* parent)
 		{
 			pbx->Users = (OSIndirectList*)@new((uint)sizeof(OSIndirectList));
 			pbx->Groups = (OSIndirectList*)@new((uint)sizeof(OSIndirectList));
@@ -74,7 +74,7 @@ namespace CoreServices
 		/// <summary>
 		/// CfgSystem constructor.
 		/// </summary>
-		public static CfgSystem* ydo(CfgSystem* system)
+		public static CfgSystem* ConstructCfgSystem(CfgSystem* system)
 		{
 			return system;
 		}
@@ -82,7 +82,7 @@ namespace CoreServices
 		/// <summary>
 		/// Attaches the system configuration to the switch.
 		/// </summary>
-		public static void ydv(NetworkedPBX* pbx, CfgSystem* system)
+		public static void AttachCfgSystem(NetworkedPBX* pbx, CfgSystem* system)
 		{
 			pbx->System = system;
 		}

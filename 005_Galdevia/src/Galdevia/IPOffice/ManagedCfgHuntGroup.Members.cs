@@ -225,7 +225,7 @@ namespace Galdevia.IPOffice
             foreach (string text in members)
             {
                 CfgString* member = (CfgString*)Module1.@new(136);
-                Module1.zss(member, &(_cfgHuntGroup->GroupMembers), ManagedAssistant.CopyManagedString(text));
+                Module1.AddStringListEntry(member, &(_cfgHuntGroup->GroupMembers), ManagedAssistant.CopyManagedString(text));
             }
         }
 

@@ -248,7 +248,7 @@ namespace Galdevia.IPOffice
                                 {
                                     if (propertyName == "CSRGroup")
                                     {
-                                        if (Module1.zvs(_cfgHuntGroup) == CfgHuntGroup.GroupProfile.HG_CSR_GROUP)
+                                        if (Module1.GetHuntGroupProfile(_cfgHuntGroup) == CfgHuntGroup.GroupProfile.HG_CSR_GROUP)
                                         {
                                             ManagedCfgSystem host = _systemdata;
 
@@ -475,7 +475,7 @@ namespace Galdevia.IPOffice
             uint bufferSize = length <= int.MaxValue ? length << 1 : uint.MaxValue;
             char* buffer = (char*)Module1.@new(bufferSize);
             ManagedAssistant.CopyManagedString(buffer, extn, extn.Length + 1);
-            CfgHuntGroup* hg = Module1.zuv(buffer, 0, 0, true, 0);
+            CfgHuntGroup* hg = Module1.FindHuntGroupByExtn(buffer, 0, 0, true, 0);
             // The search key is released as soon as the lookup returns; only the record pointer is
             // kept.
             Module1.delete((void*)buffer);
@@ -655,9 +655,9 @@ namespace Galdevia.IPOffice
                 {
                     bool returnValue = _cfgHuntGroup->VoicemailOn == 1;
                     // Voicemail is reported on only when the flag is 1 and either no PBX address
-                    // is set or Module1.ygc accepts the last secondary source. Otherwise a group
+                    // is set or Module1.IsLocalSource accepts the last secondary source. Otherwise a group
                     // tied to another address reads as off here even with its flag set.
-                    if (returnValue && _cfgHuntGroup->IpAddress != 0 && !Module1.ygc(_systemdata.GodSystem, &(_cfgHuntGroup->LastSecondarySource)))
+                    if (returnValue && _cfgHuntGroup->IpAddress != 0 && !Module1.IsLocalSource(_systemdata.GodSystem, &(_cfgHuntGroup->LastSecondarySource)))
                     {
                         returnValue = false;
                     }
@@ -1784,7 +1784,7 @@ namespace Galdevia.IPOffice
         {
             get
             {
-                return (Module1.zvs(_cfgHuntGroup) == CfgHuntGroup.GroupProfile.HG_CSR_GROUP);
+                return (Module1.GetHuntGroupProfile(_cfgHuntGroup) == CfgHuntGroup.GroupProfile.HG_CSR_GROUP);
             }
             set
             {
@@ -1794,11 +1794,11 @@ namespace Galdevia.IPOffice
                 // back into group ring. Any other profile is left alone.
                 if (value && host != null && !host.IsIP1000Server && !host.IsIP1000Expansion && !host.IsBranchEdition())
                 {
-                    Module1.zvt(_cfgHuntGroup, (CfgHuntGroup.GroupProfile.HG_CSR_GROUP));
+                    Module1.SetHuntGroupProfile(_cfgHuntGroup, (CfgHuntGroup.GroupProfile.HG_CSR_GROUP));
                 }
-                else if (Module1.zvs(_cfgHuntGroup) == CfgHuntGroup.GroupProfile.HG_CSR_GROUP)
+                else if (Module1.GetHuntGroupProfile(_cfgHuntGroup) == CfgHuntGroup.GroupProfile.HG_CSR_GROUP)
                 {
-                    Module1.zvt(_cfgHuntGroup, (CfgHuntGroup.GroupProfile.HG_GROUP_RING));
+                    Module1.SetHuntGroupProfile(_cfgHuntGroup, (CfgHuntGroup.GroupProfile.HG_GROUP_RING));
                 }
             }
         }
@@ -1811,12 +1811,12 @@ namespace Galdevia.IPOffice
             get
             {
                 ManagedHuntGroupProfile retVal = new ManagedHuntGroupProfile();
-                retVal.SetValue((int)Module1.zvs(_cfgHuntGroup));
+                retVal.SetValue((int)Module1.GetHuntGroupProfile(_cfgHuntGroup));
                 return retVal;
             }
             set
             {
-                Module1.zvt(_cfgHuntGroup, (CfgHuntGroup.GroupProfile)(HuntGroupProfile)value.Value);
+                Module1.SetHuntGroupProfile(_cfgHuntGroup, (CfgHuntGroup.GroupProfile)(HuntGroupProfile)value.Value);
             }
         }
 
@@ -1858,11 +1858,11 @@ namespace Galdevia.IPOffice
         {
             get
             {
-                return System.Convert.ToInt32(Module1.zvq(_cfgHuntGroup));
+                return System.Convert.ToInt32(Module1.GetHuntGroupRingTonePlanOverrideSource(_cfgHuntGroup));
             }
             set
             {
-                Module1.zvr(_cfgHuntGroup, Convert.ToByte(value));
+                Module1.SetHuntGroupRingTonePlanOverrideSource(_cfgHuntGroup, Convert.ToByte(value));
             }
         }
 
@@ -1983,7 +1983,7 @@ namespace Galdevia.IPOffice
         {
             get
             {
-                return (Module1.zvs(_cfgHuntGroup) == CfgHuntGroup.GroupProfile.HG_BRANCH_CENTRALIZED_GROUP);
+                return (Module1.GetHuntGroupProfile(_cfgHuntGroup) == CfgHuntGroup.GroupProfile.HG_BRANCH_CENTRALIZED_GROUP);
             }
             set
             {
@@ -1991,11 +1991,11 @@ namespace Galdevia.IPOffice
                 // to group ring and leaves other profiles as they are.
                 if (value)
                 {
-                    Module1.zvt(_cfgHuntGroup, (CfgHuntGroup.GroupProfile.HG_BRANCH_CENTRALIZED_GROUP));
+                    Module1.SetHuntGroupProfile(_cfgHuntGroup, (CfgHuntGroup.GroupProfile.HG_BRANCH_CENTRALIZED_GROUP));
                 }
-                else if (Module1.zvs(_cfgHuntGroup) == CfgHuntGroup.GroupProfile.HG_BRANCH_CENTRALIZED_GROUP)
+                else if (Module1.GetHuntGroupProfile(_cfgHuntGroup) == CfgHuntGroup.GroupProfile.HG_BRANCH_CENTRALIZED_GROUP)
                 {
-                    Module1.zvt(_cfgHuntGroup, (CfgHuntGroup.GroupProfile.HG_GROUP_RING));
+                    Module1.SetHuntGroupProfile(_cfgHuntGroup, (CfgHuntGroup.GroupProfile.HG_GROUP_RING));
                 }
             }
         }
@@ -2044,14 +2044,14 @@ namespace Galdevia.IPOffice
                 {
                     if (ObjectsManagedSystem().GodSystem != null)
                     {
-                        // When ygc rejects the last secondary source, the group is still local
+                        // When IsLocalSource rejects the last secondary source, the group is still local
                         // only if the first byte and the 32-bit value at byte offset 20 of that
-                        // address are both zero and ygd returns true.
-                        if (Module1.ygc(ObjectsManagedSystem().GodSystem, &(_cfgHuntGroup->LastSecondarySource)) == false)
+                        // address are both zero and HasSystemRecord returns true.
+                        if (Module1.IsLocalSource(ObjectsManagedSystem().GodSystem, &(_cfgHuntGroup->LastSecondarySource)) == false)
                         {
                             OSSockAddr* address;
                             address = &(_cfgHuntGroup->LastSecondarySource);
-                            if ((*((Byte*)address) != 0) || (*((UInt32*)((Byte*)address + 20))) != 0 || Module1.ygd(ObjectsManagedSystem().GodSystem) == false)
+                            if ((*((Byte*)address) != 0) || (*((UInt32*)((Byte*)address + 20))) != 0 || Module1.HasSystemRecord(ObjectsManagedSystem().GodSystem) == false)
                             {
                                 return false;
                             }
@@ -2278,13 +2278,13 @@ namespace Galdevia.IPOffice
                 string s = (enabled ? "" : "*") + user.Extn;
                 CfgString* member = (CfgString*)Module1.@new(136);
                 bool handled = false;
-                // If zss throws, the node is freed here. After a normal return it is not freed
+                // If AddStringListEntry throws, the node is freed here. After a normal return it is not freed
                 // here.
                 try
                 {
                     if (member != null)
                     {
-                        Module1.zss(member, &(_cfgHuntGroup->GroupMembers), ManagedAssistant.CopyManagedString(s));
+                        Module1.AddStringListEntry(member, &(_cfgHuntGroup->GroupMembers), ManagedAssistant.CopyManagedString(s));
                     }
                     handled = true;
                 }
@@ -2301,14 +2301,14 @@ namespace Galdevia.IPOffice
         }
         public unsafe bool IsMember(ManagedCfgUser user)
         {
-            return (Module1.zuq(_cfgHuntGroup, ManagedAssistant.CopyManagedString(user.Extn), 0, 1) != null);
+            return (Module1.FindHuntGroupMember(_cfgHuntGroup, ManagedAssistant.CopyManagedString(user.Extn), 0, 1) != null);
         }
 
 
         public unsafe bool EnableMember(ManagedCfgUser user, bool Enabled)
         {
-            // true only when zur returns exactly 1.
-            return (Module1.zur(_cfgHuntGroup, ManagedAssistant.CopyManagedString(user.Extn), Enabled ? 1 : 0, 0) == 1);
+            // true only when EnableHuntGroupMember returns exactly 1.
+            return (Module1.EnableHuntGroupMember(_cfgHuntGroup, ManagedAssistant.CopyManagedString(user.Extn), Enabled ? 1 : 0, 0) == 1);
         }
 
 
@@ -2796,7 +2796,7 @@ namespace Galdevia.IPOffice
                 this.AutoRecMailBox = reader.SelectXmlElementValue(this.AutoRecMailBox, "AutoRecordMailBox");
                 {
                     bool flag;
-                    flag = (Module1.zvs(_cfgHuntGroup) == CfgHuntGroup.GroupProfile.HG_CSR_GROUP);
+                    flag = (Module1.GetHuntGroupProfile(_cfgHuntGroup) == CfgHuntGroup.GroupProfile.HG_CSR_GROUP);
                     // The CSRGroup setter only grants the CSR profile when the host is not an
                     // IP1000 server, not an IP1000 expansion and not Branch edition. On those
                     // hosts an imported true clears an existing CSR profile back to group ring
@@ -2911,7 +2911,7 @@ namespace Galdevia.IPOffice
                 // Centralized hunt group
                 {
                     bool flag;
-                    flag = (Module1.zvs(_cfgHuntGroup) == CfgHuntGroup.GroupProfile.HG_BRANCH_CENTRALIZED_GROUP);
+                    flag = (Module1.GetHuntGroupProfile(_cfgHuntGroup) == CfgHuntGroup.GroupProfile.HG_BRANCH_CENTRALIZED_GROUP);
                     // bool.Parse throws FormatException unless the text is "True" or "False" (case
                     // and surrounding white space ignored). A malformed element stops the import
                     // here, after every earlier field has already been written.
@@ -2937,10 +2937,10 @@ namespace Galdevia.IPOffice
                 // RingToneSource
                 {
                     int ringToneSource;
-                    ringToneSource = System.Convert.ToInt32(Module1.zvq(_cfgHuntGroup));
+                    ringToneSource = System.Convert.ToInt32(Module1.GetHuntGroupRingTonePlanOverrideSource(_cfgHuntGroup));
                     // The XML value is parsed as int and must then fit a byte, or Convert.ToByte
                     // throws.
-                    Module1.zvr(_cfgHuntGroup, Convert.ToByte(System.Convert.ToInt32(reader.SelectXmlElementValue(ringToneSource.ToString(), "RingTonePlanOverrideSource"))));
+                    Module1.SetHuntGroupRingTonePlanOverrideSource(_cfgHuntGroup, Convert.ToByte(System.Convert.ToInt32(reader.SelectXmlElementValue(ringToneSource.ToString(), "RingTonePlanOverrideSource"))));
                 }
                 // Ex Directory
                 {
@@ -2956,7 +2956,7 @@ namespace Galdevia.IPOffice
                     // CSRGroup at 2617, IsHuntGrpCentralized at 2709, then this one. When the
                     // Profile element is present it decides the final profile. When it is absent,
                     // the current profile, already changed by those two steps, is written back.
-                    Module1.zvt(_cfgHuntGroup, (CfgHuntGroup.GroupProfile)(HuntGroupProfile)hg.Value);
+                    Module1.SetHuntGroupProfile(_cfgHuntGroup, (CfgHuntGroup.GroupProfile)(HuntGroupProfile)hg.Value);
                 }
             }
         }

@@ -11,7 +11,7 @@ namespace CoreServices
 		/// The item at Index of an indirect list, or null when the list has no such item. A zeroed
 		/// head is an empty list.
 		/// </summary>
-		public static void* aawi(OSLink* list, int Index)
+		public static void* GetIndirectListItem(OSLink* list, int Index)
 		{
 			return NativeMethods.osindal_get_item(list, Index);
 		}
@@ -19,7 +19,7 @@ namespace CoreServices
 		/// <summary>
 		/// Constructs a line's channel list: no channels.
 		/// </summary>
-		public static CfgLineChannels* zmz(CfgLineChannels* lineChannels)
+		public static CfgLineChannels* ConstructCfgLineChannels(CfgLineChannels* lineChannels)
 		{
 			NativeHeap.Clear(lineChannels, sizeof(CfgLineChannels));
 			lineChannels->Channels.next = &lineChannels->Channels;
@@ -46,7 +46,7 @@ namespace CoreServices
 		/// Makes a line's channel list a copy of another: its own channels are freed and copies of
 		/// the other's channels take their place, in the same order, with the other's count.
 		/// </summary>
-		public static CfgLineChannels* zne(CfgLineChannels* to, CfgLineChannels* from)
+		public static CfgLineChannels* CopyCfgLineChannels(CfgLineChannels* to, CfgLineChannels* from)
 		{
 			if (to == from)
 				return to;
@@ -65,8 +65,8 @@ namespace CoreServices
 
 			for (link = from->Channels.next; link != &from->Channels; link = link->next)
 			{
-				CfgChannel* channel = zms((CfgChannel*)NativeHeap.New((uint)sizeof(CfgChannel)));
-				zmx(channel, (CfgChannel*)((OSIndirectLink*)link)->item);
+				CfgChannel* channel = ConstructCfgChannel((CfgChannel*)NativeHeap.New((uint)sizeof(CfgChannel)));
+				CopyCfgChannel(channel, (CfgChannel*)((OSIndirectLink*)link)->item);
 
 				OSIndirectLink* entry = (OSIndirectLink*)NativeHeap.New((uint)sizeof(OSIndirectLink));
 				entry->item = channel;
@@ -82,13 +82,13 @@ namespace CoreServices
 		/// <summary>
 		/// Constructs a channel: every field zero.
 		/// </summary>
-		public static CfgChannel* zms(CfgChannel* channel)
+		public static CfgChannel* ConstructCfgChannel(CfgChannel* channel)
 		{
 			NativeHeap.Clear(channel, sizeof(CfgChannel));
 			return channel;
 		}
 
-		public static CfgChannel* zmx(CfgChannel* to, CfgChannel* from)
+		public static CfgChannel* CopyCfgChannel(CfgChannel* to, CfgChannel* from)
 		{
 			NativeHeap.CopyBytes(to, from, NativeHeap.RecordHeaderSize, sizeof(CfgChannel));
 			return to;
@@ -97,13 +97,13 @@ namespace CoreServices
 		/// <summary>
 		/// Constructs a T1 channel: every field zero.
 		/// </summary>
-		public static CfgT1Chan* zhd(CfgT1Chan* channel)
+		public static CfgT1Chan* ConstructCfgT1Chan(CfgT1Chan* channel)
 		{
 			NativeHeap.Clear(channel, sizeof(CfgT1Chan));
 			return channel;
 		}
 
-		public static CfgT1Chan* zhi(CfgT1Chan* to, CfgT1Chan* from)
+		public static CfgT1Chan* CopyCfgT1Chan(CfgT1Chan* to, CfgT1Chan* from)
 		{
 			NativeHeap.CopyBytes(to, from, NativeHeap.RecordHeaderSize, sizeof(CfgT1Chan));
 			return to;
@@ -112,13 +112,13 @@ namespace CoreServices
 		/// <summary>
 		/// Constructs an E1 R2 channel: every field zero.
 		/// </summary>
-		public static CfgE1R2Chan* zlt(CfgE1R2Chan* channel)
+		public static CfgE1R2Chan* ConstructCfgE1R2Chan(CfgE1R2Chan* channel)
 		{
 			NativeHeap.Clear(channel, sizeof(CfgE1R2Chan));
 			return channel;
 		}
 
-		public static CfgE1R2Chan* zly(CfgE1R2Chan* to, CfgE1R2Chan* from)
+		public static CfgE1R2Chan* CopyCfgE1R2Chan(CfgE1R2Chan* to, CfgE1R2Chan* from)
 		{
 			NativeHeap.CopyBytes(to, from, NativeHeap.RecordHeaderSize, sizeof(CfgE1R2Chan));
 			return to;
@@ -127,7 +127,7 @@ namespace CoreServices
 		/// <summary>
 		/// Constructs a special short-code entry from its values; a null text gives an empty one.
 		/// </summary>
-		public static CfgSSSEntry* zhk(CfgSSSEntry* entry, char* shortCode, char* number, Special special, CfgSSSEntry.Plan plan)
+		public static CfgSSSEntry* ConstructCfgSSSEntry(CfgSSSEntry* entry, char* shortCode, char* number, Special special, CfgSSSEntry.Plan plan)
 		{
 			NativeHeap.Clear(entry, sizeof(CfgSSSEntry));
 			wcscpy_s(entry->ShortCode, 34u, shortCode);
@@ -140,7 +140,7 @@ namespace CoreServices
 		/// <summary>
 		/// Constructs a CBC entry from its values; a null text gives an empty one.
 		/// </summary>
-		public static CfgCBCEntry* zhv(CfgCBCEntry* entry, char* shortCode, char* number, CBCBearer bearer, byte service)
+		public static CfgCBCEntry* ConstructCfgCBCEntry(CfgCBCEntry* entry, char* shortCode, char* number, CBCBearer bearer, byte service)
 		{
 			NativeHeap.Clear(entry, sizeof(CfgCBCEntry));
 			wcscpy_s(entry->ShortCode, 34u, shortCode);

@@ -12,7 +12,7 @@ namespace CoreServices
 		/// <summary>
 		/// NAPTRecord constructor.
 		/// </summary>
-		public static NAPTRecord* zxm(NAPTRecord* record)
+		public static NAPTRecord* ConstructNAPTRecord(NAPTRecord* record)
 		{
 			return record;
 		}
@@ -20,7 +20,7 @@ namespace CoreServices
 		/// <summary>
 		/// DHCPAddressPool constructor.
 		/// </summary>
-		public static DHCPAddressPool* xxb(DHCPAddressPool* pool)
+		public static DHCPAddressPool* ConstructDHCPAddressPool(DHCPAddressPool* pool)
 		{
 			return pool;
 		}
@@ -37,7 +37,7 @@ namespace CoreServices
 		/// Copies the PPP settings selected by the field mask; the callers pass 0xffffffff, every
 		/// field.
 		/// </summary>
-		public static void zxl(CfgPPP* destination, CfgPPP* source, uint fields)
+		public static void CopyCfgPPP(CfgPPP* destination, CfgPPP* source, uint fields)
 		{
 			*destination = *source;
 		}

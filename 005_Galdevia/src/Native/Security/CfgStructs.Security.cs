@@ -570,7 +570,7 @@ namespace CoreServices
 
 		public static KernelCfg* CreateKernelCfg(KernelCfg* cfg)
 		{
-			return Module1.aaum(cfg);
+			return Module1.ConstructKernelCfg(cfg);
 		}
 	}
 }

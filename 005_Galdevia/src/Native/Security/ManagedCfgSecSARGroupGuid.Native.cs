@@ -9,9 +9,9 @@ namespace CoreServices
 			return Module1.@new((uint)size);
 		}
 
-		private static unsafe CfgSecSARGroupGuid* xuf(CfgSecSARGroupGuid* group)
+		private static unsafe CfgSecSARGroupGuid* ConstructCfgSecSARGroupGuid(CfgSecSARGroupGuid* group)
 		{
-			return Module1.xuf(group);
+			return Module1.ConstructCfgSecSARGroupGuid(group);
 		}
 	}
 }

@@ -28,7 +28,7 @@ namespace CoreServices
 		/// <summary>
 		/// Copies an encryption key (length and key bytes).
 		/// </summary>
-		public static void xwv(CfgEncryptionKey* to, CfgEncryptionKey* from)
+		public static void CopyCfgEncryptionKey(CfgEncryptionKey* to, CfgEncryptionKey* from)
 		{
 			*to = *from;
 		}
@@ -44,7 +44,7 @@ namespace CoreServices
 		/// <summary>
 		/// CfgTimeADSTDatePair constructor: a period with no dates and no offset.
 		/// </summary>
-		public static CfgTimeADSTDatePair* yhc(CfgTimeADSTDatePair* pair)
+		public static CfgTimeADSTDatePair* ConstructCfgTimeADSTDatePair(CfgTimeADSTDatePair* pair)
 		{
 			*pair = new CfgTimeADSTDatePair();
 			return pair;

@@ -20,7 +20,7 @@ namespace CoreServices
 		public static readonly char* SIP_DEFAULT1 = (char*)Marshal.StringToHGlobalUni("SIP Default 1");
 
 		/// <summary>
-		/// The hunt group records of the configuration, which zuv searches. The system adds each
+		/// The hunt group records of the configuration, which FindHuntGroupByExtn searches. The system adds each
 		/// CfgHuntGroup it creates or loads and removes each one it deletes.
 		/// </summary>
 		public static readonly List<IntPtr> HuntGroups = new List<IntPtr>();
@@ -47,25 +47,25 @@ namespace CoreServices
 		#region Hunt groups
 
 		/// <summary>Profile of a hunt group.</summary>
-		public static CfgHuntGroup.GroupProfile zvs(CfgHuntGroup* group)
+		public static CfgHuntGroup.GroupProfile GetHuntGroupProfile(CfgHuntGroup* group)
 		{
 			return group->Profile;
 		}
 
 		/// <summary>Sets the profile of a hunt group.</summary>
-		public static void zvt(CfgHuntGroup* group, CfgHuntGroup.GroupProfile profile)
+		public static void SetHuntGroupProfile(CfgHuntGroup* group, CfgHuntGroup.GroupProfile profile)
 		{
 			group->Profile = profile;
 		}
 
 		/// <summary>Ring tone plan override source of a hunt group.</summary>
-		public static byte zvq(CfgHuntGroup* group)
+		public static byte GetHuntGroupRingTonePlanOverrideSource(CfgHuntGroup* group)
 		{
 			return group->RingTonePlanOverrideSource;
 		}
 
 		/// <summary>Sets the ring tone plan override source of a hunt group.</summary>
-		public static void zvr(CfgHuntGroup* group, byte source)
+		public static void SetHuntGroupRingTonePlanOverrideSource(CfgHuntGroup* group, byte source)
 		{
 			group->RingTonePlanOverrideSource = source;
 		}
@@ -73,7 +73,7 @@ namespace CoreServices
 		/// <summary>
 		/// The hunt group with the extension, or null.
 		/// </summary>
-		public static CfgHuntGroup* zuv(char* extn, int a, int b, bool c, int d)
+		public static CfgHuntGroup* FindHuntGroupByExtn(char* extn, int a, int b, bool c, int d)
 		{
 			string wanted = new string(extn);
 			foreach (IntPtr p in HuntGroups)
@@ -88,7 +88,7 @@ namespace CoreServices
 		/// <summary>
 		/// Fills a new member entry with the text and appends it to the member list.
 		/// </summary>
-		public static void zss(CfgString* member, CfgStringList* list, char* text)
+		public static void AddStringListEntry(CfgString* member, CfgStringList* list, char* text)
 		{
 			member->ctor(list, text);
 		}
@@ -96,7 +96,7 @@ namespace CoreServices
 		/// <summary>
 		/// The member entry of the extension, enabled ("201") or disabled ("*201"), or null.
 		/// </summary>
-		public static CfgString* zuq(CfgHuntGroup* group, char* extn, int a, int b)
+		public static CfgString* FindHuntGroupMember(CfgHuntGroup* group, char* extn, int a, int b)
 		{
 			string wanted = new string(extn);
 			for (CfgString* member = group->GroupMembers.first; member != null; member = member->next)
@@ -111,9 +111,9 @@ namespace CoreServices
 		/// Enables or disables the member of the extension by its leading "*"; 1 when the member
 		/// exists, else 0.
 		/// </summary>
-		public static int zur(CfgHuntGroup* group, char* extn, int enabled, int a)
+		public static int EnableHuntGroupMember(CfgHuntGroup* group, char* extn, int enabled, int a)
 		{
-			CfgString* member = zuq(group, extn, 0, 1);
+			CfgString* member = FindHuntGroupMember(group, extn, 0, 1);
 			if (member == null)
 				return 0;
 			string text = (enabled != 0 ? "" : "*") + new string(extn);
@@ -128,7 +128,7 @@ namespace CoreServices
 		/// True when the address a hunt group was last reached from is this system itself, which
 		/// is the case when no other source (no address family, no IPv4 address) was recorded.
 		/// </summary>
-		public static bool ygc(CfgSystem* godSystem, OSSockAddr* address)
+		public static bool IsLocalSource(CfgSystem* godSystem, OSSockAddr* address)
 		{
 			return address->family == 0 && address->ipv4Address == 0;
 		}
@@ -136,7 +136,7 @@ namespace CoreServices
 		/// <summary>
 		/// True when a system record is present to own local groups.
 		/// </summary>
-		public static bool ygd(CfgSystem* godSystem)
+		public static bool HasSystemRecord(CfgSystem* godSystem)
 		{
 			return godSystem != null;
 		}

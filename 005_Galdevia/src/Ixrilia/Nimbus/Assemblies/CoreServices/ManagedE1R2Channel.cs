@@ -55,7 +55,7 @@ public class ManagedE1R2Channel : ManagedT1_E1R2ChannelBase
         {
             CfgE1R2Chan* memory = (CfgE1R2Chan*)Module1.@new((uint)sizeof(CfgE1R2Chan));
 
-            _channel = (memory != null) ? Module1.zlt(memory) : null;
+            _channel = (memory != null) ? Module1.ConstructCfgE1R2Chan(memory) : null;
             _cfgLine = cfgLine;
             // The base received null, so the record is attached here. It must match _channel.
             ObjectsData = (ConfigObj*)_channel;
@@ -138,10 +138,10 @@ public class ManagedE1R2Channel : ManagedT1_E1R2ChannelBase
         // The copy is filled from this channel after construction and shares _cfgLine, so its
         // AdminState defers to the same line.
         CfgE1R2Chan* memory = (CfgE1R2Chan*)Module1.@new((uint)sizeof(CfgE1R2Chan));
-        CfgE1R2Chan* ptr = (memory != null) ? Module1.zlt(memory) : null;
+        CfgE1R2Chan* ptr = (memory != null) ? Module1.ConstructCfgE1R2Chan(memory) : null;
         ManagedE1R2Channel ptrO = new ManagedE1R2Channel(_systemdata, ptr, _cfgLine);
 
-        Module1.zly(ptr, _channel);
+        Module1.CopyCfgE1R2Chan(ptr, _channel);
         ptrO.Cloned = true;
         return ptrO;
     }
@@ -202,7 +202,7 @@ public class ManagedE1R2Channel : ManagedT1_E1R2ChannelBase
         {
             ManagedE1R2Channel config = (ManagedE1R2Channel)rhs;
 
-            Module1.zly(_channel, config._channel);
+            Module1.CopyCfgE1R2Chan(_channel, config._channel);
             return config;
         }
 

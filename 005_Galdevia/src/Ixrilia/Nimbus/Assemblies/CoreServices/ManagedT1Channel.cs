@@ -51,7 +51,7 @@ public class ManagedT1Channel : ManagedT1_E1R2ChannelBase
             // _channel and ObjectsData both stay null.
             CfgT1Chan* memory = (CfgT1Chan*)Module1.@new((uint)sizeof(CfgT1Chan));
 
-            _channel = (memory != null) ? Module1.zhd(memory) : null;
+            _channel = (memory != null) ? Module1.ConstructCfgT1Chan(memory) : null;
             // The base was given null, so the record is attached here instead. It must point at
             // the same memory as _channel.
             ObjectsData = (ConfigObj*)_channel;
@@ -138,10 +138,10 @@ public class ManagedT1Channel : ManagedT1_E1R2ChannelBase
         // from this channel's record. The copy shares _cfgLine, so its AdminState still defers to
         // the same line.
         CfgT1Chan* memory = (CfgT1Chan*)Module1.@new((uint)sizeof(CfgT1Chan));
-        CfgT1Chan* ptr = (memory != null) ? Module1.zhd(memory) : null;
+        CfgT1Chan* ptr = (memory != null) ? Module1.ConstructCfgT1Chan(memory) : null;
         ManagedT1Channel ptrO = new ManagedT1Channel(_systemdata, ptr, _cfgLine);
 
-        Module1.zhi(ptr, _channel);
+        Module1.CopyCfgT1Chan(ptr, _channel);
         ptrO.Cloned = true;
         return ptrO;
     }
@@ -168,7 +168,7 @@ public class ManagedT1Channel : ManagedT1_E1R2ChannelBase
 
             // Only the record contents are copied; this object keeps its own _cfgLine. The value
             // returned is rhs, not this.
-            Module1.zhi(_channel, config._channel);
+            Module1.CopyCfgT1Chan(_channel, config._channel);
             return config;
         }
 
