@@ -13,7 +13,7 @@ using System.Xml;
 [TemplateConfigItem(TemplateType.PIMHardware |
                     TemplateType.PIMAutoAttendant |
                     TemplateType.ABGSystem)]  
-[RecordTypeAttribute(6)] //#85556 - Import/Export: UDP
+[RecordTypeAttribute(6)] // Import/Export: UDP
 public partial class ManagedCfgShortCode : ManagedRecord
 {
     /// <summary>
@@ -163,14 +163,13 @@ public partial class ManagedCfgShortCode : ManagedRecord
 			errors.AddRange ( ValidationHelpers.ValidateShortCode ( this ) );
 		}
 
-        //#276178 Detect a Detect Emergency call feature on a shortcode with the *
+        // Detect a Detect Emergency call feature on a shortcode with the *
 		// feature referring to an ARS script. this wont work.
 		if ( propertyName == "Feature" || propertyName == "LineGroupId")
         {
 			if ( Feature.featureId == ShortCodeFeature.DialEmergency )
 			{
 				//Search ARS records for feature which statisfy * condition
-				//#92263
 				foreach ( ManagedCfgARS aRS in new ArrayList(_systemdata.AlternateRoutes()) )
 				{
 					// One warning is logged per ARS record whose Id matches. It is always filed
@@ -180,7 +179,7 @@ public partial class ManagedCfgShortCode : ManagedRecord
 				}
 			}
         }
-		//#87604:Auto Escalation: Need U.I controls for OPENSIP version >= 2.0.3
+		// Auto Escalation: Need U.I controls for OPENSIP version >= 2.0.3
 		if (propertyName == "DisplayLocale" && Version8AndHigher == true && _systemdata.IsBranchEdition() != true)
 		{
 			if( ShortCodeFeature.VoicemailCollect == Feature.featureId
@@ -256,20 +255,20 @@ public partial class ManagedCfgShortCode : ManagedRecord
     /// Returns the field information of the public property of this class
     /// with the given name.
     /// </summary>
-    /// <param name="A_0"></param>
+    /// <param name="fieldName"></param>
     /// <returns></returns>
-    public override ManagedFieldInfo GetFieldInfo(string A_0)
+    public override ManagedFieldInfo GetFieldInfo(string fieldName)
     {
-        // Match `A_0' to the name of one of the properties defined in this class.
+        // Match `fieldName' to the name of one of the properties defined in this class.
         MemberInfo[] members = GetType().GetMembers(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public);
         // DeclaredOnly means properties inherited from base classes return null.
         for (int i = 0; i < members.Length; i++)
         {
-            if (members[i].MemberType == MemberTypes.Property && members[i].Name == A_0)
+            if (members[i].MemberType == MemberTypes.Property && members[i].Name == fieldName)
                 return new ManagedFieldInfo(members[i].Name, GetDisplayName(members[i].Name));
         }
 
-        // A_0 was not a valid property name.
+        // fieldName was not a valid property name.
         return null;
     }
 
@@ -298,7 +297,7 @@ public partial class ManagedCfgShortCode : ManagedRecord
         return newShortCode;
     }
 
-    //#323327 mini labels updates
+    // mini labels updates
 
     /**
      * Called by the generic EditControl to get at the list of references
@@ -391,7 +390,7 @@ public partial class ManagedCfgShortCode : ManagedRecord
 			// rule applied depends on the feature already stored, not on one assigned later.
 			value = value.Trim();
 
-			//#325217 Feature Ring Back - sc entry is saved with double quote characted / being written to file incorrectly
+			// Feature Ring Back - sc entry is saved with double quote characted / being written to file incorrectly
 			//Must set the meta chars - single quote
 			if( Feature.featureId == ShortCodeFeature.VoicemailNode )
 			{
@@ -437,7 +436,7 @@ public partial class ManagedCfgShortCode : ManagedRecord
 				}
 
 			}
-			//#96505 - Voicemail Record/Play - Single Quotes Are Annoying
+			// Voicemail Record/Play - Single Quotes Are Annoying
 			else if(Feature.featureId == ShortCodeFeature.VoicemailCollect){
 
 				// Surrounding quotes and spaces are stripped only when the value both starts and
@@ -466,7 +465,7 @@ public partial class ManagedCfgShortCode : ManagedRecord
             if(ShortCodeFeature.VoicemailNode == value.featureId)
             {
 			    string telephone = new string(_sc->telephoneNumber);
-				//#325217 Feature Ring Back - sc entry is saved with double quote characted / being written to file incorrectly
+				// Feature Ring Back - sc entry is saved with double quote characted / being written to file incorrectly
 				//Revert the Meta chars to "Short Codes."
 				if( !telephone.StartsWith ( "\"Short Codes." ) &&
 					!telephone.StartsWith ( "Short Codes." ) &&
@@ -484,18 +483,17 @@ public partial class ManagedCfgShortCode : ManagedRecord
 					else
 						telephone=telephone.Insert(telephone.IndexOf('#') + 1,"Short Codes.");
 
-					//#92248
 					telephone = string.Format("\"{0}\"",telephone);
 				}
 				else if(!telephone.StartsWith ( "\"" ) && !telephone.StartsWith ( "#\"" ) && !telephone.EndsWith("\""))
 				telephone = string.Format("\"{0}\"",telephone);
 			    ManagedAssistant.CopyManagedString(_sc->telephoneNumber, telephone, 68);
-				_sc->feature = (byte)ShortCodeFeature.Dial;		//#316207
+				_sc->feature = (byte)ShortCodeFeature.Dial;
             }
             else
             {
 				string telephone = new string(_sc->telephoneNumber);
-				//#325217 Feature Ring Back - sc entry is saved with double quote characted / being written to file incorrectly
+				// Feature Ring Back - sc entry is saved with double quote characted / being written to file incorrectly
 				//Revert the Meta chars to "Short Codes."
 
 				if( telephone.StartsWith ( "\"Short Codes." ) && telephone.Length > 13)
@@ -545,7 +543,7 @@ public partial class ManagedCfgShortCode : ManagedRecord
 	{
 		get
 		{
-			//#87604:Auto Escalation: Need U.I controls for OPENSIP version >= 2.0.3
+			// Auto Escalation: Need U.I controls for OPENSIP version >= 2.0.3
             string locale = new string(_sc->data_locale);
             // An empty stored locale is shown as three spaces, so the dropdown has a blank entry.
             if (string.IsNullOrEmpty(locale))
@@ -580,7 +578,7 @@ public partial class ManagedCfgShortCode : ManagedRecord
         get { return true; }
     }
 
-    // IPOL-47284 Finland PIM
+    // Finland PIM
     // For default US Dial Emergency shortcode 911->docode(911), feature should be Dial 
     // Instead we are considering telephone number to be 101/111 and feature was Dial Emergency
     public unsafe bool IsDefaultUSDialEmergencyShortCode
@@ -641,8 +639,8 @@ public partial class ManagedCfgShortCode : ManagedRecord
         return ObjectsManagedSystem().MidMarketFeatures();
     }
 
-    //#334421 set authorization code feature to be excluded when system does not support it
-    //#85324 hide AA if using embedded voicemail
+    // set authorization code feature to be excluded when system does not support it
+    // hide AA if using embedded voicemail
     public object[] ManagedFeatures2()
     {
         object[] features = null;
@@ -719,24 +717,24 @@ public partial class ManagedCfgShortCode : ManagedRecord
     /// <summary>
     /// Hides this field for display.
     /// </summary>
-    /// <param name="A_0">The field name to apply the property to.</param>
+    /// <param name="fieldName">The field name to apply the property to.</param>
     [return: MarshalAs(UnmanagedType.U1)]
-    public override bool IsForDisplay(string A_0)
+    public override bool IsForDisplay(string fieldName)
     {
-        if (A_0 == "IsUserBased" ||
-            A_0 == "IsHuntGroupBased" ||
-            A_0 == "IsTelephoneNumberBased" ||
-            A_0 == "IsUserExtnBased" ||
-            A_0 == "RequiresAdditionalData" ||
-            A_0 == "IsUserNameBased" ||
-            A_0 == "UserRightProvidedShortCode" ||
-            A_0 == "IsDefaultUSDialEmergencyShortCode" ||
-            A_0 == "DataType" ||
-            A_0 == "Parent" ||
-            A_0 == "ParentShortCodeList" ||
-            A_0 == "LineAppearanceChanged")//#123002 #COM17083660
+        if (fieldName == "IsUserBased" ||
+            fieldName == "IsHuntGroupBased" ||
+            fieldName == "IsTelephoneNumberBased" ||
+            fieldName == "IsUserExtnBased" ||
+            fieldName == "RequiresAdditionalData" ||
+            fieldName == "IsUserNameBased" ||
+            fieldName == "UserRightProvidedShortCode" ||
+            fieldName == "IsDefaultUSDialEmergencyShortCode" ||
+            fieldName == "DataType" ||
+            fieldName == "Parent" ||
+            fieldName == "ParentShortCodeList" ||
+            fieldName == "LineAppearanceChanged")
             return false;
-        return base.IsForDisplay(A_0);
+        return base.IsForDisplay(fieldName);
     }
 
     /// <summary>
@@ -1503,12 +1501,12 @@ public partial class ManagedCfgShortCode : ManagedRecord
     /// <summary>
     /// Returns the value of the IsKeyField flag for this field.
     /// </summary>
-    /// <param name="A_0">The field to check.</param>
+    /// <param name="fieldName">The field to check.</param>
     /// <returns>True if this is a key field, otherwise False.</returns>
     [return: MarshalAs(UnmanagedType.U1)]
-    public override bool IsKeyField(string A_0)
+    public override bool IsKeyField(string fieldName)
     {
-        return (A_0 == "Code") ? true : false;
+        return (fieldName == "Code") ? true : false;
     }
 
     /// <summary>

@@ -100,14 +100,14 @@ public class ManagedChannel : ManagedRecord
     /// <summary>
     /// Retrieves Information about the Channel
     /// </summary>
-    public override ManagedFieldInfo GetFieldInfo(String A_0)
+    public override ManagedFieldInfo GetFieldInfo(String fieldName)
     {
         // DeclaredOnly limits the search to public instance members declared on the runtime type
         // itself. The name match is case-sensitive, and null is returned when no property matches.
         MemberInfo[] aMembers = this.GetType().GetMembers(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
         for (int i = 0; i < aMembers.Length; i++)
         {
-            if ((aMembers[i].MemberType == MemberTypes.Property) && (aMembers[i].Name == A_0))
+            if ((aMembers[i].MemberType == MemberTypes.Property) && (aMembers[i].Name == fieldName))
             {
                 return new ManagedFieldInfo(aMembers[i].Name, GetDisplayName(aMembers[i].Name));
             }
@@ -336,9 +336,9 @@ public class ManagedChannel : ManagedRecord
     /// </summary>
     /// <returns>True if parameter is a Key field for this record; otherwise false.</returns>
     [return: MarshalAs(UnmanagedType.U1)]
-    public override Boolean IsKeyField(String A_0)
+    public override Boolean IsKeyField(String fieldName)
     {
         // The comparison is exact and case-sensitive against the property name.
-        return ((A_0) == "LineAppearanceID");
+        return ((fieldName) == "LineAppearanceID");
     }
 } // ManagedChannel End

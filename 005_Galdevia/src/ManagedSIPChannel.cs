@@ -135,13 +135,13 @@ public class ManagedSIPChannel : ManagedRecord
     /// Only public instance properties declared on this class match, and the name must match
     /// exactly, including case. Inherited members and fields give null.
     /// </summary>
-    public override ManagedFieldInfo GetFieldInfo(string A_0)
+    public override ManagedFieldInfo GetFieldInfo(string fieldName)
     {
         System.Reflection.MemberInfo[] objects = this.GetType().GetMembers(System.Reflection.BindingFlags.DeclaredOnly | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public);
 
         for (int I = 0; I < objects.Length; I++)
         {
-            if (objects[I].MemberType == System.Reflection.MemberTypes.Property && objects[I].Name == A_0)
+            if (objects[I].MemberType == System.Reflection.MemberTypes.Property && objects[I].Name == fieldName)
             {
                 return new ManagedFieldInfo(objects[I].Name, GetDisplayName(objects[I].Name));
             }
@@ -657,10 +657,10 @@ public class ManagedSIPChannel : ManagedRecord
         return objects;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    public override bool IsKeyField(string A_0)
+    public override bool IsKeyField(string fieldName)
     {
         // Exact, case-sensitive comparison.
-        if (A_0 != "DisplayName")
+        if (fieldName != "DisplayName")
             return false;
         return true;
     }

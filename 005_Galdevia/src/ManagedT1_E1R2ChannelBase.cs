@@ -33,7 +33,7 @@ public abstract class ManagedT1_E1R2ChannelBase : ManagedRecord
     /// <summary>
     /// Retrieves Information about the Channel
     /// </summary>
-    public override ManagedFieldInfo GetFieldInfo(String A_0)
+    public override ManagedFieldInfo GetFieldInfo(String fieldName)
     {
         // The search covers the public instance members of the runtime type, inherited ones
         // included. The name match is case-sensitive, and null is returned when no
@@ -41,7 +41,7 @@ public abstract class ManagedT1_E1R2ChannelBase : ManagedRecord
         MemberInfo[] aMembers = this.GetType().GetMembers(BindingFlags.Public | BindingFlags.Instance);
         for (int i = 0; i < aMembers.Length; i++)
         {
-            if ((aMembers[i].MemberType == MemberTypes.Property) && (aMembers[i].Name == A_0))
+            if ((aMembers[i].MemberType == MemberTypes.Property) && (aMembers[i].Name == fieldName))
             {
                 return new ManagedFieldInfo(aMembers[i].Name, GetDisplayName(aMembers[i].Name));
             }

@@ -316,10 +316,10 @@ namespace CoreServices
 			return result;
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
-		public override bool IsKeyField(String A_0)
+		public override bool IsKeyField(String fieldName)
 		{
 			int result;
-			if (!(A_0 == "Name"))
+			if (!(fieldName == "Name"))
 			{
 				result = 0;
 			}

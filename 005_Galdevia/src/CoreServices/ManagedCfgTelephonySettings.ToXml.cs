@@ -340,7 +340,7 @@ namespace CoreServices
             writer.WriteElement("AllowDirectMediaNAT", bAllowDirectMediaNAT.ToString().ToLower());
 
             // -------------------------------------
-            //  CR18749  new settings
+            // new settings
             //
             bool busyToneDetection  = (_telephonySettings->IsBusyToneDetection != 0);
             // Busy tone detection is also true for any non-zero value.

@@ -42,21 +42,21 @@ namespace Galdevia.IPOffice
 
         #region Construction / Destruction
 
-        public unsafe ManagedCfgHuntGroup(ManagedCfgSystem A_0, CfgHuntGroup* A_1)
-            : base(A_0, ManagedRecord.ManagedRecordType.mRecordHuntGroup, (ConfigObj*)A_1)
+        public unsafe ManagedCfgHuntGroup(ManagedCfgSystem system, CfgHuntGroup* huntGroup)
+            : base(system, ManagedRecord.ManagedRecordType.mRecordHuntGroup, (ConfigObj*)huntGroup)
         {
 
             bool setInConstructor = false;
 
             try
             {
-                _cfgHuntGroup = A_1;
+                _cfgHuntGroup = huntGroup;
 
-                if (A_1 != null)
+                if (huntGroup != null)
                 {
                     // Empty SIP identity fields are filled at construction: SIPName and SIPContact
                     // from the extension, SIPDisplayName from the name.
-                    char* sipName = A_1->SIPName;
+                    char* sipName = huntGroup->SIPName;
                     if (*(UInt16*)sipName == 0)
                     {
                         this.SetDefaultSIPField(sipName, 80, "SIPNAME");
@@ -88,9 +88,9 @@ namespace Galdevia.IPOffice
                 }
             }
         }
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 // The finally block makes base disposal run even when releasing this class's own
                 // state throws. The same applies to the finalizer path.
@@ -2169,9 +2169,9 @@ namespace Galdevia.IPOffice
             return value;
         }
 
-        public override bool IsKeyField(string A_0)
+        public override bool IsKeyField(string fieldName)
         {
-            return ((A_0 == "Name"));
+            return ((fieldName == "Name"));
         }
 
         public override ListViewGroup[] GetListViewGroups()
