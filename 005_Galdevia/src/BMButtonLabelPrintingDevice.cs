@@ -61,8 +61,7 @@ public class ManagedButtonLabelPrintingUser
 	{
 		get
 		{
-			ManagedCfgUser user = _user;
-			return (user != null) ? user.Name : "";
+			return (_user != null) ? _user.Name : "";
 		}
 	} // Name_get
 
@@ -70,8 +69,7 @@ public class ManagedButtonLabelPrintingUser
 	{
 		get
 		{
-			ManagedCfgUser user = _user;
-			return (user != null) ? user.Extn : "";
+			return (_user != null) ? _user.Extn : "";
 		}
 	} // Extn_get
 
@@ -80,8 +78,7 @@ public class ManagedButtonLabelPrintingUser
 		get
 		{
 			// Returns a copy, so callers cannot change the stored type through it.
-			ManagedPhoneTypeId pt = new ManagedPhoneTypeId((int)phone_type.Native);
-			return pt;
+			return new ManagedPhoneTypeId((int)phone_type.Native);
 		}
 		set
 		{

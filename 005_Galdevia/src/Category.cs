@@ -26,16 +26,12 @@ public class Category
     {
         writer.WriteStartElement("Category");
 
-        String name = _displayName;
         // A null display name throws here, since ToString is called on it.
-        writer.WriteElement("DisplayName", name.ToString());
+        writer.WriteElement("DisplayName", _displayName.ToString());
 
-        Boolean b;
-        OperatorStatus enumValue = _os;
-        writer.WriteElement("OprStatus", "OperatorStatus", ((OperatorStatus)(Enum)enumValue).ToString());
+        writer.WriteElement("OprStatus", "OperatorStatus", _os.ToString());
 
-        b = _selected;
-        writer.WriteElement("Selected", b.ToString());
+        writer.WriteElement("Selected", _selected.ToString());
 
         writer.WriteEndElement();
     }

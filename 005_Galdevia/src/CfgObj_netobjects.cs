@@ -11,7 +11,7 @@ public partial class ManagedCfgE911System : ManagedRecord
 	private unsafe CfgE911System* _cfgE911System;
 
 	public unsafe ManagedCfgE911System(ManagedCfgSystem system, CfgE911System* e911System)
-		: base(system, ManagedRecord.ManagedRecordType.mRecordE911System, (ConfigObj*)(void*)e911System)
+		: base(system, ManagedRecord.ManagedRecordType.mRecordE911System, (ConfigObj*)e911System)
 	{
 		// If the assignment does not complete, the base record is disposed so a half-built object
 		// is not left holding the native pointer.
@@ -32,9 +32,8 @@ public partial class ManagedCfgE911System : ManagedRecord
 
 	public override System.Collections.ArrayList Validate(string propertyName)
 	{
-		bool num = true;
 		System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
-		if (SkipFieldValidation(propertyName) == num)
+		if (SkipFieldValidation(propertyName))
 		{
 			return arrayList;
 		}
@@ -92,8 +91,7 @@ public partial class ManagedCfgE911System : ManagedRecord
 				// and five entries.
 				if ((num2 = *(int*)((IntPtr)_cfgE911System + num)) != -1)
 				{
-					int value = num2;
-					arr.Add(value.ToString());
+					arr.Add(num2.ToString());
 				}
 				num += 4;
 			}
@@ -118,8 +116,7 @@ public partial class ManagedCfgE911System : ManagedRecord
 				int num3 = 100;
 				do
 				{
-					string s = value[num2] as string;
-					*(int*)((IntPtr)_cfgE911System + num3) = Convert.ToUInt16(s);
+					*(int*)((IntPtr)_cfgE911System + num3) = Convert.ToUInt16(value[num2] as string);
 					num2++;
 					num3 += 4;
 				}
@@ -139,7 +136,6 @@ public partial class ManagedCfgE911System : ManagedRecord
 	public override unsafe string WriteDelimitedText(string header, string delimiter)
 	{
 		System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
-		string text = null;
 		int num = 0;
 		if (*(byte*)((IntPtr)_cfgE911System + 65) == 1)
 		{
@@ -149,8 +145,7 @@ public partial class ManagedCfgE911System : ManagedRecord
 		// form.
 		stringBuilder.Append(num != 0);
 		stringBuilder.Append(delimiter);
-		text = new string((char*)((IntPtr)_cfgE911System + 66));
-		stringBuilder.Append(text);
+		stringBuilder.Append(new string((char*)((IntPtr)_cfgE911System + 66)));
 		stringBuilder.Append(delimiter);
 		stringBuilder.Append(ManagedRecord.WriteSingleBarStringList(AdjuntTrunks));
 		return stringBuilder.ToString();
@@ -161,11 +156,9 @@ public partial class ManagedCfgE911System : ManagedRecord
 		writer.SetObject(this);
 		writer.WriteStartElement("E911System");
 		int num = 0;
-		string value = null;
 		bool num2 = (byte)((*(byte*)((IntPtr)_cfgE911System + 65) == 1) ? 1 : 0) != 0;
 		writer.WriteElement("Enable", num2.ToString().ToLower());
-		value = new string((char*)((IntPtr)_cfgE911System + 66));
-		writer.WriteElement("AlarmExtn", value);
+		writer.WriteElement("AlarmExtn", new string((char*)((IntPtr)_cfgE911System + 66)));
 		// The AdjuntTrunks element is written only when there is at least one trunk, and FromXml
 		// treats its absence as "keep".
 		if (writer.ShouldWrite("AdjuntTrunks") && AdjuntTrunks.Count > 0)
@@ -197,11 +190,9 @@ public partial class ManagedCfgE911System : ManagedRecord
 		// The current stored values are passed as defaults, so an Enable or AlarmExtn element
 		// missing from the XML keeps the existing setting. Convert.ToBoolean throws on text other
 		// than true or false.
-		bool enable = Convert.ToBoolean(xmlNodeConfigReader.SelectXmlElementValue(Convert.ToString(num != 0), "Enable"));
-		Enable = enable;
+		Enable = Convert.ToBoolean(xmlNodeConfigReader.SelectXmlElementValue(Convert.ToString(num != 0), "Enable"));
 		string text = new string((char*)((IntPtr)_cfgE911System + 66));
-		string text2 = xmlNodeConfigReader.SelectXmlElementValue(text, "AlarmExtn");
-		ManagedAssistant.CopyManagedString((char*)((IntPtr)_cfgE911System + 66), text2, 16);
+		ManagedAssistant.CopyManagedString((char*)((IntPtr)_cfgE911System + 66), xmlNodeConfigReader.SelectXmlElementValue(text, "AlarmExtn"), 16);
 		XmlNode xmlNode = node.SelectSingleNode("AdjuntTrunks");
 		// An AdjuntTrunks element that is absent or empty leaves the stored trunks unchanged
 		// rather than clearing them.
@@ -242,20 +233,18 @@ public partial class ManagedCfgE911System : ManagedRecord
 
 	public override ManagedFieldInfo[] GetDefaultDisplayFields()
 	{
-		ManagedFieldInfo[] array = new ManagedFieldInfo[1]
+		return new ManagedFieldInfo[1]
 		{
 			new ManagedFieldInfo("AlarmExtn", GetDisplayName("AlarmExtn"))
 		};
-		return array;
 	}
 
 	public override ManagedFieldInfo[] GetKeyFields()
 	{
-		ManagedFieldInfo[] array = new ManagedFieldInfo[1]
+		return new ManagedFieldInfo[1]
 		{
 			new ManagedFieldInfo("AlarmExtn", GetDisplayName("AlarmExtn"))
 		};
-		return array;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]

@@ -122,8 +122,7 @@ public partial class ManagedCfgPartnerTimeProfile : ContainedValidatedRecord
 		{
 			for (int i = 0; i < value.Count; i++)
 			{
-				var entry = (ManagedCfgAutoAttAction)value[i];
-				result += entry.WriteDelimitedText(innerDelimiter);
+				result += ((ManagedCfgAutoAttAction)value[i]).WriteDelimitedText(innerDelimiter);
 				result += outerDelimiter;
 			}
 		}
@@ -181,8 +180,7 @@ public partial class ManagedCfgPartnerTimeProfile : ContainedValidatedRecord
 		{
 			var xmlReader = new XmlNodeConfigReader(node);
 			var valid = _cfgPartnerTimeProfile->Valid ? true : false;
-			var temp = Convert.ToBoolean(xmlReader.SelectXmlElementValue(valid.ToString(), "PartnerTimeProfile/Valid"));
-			_cfgPartnerTimeProfile->Valid = temp;
+			_cfgPartnerTimeProfile->Valid = Convert.ToBoolean(xmlReader.SelectXmlElementValue(valid.ToString(), "PartnerTimeProfile/Valid"));
 			var keyActions = KeyActions;
 			// Actions are matched by their Key attribute, so element order does not matter. Keys
 			// with no match are ignored.

@@ -48,11 +48,11 @@ namespace CoreServices
 		{
 			get
 			{
-				return ManagedAssistant.GuidAsString((byte*)&(_cfgARS->GUID));
+				return ManagedAssistant.GuidAsString(&(_cfgARS->GUID));
 			}
 			set
 			{
-				ManagedAssistant.CopyGuidFromString((byte*)&(_cfgARS->GUID), value);
+				ManagedAssistant.CopyGuidFromString(&(_cfgARS->GUID), value);
 			}
 		}
 		public unsafe string Name
@@ -61,22 +61,22 @@ namespace CoreServices
 			{
 				// The string runs up to the first NUL character. The setter passes a length of 24
 				// to CopyManagedString; Description uses 32 and TimeProfile 16.
-				return new String((char*)&(_cfgARS->name));
+				return new String(&(_cfgARS->name));
 			}
 			set
 			{
-				ManagedAssistant.CopyManagedString((char*)&(_cfgARS->name), value, 24);
+				ManagedAssistant.CopyManagedString(&(_cfgARS->name), value, 24);
 			}
 		}
 		public unsafe string Description
 		{
 			get
 			{
-				return new String((char*)&(_cfgARS->description));
+				return new String(&(_cfgARS->description));
 			}
 			set
 			{
-				ManagedAssistant.CopyManagedString((char*)&(_cfgARS->description), value, 32);
+				ManagedAssistant.CopyManagedString(&(_cfgARS->description), value, 32);
 			}
 		}
 		/// <summary>
@@ -88,8 +88,7 @@ namespace CoreServices
 		{
 			get
 			{
-				uint id = (uint)_cfgARS->id;
-				return id;
+				return (uint)_cfgARS->id;
 			}
 			set
 			{
@@ -100,8 +99,7 @@ namespace CoreServices
 		{
 			get
 			{
-				uint dialDelayTime = (uint)_cfgARS->ars_dial_delay_time;
-				return dialDelayTime;
+				return (uint)_cfgARS->ars_dial_delay_time;
 			}
 			set
 			{
@@ -112,18 +110,17 @@ namespace CoreServices
 		{
 			get
 			{
-				CoreServices.CfgARS* cfgARS = _cfgARS;
 				// An unset profile, whose first character is NUL, reads as String.Empty. The
 				// TimeProfile/ooh_ars_id rule in Validate compares against that value.
-				if (*((ushort*)(&(cfgARS->time_profile))) == 0)
+				if (*((ushort*)(&(_cfgARS->time_profile))) == 0)
 				{
 					return String.Empty;
 				}
-				return new String((char*)(&(cfgARS->time_profile)));
+				return new String(&(_cfgARS->time_profile));
 			}
 			set
 			{
-				ManagedAssistant.CopyManagedString((char*)&(_cfgARS->time_profile), value, 16);
+				ManagedAssistant.CopyManagedString(&(_cfgARS->time_profile), value, 16);
 			}
 		}
 		public unsafe bool secondary_dial_tone_applied
@@ -219,8 +216,7 @@ namespace CoreServices
 		{
 			get
 			{
-				byte priority = _cfgARS->priority;
-				return priority;
+				return _cfgARS->priority;
 			}
 			set
 			{
@@ -231,8 +227,7 @@ namespace CoreServices
 		{
 			get
 			{
-				uint timeout = (uint)_cfgARS->timeout;
-				return timeout;
+				return (uint)_cfgARS->timeout;
 			}
 			set
 			{
@@ -243,8 +238,7 @@ namespace CoreServices
 		{
 			get
 			{
-				uint oosArsId = (uint)_cfgARS->oos_ars_id;
-				return oosArsId;
+				return (uint)_cfgARS->oos_ars_id;
 			}
 			set
 			{
@@ -255,8 +249,7 @@ namespace CoreServices
 		{
 			get
 			{
-				uint oohArsId = (uint)_cfgARS->ooh_ars_id;
-				return oohArsId;
+				return (uint)_cfgARS->ooh_ars_id;
 			}
 			set
 			{
@@ -267,8 +260,7 @@ namespace CoreServices
 		{
 			get
 			{
-				uint alternateArsId = (uint)_cfgARS->alternate_ars_id;
-				return alternateArsId;
+				return (uint)_cfgARS->alternate_ars_id;
 			}
 			set
 			{
@@ -278,24 +270,21 @@ namespace CoreServices
 		[return: MarshalAs(UnmanagedType.U1)]
 		public override unsafe bool MergeRemove()
 		{
-			uint num = (uint)_cfgARS->id;
 			// Locations are told about the removal using the id as decimal text, not the name.
-			UpdateLocations(num.ToString(), String.Empty, Type, UpdateType.Removal);
+			UpdateLocations(((uint)_cfgARS->id).ToString(), String.Empty, Type, UpdateType.Removal);
 
 			return true;
 		}
 		public override unsafe string ToString()
 		{
-			CoreServices.CfgARS* cfgARS = _cfgARS;
-			uint num = (uint)cfgARS->id;
 			// For example, id 17 with name Main gives "17: Main".
-			return (num.ToString() + ": " + new String((char*)(&(cfgARS->name))));
+			return (((uint)_cfgARS->id).ToString() + ": " + new String(&(_cfgARS->name)));
 		}
 		public override unsafe String GetKeyFieldValue()
 		{
 			// Name is the key field. Validate keeps it non-empty, free of commas and unique among
 			// alternate routes.
-			return new String((char*)(&(_cfgARS->name)));
+			return new String(&(_cfgARS->name));
 		}
 		public override int GetDefaultDisplayFieldCount()
 		{
@@ -366,19 +355,14 @@ namespace CoreServices
 		public override unsafe string WriteDelimitedText(string header, string delimiter)
 		{
 			System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
-			string value = ManagedAssistant.GuidAsString((byte*)&(_cfgARS->GUID));
-			stringBuilder.Append(value + delimiter);
-			string value2 = new string((char*)(&(_cfgARS->name)));
-			stringBuilder.Append(value2 + delimiter);
-			uint num = (uint)_cfgARS->id;
-			stringBuilder.Append(num.ToString() + delimiter);
-			uint num2 = (uint)_cfgARS->ars_dial_delay_time;
-			stringBuilder.Append(num2.ToString() + delimiter);
+			stringBuilder.Append(ManagedAssistant.GuidAsString(&(_cfgARS->GUID)) + delimiter);
+			stringBuilder.Append(new string(&(_cfgARS->name)) + delimiter);
+			stringBuilder.Append(((uint)_cfgARS->id).ToString() + delimiter);
+			stringBuilder.Append(((uint)_cfgARS->ars_dial_delay_time).ToString() + delimiter);
 			stringBuilder.Append(TimeProfile + delimiter);
 			// All short codes go into one field so the column count stays fixed however many there
 			// are.
-			string value3 = ManagedCfgShortCode.WriteShortCodesAsSingleBarString(ShortCodeList);
-			stringBuilder.Append(value3 + delimiter);
+			stringBuilder.Append(ManagedCfgShortCode.WriteShortCodesAsSingleBarString(ShortCodeList) + delimiter);
 			int num3;
 			if (*(byte*)&(_cfgARS->secondary_dial_tone_applied) == 1)
 			{
@@ -410,34 +394,28 @@ namespace CoreServices
 			}
 			stringBuilder.Append(((byte)num5 != 0).ToString() + delimiter);
 			// The tone is written as the ToneSource enum name, not as a number.
-			stringBuilder.Append(((ToneSource)secondary_dial_tone.Native).ToString() + delimiter);
-			byte b = _cfgARS->priority;
-			stringBuilder.Append(b.ToString() + delimiter);
-			uint num6 = (uint)_cfgARS->timeout;
-			stringBuilder.Append(num6.ToString() + delimiter);
-			uint num7 = (uint)_cfgARS->oos_ars_id;
-			stringBuilder.Append(num7.ToString() + delimiter);
-			uint num8 = (uint)_cfgARS->ooh_ars_id;
-			stringBuilder.Append(num8.ToString() + delimiter);
-			uint num9 = (uint)_cfgARS->alternate_ars_id;
-			stringBuilder.Append(num9.ToString() + delimiter);
-			stringBuilder.Append(new String((char*)(&(_cfgARS->description))));
+			stringBuilder.Append(secondary_dial_tone.Native.ToString() + delimiter);
+			stringBuilder.Append(_cfgARS->priority.ToString() + delimiter);
+			stringBuilder.Append(((uint)_cfgARS->timeout).ToString() + delimiter);
+			stringBuilder.Append(((uint)_cfgARS->oos_ars_id).ToString() + delimiter);
+			stringBuilder.Append(((uint)_cfgARS->ooh_ars_id).ToString() + delimiter);
+			stringBuilder.Append(((uint)_cfgARS->alternate_ars_id).ToString() + delimiter);
+			stringBuilder.Append(new String(&(_cfgARS->description)));
 			return stringBuilder.ToString();
 		}
 		public override ArrayList ValidateAllFields()
 		{
 			ArrayList arrayList = base.ValidateAllFields();
 			// Embedded short codes are checked in addition to the base field checks.
-			arrayList.AddRange((ICollection)ValidationHelpers.ValidateEmbeddedShortCodes(ShortCodeList));
+			arrayList.AddRange(ValidationHelpers.ValidateEmbeddedShortCodes(ShortCodeList));
 			return arrayList;
 		}
 		public override unsafe ArrayList Validate(string propertyName)
 		{
-			bool flag = true;
 			ArrayList arrayList = new ArrayList();
 			// A field excluded by SkipFieldValidation gives an empty list, and no base checks run
 			// for it.
-			if (SkipFieldValidation(propertyName) == flag)
+			if (SkipFieldValidation(propertyName))
 			{
 				return arrayList;
 			}
@@ -454,11 +432,11 @@ namespace CoreServices
 						LogValidationMessage(arrayList, "Name", ValidationErrorType.Error, ValidationException.ErrorMessage("ArsDuplicateName"));
 					}
 				}
-				if (new String((char *) &(_cfgARS->name)) == String.Empty)
+				if (new String(&(_cfgARS->name)) == String.Empty)
 				{
 					LogValidationMessage(arrayList, "Name", ValidationErrorType.Error, ValidationException.ErrorMessage("ArsEmptyName"));
 				}
-				if (new String((char *) &(_cfgARS->name)).Contains(","))
+				if (new String(&(_cfgARS->name)).Contains(","))
 				{
 					LogValidationMessage(arrayList, "Name", ValidationErrorType.Error, ValidationException.ErrorMessage("CommaInArsName"));
 				}

@@ -33,9 +33,9 @@ namespace CoreServices
     {
       // Reads the fixed native buffer up to its first null character, so the buffer must stay
       // null-terminated.
-      get { return new string((char*)&this._applicationdeploymentsettings->ClickOncePackagePath); }
+      get { return new string(&this._applicationdeploymentsettings->ClickOncePackagePath); }
       // The 81 passed here bounds the copy into the fixed native buffer for the package path.
-      set { ManagedAssistant.CopyManagedString((char*)&this._applicationdeploymentsettings->ClickOncePackagePath, value, 81); }
+      set { ManagedAssistant.CopyManagedString(&this._applicationdeploymentsettings->ClickOncePackagePath, value, 81); }
     }
 
     /// <summary>
@@ -43,9 +43,9 @@ namespace CoreServices
     /// </summary>
     public unsafe string DeploymentBusinessPartnerId
     {
-      get { return new string((char*)&this._applicationdeploymentsettings->BusinessPartnerId); }
+      get { return new string(&this._applicationdeploymentsettings->BusinessPartnerId); }
       // Uses the same 81 bound as the package path.
-      set { ManagedAssistant.CopyManagedString((char*)&this._applicationdeploymentsettings->BusinessPartnerId, value, 81); }
+      set { ManagedAssistant.CopyManagedString(&this._applicationdeploymentsettings->BusinessPartnerId, value, 81); }
     }
     
     /// <summary> 

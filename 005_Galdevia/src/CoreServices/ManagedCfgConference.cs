@@ -242,13 +242,11 @@ namespace CoreServices
 			{
                 // Only a stored value of exactly 1 reads as true. Any other nonzero byte reads as
                 // false.
-                bool bEnabled = (_cfgConference->bMeetingArrivalAnnouncement == 1 ? true : false);
-				return bEnabled;
+                return (_cfgConference->bMeetingArrivalAnnouncement == 1 ? true : false);
 			}
 			set
 			{
-				bool bEnabledCheck = true;
-                _cfgConference->bMeetingArrivalAnnouncement = (byte)(value == bEnabledCheck ? 1 : 0);
+                _cfgConference->bMeetingArrivalAnnouncement = (byte)(value ? 1 : 0);
 			}
 		}
 
@@ -259,13 +257,11 @@ namespace CoreServices
 		{
 			get
 			{
-				bool bEnabled = (_cfgConference->bUse_TTS == 1 ? true : false);
-				return bEnabled;
+				return (_cfgConference->bUse_TTS == 1 ? true : false);
 			}
 			set
 			{
-				bool bEnabledCheck = true;
-				_cfgConference->bUse_TTS = (byte)(value == bEnabledCheck ? 1 : 0);
+				_cfgConference->bUse_TTS = (byte)(value ? 1 : 0);
 			}
 		}
 
@@ -321,13 +317,11 @@ namespace CoreServices
 		/// <returns></returns>
 		public override ManagedFieldInfo[] GetDefaultDisplayFields()
 		{
-            ManagedFieldInfo[] fields = new ManagedFieldInfo[]
+            return new ManagedFieldInfo[]
                                             {
                                                 new ManagedFieldInfo("Name", GetDisplayName("Name")),
                                                 new ManagedFieldInfo("ConferenceID", GetDisplayName("ConferenceID"))
                                             };
-
-			return fields;
 		}
 
 		/// <summary>
@@ -336,14 +330,10 @@ namespace CoreServices
 		/// <returns></returns>
 		public override ManagedFieldInfo[] GetKeyFields()
 		{
-			ManagedFieldInfo[] fi;
-				
-			fi	= new ManagedFieldInfo[]
+			return new ManagedFieldInfo[]
 												{
 													new ManagedFieldInfo("Name", GetDisplayName("Name")),
 												};
-
-			return fi;
 		}
 		
 		/// <summary>
@@ -469,10 +459,10 @@ namespace CoreServices
 
                // Enum names are written, and FromXml reads the same names back with
                // FromEnumString.
-               text += ((RecordingTrigger)RecordingType.Native).ToString();
+               text += RecordingType.Native.ToString();
                text += delimiter;
 
-               text += ((RecordingDestinationEnum)RecordingDestination.Native).ToString();
+               text += RecordingDestination.Native.ToString();
                text += delimiter;
 
                bool onTest;
@@ -500,7 +490,6 @@ namespace CoreServices
         /// <param name="bMerge"></param>
         public override void FromXml(System.Xml.XmlNode node, bool bMerge)
         {
-            bool bMergeCheck = true;
             // A null node leaves the record untouched.
             if (node != null)
             {
@@ -522,7 +511,6 @@ namespace CoreServices
                 string strRecType;
                 string strRecDestination;
                 string strPrompt;
-                int bUseTTS;
 
 
                 strId = objTextNode.SelectXmlElementValue(new string(_cfgConference->cfgConferenceID).Trim(), "Conf_ConferenceID");
@@ -576,7 +564,7 @@ namespace CoreServices
                 
 
                 // Conf_RecordingType
-                strRecType = objTextNode.SelectXmlElementValue(((RecordingTrigger)RecordingType.Native).ToString(), "Conf_RecordingType");
+                strRecType = objTextNode.SelectXmlElementValue(RecordingType.Native.ToString(), "Conf_RecordingType");
                 RecordingTriggerInfo recordingType = new RecordingTriggerInfo();
                 // The value is parsed by enum name, which matches the text WriteDelimitedText
                 // produces.
@@ -584,7 +572,7 @@ namespace CoreServices
                 _cfgConference->eRecordingType = (EvlevioType.CfgRecType)((RecordingTrigger)recordingType.Value);				
 
                 // Conf_RecordingDestination
-                strRecDestination = objTextNode.SelectXmlElementValue(((RecordingDestinationEnum)RecordingDestination.Native).ToString(), "Conf_RecordingDestination");
+                strRecDestination = objTextNode.SelectXmlElementValue(RecordingDestination.Native.ToString(), "Conf_RecordingDestination");
                 RecordingDestinationInfo recordingDstType = new RecordingDestinationInfo();
                 recordingDstType.SetValue(GenericEnumClass<RecordingDestinationEnum>.FromEnumString(strRecDestination));
                 // This goes through the property setter so its side effects apply: the mailbox ID
@@ -595,12 +583,11 @@ namespace CoreServices
                 //Conf_MeetingArrivalAnnouncement
                 _cfgConference->bMeetingArrivalAnnouncement = 
                     (byte)(Convert.ToBoolean(objTextNode.SelectXmlElementValue((_cfgConference->bMeetingArrivalAnnouncement == 1).ToString(),
-                                        "Conf_MeetingArrivalAnnouncement")) == bMergeCheck ? 1 : 0);
+                                        "Conf_MeetingArrivalAnnouncement")) ? 1 : 0);
 
 
                 // Conf_UseTTS
-                bUseTTS = Convert.ToBoolean(objTextNode.SelectXmlElementValue((_cfgConference->bUse_TTS == 1).ToString(), "Conf_UseTTS")) == bMergeCheck ? 1 : 0;
-                _cfgConference->bUse_TTS = (byte)bUseTTS;
+                _cfgConference->bUse_TTS = (byte)(Convert.ToBoolean(objTextNode.SelectXmlElementValue((_cfgConference->bUse_TTS == 1).ToString(), "Conf_UseTTS")) ? 1 : 0);
 
                 // Conf_TTSContent
                 strPrompt = objTextNode.SelectXmlElementValue(new string(_cfgConference->szPrompt).Trim(), "Conf_TTSContent");

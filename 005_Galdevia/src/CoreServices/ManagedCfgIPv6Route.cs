@@ -45,24 +45,19 @@ namespace CoreServices
 		{
 			// write element start
 			writer.WriteStartElement("IPV6Route");
-			string strDest; int iMetric;
 
-			string guidStr = ManagedAssistant.GuidAsString(_cfgIPRouteV6->GUID);
-			writer.WriteAttribute("GUID", guidStr);
+			writer.WriteAttribute("GUID", ManagedAssistant.GuidAsString(_cfgIPRouteV6->GUID));
 
 			writer.WriteElement("IPAddrV6", "IPAddress", this.IPAddrV6.ToString());
 
             // The prefix length is written as a decimal integer, and FromXml parses it with
             // Convert.ToInt32.
-            int iSubnetLen = _cfgIPRouteV6->prefixLen;
-			writer.WriteElement("PrefixLen", iSubnetLen.ToString());
+			writer.WriteElement("PrefixLen", _cfgIPRouteV6->prefixLen.ToString());
 			
 			writer.WriteElement("GatewayV6", this.GatewayV6.ToString());
-			strDest = new string(_cfgIPRouteV6->szDestination);
-			writer.WriteElement("DestinationV6", strDest.ToString());
+			writer.WriteElement("DestinationV6", new string(_cfgIPRouteV6->szDestination));
 			
-			iMetric = _cfgIPRouteV6->metric;
-			writer.WriteElement("Metric", iMetric.ToString());
+			writer.WriteElement("Metric", _cfgIPRouteV6->metric.ToString());
 
 			// write element end
 			writer.WriteEndElement();			
@@ -78,41 +73,30 @@ namespace CoreServices
 		/// <param name="bMerge"></param>
 		public override void FromXml(System.Xml.XmlNode node, bool bMerge)
 		{
-			bool bMergeCheck = true;
 			XmlNodeConfigReader thisNodeXML = new XmlNodeConfigReader(node);
-
-			int  metric, prefixLen;
-			string guidStr, strIPAddrV6, strGatewayV6, strDest;
 
             // The GUID is replaced only when not merging, so a merge keeps the record's existing
             // identity.
-            if (bMerge != bMergeCheck)
+            if (!bMerge)
             {
-                guidStr = ManagedAssistant.GuidAsString(_cfgIPRouteV6->GUID);
-                string val = thisNodeXML.SelectXmlAttributeValue(guidStr, "GUID");
-                ManagedAssistant.CopyGuidFromString(_cfgIPRouteV6->GUID, val);
+                string guidStr = ManagedAssistant.GuidAsString(_cfgIPRouteV6->GUID);
+                ManagedAssistant.CopyGuidFromString(_cfgIPRouteV6->GUID, thisNodeXML.SelectXmlAttributeValue(guidStr, "GUID"));
             }
 			
-			strIPAddrV6 = thisNodeXML.SelectXmlElementValue(this.IPAddrV6.ToString(), "IPAddress");
-            System.Net.IPAddress ipAddrV6 = this.IPAddrV6;
 			// IPAddress.Parse throws FormatException on text that is not an address. The fallback
 			// is the current address rendered as text.
-			IPAddrV6 = System.Net.IPAddress.Parse(strIPAddrV6);
+			IPAddrV6 = System.Net.IPAddress.Parse(thisNodeXML.SelectXmlElementValue(this.IPAddrV6.ToString(), "IPAddress"));
 
             // Non-numeric text throws. Any int is stored as it is, with no range check made here.
-            prefixLen = Convert.ToInt32(thisNodeXML.SelectXmlElementValue(_cfgIPRouteV6->prefixLen.ToString(), "PrefixLen"));
-			_cfgIPRouteV6->prefixLen = prefixLen;
+			_cfgIPRouteV6->prefixLen = Convert.ToInt32(thisNodeXML.SelectXmlElementValue(_cfgIPRouteV6->prefixLen.ToString(), "PrefixLen"));
 
-			strGatewayV6 = thisNodeXML.SelectXmlElementValue(this.GatewayV6.ToString(), "GatewayV6");
-			GatewayV6 = System.Net.IPAddress.Parse(strGatewayV6);
+			GatewayV6 = System.Net.IPAddress.Parse(thisNodeXML.SelectXmlElementValue(this.GatewayV6.ToString(), "GatewayV6"));
 			
-            strDest = thisNodeXML.SelectXmlElementValue(new string(_cfgIPRouteV6->szDestination), "DestinationV6");
 			// 32 is the limit passed for the destination, and the DestinationV6 setter passes the
 			// same number.
-			ManagedAssistant.CopyManagedString(_cfgIPRouteV6->szDestination, strDest, 32);
+			ManagedAssistant.CopyManagedString(_cfgIPRouteV6->szDestination, thisNodeXML.SelectXmlElementValue(new string(_cfgIPRouteV6->szDestination), "DestinationV6"), 32);
 
-			metric = Convert.ToInt32(thisNodeXML.SelectXmlElementValue(_cfgIPRouteV6->metric.ToString(), "Metric"));
-			_cfgIPRouteV6->metric = metric;
+			_cfgIPRouteV6->metric = Convert.ToInt32(thisNodeXML.SelectXmlElementValue(_cfgIPRouteV6->metric.ToString(), "Metric"));
 		}
 		#endregion
 
@@ -125,11 +109,10 @@ namespace CoreServices
 		/// <returns>ArrayList of strings that could not be validated</returns>
 		public override System.Collections.ArrayList Validate(string propertyName)
 		{
-            bool bSkipValidationCheck = true;
 			System.Collections.ArrayList brokenRules = new System.Collections.ArrayList();
 
 			// Fields that are skipped return an empty list before the base rules run.
-			if (SkipFieldValidation(propertyName) == bSkipValidationCheck)
+			if (SkipFieldValidation(propertyName))
 				return brokenRules;
 			
 			brokenRules.AddRange(base.Validate (propertyName));
@@ -255,9 +238,7 @@ namespace CoreServices
 		/// <returns></returns>
 		public override ManagedFieldInfo[] GetDisplayFields()
 		{
-			ManagedFieldInfo[] fields;
-				
-			fields = new ManagedFieldInfo[]
+			return new ManagedFieldInfo[]
 												{
 													new ManagedFieldInfo("IPAddrV6", GetDisplayName("IPAddressv6VoipLabel")),
 													new ManagedFieldInfo("PrefixLen", GetDisplayName ("label2")),
@@ -265,7 +246,6 @@ namespace CoreServices
 													new ManagedFieldInfo("DestinationV6", GetDisplayName ("label4")),
 													new ManagedFieldInfo("Metric", GetDisplayName ("label5")),
 												};
-			return fields;
 		}
 		
 		/// <summary>
@@ -274,14 +254,10 @@ namespace CoreServices
 		/// <returns></returns>
 		public override ManagedFieldInfo[] GetKeyFields()
 		{
-			ManagedFieldInfo[] fi;
-				
-			fi	= new ManagedFieldInfo[]
+			return new ManagedFieldInfo[]
 												{
 													new ManagedFieldInfo("IPAddrV6", GetDisplayName("IPAddressv6VoipLabel")),
 												};
-
-			return fi;
 		}
 		
 		/// <summary>

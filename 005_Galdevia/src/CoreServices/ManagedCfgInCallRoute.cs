@@ -77,14 +77,14 @@ namespace CoreServices
             {
                 unsafe
                 {
-                    return ManagedAssistant.GuidAsString((byte*)&_cfgInCallRoute->GUID);
+                    return ManagedAssistant.GuidAsString(&_cfgInCallRoute->GUID);
                 }
             }
             set
             {
                 unsafe
                 {
-                    ManagedAssistant.CopyGuidFromString((byte*)&_cfgInCallRoute->GUID, value);
+                    ManagedAssistant.CopyGuidFromString(&_cfgInCallRoute->GUID, value);
                 }
             }
         }
@@ -155,12 +155,11 @@ namespace CoreServices
             {
                 unsafe
                 {
-                    CfgInCallRoute* icr = _cfgInCallRoute;
-                    if (icr->NoOfTargets > 0)
+                    if (_cfgInCallRoute->NoOfTargets > 0)
                     {
                         // The first target holds the day destination and fallback. Without
                         // targets, or with a null first entry, the result is an empty string.
-                        ICRTarget* icrt = (ICRTarget*)icr->Targets.AtIndex(0);
+                        ICRTarget* icrt = (ICRTarget*)_cfgInCallRoute->Targets.AtIndex(0);
                         if (icrt != null)
                         {
                             return new string(icrt->ExtensionNumber.asCharPointer);
@@ -265,10 +264,9 @@ namespace CoreServices
             {
                 unsafe
                 {
-                    CfgInCallRoute* icr = _cfgInCallRoute;
-                    if (icr->NoOfTargets > 0)
+                    if (_cfgInCallRoute->NoOfTargets > 0)
                     {
-                        ICRTarget* icrt = (ICRTarget*)icr->Targets.AtIndex(0);
+                        ICRTarget* icrt = (ICRTarget*)_cfgInCallRoute->Targets.AtIndex(0);
                         if (icrt != null)
                         {
                             return new string(icrt->Fallback.asCharPointer);
@@ -290,12 +288,11 @@ namespace CoreServices
             {
                 unsafe
                 {
-                    CfgInCallRoute* icr = _cfgInCallRoute;
-                    if (icr->NoOfTargets > 1)
+                    if (_cfgInCallRoute->NoOfTargets > 1)
                     {
                         // The night service profile and destination live in the second target, so
                         // a route with fewer than two targets reports them as empty.
-                        ICRTarget* icrt = (ICRTarget*)icr->Targets.AtIndex(1);
+                        ICRTarget* icrt = (ICRTarget*)_cfgInCallRoute->Targets.AtIndex(1);
                         if (icrt != null)
                         {
                             return new string(icrt->TimeProfile.asCharPointer);
@@ -317,10 +314,9 @@ namespace CoreServices
             {
                 unsafe
                 {
-                    CfgInCallRoute* icr = _cfgInCallRoute;
-                    if (icr->NoOfTargets > 1)
+                    if (_cfgInCallRoute->NoOfTargets > 1)
                     {
-                        ICRTarget* icrt = (ICRTarget*)icr->Targets.AtIndex(1);
+                        ICRTarget* icrt = (ICRTarget*)_cfgInCallRoute->Targets.AtIndex(1);
                         if (icrt != null)
                         {
                             return new string(icrt->ExtensionNumber.asCharPointer);
@@ -584,8 +580,7 @@ namespace CoreServices
                     // This stays null when the route has no targets, so callers get null rather
                     // than an empty array.
                     ManagedICRTarget[] icrt = null;
-                    CfgInCallRoute* mscb = _cfgInCallRoute;
-                    int count = mscb->NoOfTargets;
+                    int count = _cfgInCallRoute->NoOfTargets;
                     if (count > 0)
                     {
                         // work out the number of entries that have a time profile
@@ -596,7 +591,7 @@ namespace CoreServices
                             // targets are counted only when their time profile is non-empty. For
                             // example, three targets with profiles "", "" and "Night" give an
                             // array of two: target 0 and target 2.
-                            if ((i == 0) || (((ICRTarget*)mscb->Targets.AtIndex(i))->TimeProfile.asChar(0) != '\0'))
+                            if ((i == 0) || (((ICRTarget*)_cfgInCallRoute->Targets.AtIndex(i))->TimeProfile.asChar(0) != '\0'))
                             {
                                 originalcount++;
                             }
@@ -606,13 +601,11 @@ namespace CoreServices
                         int index = 0;
                         // This filter must stay identical to the counting loop above, so that
                         // index never runs past the array sized from originalcount.
-                        for (int i = 0; i < mscb->NoOfTargets; i++)
+                        for (int i = 0; i < _cfgInCallRoute->NoOfTargets; i++)
                         {
-                            if ((i == 0) || (((ICRTarget*)mscb->Targets.AtIndex(i))->TimeProfile.asChar(0) != '\0'))
+                            if ((i == 0) || (((ICRTarget*)_cfgInCallRoute->Targets.AtIndex(i))->TimeProfile.asChar(0) != '\0'))
                             {
-                                OSListObj* os = mscb->Targets.AtIndex(i);
-                                ICRTarget* curICRTarget = (ICRTarget*)os;
-                                icrt[index] = new ManagedICRTarget(curICRTarget);
+                                icrt[index] = new ManagedICRTarget((ICRTarget*)_cfgInCallRoute->Targets.AtIndex(i));
                                 index++;
                             }
                         }
@@ -632,7 +625,7 @@ namespace CoreServices
             {
                 unsafe
                 {
-                    return new ManagedPartnerICR((PartnerICR*)(&(_cfgInCallRoute->PartnerConfig)), this);
+                    return new ManagedPartnerICR(&(_cfgInCallRoute->PartnerConfig), this);
                 }
 
             }
@@ -641,7 +634,7 @@ namespace CoreServices
                 unsafe
                 {
                     // The partner settings are copied into this route's own native storage.
-                    PartnerICR.copyPartnerICR((PartnerICR*)(&(_cfgInCallRoute->PartnerConfig)), value.PartnerICRProp);
+                    PartnerICR.copyPartnerICR(&(_cfgInCallRoute->PartnerConfig), value.PartnerICRProp);
                 }
             }
         }
@@ -780,12 +773,10 @@ namespace CoreServices
 
         public override ArrayList Validate(string prop)
         {
-            bool skipFieldValidation = true;
-
             ArrayList list = new ArrayList();
             // When the field is skipped, the result is an empty list and the base validation does
             // not run either.
-            if (SkipFieldValidation(prop) == skipFieldValidation)
+            if (SkipFieldValidation(prop))
             {
                 return list;
             }
@@ -893,33 +884,26 @@ namespace CoreServices
             unsafe
             {
                 // write out attributes of the class
-                string guidStr = ManagedAssistant.GuidAsString((byte*)&_cfgInCallRoute->GUID);
-                writer.WriteAttribute("GUID", guidStr);
+                writer.WriteAttribute("GUID", ManagedAssistant.GuidAsString(&_cfgInCallRoute->GUID));
 
                 // write out the data items
-                int lineGroupID = _cfgInCallRoute->LineGroupID;
-                writer.WriteElement("LineGroupId", lineGroupID.ToString());
+                writer.WriteElement("LineGroupId", _cfgInCallRoute->LineGroupID.ToString());
 
                 // The bearer capability is written as its enum name, and FromXml parses it back
                 // with FromEnumString.
-                writer.WriteElement("BearerCapability", ((BearerCap)BearerCapability.Native).ToString());
+                writer.WriteElement("BearerCapability", BearerCapability.Native.ToString());
 
-                string incomingNumber = new string(_cfgInCallRoute->InComingNumber.asCharPointer);
-                writer.WriteElement("IncomingNumber", incomingNumber);
+                writer.WriteElement("IncomingNumber", new string(_cfgInCallRoute->InComingNumber.asCharPointer));
 
-                string subAddress = new string(_cfgInCallRoute->Subaddress.asCharPointer);
-                writer.WriteElement("SubAddress", subAddress);
+                writer.WriteElement("SubAddress", new string(_cfgInCallRoute->Subaddress.asCharPointer));
 
-                string cli = new string(_cfgInCallRoute->CLI.asCharPointer);
-                writer.WriteElement("CLI", cli);
+                writer.WriteElement("CLI", new string(_cfgInCallRoute->CLI.asCharPointer));
 
                 writer.WriteElement("Destination", Destination);
 
-                string locale = new string(_cfgInCallRoute->Locale.asCharPointer);
-                writer.WriteElement("Locale", locale);
+                writer.WriteElement("Locale", new string(_cfgInCallRoute->Locale.asCharPointer));
 
-                int priority = Convert.ToInt32(_cfgInCallRoute->PriorityLevel);
-                writer.WriteElement("Priority", priority.ToString());
+                writer.WriteElement("Priority", Convert.ToInt32(_cfgInCallRoute->PriorityLevel).ToString());
 
                 // FromXml reads this value back under the name FallbackExtension.
                 writer.WriteElement("FallbackExtn", "FallbackExtension", FallbackExtn);
@@ -929,20 +913,16 @@ namespace CoreServices
                 UInt32 autoVRL = _cfgInCallRoute->AutoVRL;
                 writer.WriteElement("AutoVRL", autoVRL.ToString());
 
-                string autoRecTimeProfile = new string(_cfgInCallRoute->AutoRecordTimeProfile.asCharPointer);
-                writer.WriteElement("AutoRecTimeProfile", autoRecTimeProfile);
+                writer.WriteElement("AutoRecTimeProfile", new string(_cfgInCallRoute->AutoRecordTimeProfile.asCharPointer));
                 writer.WriteElement("AutoRecMailBox", this.AutoRecMailBox);
 
-                ManagedAutoRecInfoId ic = new ManagedAutoRecInfoId((AutoRecording)_cfgInCallRoute->InboundAutoRecord);
                 // The recording mode is written as its enum name, and FromXml parses it with
                 // FromEnumString.
-                writer.WriteElement("InboundAutoRecord", ((mAutoRec)ic.Native).ToString());
+                writer.WriteElement("InboundAutoRecord", new ManagedAutoRecInfoId((AutoRecording)_cfgInCallRoute->InboundAutoRecord).Native.ToString());
 
-                string RouteTag = new string(_cfgInCallRoute->RouteTag.asCharPointer);
-                writer.WriteElement("RouteTag", RouteTag);
+                writer.WriteElement("RouteTag", new string(_cfgInCallRoute->RouteTag.asCharPointer));
 
-                int MOHSource = Convert.ToInt32(_cfgInCallRoute->MohSource);
-                writer.WriteElement("MOHSource", MOHSource.ToString());
+                writer.WriteElement("MOHSource", Convert.ToInt32(_cfgInCallRoute->MohSource).ToString());
 
                 //Partner Fields
                 if (ManagedCfgSystem.PartnerSystem)
@@ -950,13 +930,11 @@ namespace CoreServices
                     // Partner settings are written only on partner systems, inside their own child
                     // element.
                     writer.WriteStartElement("PartnerConfig");
-                    ManagedPartnerICR partnerICR = new ManagedPartnerICR((PartnerICR*)(&(_cfgInCallRoute->PartnerConfig)), this);
-                    partnerICR.ToXml(writer);
+                    new ManagedPartnerICR(&(_cfgInCallRoute->PartnerConfig), this).ToXml(writer);
                     writer.WriteEndElement();
                 }
 
-                int RingtonePlanIndex = Convert.ToInt32(_cfgInCallRoute->ICRRingToneOverridePlanIndex);
-                writer.WriteElement("RingTonePlanOverrideSource", RingtonePlanIndex.ToString());
+                writer.WriteElement("RingTonePlanOverrideSource", Convert.ToInt32(_cfgInCallRoute->ICRRingToneOverridePlanIndex).ToString());
             }
 
             // close the start tag
@@ -972,45 +950,36 @@ namespace CoreServices
                 {
                     XmlNodeConfigReader reader = new XmlNodeConfigReader(node);
                     // guid
-                    string oldGuid = ManagedAssistant.GuidAsString((byte*)&_cfgInCallRoute->GUID);
+                    string oldGuid = ManagedAssistant.GuidAsString(&_cfgInCallRoute->GUID);
                     // Every read passes the current value as the first argument, the same pattern
                     // the "Not Set" check below relies on. An absent element therefore leaves the
                     // field as it already is.
-                    string new_v = reader.SelectXmlAttributeValue(oldGuid, "GUID");
-                    ManagedAssistant.CopyGuidFromString((byte*)&_cfgInCallRoute->GUID, new_v);
+                    ManagedAssistant.CopyGuidFromString(&_cfgInCallRoute->GUID, reader.SelectXmlAttributeValue(oldGuid, "GUID"));
 
                     // Note: The elements are read in the same order as the are written in ToXML method.
-                    int   old_v = _cfgInCallRoute->LineGroupID;
-                    int   l;
                     // Convert.ToInt32 returns 0 for a null string and throws FormatException for
                     // non-numeric text.
-                    l     = Convert.ToInt32(reader.SelectXmlElementValue(old_v.ToString(),  "LineGroupId"));
-                    _cfgInCallRoute->LineGroupID = l;
+                    _cfgInCallRoute->LineGroupID = Convert.ToInt32(reader.SelectXmlElementValue(_cfgInCallRoute->LineGroupID.ToString(),  "LineGroupId"));
 
                     BearerCapabilityInfo bearerCapability = new BearerCapabilityInfo();
-                    bearerCapability.SetValue(GenericEnumClass<BearerCap>.FromEnumString(reader.SelectXmlElementValue(((BearerCap)BearerCapability.Native).ToString(), "BearerCapability")));
-                    _cfgInCallRoute->BearerCap = (BearerCap)bearerCapability.Value;;
+                    bearerCapability.SetValue(GenericEnumClass<BearerCap>.FromEnumString(reader.SelectXmlElementValue(BearerCapability.Native.ToString(), "BearerCapability")));
+                    _cfgInCallRoute->BearerCap = (BearerCap)bearerCapability.Value;
 
-                    string incomingNumber = new string(_cfgInCallRoute->InComingNumber.asCharPointer);
-                    string strVal = reader.SelectXmlElementValue(incomingNumber, "IncomingNumber");
+                    string strVal = reader.SelectXmlElementValue(new string(_cfgInCallRoute->InComingNumber.asCharPointer), "IncomingNumber");
                     ManagedAssistant.CopyManagedString(_cfgInCallRoute->InComingNumber.asCharPointer, strVal, 34);
 
-                    string subAddress = new string(_cfgInCallRoute->Subaddress.asCharPointer);
-                    strVal = reader.SelectXmlElementValue(subAddress, "SubAddress");
+                    strVal = reader.SelectXmlElementValue(new string(_cfgInCallRoute->Subaddress.asCharPointer), "SubAddress");
                     ManagedAssistant.CopyManagedString(_cfgInCallRoute->Subaddress.asCharPointer, strVal, 20);
 
-                    string cli = new string(_cfgInCallRoute->CLI.asCharPointer);
-                    strVal = reader.SelectXmlElementValue(cli, "CLI");
+                    strVal = reader.SelectXmlElementValue(new string(_cfgInCallRoute->CLI.asCharPointer), "CLI");
                     ManagedAssistant.CopyManagedString(_cfgInCallRoute->CLI.asCharPointer, strVal, 34);
 
                     Destination = reader.SelectXmlElementValue(Destination, "Destination");
 
-                    string locale       = new string(_cfgInCallRoute->Locale.asCharPointer);
-                    strVal = reader.SelectXmlElementValue(locale, "Locale");
+                    strVal = reader.SelectXmlElementValue(new string(_cfgInCallRoute->Locale.asCharPointer), "Locale");
                     ManagedAssistant.CopyManagedString(_cfgInCallRoute->Locale.asCharPointer, strVal, 4);
 
-                    int priorityLevel = Convert.ToInt32(_cfgInCallRoute->PriorityLevel);
-                    int priority = Convert.ToInt32(reader.SelectXmlElementValue(priorityLevel.ToString(), "Priority"));
+                    int priority = Convert.ToInt32(reader.SelectXmlElementValue(Convert.ToInt32(_cfgInCallRoute->PriorityLevel).ToString(), "Priority"));
                     // Priority values outside 0 to 255 make Convert.ToByte throw.
                     _cfgInCallRoute->PriorityLevel = Convert.ToByte(priority);
 
@@ -1022,8 +991,7 @@ namespace CoreServices
                     // The same byte cast applies here: a file value of 300 becomes 44.
                     _cfgInCallRoute->AutoVRL = (byte)Convert.ToUInt32(reader.SelectXmlElementValue(autoVRL.ToString(), "AutoVRL"));
 
-                    string autoRecordTimeProfile = new string(_cfgInCallRoute->AutoRecordTimeProfile.asCharPointer);
-                    strVal                       = reader.SelectXmlElementValue(autoRecordTimeProfile, "AutoRecTimeProfile");
+                    strVal                       = reader.SelectXmlElementValue(new string(_cfgInCallRoute->AutoRecordTimeProfile.asCharPointer), "AutoRecTimeProfile");
                     ManagedAssistant.CopyManagedString(_cfgInCallRoute->AutoRecordTimeProfile.asCharPointer, strVal, 16);
                     AutoRecMailBox = reader.SelectXmlElementValue(AutoRecMailBox, "AutoRecMailBox");
 
@@ -1034,17 +1002,14 @@ namespace CoreServices
                     {
                         ManagedAutoRecInfoId ic = new ManagedAutoRecInfoId();
 
-                        ManagedAutoRecInfoId mic = new ManagedAutoRecInfoId((AutoRecording)_cfgInCallRoute->InboundAutoRecord);
                         ic.SetValue(GenericEnumClass<mAutoRec>.FromEnumString(inboundAutoRecord));
                         _cfgInCallRoute->InboundAutoRecord = (int)ic.Native;
                     }
 
-                    string RouteTag = new string(_cfgInCallRoute->RouteTag.asCharPointer);
-                    strVal = reader.SelectXmlElementValue(RouteTag, "RouteTag");
+                    strVal = reader.SelectXmlElementValue(new string(_cfgInCallRoute->RouteTag.asCharPointer), "RouteTag");
                     ManagedAssistant.CopyManagedString(_cfgInCallRoute->RouteTag.asCharPointer, strVal, 128);
 
-                    int MOHSource = Convert.ToInt32(_cfgInCallRoute->MohSource);
-                    int mohSource = Convert.ToInt32(reader.SelectXmlElementValue(MOHSource.ToString(), "MOHSource"));
+                    int mohSource = Convert.ToInt32(reader.SelectXmlElementValue(Convert.ToInt32(_cfgInCallRoute->MohSource).ToString(), "MOHSource"));
                     _cfgInCallRoute->MohSource = Convert.ToByte(mohSource);
 
                     // Partner Fields
@@ -1055,15 +1020,13 @@ namespace CoreServices
                         XmlNode partnerICRNodeObj = node.SelectSingleNode("PartnerConfig/PartnerICR");
                         if (null != partnerICRNodeObj)
                         {
-                            ManagedPartnerICR partnerICR = new ManagedPartnerICR((PartnerICR*)(&(_cfgInCallRoute->PartnerConfig)), this);
-                            partnerICR.FromXml(partnerICRNodeObj, bMerge);
+                            new ManagedPartnerICR(&(_cfgInCallRoute->PartnerConfig), this).FromXml(partnerICRNodeObj, bMerge);
                         }
                     }
 
                     // The ring tone plan index is read last, after the partner block, matching the
                     // order ToXml writes.
-                    int ringtonePlanIndex = Convert.ToInt32(_cfgInCallRoute->ICRRingToneOverridePlanIndex);
-                    int planIndex = Convert.ToInt32(reader.SelectXmlElementValue(ringtonePlanIndex.ToString(), "RingTonePlanOverrideSource"));
+                    int planIndex = Convert.ToInt32(reader.SelectXmlElementValue(Convert.ToInt32(_cfgInCallRoute->ICRRingToneOverridePlanIndex).ToString(), "RingTonePlanOverrideSource"));
                     _cfgInCallRoute->ICRRingToneOverridePlanIndex = Convert.ToByte(planIndex);
 
                 }

@@ -64,10 +64,10 @@ namespace CoreServices
 
     public unsafe string Name
     {
-      get { return new string((char*)&this._cfgLocation->name[0]); }
+      get { return new string(&this._cfgLocation->name[0]); }
       // The name buffer is written with a limit of 20 characters, while GetFieldSize reports 19
       // for Name to the editor.
-      set { ManagedAssistant.CopyManagedString((char*)&this._cfgLocation->name[0], value, 20); }
+      set { ManagedAssistant.CopyManagedString(&this._cfgLocation->name[0], value, 20); }
     }
 
     public unsafe uint Id { get { return this._cfgLocation->system.id; } 
@@ -177,16 +177,15 @@ namespace CoreServices
     //for easier debugging...
     public override unsafe string ToString()
     {
-      CfgLocation* cfg_location = this._cfgLocation; string str;
+      string str;
 
       // A name buffer of zeros gives an empty string, so the result looks like "3: ".
-      var result = cfg_location->system.id.ToString() + ": " + ((str = new string((char*)&cfg_location->name[0]))!=null?str:"");
-      return result;
+      return this._cfgLocation->system.id.ToString() + ": " + ((str = new string(&this._cfgLocation->name[0]))!=null?str:"");
     }
 
     public override unsafe string GetKeyFieldValue()
     {
-      return new string((char*)&this._cfgLocation->name[0]);
+      return new string(&this._cfgLocation->name[0]);
     }
 
     public override int GetDefaultDisplayFieldCount()
@@ -258,8 +257,7 @@ namespace CoreServices
           {
             ManagedCfgARS ars1 = (ManagedCfgARS)enumerator0.Current;
 
-            uint val = this._cfgLocation->emerg_ars;
-            if (ars1.Id == val)
+            if (ars1.Id == this._cfgLocation->emerg_ars)
               return ars1.ToString();
           }
         }
@@ -275,7 +273,7 @@ namespace CoreServices
 
       else if (fieldname == @"FallbackSystem")
       {
-        if (this._cfgLocation->sysFallbk == -1)
+        if (this._cfgLocation->sysFallbk == LOCATION_SYSTEMFALLBACK_NONE)
           return ValidationHelpers.GetLocalisedString(@"NONE");
 
         IEnumerator enumerator1 = ObjectsManagedSystem().IPOfficeLines().GetEnumerator();
@@ -288,9 +286,8 @@ namespace CoreServices
             // number, the same text as the fallback below.
             if (line.SupportsFallback)
             {
-              int val = this._cfgLocation->sysFallbk;
-              if(line.LineNumber == val)
-              {  int lineNumber = line.LineNumber; return lineNumber.ToString();}
+              if(line.LineNumber == this._cfgLocation->sysFallbk)
+              {  return line.LineNumber.ToString();}
             }
           }
         }
@@ -306,13 +303,11 @@ namespace CoreServices
       else if (fieldname == @"MaxCalls")
       {
 
-        CfgLocation* l0 = this._cfgLocation;
-
         // Call limits only apply to top-level locations; a child location shows an empty cell.
-        if (l0->parent_location != 0)
+        if (this._cfgLocation->parent_location != 0)
           return string.Empty;
 
-        uint val = (uint)l0->totalRestriction.maxCalls;
+        uint val = (uint)this._cfgLocation->totalRestriction.maxCalls;
         // 99999 stands for no limit and is shown as "Unlimited".
         return (val == (uint)99999) ? this.GetDisplayName(@"Unlimited") : val.ToString();
       }
@@ -386,7 +381,7 @@ namespace CoreServices
         }
       }
 
-      return new string((char*)&this._cfgLocation->name[0]);
+      return new string(&this._cfgLocation->name[0]);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -443,38 +438,27 @@ namespace CoreServices
     {
       StringBuilder sb = new StringBuilder();
 
-      string managed_guid = ManagedAssistant.GuidAsString(&this._cfgLocation->system.guid[0]);
-      sb.Append(managed_guid + delimiter);
+      sb.Append(ManagedAssistant.GuidAsString(&this._cfgLocation->system.guid[0]) + delimiter);
       string name_;
-      sb.Append((((name_ = new string((char*)&this._cfgLocation->name[0]))!=null?name_:"") + delimiter));
-      uint id_ = this._cfgLocation->system.id;
-      sb.Append(Convert.ToString(id_) + delimiter);
+      sb.Append((((name_ = new string(&this._cfgLocation->name[0]))!=null?name_:"") + delimiter));
+      sb.Append(Convert.ToString(this._cfgLocation->system.id) + delimiter);
       sb.Append(this.SubnetAddress.ToString() + delimiter);
       sb.Append(this.SubnetMask.ToString() + delimiter);
-      uint emerg_ars = this._cfgLocation->emerg_ars;
-      sb.Append(Convert.ToString(emerg_ars) + delimiter);
-      uint parent_location = this._cfgLocation->parent_location;
-      sb.Append(Convert.ToString(parent_location) + delimiter);
+      sb.Append(Convert.ToString(this._cfgLocation->emerg_ars) + delimiter);
+      sb.Append(Convert.ToString(this._cfgLocation->parent_location) + delimiter);
 
-      ManagedCfgLocationRestriction TotalRestriction1 = new ManagedCfgLocationRestriction(&this._cfgLocation->totalRestriction, this);
-      sb.Append(TotalRestriction1.ToSingleBarString() + delimiter);
-      ManagedCfgLocationRestriction OffNetRestriction2 = new ManagedCfgLocationRestriction(&this._cfgLocation->offnetRestriction, this);
-      sb.Append(OffNetRestriction2.ToSingleBarString() + delimiter);
-      ManagedCfgLocationRestriction OnNetRestriction3 = new ManagedCfgLocationRestriction(&this._cfgLocation->onnetRestriction, this);
-      sb.Append(OnNetRestriction3.ToSingleBarString() + delimiter);
+      sb.Append(new ManagedCfgLocationRestriction(&this._cfgLocation->totalRestriction, this).ToSingleBarString() + delimiter);
+      sb.Append(new ManagedCfgLocationRestriction(&this._cfgLocation->offnetRestriction, this).ToSingleBarString() + delimiter);
+      sb.Append(new ManagedCfgLocationRestriction(&this._cfgLocation->onnetRestriction, this).ToSingleBarString() + delimiter);
 
-      int sysFallbk = this._cfgLocation->sysFallbk;
-      sb.Append(Convert.ToString(sysFallbk) + delimiter);
-      ManagedCfgBasicTimeHandling BasicTimeHandling4 = new ManagedCfgBasicTimeHandling(&this._cfgLocation->locBasicTimeHandling, this);
-      sb.Append(BasicTimeHandling4.ToSingleBarString() + delimiter);
+      sb.Append(Convert.ToString(this._cfgLocation->sysFallbk) + delimiter);
+      sb.Append(new ManagedCfgBasicTimeHandling(&this._cfgLocation->locBasicTimeHandling, this).ToSingleBarString() + delimiter);
       // Both time columns wrap the same time-handling block; the second one writes only its ADST
       // date pair list.
-      ManagedCfgBasicTimeHandling ADSTDatePairList5 = new ManagedCfgBasicTimeHandling(&this._cfgLocation->locBasicTimeHandling, this);
-      sb.Append(ADSTDatePairList5.ToSingleBarStringTimeADSTDatePairList() + delimiter);
+      sb.Append(new ManagedCfgBasicTimeHandling(&this._cfgLocation->locBasicTimeHandling, this).ToSingleBarStringTimeADSTDatePairList() + delimiter);
 
-      bool swEM = this._cfgLocation->swEM == 15;
       // Writes True or False, using the same 15 test as AllowInternalDirectMedia.
-      sb.Append(Convert.ToString(swEM) + delimiter);
+      sb.Append(Convert.ToString(this._cfgLocation->swEM == 15) + delimiter);
       sb.Append(WriteCivicAddressList()); // MANAGED_SOURCE_BASE _location.cs
 
       return sb.ToString();
@@ -482,20 +466,19 @@ namespace CoreServices
 
     public override ArrayList ValidateAllFields()
     {
-      return ((ArrayList)(base.ValidateAllFields()));
+      return base.ValidateAllFields();
     }
 
     public override unsafe ArrayList Validate(string propertyName)
     {
       // A SkipFieldValidation result of true means the field is not checked, so an empty list is
       // returned.
-      bool skipValue = true;
       ArrayList returnFields = new ArrayList();
 
-      if (SkipFieldValidation(propertyName) == skipValue)
+      if (SkipFieldValidation(propertyName))
         return returnFields;
 
-      returnFields.AddRange((ArrayList)base.Validate(propertyName));
+      returnFields.AddRange(base.Validate(propertyName));
 
       if (propertyName == @"Id")
       {
@@ -519,7 +502,7 @@ namespace CoreServices
 
         // The empty-name check runs for Id as well as Name, so an empty name is reported when
         // either field is validated.
-        if (new string((char*)&this._cfgLocation->name[0]) == string.Empty)
+        if (new string(&this._cfgLocation->name[0]) == string.Empty)
           this.LogValidationMessage(returnFields, @"Name", ValidationErrorType.Error, ValidationException.ErrorMessage(@"LocationEmptyName"));
       }
       else if (propertyName == @"Name")
@@ -540,12 +523,12 @@ namespace CoreServices
             (enumerator0 as IDisposable).Dispose();
         }
 
-        if (new string((char*)&this._cfgLocation->name[0]) == string.Empty)
+        if (new string(&this._cfgLocation->name[0]) == string.Empty)
           this.LogValidationMessage(returnFields, @"Name", ValidationErrorType.Error, ValidationException.ErrorMessage(@"LocationEmptyName"));
       }
       else if (propertyName == @"SubnetAddress")
       {
-        returnFields.AddRange((ArrayList)(ValidationHelpers.ValidateIPAddress(this, propertyName, this.SubnetAddress.ToString(), false)));
+        returnFields.AddRange(ValidationHelpers.ValidateIPAddress(this, propertyName, this.SubnetAddress.ToString(), false));
 
         IEnumerator enumerator1 = ObjectsManagedSystem().Locations().GetEnumerator();
         try
@@ -572,7 +555,7 @@ namespace CoreServices
       {
         // The mask is checked against the current subnet address. Only exact duplicates are
         // checked here; overlap is checked only for SubnetAddress.
-        returnFields.AddRange((ArrayList)(ValidationHelpers.ValidateNetmaskAddress(this, propertyName, this.SubnetMask.ToString(), this.SubnetAddress)));
+        returnFields.AddRange(ValidationHelpers.ValidateNetmaskAddress(this, propertyName, this.SubnetMask.ToString(), this.SubnetAddress));
 
         IEnumerator enumerator2 = ObjectsManagedSystem().Locations().GetEnumerator();
         try
@@ -613,10 +596,9 @@ namespace CoreServices
       {
         for (int i = 0; i < list.Count; ++i)
         {
-          ManagedCivicAddressElement item = (ManagedCivicAddressElement)list[i];
           // Each entry is followed by the separator, including the last one, so
           // ReadCivicAddressList must skip the empty piece at the end.
-          str += item.WriteDelimitedText(ManagedRecord.listItemDelimiter);
+          str += ((ManagedCivicAddressElement)list[i]).WriteDelimitedText(ManagedRecord.listItemDelimiter);
           str += ManagedRecord.listItemSeparator;
         }
       }

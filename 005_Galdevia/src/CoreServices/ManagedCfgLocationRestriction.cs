@@ -64,7 +64,7 @@ namespace CoreServices
 				enumValue.SetValue( _restriction->voiceQuality );
 				return enumValue; 
 			}
-			set { _restriction->voiceQuality = (CACCallQuality)((int)value.Value); }
+			set { _restriction->voiceQuality = (CACCallQuality)value.Value; }
 		}
 
 		public unsafe ManagedCACCallQuality VideoQuality
@@ -75,7 +75,7 @@ namespace CoreServices
 				enumValue.SetValue( _restriction->videoQuality );
 				return enumValue; 
 			}
-			set { _restriction->videoQuality = (CACCallQuality)((int)value.Value); }
+			set { _restriction->videoQuality = (CACCallQuality)value.Value; }
 		}
 
 		public unsafe ManagedCACMediaLimit MediaLimit
@@ -86,7 +86,7 @@ namespace CoreServices
 				enumValue.SetValue( _restriction->mediaLimit );
 				return enumValue; 
 			}
-			set { _restriction->mediaLimit = (CACMediaLimit)((int)value.Value); }
+			set { _restriction->mediaLimit = (CACMediaLimit)value.Value; }
 		}
 
 		/// <summary>
@@ -126,9 +126,9 @@ namespace CoreServices
 			singleBarstring += value.ToString() + separator;
 			value = (uint)_restriction->maxVideoBandwidth;
 			singleBarstring += value.ToString() + separator;
-			singleBarstring += ((CACCallQuality)VoiceQuality.Native).ToString() + separator;
-			singleBarstring += ((CACCallQuality)VideoQuality.Native).ToString() + separator;
-			singleBarstring += ((CACMediaLimit)MediaLimit.Native).ToString();
+			singleBarstring += VoiceQuality.Native.ToString() + separator;
+			singleBarstring += VideoQuality.Native.ToString() + separator;
+			singleBarstring += MediaLimit.Native.ToString();
 
 			return singleBarstring;
 		}
@@ -154,9 +154,9 @@ namespace CoreServices
 			writer.WriteElement( "MaxVoiceBandwidth", value.ToString() );
 			value = (uint)_restriction->maxVideoBandwidth;
 			writer.WriteElement( "MaxVideoBandwidth", value.ToString() );
-			writer.WriteElement( "VoiceQuality", ((CACCallQuality)VoiceQuality.Native).ToString() );
-			writer.WriteElement( "VideoQuality", ((CACCallQuality)VideoQuality.Native).ToString() );
-			writer.WriteElement( "MediaLimit", ((CACMediaLimit)MediaLimit.Native).ToString() );
+			writer.WriteElement( "VoiceQuality", VoiceQuality.Native.ToString() );
+			writer.WriteElement( "VideoQuality", VideoQuality.Native.ToString() );
+			writer.WriteElement( "MediaLimit", MediaLimit.Native.ToString() );
 
 			writer.SetObject( objectHold );
 		}
@@ -201,21 +201,21 @@ namespace CoreServices
 				_restriction->maxVideoBandwidth = (int)value;
 				// VoiceQuality
 				ManagedCACCallQuality voiceQuality = new ManagedCACCallQuality();
-				elementValue = reader.SelectXmlElementValue( ((CACCallQuality)VoiceQuality.Native).ToString(), "VoiceQuality" );
+				elementValue = reader.SelectXmlElementValue( VoiceQuality.Native.ToString(), "VoiceQuality" );
 				// Each enum text is parsed by name, so the element must hold the same enum name
 				// that ToXml writes.
 				voiceQuality.SetValue( GenericEnumClass<CACCallQuality>.FromEnumString( elementValue ) );
-				_restriction->voiceQuality = (CACCallQuality)((int)voiceQuality.Value);
+				_restriction->voiceQuality = (CACCallQuality)voiceQuality.Value;
 				// VideoQuality
 				ManagedCACCallQuality videoQuality = new ManagedCACCallQuality();
-				elementValue = reader.SelectXmlElementValue( ((CACCallQuality)VideoQuality.Native).ToString(), "VideoQuality" );
+				elementValue = reader.SelectXmlElementValue( VideoQuality.Native.ToString(), "VideoQuality" );
 				videoQuality.SetValue( GenericEnumClass<CACCallQuality>.FromEnumString( elementValue ) );
-				_restriction->videoQuality = (CACCallQuality)((int)videoQuality.Value);
+				_restriction->videoQuality = (CACCallQuality)videoQuality.Value;
 				// MediaLimit
 				ManagedCACMediaLimit mediaLimit = new ManagedCACMediaLimit();
-				elementValue = reader.SelectXmlElementValue( ((CACMediaLimit)MediaLimit.Native).ToString(), "MediaLimit" );
+				elementValue = reader.SelectXmlElementValue( MediaLimit.Native.ToString(), "MediaLimit" );
 				mediaLimit.SetValue( GenericEnumClass<CACMediaLimit>.FromEnumString( elementValue ) );
-				_restriction->mediaLimit = (CACMediaLimit)((int)mediaLimit.Value);
+				_restriction->mediaLimit = (CACMediaLimit)mediaLimit.Value;
 			}
 		}
 
@@ -227,10 +227,9 @@ namespace CoreServices
 
 		public override ArrayList Validate( string propertyName )
 		{
-			bool allowNull = true;
 			ArrayList aList = new ArrayList();
 			//If we are suppose to skip validation then return empty list...
-			if ( SkipFieldValidation( propertyName ) == allowNull )
+			if ( SkipFieldValidation( propertyName ) )
 			{
 				return aList;
 			}

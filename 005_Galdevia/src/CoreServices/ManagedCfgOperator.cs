@@ -356,8 +356,7 @@ namespace CoreServices
                 if (_oprGroup == OperatorGroup.ConfigOpRightUnknown)
                 {
                     // GetString returns null when the resources hold no entry for this key.
-                    string str = resources.GetString(Convert.ToString(OperatorGroup.ConfigOpRightUnknown).ToUpper());
-                    return str;
+                    return resources.GetString(Convert.ToString(OperatorGroup.ConfigOpRightUnknown).ToUpper());
                 }
                 else
                 {
@@ -858,9 +857,8 @@ namespace CoreServices
                 {
                     // The label is looked up by the enum member name. The tick state comes from
                     // the granted word at the same slot.
-                    Category c = new Category(Validation.ValidationHelpers.GetLocalisedString(Enum.GetName(typeof(OperatorStatus), os)), os,
-                        (_operatorVariables[(int)index] & os) == os);
-                    list.Add(c);
+                    list.Add(new Category(Validation.ValidationHelpers.GetLocalisedString(Enum.GetName(typeof(OperatorStatus), os)), os,
+                        (_operatorVariables[(int)index] & os) == os));
                 }
             }
             return list;
@@ -1120,7 +1118,7 @@ namespace CoreServices
                     // Values up to 8 are never named here. Unlike get_Categories, this does not
                     // filter by the available mask, so any granted bit above 8 is listed. For
                     // example, if 4 and 16 are defined and both set, only the name for 16 appears.
-                    if ((uint)os > 8 && (_operatorVariables[(int)index] & os) == os)
+                    if (os > OperatorStatus.osdelete && (_operatorVariables[(int)index] & os) == os)
                     {
                         if (!string.IsNullOrEmpty(value))
                             value += ",";

@@ -53,11 +53,9 @@ namespace CoreServices.Interface.Cfg {
 		{
 			writer.WriteStartElement("TunnelIPSecPolicy");
 
-			string guidString      = ManagedAssistant.GuidAsString(_cfgIPSecPolicy->guid);
-			writer.WriteAttribute("GUID",guidString);
+			writer.WriteAttribute("GUID",ManagedAssistant.GuidAsString(_cfgIPSecPolicy->guid));
 
-			string name = new string(_cfgIPSecPolicy->name);
-			writer.WriteElement("Name",name.ToString());
+			writer.WriteElement("Name",new string(_cfgIPSecPolicy->name));
 
 			writer.WriteElement("LocalIPAddress",LocalIPAddress.ToString());
 			writer.WriteElement("LocalIPMask",LocalIPMask.ToString());
@@ -66,36 +64,32 @@ namespace CoreServices.Interface.Cfg {
 			writer.WriteElement("RemoteIPMask",RemoteIPMask.ToString());
 			writer.WriteElement("RemoteEndpointIPAddress",RemoteEndpointIPAddress.ToString());
 
-			string sharedSecret  = new string(_cfgIPSecPolicy->sharedSecret);
 			// The shared secret is written to the XML as plain text.
-			writer.WriteElement("SharedSecret",sharedSecret.ToString());
+			writer.WriteElement("SharedSecret",new string(_cfgIPSecPolicy->sharedSecret));
 
 			// Each Info wrapper is cast back to its native enum so the element holds the enum
 			// name, not its number. A value that has no name in the enum is written as its number
 			// instead.
-			writer.WriteElement("ExchangeType",((IKEexchangeType)ExchangeType.Native).ToString());
-			writer.WriteElement("Encryption",((IKECipherType)Encryption.Native).ToString());
-			writer.WriteElement("Authentication",((IKEHashType)Authentication.Native).ToString());
-			writer.WriteElement("DHGroup",((DHGroupType)DHGroup.Native).ToString());
-			writer.WriteElement("LifeType",((mLifeType)LifeType.Native).ToString());
+			writer.WriteElement("ExchangeType",ExchangeType.Native.ToString());
+			writer.WriteElement("Encryption",Encryption.Native.ToString());
+			writer.WriteElement("Authentication",Authentication.Native.ToString());
+			writer.WriteElement("DHGroup",DHGroup.Native.ToString());
+			writer.WriteElement("LifeType",LifeType.Native.ToString());
 
-			uint life = (uint)_cfgIPSecPolicy->life;
-			writer.WriteElement("Life",life.ToString());
+			writer.WriteElement("Life",_cfgIPSecPolicy->life.ToString());
 
-			writer.WriteElement("IPSecProtocol",((IPSecProtType)IPSecProtocol.Native).ToString());
-			writer.WriteElement("IPSecEncryption",((IPSecCipherType)IPSecEncryption.Native).ToString());
-			writer.WriteElement("IPSecAuthentication",((IPSecHashType)IPSecAuthentication.Native).ToString());
-			writer.WriteElement("IPsecDHGroup",((DHGroupType)IPsecDHGroup.Native).ToString());
-			writer.WriteElement("IPSecLifeType",((mLifeType)IPSecLifeType.Native).ToString());
+			writer.WriteElement("IPSecProtocol",IPSecProtocol.Native.ToString());
+			writer.WriteElement("IPSecEncryption",IPSecEncryption.Native.ToString());
+			writer.WriteElement("IPSecAuthentication",IPSecAuthentication.Native.ToString());
+			writer.WriteElement("IPsecDHGroup",IPsecDHGroup.Native.ToString());
+			writer.WriteElement("IPSecLifeType",IPSecLifeType.Native.ToString());
 
 			// uint
-			uint IPSeclife = (uint)_cfgIPSecPolicy->ipSecLife;
-			writer.WriteElement("IPSecLife",IPSeclife.ToString());
+			writer.WriteElement("IPSecLife",_cfgIPSecPolicy->ipSecLife.ToString());
 
-			bool pfsValue = Convert.ToBoolean(_cfgIPSecPolicy->pfs);
 			// Lower-cased so the element reads "true" or "false", the boolean form XML uses,
 			// rather than the "True"/"False" that ToString gives.
-			writer.WriteElement("PFS",pfsValue.ToString().ToLower());
+			writer.WriteElement("PFS",Convert.ToBoolean(_cfgIPSecPolicy->pfs).ToString().ToLower());
 
 			writer.WriteEndElement();
 		}
@@ -153,7 +147,7 @@ namespace CoreServices.Interface.Cfg {
 				// Any IKE cipher other than DES3_CBC raises the weak-encryption warning, including
 				// whatever values the enum may list beyond it; the warning does not block the
 				// change.
-				if(!((IKECipherType)Encryption.Native).Equals(IKECipherType.DES3_CBC)) {
+				if(!Encryption.Native.Equals(IKECipherType.DES3_CBC)) {
 					errors.Add(new ValidationErrorInfo(
 						ObjectsManagedSystem().GetKey(),
 						ManagedRecordType.mRecordTunnel, ValidationErrorType.Warning,
@@ -163,7 +157,7 @@ namespace CoreServices.Interface.Cfg {
 			} 
 			else if(propertyName == "Authentication") {
 				// Any IKE hash other than SHA raises the weak-authentication warning.
-				if(!((IKEHashType)Authentication.Native).Equals(IKEHashType.SHA)) {
+				if(!Authentication.Native.Equals(IKEHashType.SHA)) {
 					errors.Add(new ValidationErrorInfo(
 						ObjectsManagedSystem().GetKey(),
 						ManagedRecordType.mRecordTunnel, ValidationErrorType.Warning,
@@ -173,7 +167,7 @@ namespace CoreServices.Interface.Cfg {
 			} 
 			else if(propertyName == "IPSecEncryption") {
 				// Any IPSec cipher other than DES3 raises the weak-encryption warning.
-				if(!((IPSecCipherType)IPSecEncryption.Native).Equals(IPSecCipherType.DES3)) {
+				if(!IPSecEncryption.Native.Equals(IPSecCipherType.DES3)) {
 					errors.Add(new ValidationErrorInfo(
 						ObjectsManagedSystem().GetKey(),
 						ManagedRecordType.mRecordTunnel, ValidationErrorType.Warning,
@@ -183,7 +177,7 @@ namespace CoreServices.Interface.Cfg {
 			} 
 			else if(propertyName == "IPSecAuthentication") {
 				// Any IPSec hash other than HMAC_SHA raises the weak-authentication warning.
-				if(!((IPSecHashType)IPSecAuthentication.Native).Equals(IPSecHashType.HMAC_SHA)) {
+				if(!IPSecAuthentication.Native.Equals(IPSecHashType.HMAC_SHA)) {
 					errors.Add(new ValidationErrorInfo(
 						ObjectsManagedSystem().GetKey(),
 						ManagedRecordType.mRecordTunnel, ValidationErrorType.Warning,
@@ -201,7 +195,7 @@ namespace CoreServices.Interface.Cfg {
 			}
 
 			set {
-				ManagedAssistant.CopyGuidFromString((byte*)_cfgIPSecPolicy->guid, value);
+				ManagedAssistant.CopyGuidFromString(_cfgIPSecPolicy->guid, value);
 			}
 		}
 
@@ -226,8 +220,7 @@ namespace CoreServices.Interface.Cfg {
 				// little-endian host, so HostToNetworkOrder here reverses them; the getter applies
 				// the matching swap, so a value written and read back comes out the same. Only
 				// IPv4 addresses are usable, because Address throws for IPv6.
-				uint hostAddress	= (uint) IPAddress.HostToNetworkOrder((int)value.Address);
-				_cfgIPSecPolicy->localIPAddress	= hostAddress;
+				_cfgIPSecPolicy->localIPAddress = (uint) IPAddress.HostToNetworkOrder((int)value.Address);
 			}
 		}
 
@@ -237,8 +230,7 @@ namespace CoreServices.Interface.Cfg {
 			}
 
 			set {
-				uint hostAddress		= (uint) IPAddress.HostToNetworkOrder((int)value.Address);
-				_cfgIPSecPolicy->localIPMask	= hostAddress;
+				_cfgIPSecPolicy->localIPMask = (uint) IPAddress.HostToNetworkOrder((int)value.Address);
 			}
 		}
 
@@ -248,8 +240,7 @@ namespace CoreServices.Interface.Cfg {
 			}
 
 			set {
-				uint hostAddress		= (uint) IPAddress.HostToNetworkOrder((int)value.Address);
-				_cfgIPSecPolicy->endPointIPAddress	= hostAddress;
+				_cfgIPSecPolicy->endPointIPAddress = (uint) IPAddress.HostToNetworkOrder((int)value.Address);
 			}
 		}
 
@@ -259,8 +250,7 @@ namespace CoreServices.Interface.Cfg {
 			}
 
 			set {
-				uint hostAddress	= (uint) IPAddress.HostToNetworkOrder((int)value.Address);
-				_cfgIPSecPolicy->remoteIPAddress	= hostAddress;
+				_cfgIPSecPolicy->remoteIPAddress = (uint) IPAddress.HostToNetworkOrder((int)value.Address);
 			}
 		}
 
@@ -270,8 +260,7 @@ namespace CoreServices.Interface.Cfg {
 			}
 
 			set {
-				uint hostAddress	= (uint) IPAddress.HostToNetworkOrder((int)value.Address);
-				_cfgIPSecPolicy->remoteIPMask	= hostAddress;
+				_cfgIPSecPolicy->remoteIPMask = (uint) IPAddress.HostToNetworkOrder((int)value.Address);
 			}
 		}
 
@@ -281,8 +270,7 @@ namespace CoreServices.Interface.Cfg {
 			}
 
 			set {
-				uint hostAddress		= (uint) IPAddress.HostToNetworkOrder((int)value.Address);
-				_cfgIPSecPolicy->remoteEndPointIPAddress	= hostAddress;
+				_cfgIPSecPolicy->remoteEndPointIPAddress = (uint) IPAddress.HostToNetworkOrder((int)value.Address);
 			}
 		}
 
@@ -358,7 +346,7 @@ namespace CoreServices.Interface.Cfg {
 			   
 		unsafe public uint Life {
 			get {
-				return((uint)(_cfgIPSecPolicy->life));
+				return(_cfgIPSecPolicy->life);
 			}
 			set {
 				_cfgIPSecPolicy->life = value;
@@ -424,7 +412,7 @@ namespace CoreServices.Interface.Cfg {
 			   
 		unsafe public uint IPSecLife {
 			get {
-				return((uint)(_cfgIPSecPolicy->ipSecLife));
+				return(_cfgIPSecPolicy->ipSecLife);
 			}
 			set {
 				_cfgIPSecPolicy->ipSecLife = value;

@@ -366,10 +366,9 @@ namespace Braleto.PAR.CSI.CoreServices
         public override System.Collections.ArrayList Validate( string propertyName )
         {
             // Skip some fields from validation only in some cases
-            const bool toReturn = true;
             // When the field is skipped, an empty list is returned and neither the base nor the
             // account code checks run.
-            if(SkipFieldValidation(propertyName) == toReturn)
+            if(SkipFieldValidation(propertyName))
                 return new ArrayList(); // don't validate at all;
 
             System.Collections.ArrayList errors = new System.Collections.ArrayList();
@@ -422,25 +421,19 @@ namespace Braleto.PAR.CSI.CoreServices
         public override string WriteDelimitedText( String header, String delimiter )
         {
             String strOutput = String.Empty;
-            String wzAccountCode1 = new String( _ac->wzAccountCode );
-            strOutput += wzAccountCode1 + delimiter;
-            String wzCLI1 = new String( _ac->wzCLI );
-            strOutput += wzCLI1 + delimiter;
-            ManagedAutoRecInfoId RecordInbound1 = new ManagedAutoRecInfoId( _ac->uiRecordInbound );
+            strOutput += new String( _ac->wzAccountCode ) + delimiter;
+            strOutput += new String( _ac->wzCLI ) + delimiter;
             // The recording ids are written as their native numbers, not as ToString text, unlike
             // GetFieldValue.
-            strOutput += RecordInbound1.Native + delimiter;
-            ManagedAutoRecInfoId RecordOutbound1 = new ManagedAutoRecInfoId( _ac->uiRecordOutbound );
-            strOutput += RecordOutbound1.Native + delimiter;
-            String wzTimeProfile1 = new String( _ac->wzTimeProfile );
-            strOutput += wzTimeProfile1 + delimiter;
-            uint idAutoVRL1 = ( byte )_ac->uiAutoVRL;
+            strOutput += new ManagedAutoRecInfoId( _ac->uiRecordInbound ).Native + delimiter;
+            strOutput += new ManagedAutoRecInfoId( _ac->uiRecordOutbound ).Native + delimiter;
+            strOutput += new String( _ac->wzTimeProfile ) + delimiter;
+            uint idAutoVRL1 = _ac->uiAutoVRL;
             strOutput += Convert.ToString( idAutoVRL1 ) + delimiter;
             strOutput += ManagedAssistant.GuidAsString( &_ac->uiGUID ) + delimiter;
-            bool ManualVRL1 = _ac->bManualVRL == 1 ? true : false;
             // Convert.ToString on a bool gives "True" or "False" here, whereas ToXml writes
             // lowercase text.
-            strOutput += Convert.ToString( ManualVRL1 ) + delimiter;
+            strOutput += Convert.ToString( _ac->bManualVRL == 1 ? true : false ) + delimiter;
             // The mailbox columns use the derived properties, so the exported text is the resolved
             // reference, not the raw stored field.
             strOutput += AutoRecMailBox + delimiter;
@@ -464,28 +457,21 @@ namespace Braleto.PAR.CSI.CoreServices
             writer.WriteStartElement( "AccountCode" );
             // The GUID goes out as an attribute and every other field as a child element.
             writer.WriteAttribute( "GUID", ManagedAssistant.GuidAsString( &_ac->uiGUID ) );
-            String wzAccountCode1 = new String( _ac->wzAccountCode );
-            writer.WriteElement( "AccountCode", wzAccountCode1 );
-            String wzCLI1 = new String( _ac->wzCLI );
-            writer.WriteElement( "CLI", wzCLI1 );
-            ManagedAutoRecInfoId RecordInbound1 = new ManagedAutoRecInfoId( _ac->uiRecordInbound );
-            writer.WriteElement( "RecordInbound", RecordInbound1.Native.ToString() );
-            ManagedAutoRecInfoId RecordOutbound1 = new ManagedAutoRecInfoId( _ac->uiRecordOutbound );
-            writer.WriteElement( "RecordOutbound", RecordOutbound1.Native.ToString() );
-            String wzTimeProfile1 = new String( _ac->wzTimeProfile );
-            writer.WriteElement( "TimeProfile", wzTimeProfile1 );
-            bool ManualVRL1 = _ac->bManualVRL == 1 ? true : false;
+            writer.WriteElement( "AccountCode", new String( _ac->wzAccountCode ) );
+            writer.WriteElement( "CLI", new String( _ac->wzCLI ) );
+            writer.WriteElement( "RecordInbound", new ManagedAutoRecInfoId( _ac->uiRecordInbound ).Native.ToString() );
+            writer.WriteElement( "RecordOutbound", new ManagedAutoRecInfoId( _ac->uiRecordOutbound ).Native.ToString() );
+            writer.WriteElement( "TimeProfile", new String( _ac->wzTimeProfile ) );
             // The boolean is lowered to "true" or "false" so the XML holds the lowercase form.
-            writer.WriteElement( "ManualVRL", Convert.ToBoolean( ManualVRL1 ).ToString().ToLower() );
-            uint idAutoVRL1 = Convert.ToUInt32( ( byte )_ac->uiAutoVRL );
-            writer.WriteElement( "AutoVRL", idAutoVRL1.ToString() );
+            writer.WriteElement( "ManualVRL", Convert.ToBoolean( _ac->bManualVRL == 1 ? true : false ).ToString().ToLower() );
+            writer.WriteElement( "AutoVRL", Convert.ToUInt32( _ac->uiAutoVRL ).ToString() );
             writer.WriteElement( "AutoRecMailBox", AutoRecMailBox );
             writer.WriteElement( "ManualRecMailBox", ManualRecMailBox );
             // The partner element is written only when the partner flag is set, matching the
             // delimited output.
             if( ManagedCfgSystem._partnerSystem )
             {
-                uint idPartnerIndex = ( byte )_ac->uiPartnerIndex;
+                uint idPartnerIndex = _ac->uiPartnerIndex;
                 writer.WriteElement( "PartnerIndex", idPartnerIndex.ToString() );
             }
             writer.WriteEndElement();

@@ -68,19 +68,15 @@ namespace Braleto.PAR.CSI.CoreServices
         {
             writer.WriteStartElement( "IPRoute" );
 
-            string sGUID = ManagedAssistant.GuidAsString( &_cfgIPRoute->uiGUID );
-
-            writer.WriteAttribute( "GUID", sGUID );
+            writer.WriteAttribute( "GUID", ManagedAssistant.GuidAsString( &_cfgIPRoute->uiGUID ) );
 
             // IPAddr is the only element given a second name, "IPAddress", the same name FromXml
             // reads it back by.
             writer.WriteElement( "IPAddr", "IPAddress", IPAddr.ToString() );
             writer.WriteElement( "IPMask", IPMask.ToString() );
             writer.WriteElement( "Gateway", Gateway.ToString() );
-            String wzTimeProfile = new String( _cfgIPRoute->wzDestination );
-            writer.WriteElement( "Destination", wzTimeProfile.ToString() );
-            int metric = _cfgIPRoute->iMetric;
-            writer.WriteElement( "Metric", metric.ToString() );
+            writer.WriteElement( "Destination", new String( _cfgIPRoute->wzDestination ) );
+            writer.WriteElement( "Metric", _cfgIPRoute->iMetric.ToString() );
             // Any stored byte other than 'T' is treated as 'F', so the XML always holds true or
             // false.
             SByte proxyArp_idBool = ( _cfgIPRoute->byProxyARP == ( SByte )'T' ? ( SByte )'T' : ( ( SByte )'F' ) );
@@ -100,67 +96,54 @@ namespace Braleto.PAR.CSI.CoreServices
         /// </param>
         public override void FromXml( XmlNode node, [MarshalAs( UnmanagedType.U1 )] bool bMerge )
         {
-            const bool toReturn = true;
             XmlNodeConfigReader reader = new XmlNodeConfigReader( node );
             // With bMerge true the current GUID is kept. Otherwise the GUID attribute replaces it,
             // and the current value is the fallback when the attribute is absent.
-            if( bMerge != toReturn )
+            if( !bMerge )
             {
                 string GUID = ManagedAssistant.GuidAsString( &_cfgIPRoute->uiGUID );
-                string value_GUID = reader.SelectXmlAttributeValue( GUID, "GUID" );
-                ManagedAssistant.CopyGuidFromString( &_cfgIPRoute->uiGUID, value_GUID );
+                ManagedAssistant.CopyGuidFromString( &_cfgIPRoute->uiGUID, reader.SelectXmlAttributeValue( GUID, "GUID" ) );
             }
 
             //__IPAddr__________________________________________________________
 
-            uint value_IPAddr;
             // Each element read passes the current value as the fallback, so a missing element
             // leaves that field as it was.
             String apiIPAddr = reader.SelectXmlElementValue( this.IPAddr.ToString(), "IPAddress" );
             // IPAddress.Parse throws on text that is not an address. Fields are written one by
             // one, so on a failure the fields already read stay changed.
             IPAddress sourceIPAddr_2 = IPAddress.Parse( apiIPAddr );
-            value_IPAddr = ( uint )IPAddress.HostToNetworkOrder( ( int )sourceIPAddr_2.Address );
-            _cfgIPRoute->uiIPAddr = ( int )value_IPAddr;
+            _cfgIPRoute->uiIPAddr = IPAddress.HostToNetworkOrder( ( int )sourceIPAddr_2.Address );
 
             //__IPMask__________________________________________________________
 
-            uint value_IPMask;
             IPAddress sourceIPMask_2 = IPAddress.Parse( reader.SelectXmlElementValue( this.IPMask.ToString(), "IPMask" ) );
-            value_IPMask = ( uint )IPAddress.HostToNetworkOrder( ( int )sourceIPMask_2.Address );
-            _cfgIPRoute->uiIPMask = ( int )value_IPMask;
+            _cfgIPRoute->uiIPMask = IPAddress.HostToNetworkOrder( ( int )sourceIPMask_2.Address );
 
             //__Gateway_________________________________________________________
 
-            uint value_Gateway;
             IPAddress sourceGateway_2 = IPAddress.Parse( reader.SelectXmlElementValue( this.Gateway.ToString(), "Gateway" ) );
-            value_Gateway = ( uint )IPAddress.HostToNetworkOrder( ( int )sourceGateway_2.Address );
-            _cfgIPRoute->uiGateway = ( int )value_Gateway;
+            _cfgIPRoute->uiGateway = IPAddress.HostToNetworkOrder( ( int )sourceGateway_2.Address );
 
             //__Destination_____________________________________________________
 
 
-            String wzTimeProfile = new String( _cfgIPRoute->wzDestination );
-            String value_Destination = reader.SelectXmlElementValue( wzTimeProfile, "Destination" );
             // The destination is copied with a limit of 32, the same one the Destination setter
             // uses.
-            ManagedAssistant.CopyManagedString( _cfgIPRoute->wzDestination, value_Destination, 32);
+            ManagedAssistant.CopyManagedString( _cfgIPRoute->wzDestination, reader.SelectXmlElementValue( new String( _cfgIPRoute->wzDestination ), "Destination" ), 32);
 
             //__Metric______________________________________________________
 
-            Int32 value_Metric;
-            int metric = _cfgIPRoute->iMetric;
             // Convert.ToInt32 throws on non-numeric text; the fields before it have already been
             // written by then.
-            value_Metric = Convert.ToInt32( reader.SelectXmlElementValue( metric.ToString(), "Metric" ) );
-            _cfgIPRoute->iMetric = value_Metric;
+            _cfgIPRoute->iMetric = Convert.ToInt32( reader.SelectXmlElementValue( _cfgIPRoute->iMetric.ToString(), "Metric" ) );
 
             //__ProxyARP__________________________________________________________
-            if( Convert.ToBoolean(
+            if( !Convert.ToBoolean(
                 reader.SelectXmlElementValue(
                     ( ( _cfgIPRoute->byProxyARP == ( SByte )'T' ? ( SByte )'T' : ( ( SByte )'F' ) )
                     == ( SByte )'T' ? true : false ).ToString()
-                , "ProxyARP" ) ) != toReturn
+                , "ProxyARP" ) )
             )
             {
                 // Only 'T' or 'F' is ever stored, which keeps the getter and ToXml consistent.
@@ -182,10 +165,9 @@ namespace Braleto.PAR.CSI.CoreServices
         public override System.Collections.ArrayList Validate(string propertyName)
         {
             // Skip some fields from validation only in some cases
-            const bool toReturn = true;
             // When the field is skipped, an empty list is returned and no checks run, including
             // the duplicate route check.
-            if (SkipFieldValidation(propertyName) == toReturn)
+            if (SkipFieldValidation(propertyName))
                 return new ArrayList(); // don't validate at all;
 
             System.Collections.ArrayList errorList = new ArrayList();
@@ -277,9 +259,7 @@ namespace Braleto.PAR.CSI.CoreServices
 			{
 				// IPAddress.Address only holds IPv4 values, so each address setter assumes an IPv4
 				// address.
-				uint netNumVal =( uint ) IPAddress.HostToNetworkOrder( ( int ) value.Address );
-				
-				_cfgIPRoute->uiIPAddr = ( int ) netNumVal;
+				_cfgIPRoute->uiIPAddr = IPAddress.HostToNetworkOrder( ( int ) value.Address );
 			}
 		}
 		/// <summary>
@@ -293,9 +273,7 @@ namespace Braleto.PAR.CSI.CoreServices
 			}
 			set
 			{
-				uint netNumVal =( uint ) IPAddress.HostToNetworkOrder( ( int ) value.Address );
-				
-				_cfgIPRoute->uiIPMask = ( int ) netNumVal;
+				_cfgIPRoute->uiIPMask = IPAddress.HostToNetworkOrder( ( int ) value.Address );
 			}
 		}
 		/// <summary>
@@ -309,9 +287,7 @@ namespace Braleto.PAR.CSI.CoreServices
 			}
 			set
 			{
-				uint netNumVal =( uint ) IPAddress.HostToNetworkOrder( ( int ) value.Address );
-				
-				_cfgIPRoute->uiGateway = ( int ) netNumVal;
+				_cfgIPRoute->uiGateway = IPAddress.HostToNetworkOrder( ( int ) value.Address );
 			}
 		}
 		/// <summary>
@@ -356,9 +332,8 @@ namespace Braleto.PAR.CSI.CoreServices
 			[param: MarshalAs( UnmanagedType.U1 )]
 			set
 			{
-				const bool toReturn = true;
 				// Setting the value always stores exactly 'T' or 'F'.
-				if( value != toReturn )
+				if( !value )
 				{
 					_cfgIPRoute->byProxyARP = ( SByte ) 'F';
 				}
@@ -406,8 +381,7 @@ namespace Braleto.PAR.CSI.CoreServices
 		public override int GetDefaultDisplayFieldCount(  )
 		{
 			// Must equal the length of the array built by GetDefaultDisplayFields.
-			const int toReturn = 5;
-			return ( toReturn );
+			return 5;
 		}
 
 		/// <summary>
@@ -450,9 +424,8 @@ namespace Braleto.PAR.CSI.CoreServices
 		[return: MarshalAs( UnmanagedType.U1 )]
 		public override bool IsKeyField( string fieldName )
 		{
-			const bool toReturn = true;
 			// IPAddr is the only key field, and the name match is case-sensitive.
-			return ( fieldName == "IPAddr" ? true : false ) == toReturn;
+			return fieldName == "IPAddr" ? true : false;
 		}
 
 		/// <summary>
