@@ -271,8 +271,7 @@ public class ManagedUserPackage
     /// </summary>
     public override string ToString()
     {
-        UserPackage type = _mType;
-        return GetUserPackageAsString(type);
+        return GetUserPackageAsString(_mType);
     }
 
     public override bool Equals(object rhs)

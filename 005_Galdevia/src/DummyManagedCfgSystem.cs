@@ -98,7 +98,6 @@ public class DummyManagedCfgSystem : ManagedCfgSystem
 	}
 	public override ManagedRecord GetRecordByIndex(ManagedRecord.ManagedRecordType rType, int Key)
 	{
-		ManagedRecord mManagedRecord = null;
 		if ((rType == ManagedRecord.ManagedRecordType.mRecordOperator))
 		{
 			// Only the upper bound is checked, so a negative index reaches the list indexer and
@@ -118,11 +117,10 @@ public class DummyManagedCfgSystem : ManagedCfgSystem
 				}
 			}
 		}
-		return mManagedRecord;
+		return null;
 	}
 	public override ManagedRecord CreateTemporary(ManagedRecord.ManagedRecordType rType)
 	{
-		ManagedRecord mManagedRecord = null;
 		if ((rType == ManagedRecord.ManagedRecordType.mRecordOperator))
 		{
 			// Builds the same record objects as NewItem; neither method adds the record to a list.
@@ -132,7 +130,7 @@ public class DummyManagedCfgSystem : ManagedCfgSystem
 		{
 			return new ManagedCfgBootP(this);
 		}
-		return mManagedRecord;
+		return null;
 	}
 	public virtual string GetListName(ManagedRecord.ManagedRecordType rType)
 	{

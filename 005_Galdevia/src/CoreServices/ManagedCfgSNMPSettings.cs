@@ -243,7 +243,7 @@ namespace CoreServices
 			get { return new IPAddress((UInt32) IPAddress.NetworkToHostOrder((Int32) _snmpSettings->trapDest1ip)); }
 			// IPAddress.Address throws for IPv6 addresses, so only IPv4 values can be stored. A
 			// null value also throws before the record is written.
-			set { UInt32 t = (UInt32) IPAddress.HostToNetworkOrder((Int32) value.Address); _snmpSettings->trapDest1ip = t; }
+			set { _snmpSettings->trapDest1ip = (UInt32) IPAddress.HostToNetworkOrder((Int32) value.Address); }
 		}
 
 		unsafe public uint SNMPTrapDest1Port
@@ -269,7 +269,7 @@ namespace CoreServices
 		unsafe public IPAddress SNMPTrapDest2IPAddress
 		{
 			get { return new IPAddress((UInt32) IPAddress.NetworkToHostOrder((Int32) _snmpSettings->trapDest2ip)); }
-			set { UInt32 t = (UInt32) IPAddress.HostToNetworkOrder((Int32) value.Address); _snmpSettings->trapDest2ip = t; }
+			set { _snmpSettings->trapDest2ip = (UInt32) IPAddress.HostToNetworkOrder((Int32) value.Address); }
 		}
 
 		unsafe public uint SNMPTrapDest2Port
@@ -293,7 +293,7 @@ namespace CoreServices
 		unsafe public IPAddress SNMPTrapDest3IPAddress
 		{
 			get { return new IPAddress((UInt32) IPAddress.NetworkToHostOrder((Int32) _snmpSettings->trapDest3ip)); }
-			set { UInt32 t = (UInt32) IPAddress.HostToNetworkOrder((Int32) value.Address); _snmpSettings->trapDest3ip = t; }
+			set { _snmpSettings->trapDest3ip = (UInt32) IPAddress.HostToNetworkOrder((Int32) value.Address); }
 		}
 
 		unsafe public uint SNMPTrapDest3Port
@@ -314,7 +314,7 @@ namespace CoreServices
 		unsafe public IPAddress SNMPTrapDest4IPAddress
 		{
 			get { return new IPAddress((UInt32) IPAddress.NetworkToHostOrder((Int32) _snmpSettings->trapDest4ip)); }
-			set { UInt32 t = (UInt32) IPAddress.HostToNetworkOrder((Int32) value.Address); _snmpSettings->trapDest4ip = t; }
+			set { _snmpSettings->trapDest4ip = (UInt32) IPAddress.HostToNetworkOrder((Int32) value.Address); }
 		}
 
 		unsafe public uint SNMPTrapDest4Port
@@ -335,7 +335,7 @@ namespace CoreServices
 		unsafe public IPAddress SNMPTrapDest5IPAddress
 		{
 			get { return new IPAddress((UInt32) IPAddress.NetworkToHostOrder((Int32) _snmpSettings->trapDest5ip)); }
-			set { UInt32 t = (UInt32) IPAddress.HostToNetworkOrder((Int32) value.Address); _snmpSettings->trapDest5ip = t; }
+			set { _snmpSettings->trapDest5ip = (UInt32) IPAddress.HostToNetworkOrder((Int32) value.Address); }
 		}
 
 		unsafe public uint SNMPTrapDest5Port
@@ -370,8 +370,8 @@ namespace CoreServices
 		}
 
     unsafe public byte QOS_Jitter {
-        get { return ((CfgSNMPSettings*)_snmpSettings)->QOS_Jitter; }
-      set { ((CfgSNMPSettings*)_snmpSettings)->QOS_Jitter = value; }
+        get { return _snmpSettings->QOS_Jitter; }
+      set { _snmpSettings->QOS_Jitter = value; }
     }
 	
 		unsafe public double QOS_PacketLoss
@@ -835,7 +835,7 @@ namespace CoreServices
 			UInt16 _QOS_RoundTripDelay			    = _snmpSettings->QOS_RoundTripDelay;
 			retVal += Convert.ToString(_QOS_RoundTripDelay) + sep;
 
-			byte _QOS_Jitter    			        = ((CfgSNMPSettings*)_snmpSettings)->QOS_Jitter;
+			byte _QOS_Jitter    			        = _snmpSettings->QOS_Jitter;
 			retVal += Convert.ToString(_QOS_Jitter) + sep;
 
 			double _QOS_PacketLoss			= (double)_snmpSettings->QOS_PacketLoss / 10;

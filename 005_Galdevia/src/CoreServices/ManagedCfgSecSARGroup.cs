@@ -33,8 +33,7 @@ namespace CoreServices
         {
             // Builds the string from the native character buffer, so the buffer must be terminated
             // within the record.
-            string str = new string(m_CfgSecSARGroup->SARGroup);
-            return (str);
+            return new string(m_CfgSecSARGroup->SARGroup);
         }
 
         public string GroupName

@@ -337,10 +337,10 @@ namespace CoreServices
 				
 				// H323 settings
 				UInt32 TempUInt32;
-				TempUInt32 = (UInt32)_telephonySettings->m_nH323ProactiveOptionsInterval;
+				TempUInt32 = _telephonySettings->m_nH323ProactiveOptionsInterval;
 				TempUInt32 = Convert.ToUInt32(xmlReader.SelectXmlElementValue(TempUInt32.ToString(), "ProactiveOptionsInterval"));
 				_telephonySettings->m_nH323ProactiveOptionsInterval = TempUInt32;
-				TempUInt32 = (UInt32)_telephonySettings->m_nH323ReactiveOptionsInterval;
+				TempUInt32 = _telephonySettings->m_nH323ReactiveOptionsInterval;
 				TempUInt32 = Convert.ToUInt32(xmlReader.SelectXmlElementValue(TempUInt32.ToString(), "ReactiveOptionsInterval"));
 				_telephonySettings->m_nH323ReactiveOptionsInterval = TempUInt32;
 				bool TmpRingVoltageOnAnaloguePorts = _telephonySettings->m_bRing100Vrms;
@@ -387,11 +387,11 @@ namespace CoreServices
 				xmlReader.SelectXmlElementValue("Not Set","MediaSecurityForH323");
 
 
-				TempUInt32 = (UInt32)_telephonySettings->m_nPBXLocation;
+				TempUInt32 = _telephonySettings->m_nPBXLocation;
 				TempUInt32 = Convert.ToUInt32(xmlReader.SelectXmlElementValue(TempUInt32.ToString(), "PBXLocation" ));
 				_telephonySettings->m_nPBXLocation = TempUInt32;
 				
-				TempUInt32 = (UInt32)_telephonySettings->m_nEmergencyARS;
+				TempUInt32 = _telephonySettings->m_nEmergencyARS;
 				TempUInt32 = Convert.ToUInt32(xmlReader.SelectXmlElementValue(TempUInt32.ToString(), "FallbackEmergencyARS"));
 				_telephonySettings->m_nEmergencyARS = TempUInt32;
 
@@ -521,18 +521,16 @@ namespace CoreServices
 				strTemp = xmlReader.SelectXmlElementValue("Not Set", "UDPPortNumber");
 				if(strTemp != "Not Set")
 				{
-					TempUInt32 = (UInt32)_telephonySettings->m_nRTCPCollectorPort;
-					UInt32 tmpUDPPortNumber = Convert.ToUInt32(xmlReader.SelectXmlElementValue(TempUInt32.ToString(), "UDPPortNumber"));
-					_telephonySettings->m_nRTCPCollectorPort = tmpUDPPortNumber;				
+					TempUInt32 = _telephonySettings->m_nRTCPCollectorPort;
+					_telephonySettings->m_nRTCPCollectorPort = Convert.ToUInt32(xmlReader.SelectXmlElementValue(TempUInt32.ToString(), "UDPPortNumber"));
 				}
 
 				//<RTCPReportingInterval>0</RTCPReportingInterval>			
 				strTemp = xmlReader.SelectXmlElementValue("Not Set", "RTCPReportingInterval");
 				if(strTemp != "Not Set")
 				{
-					TempUInt32 = (UInt32)_telephonySettings->m_nRTCPInterval;
-					UInt32 tmpRTCPReportingInterval= Convert.ToUInt32(xmlReader.SelectXmlElementValue(TempUInt32.ToString(), "RTCPReportingInterval"));
-					_telephonySettings->m_nRTCPInterval = tmpRTCPReportingInterval;
+					TempUInt32 = _telephonySettings->m_nRTCPInterval;
+					_telephonySettings->m_nRTCPInterval = Convert.ToUInt32(xmlReader.SelectXmlElementValue(TempUInt32.ToString(), "RTCPReportingInterval"));
 				}
 
 				//<InternalRingonTransfer>true</InternalRingonTransfer>

@@ -44,22 +44,22 @@ namespace CoreServices
             RingSeqInfo outsideCallSequence = new RingSeqInfo((RingSeq)_telephonySettings->OutsideCallSequence);
             // The native ring sequence code is cast to the managed enum to get its name. A code
             // with no matching member prints as its number.
-            writer.WriteElement("OutsideCallSequence", ((mRingSeq)(outsideCallSequence.Seq)).ToString());
+            writer.WriteElement("OutsideCallSequence", outsideCallSequence.Seq.ToString());
 
             // insidecallsequence
             RingSeqInfo insideCallSequence = new RingSeqInfo((RingSeq)_telephonySettings->InsideCallSequence);
-            writer.WriteElement("InsideCallSequence", ((mRingSeq)(insideCallSequence.Seq)).ToString());
+            writer.WriteElement("InsideCallSequence", insideCallSequence.Seq.ToString());
 
             // ringbacksequence
             RingSeqInfo ringbackSequence = new RingSeqInfo((RingSeq)_telephonySettings->RingbackSequence);
-            writer.WriteElement("RingbackSequence", ((mRingSeq)(ringbackSequence.Seq)).ToString());
+            writer.WriteElement("RingbackSequence", ringbackSequence.Seq.ToString());
 
             // Dial Delay Time
             int ddtime = DialDelayTime;
             writer.WriteElement("DialDelayTime", (ddtime.ToString()));
 
             // Dial Delay Count
-            uint ddcount = (uint)_telephonySettings->DialDelayCount;
+            uint ddcount = _telephonySettings->DialDelayCount;
             writer.WriteElement("DialDelayCount", (ddcount.ToString()));
 
             // Cover NoAns Timeout
@@ -67,15 +67,15 @@ namespace CoreServices
             writer.WriteElement("NoAnswerTime", (noAnsTime.ToString()));
 
             // HoldTimeout
-            uint holdTimeout = (uint)_telephonySettings->HoldTimeout;
+            uint holdTimeout = _telephonySettings->HoldTimeout;
             writer.WriteElement("HoldTimeout", (holdTimeout.ToString()));
 
             // ParkTimeout
-            uint parkTimeout = (uint)_telephonySettings->ParkTimeout;
+            uint parkTimeout = _telephonySettings->ParkTimeout;
             writer.WriteElement("ParkTimeout", (parkTimeout.ToString()));
 
             // Ringdelay
-            int ringDelay = (int)_telephonySettings->RingDelay;
+            int ringDelay = _telephonySettings->RingDelay;
             writer.WriteElement("RingDelay", (ringDelay.ToString()));
 
             // Local Dialtone
@@ -101,7 +101,7 @@ namespace CoreServices
             //
             // Default Currency
             //
-            writer.WriteElement("DefaultCurrency", ((AOCCurrency)(DefaultCurrency.Native)).ToString());
+            writer.WriteElement("DefaultCurrency", DefaultCurrency.Native.ToString());
 
             // Companding Law
             writer.WriteStartElement("CompandingLaw");
@@ -123,7 +123,7 @@ namespace CoreServices
             // The detection type goes through the same cast to a managed enum as the ring
             // sequences, so only named values export as text.
             BusyToneDetectionTypeInfo btdType = new BusyToneDetectionTypeInfo((BusyToneDetectionType)_telephonySettings->BusyToneType);
-            writer.WriteElement("BusyToneDetectionType", ((mBusyToneDetectionType)(btdType.BusyToneType)).ToString());
+            writer.WriteElement("BusyToneDetectionType", btdType.BusyToneType.ToString());
             byte frequencyForBusyTone = SingleBusyToneFrequency;
             writer.WriteElement("SingleBusyToneFrequency", (frequencyForBusyTone.ToString()));
             byte dualFrequency1 = DualBusyToneFrequency1;
@@ -137,11 +137,11 @@ namespace CoreServices
             writer.WriteEndElement();
 
             // Silence Suppression
-            bool silSup = (_telephonySettings->SilenceSuppression == (int)1);
+            bool silSup = (_telephonySettings->SilenceSuppression == 1);
             writer.WriteElement("SilenceSuppression", silSup.ToString().ToLower());
 
             // Analog Trunk VAD
-            bool isTrunkVAD = (_telephonySettings->isTrunkVADEnabled == (int)1);
+            bool isTrunkVAD = (_telephonySettings->isTrunkVADEnabled == 1);
             writer.WriteElement("AnalogueTrunkVAD", isTrunkVAD.ToString().ToLower());
 
             // System DSS:ShowAccountCode
@@ -157,10 +157,10 @@ namespace CoreServices
             writer.WriteElement("TransferOutgoing", transferOutgoing.ToString().ToLower());
 
             // External Music On Hold
-            writer.WriteElement("ExternalMOH", "ExternalMusicOnHold", ((SysMOHSource)(ExternalMOH.Native)).ToString());
+            writer.WriteElement("ExternalMOH", "ExternalMusicOnHold", ExternalMOH.Native.ToString());
 
             // Disconnect Tone
-            writer.WriteElement("DiscTone", "DisconnectTone", ((DisconnectTone)(DiscTone.Native)).ToString());
+            writer.WriteElement("DiscTone", "DisconnectTone", DiscTone.Native.ToString());
 
             // Twinning
             writer.WriteStartElement("Twinning");
@@ -203,11 +203,11 @@ namespace CoreServices
             bool re = _telephonySettings->RestrictInterconnect == 1;
             writer.WriteElement("RestrictInterconnect", re.ToString().ToLower());
 
-            writer.WriteElement("DefaultDisplayType", ((PhoneDisplayType)(DefaultDisplayType.Native)).ToString());
-            writer.WriteElement("EchoReturnLoss", ((ManagedERLType)(EchoReturnLoss.Native)).ToString());
-            writer.WriteElement("NonLinearProcessor", ((ManagedNLPType)(NonLinearProcessor.Native)).ToString());
-            writer.WriteElement("ComfortNoiseAttenuation", ((NLPCNAttenuation)(ComfortNoiseAttenuation.Native)).ToString());
-            writer.WriteElement("ComfortNoiseCeiling", ((NLPCNCeiling)(ComfortNoiseCeiling.Native)).ToString());
+            writer.WriteElement("DefaultDisplayType", DefaultDisplayType.Native.ToString());
+            writer.WriteElement("EchoReturnLoss", EchoReturnLoss.Native.ToString());
+            writer.WriteElement("NonLinearProcessor", NonLinearProcessor.Native.ToString());
+            writer.WriteElement("ComfortNoiseAttenuation", ComfortNoiseAttenuation.Native.ToString());
+            writer.WriteElement("ComfortNoiseCeiling", ComfortNoiseCeiling.Native.ToString());
 
             // The transmit level is reinterpreted as signed, so a stored byte 0xF6 exports as
             // "-10".
@@ -215,30 +215,30 @@ namespace CoreServices
             writer.WriteElement("ModemTxLevel", otherPartyTXLevel.ToString());
 
             // Only the low 16 bits of the timeout are kept before it is widened to uint.
-            uint noActivityTimeout = (ushort)_telephonySettings->ModemNoActivityTimeout;
+            uint noActivityTimeout = _telephonySettings->ModemNoActivityTimeout;
             writer.WriteElement("ModemNoActivityTimeout", noActivityTimeout.ToString());
 
-            writer.WriteElement("ModemCDThreshold", ((ModemCDLevels)(ModemCDThreshold.Native)).ToString());
+            writer.WriteElement("ModemCDThreshold", ModemCDThreshold.Native.ToString());
 
-            bool showExternalBridgedCalls = (_telephonySettings->ViewExternalBridgedCalls == (int)1);
+            bool showExternalBridgedCalls = (_telephonySettings->ViewExternalBridgedCalls == 1);
             writer.WriteElement("ViewExternalBridgedCalls", "ViewExternalBridgedCalls", showExternalBridgedCalls.ToString().ToLower());
 
-            bool dropExternalImpromptuConf = (_telephonySettings->DropExternalImpromptuConf == (int)1);
+            bool dropExternalImpromptuConf = (_telephonySettings->DropExternalImpromptuConf == 1);
             writer.WriteElement("DropExternalImpromptuConf", "DropExternalImpromptuConf", dropExternalImpromptuConf.ToString().ToLower());
 
-            bool bCallLogDefaultCentralOn = (_telephonySettings->CallLogDefaultCentralOn == (int)1);
+            bool bCallLogDefaultCentralOn = (_telephonySettings->CallLogDefaultCentralOn == 1);
             writer.WriteElement("CallLogDefaultCentralOn", bCallLogDefaultCentralOn.ToString().ToLower());
 
-            bool bCallLogMissedAnsAtCover = (_telephonySettings->CallLogMissedAnsAtCover == (int)1);
+            bool bCallLogMissedAnsAtCover = (_telephonySettings->CallLogMissedAnsAtCover == 1);
             writer.WriteElement("CallLogMissedAnsAtCover", bCallLogMissedAnsAtCover.ToString().ToLower());
 
-            bool bCallLogLostGroupCalls = (_telephonySettings->CallLogLostGroupCalls == (int)1);
+            bool bCallLogLostGroupCalls = (_telephonySettings->CallLogLostGroupCalls == 1);
             writer.WriteElement("CallLogLostGroupCalls", bCallLogLostGroupCalls.ToString().ToLower());
 
-            writer.WriteElement("AutoCodecPref", ((VoiceCompression)(AutoCodecPref.Native)).ToString());
-            uint proOptTime = (uint)_telephonySettings->ProactiveOptionsInterval;
+            writer.WriteElement("AutoCodecPref", AutoCodecPref.Native.ToString());
+            uint proOptTime = _telephonySettings->ProactiveOptionsInterval;
             writer.WriteElement("ProactiveOptionsInterval", proOptTime.ToString());
-            uint reactOptTime = (uint)_telephonySettings->ReactiveOptionsInterval;
+            uint reactOptTime = _telephonySettings->ReactiveOptionsInterval;
             writer.WriteElement("ReactiveOptionsInterval", reactOptTime.ToString());
             bool bRingVoltageOnAnaloguePorts = (_telephonySettings->RingVoltageOnAnaloguePorts == 1);
             writer.WriteElement("RingVoltageOnAnaloguePorts", bRingVoltageOnAnaloguePorts.ToString().ToLower());
@@ -282,13 +282,13 @@ namespace CoreServices
             byte btSecurityH323 = Convert.ToByte(0);
             writer.WriteElement("MediaSecurityForH323", btSecurityH323.ToString());
 
-            uint pbxLocation = (uint)_telephonySettings->PBXLocation;
+            uint pbxLocation = _telephonySettings->PBXLocation;
             writer.WriteElement("PBXLocation", pbxLocation.ToString());
-            uint fallbackEmergencyARS = (uint)_telephonySettings->FallbackEmergencyARS;
+            uint fallbackEmergencyARS = _telephonySettings->FallbackEmergencyARS;
             writer.WriteElement("FallbackEmergencyARS", fallbackEmergencyARS.ToString());
 
             // More OUI settings
-            writer.WriteElement("ConnectionPreservation", ((ConnPreservation)(ConnectPreservation.Native)).ToString());
+            writer.WriteElement("ConnectionPreservation", ConnectPreservation.Native.ToString());
 
             // RFC2833 Payload
             int rfc2833Payload = Convert.ToInt32(TelephonySettingsNative.GetRFC2833DefaultPayload(_telephonySettings));
@@ -303,7 +303,7 @@ namespace CoreServices
             writer.WriteEndElement();
 
             // Other extra settings
-            bool includeLocationSpecInfo = (_telephonySettings->IncludeLocationSpecInfo == (int)1);
+            bool includeLocationSpecInfo = (_telephonySettings->IncludeLocationSpecInfo == 1);
             writer.WriteElement("IncludeLocationSpecInfo", includeLocationSpecInfo.ToString().ToLower());
 
             // Directorory Number Overrides barring settings
@@ -324,9 +324,9 @@ namespace CoreServices
             //
             // Contact Center Desktop type 
             //
-            writer.WriteElement("ContactCenter", ((ContactCenterType)(ContactCenter.Native)).ToString());
+            writer.WriteElement("ContactCenter", ContactCenter.Native.ToString());
 
-            writer.WriteElement("PhoneFailback", ((PhoneFailbackType)(PhoneFailback.Native)).ToString());
+            writer.WriteElement("PhoneFailback", PhoneFailback.Native.ToString());
 
             // Unlike the flags read straight from the record, these accessor-read flags and
             // AllowDirectMediaNAT treat any non-zero value as true.
@@ -355,9 +355,9 @@ namespace CoreServices
             // RTCPServerAddress must not be null here, or ToString throws partway through the
             // export and leaves the XML unfinished.
             writer.WriteElement("RTCPServerAddress", rtcpServerAddress.ToString().ToLower());
-            uint udpPtNum = (uint)_telephonySettings->UDPPortNumber;
+            uint udpPtNum = _telephonySettings->UDPPortNumber;
             writer.WriteElement("UDPPortNumber", udpPtNum.ToString().ToLower());
-            uint rptInterval = (uint)_telephonySettings->RTCPReportingInterval;
+            uint rptInterval = _telephonySettings->RTCPReportingInterval;
             writer.WriteElement("RTCPReportingInterval", rptInterval.ToString().ToLower());
 
             //----------------------------

@@ -78,12 +78,12 @@ namespace CoreServices
         {
             get
             {
-                return new string((char*)_partnerICR->AADestination);
+                return new string(_partnerICR->AADestination);
             }
             set
             {
                 // 34 is passed as the limit for the native destination buffer.
-                ManagedAssistant.CopyManagedString((char*)_partnerICR->AADestination, value, 34);
+                ManagedAssistant.CopyManagedString(_partnerICR->AADestination, value, 34);
             }
         }
 
@@ -102,7 +102,7 @@ namespace CoreServices
 
                 return mAccessProfile;
             }
-            set { _partnerICR->VMSSchedule = unchecked((MVMSSchedule)value.Native); }
+            set { _partnerICR->VMSSchedule = value.Native; }
         }
 
         #endregion  //VMS Schedule
@@ -119,8 +119,7 @@ namespace CoreServices
 
             pICR->Construct();
             Assistant.Copy(pICR, _partnerICR);
-            ManagedPartnerICR CloneICR = new ManagedPartnerICR((void*)pICR, _parent);
-            return CloneICR;
+            return new ManagedPartnerICR((void*)pICR, _parent);
         }
 
 
@@ -143,7 +142,7 @@ namespace CoreServices
             writer.WriteElement("VmsDelayNight", _partnerICR->VMSDelayNight.ToString());
             // Written in lower case. Convert.ToBoolean in FromXml accepts either case.
             writer.WriteElement("Valid", (_partnerICR->CommonObj.Valid == (byte)MBool.MTRUE).ToString().ToLower());
-            writer.WriteElement("VMSSchedule", ((MVMSSchedule)VMSSchedule.Native).ToString());
+            writer.WriteElement("VMSSchedule", VMSSchedule.Native.ToString());
 
             writer.WriteEndElement();
         }
@@ -167,10 +166,10 @@ namespace CoreServices
                 _partnerICR->CommonObj.Valid = Convert.ToByte(Convert.ToBoolean(nodeReader.SelectXmlElementValue((_partnerICR->CommonObj.Valid == (byte)MBool.MTRUE).ToString(), "Valid")));
 
                 // The schedule is stored as its enum name, the same form ToXml writes.
-                string str = nodeReader.SelectXmlElementValue(((MVMSSchedule)VMSSchedule.Native).ToString(), "VMSSchedule");
+                string str = nodeReader.SelectXmlElementValue(VMSSchedule.Native.ToString(), "VMSSchedule");
                 ManagedVMSSchedule enm = new ManagedVMSSchedule();
                 enm.SetValue((Object)(GenericEnumClass<MVMSSchedule>.FromEnumString(str)));
-                _partnerICR->VMSSchedule = unchecked((MVMSSchedule)enm.Native);                
+                _partnerICR->VMSSchedule = enm.Native;                
             }
 
         }
@@ -199,11 +198,11 @@ namespace CoreServices
             String sConverted = String.Empty;
 
             String sDelimiter = "|";
-            sConverted += (string)_partnerICR->RingPattern.ToString() + sDelimiter;
-            sConverted += (string)_partnerICR->VMSDelayDay.ToString() + sDelimiter;
-            sConverted += (string)_partnerICR->VMSDelayNight.ToString() + sDelimiter;
+            sConverted += _partnerICR->RingPattern.ToString() + sDelimiter;
+            sConverted += _partnerICR->VMSDelayDay.ToString() + sDelimiter;
+            sConverted += _partnerICR->VMSDelayNight.ToString() + sDelimiter;
             // Unlike ToXml, the flag keeps its capital: True or False.
-            sConverted += (string)(_partnerICR->CommonObj.Valid == (byte)MBool.MTRUE).ToString() + sDelimiter;
+            sConverted += (_partnerICR->CommonObj.Valid == (byte)MBool.MTRUE).ToString() + sDelimiter;
             sConverted += VMSSchedule.ToString();
             return sConverted;
         }
@@ -268,7 +267,7 @@ namespace CoreServices
                 ICRTarget* target = m_icrtarget;
                 if (target != null)
                 {
-                    return new string((char*)target->Destination);
+                    return new string(target->Destination);
                 }
                 else
                 {

@@ -110,8 +110,7 @@ namespace CoreServices
 			get
 			{
 				// Years are stored as full ints, not bytes.
-				uint fyear = (uint)_cfgTimeADSTDatePair->FYear;
-				return fyear;
+				return (uint)_cfgTimeADSTDatePair->FYear;
 			}
 			set
 			{
@@ -144,8 +143,7 @@ namespace CoreServices
 		{
 			get
 			{
-				uint byear = (uint)_cfgTimeADSTDatePair->BYear;
-				return byear;
+				return (uint)_cfgTimeADSTDatePair->BYear;
 			}
 			set
 			{
@@ -178,12 +176,10 @@ namespace CoreServices
 		{
 			get
 			{
-				CoreServices.CfgTimeADSTDatePair* cfgTimeADSTDatePair = _cfgTimeADSTDatePair;
-
 				// The sign is taken from the whole value because both parts are made absolute. For
 				// example, 3600 gives "01:00", 19800 gives "05:30" and -5400 gives "-01:30". A
 				// value of -1800 still gives "-00:30", although its hour part is 0.
-				int num = cfgTimeADSTDatePair->AdstOffset;
+				int num = _cfgTimeADSTDatePair->AdstOffset;
 				int num2 = Math.Abs(num / 3600);
 				int num3 = Math.Abs(num % 3600 / 60);
 
@@ -261,8 +257,7 @@ namespace CoreServices
 			_cfgTimeADSTDatePair->BHour = (sbyte)bhour;
 			uint bminute = Convert.ToUInt32(node.SelectSingleNode("BMinute").InnerText);
 			_cfgTimeADSTDatePair->BMinute = (sbyte)bminute;
-			string innerText = node.SelectSingleNode("AdstOffset").InnerText;
-			AdstOffset = innerText;
+			AdstOffset = node.SelectSingleNode("AdstOffset").InnerText;
 		}
 		public virtual unsafe object Clone()
 		{

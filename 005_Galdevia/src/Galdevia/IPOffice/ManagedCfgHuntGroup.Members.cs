@@ -270,21 +270,21 @@ namespace Galdevia.IPOffice
             writer.WriteElement("MembersList", WriteSingleBarStringList(MembersAsStringList()));
             writer.WriteElement("OverflowGroups", WriteSingleBarStringList(OverflowGroups));
             writer.WriteElement("OverflowTime", OverflowTime);
-            writer.WriteElement("GroupRingMode", ((RingMode)GroupRingMode.Native).ToString());
+            writer.WriteElement("GroupRingMode", GroupRingMode.Native.ToString());
             writer.WriteElement("CallWaitingOn", XmlBool(CallWaitingOn));
             writer.WriteElement("VoicemailOn", XmlBool(VoicemailOn));
             writer.WriteElement("VoicemailHelp", XmlBool(VoicemailHelp));
             writer.WriteElement("VoicemailBroadcast", XmlBool(Broadcast));
             writer.WriteElement("VoicemailCode", VoicemailCode);
             writer.WriteElement("VoicemailEmail", VoicemailEmail);
-            writer.WriteElement("VoicemailEmailMode", ((mVoiceEmailMode)GroupVoicemailEmailMode.Native).ToString());
+            writer.WriteElement("VoicemailEmailMode", GroupVoicemailEmailMode.Native.ToString());
             writer.WriteElement("FallbackTimeProfile", TimeProfile);
             writer.WriteElement("OutOfServiceFallbackGroup", OutOfServiceFallbackGroup);
             writer.WriteElement("NightServiceFallbackGroup", NightServiceFallbackGroup);
-            writer.WriteElement("ServiceMode", ((HGServiceMode)ServiceMode.Native).ToString());
+            writer.WriteElement("ServiceMode", ServiceMode.Native.ToString());
             writer.WriteElement("QueuingOn", XmlBool(QueuingOn));
             writer.WriteElement("QueuingLimit", QueuingLimit.ToString());
-            writer.WriteElement("RecordInbound", ((mAutoRec)RecordInbound.Native).ToString());
+            writer.WriteElement("RecordInbound", RecordInbound.Native.ToString());
             writer.WriteElement("AutoRecordTimeProfile", AutoRecTimeProfile);
             writer.WriteElement("AutoVRL", AutoVRL.ToString());
             writer.WriteElement("NormQueuingOn", XmlBool(NormQueuingOn));
@@ -305,8 +305,8 @@ namespace Galdevia.IPOffice
             writer.WriteElement("AutoRecordMailBox", AutoRecMailBox);
             writer.WriteElement("CSRGroup", XmlBool(CSRGroup));
             writer.WriteElement("MOHSource", MOHSource.ToString());
-            writer.WriteElement("QueueType", ((HGQueueType)QueueType.Native).ToString());
-            writer.WriteElement("OverflowMode", ((OverflowMode)OverflowMode.Native).ToString());
+            writer.WriteElement("QueueType", QueueType.Native.ToString());
+            writer.WriteElement("OverflowMode", OverflowMode.Native.ToString());
             writer.WriteElement("UMSWebServices", XmlBool(UMSWebServices));
             writer.WriteElement("CallsInQueuePotsExtn", CallsInQueuePotsExtn);
             writer.WriteElement("CallsInQueueThreshold", CallsInQueueThreshold.ToString());
@@ -317,10 +317,10 @@ namespace Galdevia.IPOffice
             writer.WriteElement("AutoRecMode", AutoRecMode.ToString());
             writer.WriteElement("IsHuntGrpCentralized", XmlBool(IsHuntGrpCentralized));
             writer.WriteElement("CentralizedDDINumber", WriteSingleBarStringList(CentralizedDDINumber));
-            writer.WriteElement("ImmediateOverflowMode", ((ImmediateOverflowMode)ImmediateOverflowMode.Native).ToString());
+            writer.WriteElement("ImmediateOverflowMode", ImmediateOverflowMode.Native.ToString());
             writer.WriteElement("RingTonePlanOverrideSource", RingTonePlanOverrideSource.ToString());
             writer.WriteElement("ExDir", XmlBool(ExDir));
-            writer.WriteElement("Profile", ((HuntGroupProfile)Profile.Native).ToString());
+            writer.WriteElement("Profile", Profile.Native.ToString());
             writer.WriteEndElement();
         }
     }

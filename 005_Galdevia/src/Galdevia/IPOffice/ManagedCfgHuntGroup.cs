@@ -481,9 +481,7 @@ namespace Galdevia.IPOffice
             Module1.delete((void*)buffer);
             if (hg != null)
             {
-                ManagedCfgHuntGroup retVal = 
-                    new ManagedCfgHuntGroup(system, hg);
-                return retVal;
+                return new ManagedCfgHuntGroup(system, hg);
             }
             return null;
         }
@@ -611,8 +609,7 @@ namespace Galdevia.IPOffice
             {
                 // The stored extension is shown as a user's or remote user's display text when one
                 // matches, otherwise as stored.
-                string g = LookupUserExtn(new string(_cfgHuntGroup->FallbackGroup));
-                return g;
+                return LookupUserExtn(new string(_cfgHuntGroup->FallbackGroup));
             }
 
             set
@@ -633,8 +630,7 @@ namespace Galdevia.IPOffice
         {
             get
             {
-                string g = LookupUserExtn(new string(_cfgHuntGroup->NightFallbackGroup));
-                return g;
+                return LookupUserExtn(new string(_cfgHuntGroup->NightFallbackGroup));
             }
 
             set
@@ -675,8 +671,7 @@ namespace Galdevia.IPOffice
         {
             get
             {
-                bool returnValue = _cfgHuntGroup->VoicemailOn == 1;
-                return returnValue;
+                return _cfgHuntGroup->VoicemailOn == 1;
             }
             set
             {
@@ -693,8 +688,7 @@ namespace Galdevia.IPOffice
         {
             get
             {
-                bool returnValue = _cfgHuntGroup->UMSWebServicesOn == 1;
-                return returnValue;
+                return _cfgHuntGroup->UMSWebServicesOn == 1;
             }
             set
             {
@@ -714,8 +708,7 @@ namespace Galdevia.IPOffice
             {
                 // RingTime shares NormalCallTimer with the no-answer properties but reads and
                 // writes the raw value with no 5/0 mapping.
-                int returnValue = _cfgHuntGroup->NormalCallTimer;
-                return returnValue;
+                return _cfgHuntGroup->NormalCallTimer;
             }
             set
             {
@@ -733,8 +726,7 @@ namespace Galdevia.IPOffice
         {
             get
             {
-                bool returnValue = _cfgHuntGroup->QueuingOn == 1;
-                return returnValue;
+                return _cfgHuntGroup->QueuingOn == 1;
             }
             set
             {
@@ -751,8 +743,7 @@ namespace Galdevia.IPOffice
         {
             get
             {
-                UInt32 returnValue = (UInt32)_cfgHuntGroup->QueuingLimit;
-                return returnValue;
+                return (UInt32)_cfgHuntGroup->QueuingLimit;
             }
             set
             {
@@ -769,8 +760,7 @@ namespace Galdevia.IPOffice
         {
             get
             {
-                bool returnValue = _cfgHuntGroup->NormQueuingOn == 1;
-                return returnValue;
+                return _cfgHuntGroup->NormQueuingOn == 1;
             }
             set
             {
@@ -788,8 +778,7 @@ namespace Galdevia.IPOffice
         {
             get
             {
-                bool returnValue = _cfgHuntGroup->AnnouncementsOn == 1;
-                return returnValue;
+                return _cfgHuntGroup->AnnouncementsOn == 1;
             }
             set
             {
@@ -807,8 +796,7 @@ namespace Galdevia.IPOffice
         {
             get
             {
-                bool returnValue = _cfgHuntGroup->FollowAnnouncementsOn == 1;
-                return returnValue;
+                return _cfgHuntGroup->FollowAnnouncementsOn == 1;
             }
             set
             {
@@ -826,8 +814,7 @@ namespace Galdevia.IPOffice
         {
             get
             {
-                bool returnValue = _cfgHuntGroup->LoopAnnouncementsOn == 1;
-                return returnValue;
+                return _cfgHuntGroup->LoopAnnouncementsOn == 1;
             }
             set
             {
@@ -844,8 +831,7 @@ namespace Galdevia.IPOffice
         {
             get
             {
-                bool returnValue = _cfgHuntGroup->SyncAnnouncementsOn == 1;
-                return returnValue;
+                return _cfgHuntGroup->SyncAnnouncementsOn == 1;
             }
             set
             {
@@ -863,8 +849,7 @@ namespace Galdevia.IPOffice
         {
             get
             {
-                bool returnValue = _cfgHuntGroup->AnnCountAsAnswerOn == 1;
-                return returnValue;
+                return _cfgHuntGroup->AnnCountAsAnswerOn == 1;
             }
             set
             {
@@ -882,12 +867,11 @@ namespace Galdevia.IPOffice
             get
             {
                 // Stored in milliseconds: 10000 reads 10, and setting 10 stores 10000.
-                UInt32 returnValue = (UInt32)(_cfgHuntGroup->FirstAnnTime) / 1000;
-                return returnValue;
+                return (UInt32)(_cfgHuntGroup->FirstAnnTime) / 1000;
             }
             set
             {
-                _cfgHuntGroup->FirstAnnTime = (Int32)((UInt32)value * 1000);
+                _cfgHuntGroup->FirstAnnTime = (Int32)(value * 1000);
             }
         }
 
@@ -901,8 +885,7 @@ namespace Galdevia.IPOffice
             get
             {
                 // Stored in milliseconds, as with FirstAnnTime.
-                UInt32 returnValue = (UInt32)(_cfgHuntGroup->SecondAnnTime) / 1000;
-                return returnValue;
+                return (UInt32)(_cfgHuntGroup->SecondAnnTime) / 1000;
             }
             set
             {
@@ -920,8 +903,7 @@ namespace Galdevia.IPOffice
             get
             {
                 // Stored in milliseconds, as with FirstAnnTime.
-                UInt32 returnValue = (UInt32)(_cfgHuntGroup->BetweenAnnTime) / 1000;
-                return returnValue;
+                return (UInt32)(_cfgHuntGroup->BetweenAnnTime) / 1000;
             }
             set
             {
@@ -958,8 +940,7 @@ namespace Galdevia.IPOffice
         {
             get
             {
-                bool returnValue = _cfgHuntGroup->DelayTimeOut == 1;
-                return returnValue;
+                return _cfgHuntGroup->DelayTimeOut == 1;
             }
             set
             {
@@ -983,8 +964,7 @@ namespace Galdevia.IPOffice
             {
                 // This reads the same ComboRingMode byte used by ComboGroupRingMode, so setting
                 // one changes what the other reports.
-                bool returnValue = _cfgHuntGroup->ComboRingMode == 1;
-                return returnValue;
+                return _cfgHuntGroup->ComboRingMode == 1;
             }
             set
             {
@@ -1042,8 +1022,7 @@ namespace Galdevia.IPOffice
             get
             {
                 // Stored in milliseconds: 60000 reads 60.
-                UInt32 returnValue = (UInt32)(_cfgHuntGroup->VoicemailTime) / 1000;
-                return returnValue;
+                return (UInt32)(_cfgHuntGroup->VoicemailTime) / 1000;
             }
             set
             {
@@ -1142,8 +1121,7 @@ namespace Galdevia.IPOffice
             {
                 // Same milliseconds field as OverflowTime, as an int: 90000 reads 90 and 90 is
                 // stored as 90000.
-                int returnValue = (int)((uint)(_cfgHuntGroup->OverflowTime) / 1000);
-                return returnValue;
+                return (int)((uint)(_cfgHuntGroup->OverflowTime) / 1000);
             }
             set
             {
@@ -1555,8 +1533,7 @@ namespace Galdevia.IPOffice
         {
             get
             {
-                bool returnValue = _cfgHuntGroup->Broadcast == 1;
-                return returnValue;
+                return _cfgHuntGroup->Broadcast == 1;
             }
             set
             {
@@ -1827,8 +1804,7 @@ namespace Galdevia.IPOffice
         {
             get
             {
-                bool returnValue = _cfgHuntGroup->ExDir == 1;
-                return returnValue;
+                return _cfgHuntGroup->ExDir == 1;
             }
             set
             {
@@ -1955,8 +1931,7 @@ namespace Galdevia.IPOffice
         {
             get
             {
-                bool returnValue = _cfgHuntGroup->SIPAnonymous == 1;
-                return returnValue;
+                return _cfgHuntGroup->SIPAnonymous == 1;
             }
             set
             {
@@ -2137,10 +2112,8 @@ namespace Galdevia.IPOffice
 
         public override string ToString()
         {
-            string returnValue;
             // Extension then name, space separated: "201 Sales".
-            returnValue = this.Extn + " " + this.Name;
-            return returnValue;
+            return this.Extn + " " + this.Name;
         }
 
         public override string GetKeyFieldValue()
@@ -2361,7 +2334,7 @@ namespace Galdevia.IPOffice
             returnValue += (new string(_cfgHuntGroup->TimeProfile) != null ? new string(_cfgHuntGroup->TimeProfile) : "") + delimiter;
             returnValue += (LookupUserExtn(new string(_cfgHuntGroup->FallbackGroup)) != null ? LookupUserExtn(new string(_cfgHuntGroup->FallbackGroup)) : "") + delimiter;
             returnValue += (LookupUserExtn(new string(_cfgHuntGroup->NightFallbackGroup)) != null ? LookupUserExtn(new string(_cfgHuntGroup->NightFallbackGroup)) : "") + delimiter;
-            returnValue += (this.ServiceMode != null ? ((HGServiceMode)this.ServiceMode.Native).ToString() : "");
+            returnValue += (this.ServiceMode != null ? this.ServiceMode.Native.ToString() : "");
 
             return returnValue;
         }
@@ -2399,28 +2372,24 @@ namespace Galdevia.IPOffice
             if (src.VoicemailEmail != null && src.VoicemailEmail.Length>0)
             {
                 this.VoicemailEmail = new string(src._cfgHuntGroup->EmailAddress);
-                VoiceMailEmailModeInfo modeInfo = src.GroupVoicemailEmailMode;
-                this._cfgHuntGroup->EmailMode = (int)modeInfo.Native;
+                this._cfgHuntGroup->EmailMode = (int)src.GroupVoicemailEmailMode.Native;
             }
 
             if (src.TimeProfile != null && src.TimeProfile.Length > 0)
             {
-                string returnValue = new string(src._cfgHuntGroup->TimeProfile);
-                ManagedAssistant.CopyManagedString(this._cfgHuntGroup->TimeProfile, returnValue, 16);
+                ManagedAssistant.CopyManagedString(this._cfgHuntGroup->TimeProfile, new string(src._cfgHuntGroup->TimeProfile), 16);
             }
 
             // Fallbacks travel as display text and are converted back to an extension, so a user
             // known to both systems maps to this system's extension.
             if (src.LookupUserExtn(new string(src._cfgHuntGroup->FallbackGroup)) != null &&  src.LookupUserExtn(new string(src._cfgHuntGroup->FallbackGroup)).Length >0)
             {
-                string returnValue = src.LookupUserExtn(new string(src._cfgHuntGroup->FallbackGroup));
-                ManagedAssistant.CopyManagedString(this._cfgHuntGroup->FallbackGroup, LookupUserString(returnValue), 34);
+                ManagedAssistant.CopyManagedString(this._cfgHuntGroup->FallbackGroup, LookupUserString(src.LookupUserExtn(new string(src._cfgHuntGroup->FallbackGroup))), 34);
             }
 
             if (src.LookupUserExtn(new string(src._cfgHuntGroup->NightFallbackGroup)) != null && src.LookupUserExtn(new string(src._cfgHuntGroup->NightFallbackGroup)).Length >0)
             {
-                string returnValue = src.LookupUserExtn(new string(src._cfgHuntGroup->NightFallbackGroup));
-                ManagedAssistant.CopyManagedString(this._cfgHuntGroup->NightFallbackGroup, LookupUserString(returnValue), 34);
+                ManagedAssistant.CopyManagedString(this._cfgHuntGroup->NightFallbackGroup, LookupUserString(src.LookupUserExtn(new string(src._cfgHuntGroup->NightFallbackGroup))), 34);
             }
 
             if (src.ServiceMode != null)
@@ -2555,7 +2524,7 @@ namespace Galdevia.IPOffice
                 // Ring mode
                 {
                     RingModeInfo ringMode = new RingModeInfo();
-                    ringMode.SetValue(GenericEnumClass<RingMode>.FromEnumString(reader.SelectXmlElementValue(((RingMode)this.GroupRingMode.Native).ToString(), "GroupRingMode")));
+                    ringMode.SetValue(GenericEnumClass<RingMode>.FromEnumString(reader.SelectXmlElementValue(this.GroupRingMode.Native.ToString(), "GroupRingMode")));
                     this._cfgHuntGroup->RingMode = (int)ringMode.Native;
                 }
 
@@ -2607,7 +2576,7 @@ namespace Galdevia.IPOffice
                 }
                 {
                     VoiceMailEmailModeInfo emailMode = new VoiceMailEmailModeInfo();
-                    emailMode.SetValue(GenericEnumClass<mVoiceEmailMode>.FromEnumString(reader.SelectXmlElementValue(((mVoiceEmailMode)this.GroupVoicemailEmailMode.Native).ToString(), "VoicemailEmailMode")));
+                    emailMode.SetValue(GenericEnumClass<mVoiceEmailMode>.FromEnumString(reader.SelectXmlElementValue(this.GroupVoicemailEmailMode.Native.ToString(), "VoicemailEmailMode")));
                     this._cfgHuntGroup->EmailMode = (int)emailMode.Native;
                 }
 
@@ -2634,7 +2603,7 @@ namespace Galdevia.IPOffice
                 }
                 {
                     HGServiceModeInfo serviceMode = new HGServiceModeInfo();
-                    serviceMode.SetValue(GenericEnumClass<HGServiceMode>.FromEnumString(reader.SelectXmlElementValue(((HGServiceMode)this.ServiceMode.Native).ToString(), "ServiceMode")));
+                    serviceMode.SetValue(GenericEnumClass<HGServiceMode>.FromEnumString(reader.SelectXmlElementValue(this.ServiceMode.Native.ToString(), "ServiceMode")));
                     _cfgHuntGroup->InService = (int)serviceMode.Native;
                 }
 
@@ -2657,7 +2626,7 @@ namespace Galdevia.IPOffice
                 {
                     ManagedAutoRecInfoId autoRec = new ManagedAutoRecInfoId();
                     ManagedAutoRecInfoId current = new ManagedAutoRecInfoId((AutoRecording)_cfgHuntGroup->AutoRecord);
-                    autoRec.SetValue(GenericEnumClass<mAutoRec>.FromEnumString(reader.SelectXmlElementValue(((mAutoRec)current.Native).ToString(), "RecordInbound")));
+                    autoRec.SetValue(GenericEnumClass<mAutoRec>.FromEnumString(reader.SelectXmlElementValue(current.Native.ToString(), "RecordInbound")));
                     this._cfgHuntGroup->AutoRecord = (int)autoRec.Native;
                 }
                 // Auto Record TimeProfile
@@ -2747,7 +2716,7 @@ namespace Galdevia.IPOffice
                     tone.SetValue(this.PostAnnTone.Value);
                     // The earlier SetValue is replaced here. If FromEnumString throws, the record
                     // field below is never written.
-                    tone.SetValue((PostAnnounceTone)GenericEnumClass<PostAnnounceTone>.FromEnumString(text));
+                    tone.SetValue(GenericEnumClass<PostAnnounceTone>.FromEnumString(text));
                     this._cfgHuntGroup->PostAnnTone = (PostAnnounceTone)tone.Value;
                 }
 
@@ -2768,7 +2737,7 @@ namespace Galdevia.IPOffice
                     postAlertState.SetValue(this.ApplyPostAlertState.Value);
                     // As with PostAnnTone, the record field is written only after the text has
                     // parsed.
-                    postAlertState.SetValue((PostAlertStateApplication)GenericEnumClass<PostAlertStateApplication>.FromEnumString(text));
+                    postAlertState.SetValue(GenericEnumClass<PostAlertStateApplication>.FromEnumString(text));
                     this._cfgHuntGroup->ApplyPostAlertState = (PostAlertStateApplication)postAlertState.Value;
                 }
 
@@ -2789,9 +2758,7 @@ namespace Galdevia.IPOffice
                 }
 
                 {
-                    string address;
-                    address = reader.SelectXmlElementValue(this.PBXAddress, "PBXAddress");
-                    this._cfgHuntGroup->IpAddress = (int)ManagedAssistant.StringToIPOfficeIPAddress(address);
+                    this._cfgHuntGroup->IpAddress = (int)ManagedAssistant.StringToIPOfficeIPAddress(reader.SelectXmlElementValue(this.PBXAddress, "PBXAddress"));
                 }
                 this.AutoRecMailBox = reader.SelectXmlElementValue(this.AutoRecMailBox, "AutoRecordMailBox");
                 {
@@ -2842,9 +2809,7 @@ namespace Galdevia.IPOffice
                     // otherwise the PBXAddress element is applied again.
                     if (bMerge == false)
                     {
-                        string address;
-                        address = reader.SelectXmlElementValue(this.PBXAddress, "PBXAddress");
-                        this._cfgHuntGroup->IpAddress = (int)ManagedAssistant.StringToIPOfficeIPAddress(address);
+                        this._cfgHuntGroup->IpAddress = (int)ManagedAssistant.StringToIPOfficeIPAddress(reader.SelectXmlElementValue(this.PBXAddress, "PBXAddress"));
                     }
                     else
                     {
@@ -2919,9 +2884,7 @@ namespace Galdevia.IPOffice
                 }
 
                 {
-                    ArrayList ddiNumbers;
-                    ddiNumbers = ManagedRecord.ReadSingleBarStringList(reader.SelectXmlElementValue(ManagedRecord.WriteSingleBarStringList(this.CentralizedDDINumber), "CentralizedDDINumber"));
-                    this.CentralizedDDINumber = ddiNumbers;
+                    this.CentralizedDDINumber = ManagedRecord.ReadSingleBarStringList(reader.SelectXmlElementValue(ManagedRecord.WriteSingleBarStringList(this.CentralizedDDINumber), "CentralizedDDINumber"));
                 }
                 text = reader.SelectXmlElementValue("Not Set", "ImmediateOverflowMode");
                 if (!(text == "Not Set"))
@@ -2931,7 +2894,7 @@ namespace Galdevia.IPOffice
                     immediateOverflowMode.SetValue(this.ImmediateOverflowMode.Native);
                     // As with PostAnnTone, the record field is written only after the text has
                     // parsed.
-                    immediateOverflowMode.SetValue((ImmediateOverflowMode)GenericEnumClass<ImmediateOverflowMode>.FromEnumString(text));
+                    immediateOverflowMode.SetValue(GenericEnumClass<ImmediateOverflowMode>.FromEnumString(text));
                     this._cfgHuntGroup->ImmediateOverflowMode = (int)immediateOverflowMode.Native;
                 }
                 // RingToneSource
@@ -2951,7 +2914,7 @@ namespace Galdevia.IPOffice
                 // Profile
                 {
                     ManagedHuntGroupProfile hg = new ManagedHuntGroupProfile();
-                    hg.SetValue(GenericEnumClass<HuntGroupProfile>.FromEnumString(reader.SelectXmlElementValue(((HuntGroupProfile)this.Profile.Native).ToString(), "Profile")));
+                    hg.SetValue(GenericEnumClass<HuntGroupProfile>.FromEnumString(reader.SelectXmlElementValue(this.Profile.Native.ToString(), "Profile")));
                     // Profile is the last of three writers to the same group profile value:
                     // CSRGroup at 2617, IsHuntGrpCentralized at 2709, then this one. When the
                     // Profile element is present it decides the final profile. When it is absent,

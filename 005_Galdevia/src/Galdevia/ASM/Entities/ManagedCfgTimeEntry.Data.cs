@@ -110,7 +110,7 @@ namespace Galdevia.ASM.Entities {
 				EndTime = end;
 			}
 			for (int day = 0; day < 7; day++) {
-				if (values[firstDay + day] != null && _cfgTimeEntry->format == 1) {
+				if (values[firstDay + day] != null && _cfgTimeEntry->format == (int)ManagedTimeEntryFormat.TIMEENTRYFORMAT_WEEKLY) {
 					_cfgTimeEntry->dayOfWeek[day] = (byte)(Convert.ToBoolean(values[firstDay + day]) ? 1 : 0);
 				}
 			}
@@ -130,7 +130,7 @@ namespace Galdevia.ASM.Entities {
 		/// </summary>
 		private unsafe void SelectedDatesGetArray() {
 			dates.Clear();
-			if (_cfgTimeEntry->format != 2) {
+			if (_cfgTimeEntry->format != (int)ManagedTimeEntryFormat.TIMEENTRYFORMAT_CALENDAR) {
 				return;
 			}
 			int year = ((_cfgTimeEntry->year & 0x80) == 0) ? _cfgTimeEntry->year + 0x7d0 : DateTime.Now.Year;

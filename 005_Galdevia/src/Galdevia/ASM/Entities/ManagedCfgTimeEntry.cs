@@ -73,11 +73,8 @@ namespace Galdevia.ASM.Entities {
 		public string WriteSingleBarStringList(DateTime[] strings) {
 			string text = string.Empty;
 
-      string text2 = "|";
-
       for (var index = 0; index < strings.Length; index++) {
-        string text3 = strings[index].ToString("yyyy-MM-dd HH:mm tt", CultureInfo.InvariantCulture);
-        text += text3 + text2;
+        text += strings[index].ToString("yyyy-MM-dd HH:mm tt", CultureInfo.InvariantCulture) + "|";
       }
 
       if (text.EndsWith("|")) {
@@ -99,8 +96,7 @@ namespace Galdevia.ASM.Entities {
         for (int index = 0; index < array.Length; index++) {
           if (array[index] != null && array[index].Length > 0) {
             // A malformed segment throws FormatException, and no partial result is returned.
-            DateTime dateTime = DateTime.ParseExact(array[index], "yyyy-MM-dd HH:mm tt", CultureInfo.InvariantCulture);
-            dateTimeArray[index] = dateTime;
+            dateTimeArray[index] = DateTime.ParseExact(array[index], "yyyy-MM-dd HH:mm tt", CultureInfo.InvariantCulture);
           }
         }
       }
@@ -132,15 +128,14 @@ namespace Galdevia.ASM.Entities {
     public unsafe bool TestDate(DateTime date) {
       // Calendar entries answer from the day bitmap alone. The weekday flags below are consulted
       // only when the format is not 2.
-      if (_cfgTimeEntry->format == 2) {
+      if (_cfgTimeEntry->format == (int)ManagedTimeEntryFormat.TIMEENTRYFORMAT_CALENDAR) {
         byte year = _cfgTimeEntry->year;
 
         // The year is stored as an offset from 2000. When the top bit is set, the year check is
         // skipped and the entry matches the date in any year.
         if ((year & 0x80) == 0) {
-          var num2 = year;
           // 0x7d0 is 2000, so stored year 25 matches only dates in 2025.
-          if (num2 + 0x7d0 != date.Year) {
+          if (year + 0x7d0 != date.Year) {
             return false;
           }
         }
@@ -219,7 +214,7 @@ namespace Galdevia.ASM.Entities {
       get {
         // Weekday flags only have meaning in format 1. Other formats read as unselected, and in
         // those formats the setter below ignores writes.
-        if (_cfgTimeEntry->format != 1) {
+        if (_cfgTimeEntry->format != (int)ManagedTimeEntryFormat.TIMEENTRYFORMAT_WEEKLY) {
           return false;
         }
 
@@ -227,9 +222,8 @@ namespace Galdevia.ASM.Entities {
       }
       [param: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
       set {
-        var flag = true;
-        if (_cfgTimeEntry->format == 1) {
-          if (value == flag) {
+        if (_cfgTimeEntry->format == (int)ManagedTimeEntryFormat.TIMEENTRYFORMAT_WEEKLY) {
+          if (value) {
             _cfgTimeEntry->dayOfWeek[Convert.ToInt32(DayOfWeek.Sunday, CultureInfo.CurrentCulture)] = 1;
           }
           else {
@@ -242,7 +236,7 @@ namespace Galdevia.ASM.Entities {
     public unsafe bool MondaySelected {
       [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
       get {
-        if (_cfgTimeEntry->format != 1) {
+        if (_cfgTimeEntry->format != (int)ManagedTimeEntryFormat.TIMEENTRYFORMAT_WEEKLY) {
           return false;
         }
 
@@ -250,9 +244,8 @@ namespace Galdevia.ASM.Entities {
       }
       [param: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
       set {
-        var flag = true;
-        if (_cfgTimeEntry->format == 1) {
-          if (value == flag) {
+        if (_cfgTimeEntry->format == (int)ManagedTimeEntryFormat.TIMEENTRYFORMAT_WEEKLY) {
+          if (value) {
             _cfgTimeEntry->dayOfWeek[Convert.ToInt32(DayOfWeek.Monday, CultureInfo.CurrentCulture)] = 1;
           }
           else {
@@ -265,7 +258,7 @@ namespace Galdevia.ASM.Entities {
     public unsafe bool TuesdaySelected {
       [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
       get {
-        if (_cfgTimeEntry->format != 1) {
+        if (_cfgTimeEntry->format != (int)ManagedTimeEntryFormat.TIMEENTRYFORMAT_WEEKLY) {
           return false;
         }
 
@@ -273,9 +266,8 @@ namespace Galdevia.ASM.Entities {
       }
       [param: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
       set {
-        var flag = true;
-        if (_cfgTimeEntry->format == 1) {
-          if (value == flag) {
+        if (_cfgTimeEntry->format == (int)ManagedTimeEntryFormat.TIMEENTRYFORMAT_WEEKLY) {
+          if (value) {
             _cfgTimeEntry->dayOfWeek[Convert.ToInt32(DayOfWeek.Tuesday, CultureInfo.CurrentCulture)] = 1;
           }
           else {
@@ -288,7 +280,7 @@ namespace Galdevia.ASM.Entities {
     public unsafe bool WednesdaySelected {
       [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
       get {
-        if (_cfgTimeEntry->format != 1) {
+        if (_cfgTimeEntry->format != (int)ManagedTimeEntryFormat.TIMEENTRYFORMAT_WEEKLY) {
           return false;
         }
 
@@ -296,9 +288,8 @@ namespace Galdevia.ASM.Entities {
       }
       [param: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
       set {
-        var flag = true;
-        if (_cfgTimeEntry->format == 1) {
-          if (value == flag) {
+        if (_cfgTimeEntry->format == (int)ManagedTimeEntryFormat.TIMEENTRYFORMAT_WEEKLY) {
+          if (value) {
             _cfgTimeEntry->dayOfWeek[Convert.ToInt32(DayOfWeek.Wednesday, CultureInfo.CurrentCulture)] = 1;
           }
           else {
@@ -311,7 +302,7 @@ namespace Galdevia.ASM.Entities {
     public unsafe bool ThursdaySelected {
       [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
       get {
-        if (_cfgTimeEntry->format != 1) {
+        if (_cfgTimeEntry->format != (int)ManagedTimeEntryFormat.TIMEENTRYFORMAT_WEEKLY) {
           return false;
         }
 
@@ -319,9 +310,8 @@ namespace Galdevia.ASM.Entities {
       }
       [param: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
       set {
-        var flag = true;
-        if (_cfgTimeEntry->format == 1) {
-          if (value == flag) {
+        if (_cfgTimeEntry->format == (int)ManagedTimeEntryFormat.TIMEENTRYFORMAT_WEEKLY) {
+          if (value) {
             _cfgTimeEntry->dayOfWeek[Convert.ToInt32(DayOfWeek.Thursday, CultureInfo.CurrentCulture)] = 1;
           }
           else {
@@ -334,7 +324,7 @@ namespace Galdevia.ASM.Entities {
     public unsafe bool FridaySelected {
       [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
       get {
-        if (_cfgTimeEntry->format != 1) {
+        if (_cfgTimeEntry->format != (int)ManagedTimeEntryFormat.TIMEENTRYFORMAT_WEEKLY) {
           return false;
         }
 
@@ -342,9 +332,8 @@ namespace Galdevia.ASM.Entities {
       }
       [param: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
       set {
-        var flag = true;
-        if (_cfgTimeEntry->format == 1) {
-          if (value == flag) {
+        if (_cfgTimeEntry->format == (int)ManagedTimeEntryFormat.TIMEENTRYFORMAT_WEEKLY) {
+          if (value) {
             _cfgTimeEntry->dayOfWeek[Convert.ToInt32(DayOfWeek.Friday, CultureInfo.CurrentCulture)] = 1;
           }
           else {
@@ -357,7 +346,7 @@ namespace Galdevia.ASM.Entities {
     public unsafe bool SaturdaySelected {
       [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
       get {
-        if (_cfgTimeEntry->format != 1) {
+        if (_cfgTimeEntry->format != (int)ManagedTimeEntryFormat.TIMEENTRYFORMAT_WEEKLY) {
           return false;
         }
 
@@ -365,9 +354,8 @@ namespace Galdevia.ASM.Entities {
       }
       [param: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
       set {
-        var flag = true;
-        if (_cfgTimeEntry->format == 1) {
-          if (value == flag) {
+        if (_cfgTimeEntry->format == (int)ManagedTimeEntryFormat.TIMEENTRYFORMAT_WEEKLY) {
+          if (value) {
             _cfgTimeEntry->dayOfWeek[Convert.ToInt32(DayOfWeek.Saturday, CultureInfo.CurrentCulture)] = 1;
           }
           else {
@@ -386,11 +374,10 @@ namespace Galdevia.ASM.Entities {
         byte num = 0;
         byte index = 0;
 
-        CfgTimeEntry* te = _cfgTimeEntry;
-        byte format = (byte)te->format;
+        byte format = (byte)_cfgTimeEntry->format;
 
         do {
-        if ((format == 1) && (te->dayOfWeek[index] != 0)) {
+        if ((format == (int)ManagedTimeEntryFormat.TIMEENTRYFORMAT_WEEKLY) && (_cfgTimeEntry->dayOfWeek[index] != 0)) {
           num = (byte)((1 << (index & 0x1f)) | num);
         }
         index += 1;
@@ -403,14 +390,14 @@ namespace Galdevia.ASM.Entities {
     public unsafe bool RecurranceBased {
       [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
       get {
-        return _cfgTimeEntry->format == 1;
+        return _cfgTimeEntry->format == (int)ManagedTimeEntryFormat.TIMEENTRYFORMAT_WEEKLY;
       }
     }
 
     public unsafe bool CalendarBased {
       [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
       get {
-        return _cfgTimeEntry->format == 2;
+        return _cfgTimeEntry->format == (int)ManagedTimeEntryFormat.TIMEENTRYFORMAT_CALENDAR;
       }
     }
 
@@ -427,7 +414,7 @@ namespace Galdevia.ASM.Entities {
         
         byte num = Recurrence;
 
-        if (_cfgTimeEntry->format == 2) {
+        if (_cfgTimeEntry->format == (int)ManagedTimeEntryFormat.TIMEENTRYFORMAT_CALENDAR) {
           if (Dates.Length > 0) {
             for (var index = 0; index < Dates.Length; index++) {
               if (!string.IsNullOrEmpty(str)) {
@@ -454,8 +441,7 @@ namespace Galdevia.ASM.Entities {
         // exactly indices 0 to 6.
         for (var num2 = 0; num2 < 7; num2 = num3 + 1) {
           num3 = num2;
-          CfgTimeEntry* te = _cfgTimeEntry;
-          if ((te->format == 1) && (te->dayOfWeek[num2] != 0)) {
+          if ((_cfgTimeEntry->format == (int)ManagedTimeEntryFormat.TIMEENTRYFORMAT_WEEKLY) && (_cfgTimeEntry->dayOfWeek[num2] != 0)) {
             if (!string.IsNullOrEmpty(str)) {
               str = str + ",";
             }
@@ -495,19 +481,18 @@ namespace Galdevia.ASM.Entities {
     public unsafe bool CalenderProfile {
       [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
       get {
-        return _cfgTimeEntry->format == 2;
+        return _cfgTimeEntry->format == (int)ManagedTimeEntryFormat.TIMEENTRYFORMAT_CALENDAR;
       }
     }
 
     public unsafe string YearAsString {
       get {
-        var te = _cfgTimeEntry;
-        if (te->format != 2) {
+        if (_cfgTimeEntry->format != (int)ManagedTimeEntryFormat.TIMEENTRYFORMAT_CALENDAR) {
           return ValidationHelpers.GetLocalisedString("Recurring");
         }
         // Shows the full year by adding 2000 to the stored offset. Recurring entries have no year
         // and show a localized label instead.
-        return Convert.ToString((te->year + 0x7d0));
+        return Convert.ToString((_cfgTimeEntry->year + 0x7d0));
       }
     }
 

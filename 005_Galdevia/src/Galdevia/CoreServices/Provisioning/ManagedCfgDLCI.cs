@@ -214,23 +214,15 @@ public partial class ManagedCfgDLCI : ICloneable, IDisposable
 	{
 		StringBuilder stringBuilder = new StringBuilder();
 		// An enum value with no defined name prints as its number.
-		stringBuilder.Append(((mFrameLinkType)FrameLinkType.Native).ToString() + delimiter);
-		uint num = (uint)(*(int*)((nint)_cfgDLCI + 68));
-		stringBuilder.Append(Convert.ToString(num) + delimiter);
-		string text = new string((char*)((nint)_cfgDLCI + 72));
-		stringBuilder.Append(text + delimiter);
-		uint num2 = (uint)(*(int*)((nint)_cfgDLCI + 104));
-		stringBuilder.Append(Convert.ToString(num2) + delimiter);
-		uint num3 = (uint)(*(int*)((nint)_cfgDLCI + 108));
-		stringBuilder.Append(Convert.ToString(num3) + delimiter);
-		uint num4 = (uint)(*(int*)((nint)_cfgDLCI + 112));
-		stringBuilder.Append(Convert.ToString(num4) + delimiter);
-		int value = ((*(byte*)((nint)_cfgDLCI + 116) == 1) ? 1 : 0);
-		stringBuilder.Append(Convert.ToString((byte)value != 0) + delimiter);
-		int num5 = *(int*)((nint)_cfgDLCI + 120);
-		stringBuilder.Append(Convert.ToString(num5) + delimiter);
-		int value2 = *(int*)((nint)_cfgDLCI + 124);
-		stringBuilder.Append(Convert.ToString(value2));
+		stringBuilder.Append(FrameLinkType.Native.ToString() + delimiter);
+		stringBuilder.Append(Convert.ToString((uint)(*(int*)((nint)_cfgDLCI + 68))) + delimiter);
+		stringBuilder.Append(new string((char*)((nint)_cfgDLCI + 72)) + delimiter);
+		stringBuilder.Append(Convert.ToString((uint)(*(int*)((nint)_cfgDLCI + 104))) + delimiter);
+		stringBuilder.Append(Convert.ToString((uint)(*(int*)((nint)_cfgDLCI + 108))) + delimiter);
+		stringBuilder.Append(Convert.ToString((uint)(*(int*)((nint)_cfgDLCI + 112))) + delimiter);
+		stringBuilder.Append(Convert.ToString((byte)((*(byte*)((nint)_cfgDLCI + 116) == 1) ? 1 : 0) != 0) + delimiter);
+		stringBuilder.Append(Convert.ToString(*(int*)((nint)_cfgDLCI + 120)) + delimiter);
+		stringBuilder.Append(Convert.ToString(*(int*)((nint)_cfgDLCI + 124)));
 		return stringBuilder.ToString();
 	}
 
@@ -243,13 +235,10 @@ public partial class ManagedCfgDLCI : ICloneable, IDisposable
 		*(int*)((nint)managedCfgDLCI._cfgDLCI + 68) = *(int*)((nint)_cfgDLCI + 68);
 		*(int*)((nint)managedCfgDLCI._cfgDLCI + 112) = *(int*)((nint)_cfgDLCI + 112);
 		*(int*)((nint)managedCfgDLCI._cfgDLCI + 104) = *(int*)((nint)_cfgDLCI + 104);
-		string text = new string((char*)((nint)_cfgDLCI + 72));
-		ManagedAssistant.CopyManagedString((char*)((nint)managedCfgDLCI._cfgDLCI + 72), text, 16);
-		FrameLinkTypeInfo frameLinkType = FrameLinkType;
-		*(int*)((nint)managedCfgDLCI._cfgDLCI + 64) = (int)(mFrameLinkType)frameLinkType.Value;
+		ManagedAssistant.CopyManagedString((char*)((nint)managedCfgDLCI._cfgDLCI + 72), new string((char*)((nint)_cfgDLCI + 72)), 16);
+		*(int*)((nint)managedCfgDLCI._cfgDLCI + 64) = (int)(mFrameLinkType)FrameLinkType.Value;
 		// Stores IPHC in the copy as exactly 0 or 1.
-		int c = ((*(byte*)((nint)_cfgDLCI + 116) == 1) ? 1 : 0);
-		*(sbyte*)((nint)managedCfgDLCI._cfgDLCI + 116) = (sbyte)c;
+		*(sbyte*)((nint)managedCfgDLCI._cfgDLCI + 116) = (sbyte)((*(byte*)((nint)_cfgDLCI + 116) == 1) ? 1 : 0);
 		*(int*)((nint)managedCfgDLCI._cfgDLCI + 120) = *(int*)((nint)_cfgDLCI + 120);
 		*(int*)((nint)managedCfgDLCI._cfgDLCI + 124) = *(int*)((nint)_cfgDLCI + 124);
 		return managedCfgDLCI;

@@ -35,7 +35,6 @@ public class ManagedCfgUserRestrictions : ManagedRecord
 
 	public override unsafe void ToXml(ManagedXMLWriter writer)
 	{
-		bool flag = true;
 		// Only GUID, Name, Priority and CallBar are written here; the voicemail reception numbers
 		// are not part of this element.
 		writer.WriteStartElement("UserRestrictions");
@@ -45,7 +44,7 @@ public class ManagedCfgUserRestrictions : ManagedRecord
 		writer.WriteElement("Name", text.ToString());
 		int num = *(byte*)((nint)_cfgUserRestrictions + 144);
 		writer.WriteElement("Priority", num.ToString());
-		num = (Module1.GetCallBar(_cfgUserRestrictions) == flag ? 1 : 0);
+		num = (Module1.GetCallBar(_cfgUserRestrictions) == true ? 1 : 0);
 		// Boolean.ToString gives "True" or "False", so ToLower makes the element read "true" or
 		// "false".
 		writer.WriteElement("CallBar", ((sbyte)num != 0).ToString().ToLower());
@@ -119,9 +118,8 @@ public class ManagedCfgUserRestrictions : ManagedRecord
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-			bool flag = true;
 			// Only a GetCallBar result equal to true reads as barred.
-			return (byte)((Module1.GetCallBar(_cfgUserRestrictions) == flag) ? 1 : 0) != 0;
+			return (byte)((Module1.GetCallBar(_cfgUserRestrictions) == true) ? 1 : 0) != 0;
 		}
 		[param: MarshalAs(UnmanagedType.U1)]
 		set
@@ -188,8 +186,7 @@ public class ManagedCfgUserRestrictions : ManagedRecord
 			string text = new string((char*)((nint)destination + 112));
 			if (!string.IsNullOrEmpty(text))
 			{
-				string text2 = new string((char*)((nint)_cfgUserRestrictions + 112));
-				PropagateNameChange(text, text2);
+				PropagateNameChange(text, new string((char*)((nint)_cfgUserRestrictions + 112)));
 			}
 		}
 		return base.Merge(destination, differences);
@@ -252,8 +249,7 @@ public class ManagedCfgUserRestrictions : ManagedRecord
 		}
 		else
 		{
-			int num = 1;
-			result = num;
+			result = 1;
 		}
 		return (byte)result != 0;
 	}

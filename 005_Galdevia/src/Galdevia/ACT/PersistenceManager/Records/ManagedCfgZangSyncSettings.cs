@@ -20,35 +20,35 @@ public class ManagedCfgZangSyncSettings : ContainedValidatedRecord {
    //
    public bool ZangEnabled {
       get { unsafe { return ( _zang->isEnabled == 1 ) ? true : false; } }
-      set { unsafe { int mangedBoolTmp0 = ( value == false ) ? 0 : 1;  _zang->isEnabled = (sbyte) mangedBoolTmp0; } }
+      set { unsafe { _zang->isEnabled = (sbyte) ( ( value == false ) ? 0 : 1 ); } }
    }
    public bool UserSyncEnabled {
       get { unsafe { return ( _zang->isUserSyncEnabled == 1 ) ? true : false; } }
-      set { unsafe { int mangedBoolTmp0 = ( value == false ) ? 0 : 1;  _zang->isUserSyncEnabled = (sbyte) mangedBoolTmp0; } }
+      set { unsafe { _zang->isUserSyncEnabled = (sbyte) ( ( value == false ) ? 0 : 1 ); } }
    }
    public bool ManualSyncEnabled {
       get { unsafe { return ( _zang->isManualSyncEnabled == 1 ) ? true : false; } }
-      set { unsafe { int mangedBoolTmp0 = ( value == false ) ? 0 : 1;  _zang->isManualSyncEnabled = (sbyte) mangedBoolTmp0; } }
+      set { unsafe { _zang->isManualSyncEnabled = (sbyte) ( ( value == false ) ? 0 : 1 ); } }
    }
    public string ZangAccountURL {
       get { unsafe { return new string( _zang->settingsURL ); } }
-      set { unsafe { ManagedAssistant.CopyManagedString( (char *)_zang->settingsURL, value, 80 );  }}
+      set { unsafe { ManagedAssistant.CopyManagedString( _zang->settingsURL, value, 80 );  }}
    }
    public string ZangDomain {
       get { unsafe { return new string( _zang->settingsDomain ); } }
-      set { unsafe { ManagedAssistant.CopyManagedString( (char *)_zang->settingsDomain, value, 80 );  }}
+      set { unsafe { ManagedAssistant.CopyManagedString( _zang->settingsDomain, value, 80 );  }}
    }
    public string ZangAPIKey {
       get { unsafe { return new string( _zang->settingsKey ); } }
-      set { unsafe { ManagedAssistant.CopyManagedString( (char *)_zang->settingsKey, value, 150 );  }}
+      set { unsafe { ManagedAssistant.CopyManagedString( _zang->settingsKey, value, 150 );  }}
    }
    public string ZangAPISecret {
       get { unsafe { return new string( _zang->settingsSecret ); } }
-      set { unsafe { ManagedAssistant.CopyManagedString( (char *)_zang->settingsSecret, value, 150 );  }}
+      set { unsafe { ManagedAssistant.CopyManagedString( _zang->settingsSecret, value, 150 );  }}
    }
    public string ZangProfileName {
       get { unsafe { return new string( _zang->firstNameSource ); } }
-      set { unsafe { ManagedAssistant.CopyManagedString( (char *)_zang->firstNameSource, value, 16 );  }}
+      set { unsafe { ManagedAssistant.CopyManagedString( _zang->firstNameSource, value, 16 );  }}
    }
    public ManagedEnableSettingsFileURLSyncInfo EnableSettingsFileURLSync {
       get { unsafe { ManagedEnableSettingsFileURLSyncInfo result = new ManagedEnableSettingsFileURLSyncInfo(); result.SetValue( ( EnableSettingsFileURLSyncTypes ) _zang->isSyncEnabled ); return result;}}
@@ -94,7 +94,7 @@ public class ManagedCfgZangSyncSettings : ContainedValidatedRecord {
          result += Convert.ToString( _zang->isUserSyncEnabled == 1 ) + d;
          result += Convert.ToString( _zang->isManualSyncEnabled == 1 ) + d;
          result += new string( _zang->firstNameSource ) + d;
-         result += ( (EnableSettingsFileURLSyncTypes) EnableSettingsFileURLSync.Native).ToString();
+         result += EnableSettingsFileURLSync.Native.ToString();
 
       }
       return result;
@@ -114,7 +114,7 @@ public class ManagedCfgZangSyncSettings : ContainedValidatedRecord {
          writer.WriteElement( "UserSyncEnabled", ( _zang->isUserSyncEnabled == 1 ).ToString().ToLower() );
          writer.WriteElement( "ManualSyncEnabled", ( _zang->isManualSyncEnabled == 1 ).ToString().ToLower() );
          writer.WriteElement( "ZangProfileName", new string( _zang->firstNameSource ) );
-         writer.WriteElement( "EnableSettingsFileURLSync",((EnableSettingsFileURLSyncTypes) EnableSettingsFileURLSync.Native).ToString());
+         writer.WriteElement( "EnableSettingsFileURLSync",EnableSettingsFileURLSync.Native.ToString());
       }
       writer.SetObject( saveObject );
    }
@@ -132,22 +132,22 @@ public class ManagedCfgZangSyncSettings : ContainedValidatedRecord {
             }
             valueStr = reader.SelectXmlElementValue( "Not Set", "ZangAccountURL" );
             if (valueStr != "Not Set")
-               ManagedAssistant.CopyManagedString( (char *)_zang->settingsURL,reader.SelectXmlElementValue( new string(_zang->settingsURL),"ZangAccountURL" ), 80 );
+               ManagedAssistant.CopyManagedString( _zang->settingsURL,reader.SelectXmlElementValue( new string(_zang->settingsURL),"ZangAccountURL" ), 80 );
             if ( reader.SelectXmlElementValue( "Not Set", "ZangDomain" ) != "Not Set" )
-               ManagedAssistant.CopyManagedString( (char *)_zang->settingsDomain,reader.SelectXmlElementValue( new string(_zang->settingsDomain),"ZangDomain" ), 80 );
+               ManagedAssistant.CopyManagedString( _zang->settingsDomain,reader.SelectXmlElementValue( new string(_zang->settingsDomain),"ZangDomain" ), 80 );
             if ( reader.SelectXmlElementValue( "Not Set", "ZangAPIKey" ) != "Not Set" )
-               ManagedAssistant.CopyManagedString( (char *)_zang->settingsKey,reader.SelectXmlElementValue( new string(_zang->settingsKey),"ZangAPIKey" ), 150 );
+               ManagedAssistant.CopyManagedString( _zang->settingsKey,reader.SelectXmlElementValue( new string(_zang->settingsKey),"ZangAPIKey" ), 150 );
             if ( reader.SelectXmlElementValue( "Not Set", "ZangAPISecret" ) != "Not Set" )
-               ManagedAssistant.CopyManagedString( (char *)_zang->settingsSecret,reader.SelectXmlElementValue( new string(_zang->settingsSecret),"ZangAPISecret" ), 150 );
+               ManagedAssistant.CopyManagedString( _zang->settingsSecret,reader.SelectXmlElementValue( new string(_zang->settingsSecret),"ZangAPISecret" ), 150 );
             if ( reader.SelectXmlElementValue( "Not Set", "UserSyncEnabled" ) != "Not Set" )
                _zang->isUserSyncEnabled = (sbyte) ( ( Convert.ToBoolean( reader.SelectXmlElementValue( ( _zang->isUserSyncEnabled == 1 ).ToString(),"UserSyncEnabled" ) ) == false ) ? 0 : 1 );
             if ( reader.SelectXmlElementValue( "Not Set", "ManualSyncEnabled" ) != "Not Set" )
                _zang->isManualSyncEnabled = (sbyte) ( ( Convert.ToBoolean( reader.SelectXmlElementValue( ( _zang->isManualSyncEnabled == 1 ).ToString(),"ManualSyncEnabled" ) ) == false ) ? 0 : 1 );
             if ( reader.SelectXmlElementValue( "Not Set", "ZangProfileName" ) != "Not Set" ) {
-               ManagedAssistant.CopyManagedString( (char *)_zang->firstNameSource,reader.SelectXmlElementValue( new string(_zang->firstNameSource),"ZangProfileName" ), 16 );
+               ManagedAssistant.CopyManagedString( _zang->firstNameSource,reader.SelectXmlElementValue( new string(_zang->firstNameSource),"ZangProfileName" ), 16 );
             }
             if ( reader.SelectXmlElementValue( "Not Set", "EnableSettingsFileURLSync" ) != "Not Set" ) {
-               valueStr = reader.SelectXmlElementValue( ((EnableSettingsFileURLSyncTypes) EnableSettingsFileURLSync.Native).ToString(),"EnableSettingsFileURLSync" );
+               valueStr = reader.SelectXmlElementValue( EnableSettingsFileURLSync.Native.ToString(),"EnableSettingsFileURLSync" );
                ManagedEnableSettingsFileURLSyncInfo generatedEnable = new ManagedEnableSettingsFileURLSyncInfo();
                generatedEnable.SetValue( GenericEnumClass<EnableSettingsFileURLSyncTypes>.FromEnumString( valueStr ) );
                _zang->isSyncEnabled = (int) (  ( EnableSettingsFileURLSyncTypes ) ( generatedEnable.Value ) );
