@@ -28,7 +28,7 @@ public unsafe partial class GodSystemData : IDisposable
             KernelCfg* ppl_cfg = (KernelCfg*)Module1.@new(84u);
             try
             {
-                new_cfg = ppl_cfg != (void*)0 ? (KernelCfg*)Module1.ConstructKernelCfg(ppl_cfg) : (KernelCfg*)null;
+                new_cfg = ppl_cfg != (void*)0 ? Module1.ConstructKernelCfg(ppl_cfg) : (KernelCfg*)null;
             }
             catch
             {
@@ -57,7 +57,7 @@ public unsafe partial class GodSystemData : IDisposable
         NetworkedPBX *ppl_networkedPBX = (NetworkedPBX *)Module1.@new(212u);
         try
         {
-            new_local_pbx = ppl_networkedPBX != (void*)0 ? (NetworkedPBX*)Module1.ConstructNetworkedPBX(ppl_networkedPBX, null) : (NetworkedPBX*)null;
+            new_local_pbx = ppl_networkedPBX != (void*)0 ? Module1.ConstructNetworkedPBX(ppl_networkedPBX, null) : (NetworkedPBX*)null;
         }
         catch
         {
@@ -76,7 +76,7 @@ public unsafe partial class GodSystemData : IDisposable
         CfgSystem *ppl = (CfgSystem *)Module1.@new(25684u);
         try
         {
-            the_system = ppl != (void*)0 ? (CfgSystem *)Module1.ConstructCfgSystem(ppl) : (CfgSystem *)null;
+            the_system = ppl != (void*)0 ? Module1.ConstructCfgSystem(ppl) : (CfgSystem *)null;
         }
         catch
         {

@@ -51,30 +51,30 @@ public partial class ManagedCfgApplicationProactive
 	}
 	public unsafe string DisplayName
 	{
-		get {return new string( (char *) _mApplicationProactive->DisplayName);}
+		get {return new string( _mApplicationProactive->DisplayName);}
 		// The native field holds at most 34 characters, so longer names are cut or rejected by the
 		// copy helper rather than stored in full.
-		set {ManagedAssistant.CopyManagedString( (char *) _mApplicationProactive->DisplayName, value, 34);}
+		set {ManagedAssistant.CopyManagedString( _mApplicationProactive->DisplayName, value, 34);}
 	}
 	public unsafe string DisplayString
 	{
-		get {return new string( (char *) _mApplicationProactive->DisplayString);}
-		set {ManagedAssistant.CopyManagedString( (char *) _mApplicationProactive->DisplayString, value, 34);}
+		get {return new string( _mApplicationProactive->DisplayString);}
+		set {ManagedAssistant.CopyManagedString( _mApplicationProactive->DisplayString, value, 34);}
 	}
 	public unsafe string VMProCallFlow
 	{
-		get {return new string( (char *) _mApplicationProactive->VMProCallFlow);}
-		set {ManagedAssistant.CopyManagedString( (char *) _mApplicationProactive->VMProCallFlow, value, 34);}
+		get {return new string( _mApplicationProactive->VMProCallFlow);}
+		set {ManagedAssistant.CopyManagedString( _mApplicationProactive->VMProCallFlow, value, 34);}
 	}
 	public unsafe string ExtnStart
 	{
 		// The field's first characters are compared with zero, so an empty start extension reads
 		// back as null rather than an empty string.
 		get { if(_mApplicationProactive != null && (CfgApplicationProactive *)(_mApplicationProactive->ExtnStart) != (CfgApplicationProactive *)0){
-            return new string( (char *) _mApplicationProactive->ExtnStart);}
+            return new string( _mApplicationProactive->ExtnStart);}
         return null;}
 		// Capacity here is 16 characters, smaller than the 34 used by the display fields.
-		set {ManagedAssistant.CopyManagedString( (char *) _mApplicationProactive->ExtnStart, value, 16);}
+		set {ManagedAssistant.CopyManagedString( _mApplicationProactive->ExtnStart, value, 16);}
 	}
 	public unsafe uint ExtnRange
 	{
@@ -94,7 +94,7 @@ public partial class ManagedCfgApplicationProactive
 	public unsafe ushort CallBackTimer
 	{
 		get {return _mApplicationProactive->CallBackTimer;}
-		set {_mApplicationProactive->CallBackTimer = (ushort)(value);}
+		set {_mApplicationProactive->CallBackTimer = value;}
 	}
 
 	/// <summary>
@@ -113,11 +113,11 @@ public partial class ManagedCfgApplicationProactive
 		toSingleBarStr += ManagedRecordManualControlsType.GetTypeText(RecordManualControlsType.Native) + delim;
 		toSingleBarStr += Convert.ToUInt16(_mApplicationProactive->CallBackTimer) + delim;
 		toSingleBarStr += ManagedHoldMusicModeType.GetTypeText(HoldMusicModeType.Native) + delim;
-		string displayName = new string( (char *) _mApplicationProactive->DisplayName);
+		string displayName = new string( _mApplicationProactive->DisplayName);
 		toSingleBarStr += displayName + delim;
-		string displayString = new string( (char *) _mApplicationProactive->DisplayString);
+		string displayString = new string( _mApplicationProactive->DisplayString);
 		toSingleBarStr += displayString + delim;
-		string VMProCallFlow = new string( (char *) _mApplicationProactive->VMProCallFlow);
+		string VMProCallFlow = new string( _mApplicationProactive->VMProCallFlow);
 		toSingleBarStr += VMProCallFlow + delim;
 		// A null ExtnStart concatenates as nothing, leaving an empty field between the delimiters.
 		toSingleBarStr += ExtnStart + delim;
@@ -180,11 +180,11 @@ public partial class ManagedCfgApplicationProactive
         writer.WriteElement("RecordManualControlsType", ManagedRecordManualControlsType.GetTypeText(RecordManualControlsType.Native));
         writer.WriteElement("CallBackTimer", Convert.ToUInt16(_mApplicationProactive->CallBackTimer).ToString());
         writer.WriteElement("HoldMusicModeType", ManagedHoldMusicModeType.GetTypeText(HoldMusicModeType.Native));
-        string displayName = new string( (char *) _mApplicationProactive->DisplayName);
+        string displayName = new string( _mApplicationProactive->DisplayName);
         writer.WriteElement("DisplayName", displayName);
-        string displayString = new string( (char *) _mApplicationProactive->DisplayString);
+        string displayString = new string( _mApplicationProactive->DisplayString);
         writer.WriteElement("DisplayString", displayString);
-        string VMProCallFlow = new string( (char *) _mApplicationProactive->VMProCallFlow);
+        string VMProCallFlow = new string( _mApplicationProactive->VMProCallFlow);
         writer.WriteElement("VMProCallFlow", VMProCallFlow);
         writer.WriteElement("ExtnStart", ExtnStart);
         writer.WriteElement("ExtnRange", Convert.ToUInt16(_mApplicationProactive->ExtnRange).ToString());
@@ -221,25 +221,25 @@ public partial class ManagedCfgApplicationProactive
             val = nodeReader.SelectXmlElementValue(OutDialerModeType.GetTypeText(), "OutDialerModeType");
             ManagedOutDialerModeTypeId OutDialerModeTypeVal = new ManagedOutDialerModeTypeId();
             ManagedOutDialerModeTypeId tempManagedOutDialerModeTypeId = OutDialerModeType;
-            OutDialerModeTypeVal.SetValue((OutDialerModeType)GenericEnumClass<OutDialerModeType>.FromEnumString(val));
+            OutDialerModeTypeVal.SetValue(GenericEnumClass<OutDialerModeType>.FromEnumString(val));
             _mApplicationProactive->OutDialerModeType = (byte)OutDialerModeTypeVal.Value;
             
             val = nodeReader.SelectXmlElementValue(DialModeType.GetTypeText(), "DialModeType");
             ManagedDialModeTypeId DialModeTypeVal = new ManagedDialModeTypeId();
             ManagedDialModeTypeId tempManagedDialModeType = DialModeType;
-            DialModeTypeVal.SetValue((DialModeType)GenericEnumClass<DialModeType>.FromEnumString(val));
+            DialModeTypeVal.SetValue(GenericEnumClass<DialModeType>.FromEnumString(val));
             _mApplicationProactive->DialModeType = (byte)DialModeTypeVal.Value;
 
             val = nodeReader.SelectXmlElementValue(RecordModeType.GetTypeText(), "RecordModeType");
             ManagedRecordModeTypeId RecordModeTypeVal = new ManagedRecordModeTypeId();
             ManagedRecordModeTypeId tempManagedRecordModeType = RecordModeType;
-            RecordModeTypeVal.SetValue((RecordModeType)GenericEnumClass<RecordModeType>.FromEnumString(val));
+            RecordModeTypeVal.SetValue(GenericEnumClass<RecordModeType>.FromEnumString(val));
             _mApplicationProactive->RecordModeType = (byte)RecordModeTypeVal.Value;
 
             val = nodeReader.SelectXmlElementValue(RecordManualControlsType.GetTypeText(), "RecordManualControlsType");
             ManagedRecordManualControlsTypeId RecordManualControlsTypeVal = new ManagedRecordManualControlsTypeId();
             ManagedRecordManualControlsTypeId tempManagedRecordManualControlType = RecordManualControlsType;
-            RecordManualControlsTypeVal.SetValue((RecordManualControlsType)GenericEnumClass<RecordManualControlsType>.FromEnumString(val));
+            RecordManualControlsTypeVal.SetValue(GenericEnumClass<RecordManualControlsType>.FromEnumString(val));
             _mApplicationProactive->RecordManualControlsType = (byte)RecordManualControlsTypeVal.Value;
             
             ushort f_ushort;
@@ -250,23 +250,23 @@ public partial class ManagedCfgApplicationProactive
             val = nodeReader.SelectXmlElementValue(HoldMusicModeType.GetTypeText(), "HoldMusicModeType");
             ManagedHoldMusicModeTypeId HoldMusicModeTypeVal = new ManagedHoldMusicModeTypeId();
             ManagedHoldMusicModeTypeId tempManagedHoldMusicType = HoldMusicModeType;
-            HoldMusicModeTypeVal.SetValue((HoldMusicModeType)GenericEnumClass<HoldMusicModeType>.FromEnumString(val));
+            HoldMusicModeTypeVal.SetValue(GenericEnumClass<HoldMusicModeType>.FromEnumString(val));
             _mApplicationProactive->HoldMusicModeType = (byte)HoldMusicModeTypeVal.Value;
 
-            string displayName = new string( (char *) _mApplicationProactive->DisplayName);
+            string displayName = new string( _mApplicationProactive->DisplayName);
             string val1 = nodeReader.SelectXmlElementValue(displayName,"DisplayName");
-            ManagedAssistant.CopyManagedString( (char *) _mApplicationProactive->DisplayName, val1, 34);
+            ManagedAssistant.CopyManagedString( _mApplicationProactive->DisplayName, val1, 34);
 
-            string displayString = new string( (char *) _mApplicationProactive->DisplayString);
+            string displayString = new string( _mApplicationProactive->DisplayString);
             string val2 = nodeReader.SelectXmlElementValue(displayString,"DisplayString");
-            ManagedAssistant.CopyManagedString( (char *) _mApplicationProactive->DisplayString, val2, 34);
+            ManagedAssistant.CopyManagedString( _mApplicationProactive->DisplayString, val2, 34);
 
-            string VMProCallFlow = new string( (char *) _mApplicationProactive->VMProCallFlow);
+            string VMProCallFlow = new string( _mApplicationProactive->VMProCallFlow);
             string val3 = nodeReader.SelectXmlElementValue(VMProCallFlow, "VMProCallFlow");
-            ManagedAssistant.CopyManagedString( (char *) _mApplicationProactive->VMProCallFlow, val3, 34);
+            ManagedAssistant.CopyManagedString( _mApplicationProactive->VMProCallFlow, val3, 34);
 
             string val4 = nodeReader.SelectXmlElementValue(ExtnStart, "ExtnStart");
-            ManagedAssistant.CopyManagedString( (char *) _mApplicationProactive->ExtnStart, val4, 16);
+            ManagedAssistant.CopyManagedString( _mApplicationProactive->ExtnStart, val4, 16);
 
             uint f_uint = Convert.ToUInt16(_mApplicationProactive->ExtnRange);
             // Parsed as 32 bits then cast to 16, so a value above 65535 wraps silently, e.g. 70000

@@ -122,8 +122,7 @@ public partial class ManagedCfgAuthorizationCode : ManagedRecord
         get
         {
             // Only a stored value of exactly 1 reads as enabled. Any other byte reads as off.
-            bool enabled = _auth->AutoVRL == 1;
-            return enabled;
+            return _auth->AutoVRL == 1;
         }
         [param: MarshalAs(UnmanagedType.U1)]
         set
@@ -136,8 +135,7 @@ public partial class ManagedCfgAuthorizationCode : ManagedRecord
         [return: MarshalAs(UnmanagedType.U1)]
         get
         {
-            bool enabled = _auth->ManualVRL == 1;
-            return enabled;
+            return _auth->ManualVRL == 1;
         }
         [param: MarshalAs(UnmanagedType.U1)]
         set
@@ -365,8 +363,8 @@ public partial class ManagedCfgAuthorizationCode : ManagedRecord
         ManagedAutoRecInfoId inboundRec = new ManagedAutoRecInfoId((AutoRecording) _auth->AutoRecordInBound);
         ManagedAutoRecInfoId outboundRec = new ManagedAutoRecInfoId((AutoRecording) _auth->AutoRecordOutBound);
         string timeProfile = new string(_auth->TimeProfile);
-        writer.WriteElement("RecordInbound", ((mAutoRec) inboundRec.Native).ToString());
-        writer.WriteElement("RecordOutbound", ((mAutoRec) outboundRec.Native).ToString());
+        writer.WriteElement("RecordInbound", inboundRec.Native.ToString());
+        writer.WriteElement("RecordOutbound", outboundRec.Native.ToString());
         writer.WriteElement("TimeProfile", timeProfile);
         bool autoVrl = _auth->AutoVRL == 1;
         bool manualVrl = _auth->ManualVRL == 1;

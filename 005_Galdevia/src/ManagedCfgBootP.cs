@@ -134,9 +134,8 @@ public partial class ManagedCfgBootP : ManagedRecord
 	{
 		get
 		{
-			int n = _time_offset;
 			// The sign comes from the hours part, e.g. -90 gives "-01:30".
-			return string.Format("{0:d2}:{1:d2}", n / 60, System.Math.Abs(n % 60));
+			return string.Format("{0:d2}:{1:d2}", _time_offset / 60, System.Math.Abs(_time_offset % 60));
 		}
 	} //TimeOffset_get
 

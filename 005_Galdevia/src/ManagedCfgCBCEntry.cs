@@ -81,10 +81,9 @@ public class ManagedCfgCBCEntry : ManagedRecord
 			CfgCBCEntry* cbcEntry;
 			if (ptr != null)
 			{
-				CfgCBCEntry* ptr2 = this._cbcEntry;
 				// The clone is built from this record's short code, number, bearer and service, so
 				// it holds its own native copy rather than sharing this record's memory.
-				cbcEntry = Module1.ConstructCfgCBCEntry(ptr, (char*)((byte*)ptr2 + 64), (char*)((byte*)ptr2 + 132), (CBCBearer)(*(int*)((byte*)ptr2 + 200)), *((byte*)ptr2 + 204));
+				cbcEntry = Module1.ConstructCfgCBCEntry(ptr, (char*)((byte*)this._cbcEntry + 64), (char*)((byte*)this._cbcEntry + 132), (CBCBearer)(*(int*)((byte*)this._cbcEntry + 200)), *((byte*)this._cbcEntry + 204));
 			}
 			else
 			{
@@ -127,11 +126,9 @@ public class ManagedCfgCBCEntry : ManagedRecord
 	{
 		writer.WriteStartElement("CBCEntry");
 		writer.WriteAttribute("GUID", this.GetGuidValueAsHexStr());
-		string text = new string((char*)((byte*)this._cbcEntry + 64));
-		writer.WriteElement("ShortCode", text);
-		string text2 = new string((char*)((byte*)this._cbcEntry + 132));
-		writer.WriteElement("Number", text2);
-		writer.WriteElement("Bearer", ((AnalogueCBCBearer)this.Bearer.Native).ToString());
+		writer.WriteElement("ShortCode", new string((char*)((byte*)this._cbcEntry + 64)));
+		writer.WriteElement("Number", new string((char*)((byte*)this._cbcEntry + 132)));
+		writer.WriteElement("Bearer", this.Bearer.Native.ToString());
 		byte b = *((byte*)this._cbcEntry + 204);
 		writer.WriteElement("Service", b.ToString());
 		writer.WriteEndElement();
@@ -143,16 +140,14 @@ public class ManagedCfgCBCEntry : ManagedRecord
 			XmlNodeConfigReader xmlNodeConfigReader = new XmlNodeConfigReader(node);
 			// Each value read from XML falls back to the field's current value when the element is
 			// absent.
-			string text = new string((char*)((byte*)this._cbcEntry + 64));
-			string value = xmlNodeConfigReader.SelectXmlElementValue(text, "ShortCode");
+			string value = xmlNodeConfigReader.SelectXmlElementValue(new string((char*)((byte*)this._cbcEntry + 64)), "ShortCode");
 			ManagedAssistant.CopyManagedString((char*)((byte*)this._cbcEntry + 64), value, 34);
-			string text2 = new string((char*)((byte*)this._cbcEntry + 132));
-			string value2 = xmlNodeConfigReader.SelectXmlElementValue(text2, "Number");
+			string value2 = xmlNodeConfigReader.SelectXmlElementValue(new string((char*)((byte*)this._cbcEntry + 132)), "Number");
 			ManagedAssistant.CopyManagedString((char*)((byte*)this._cbcEntry + 132), value2, 34);
-			string value3 = xmlNodeConfigReader.SelectXmlElementValue(((AnalogueCBCBearer)this.Bearer.Native).ToString(), "Bearer");
+			string value3 = xmlNodeConfigReader.SelectXmlElementValue(this.Bearer.Native.ToString(), "Bearer");
 			ManagedCBCBearerId managedCBCBearerId = new ManagedCBCBearerId();
 			managedCBCBearerId.SetValue(GenericEnumClass<AnalogueCBCBearer>.FromEnumString(value3));
-			*(int*)((byte*)this._cbcEntry + 200) = (int)managedCBCBearerId.Value;
+			*(int*)((byte*)this._cbcEntry + 200) = managedCBCBearerId.Value;
 			byte b = *((byte*)this._cbcEntry + 204);
 			// Convert.ToByte throws when the service text is not a whole number from 0 to 255.
 			byte value4 = Convert.ToByte(xmlNodeConfigReader.SelectXmlElementValue(b.ToString(), "Service"));
@@ -193,7 +188,7 @@ public class ManagedCfgCBCEntry : ManagedRecord
 		}
 		set
 		{
-			*(int*)((byte*)this._cbcEntry + 200) = (int)value.Value;
+			*(int*)((byte*)this._cbcEntry + 200) = value.Value;
 		}
 	}
 	public unsafe byte Service

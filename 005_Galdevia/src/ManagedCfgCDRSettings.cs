@@ -57,8 +57,7 @@ public unsafe class ManagedCfgCDRSettings : ContainedValidatedRecord
 		// False sets OFF and so replaces any other output mode. The getter is true only for ON.
 		set
 		{
-            CfgCDROutput cDROutput = value? CfgCDROutput.CDRO_CDROUTPUT_ON: CfgCDROutput.CDRO_CDROUTPUT_OFF;
-            _cdrSettings->CDROutput = cDROutput;
+            _cdrSettings->CDROutput = value? CfgCDROutput.CDRO_CDROUTPUT_ON: CfgCDROutput.CDRO_CDROUTPUT_OFF;
 		}
 	}
 		
@@ -135,8 +134,7 @@ public unsafe class ManagedCfgCDRSettings : ContainedValidatedRecord
 	{
 		get { return new IPAddress((long)(uint)IPAddress.NetworkToHostOrder((int)_cdrSettings->nSMDRIPAddress)); }
         set { 
-            uint uint32 = (uint)IPAddress.HostToNetworkOrder((int)value.Address); 
-            _cdrSettings->nSMDRIPAddress = (uint)uint32;
+            _cdrSettings->nSMDRIPAddress = (uint)IPAddress.HostToNetworkOrder((int)value.Address);
         }
 	}
 
@@ -149,8 +147,7 @@ public unsafe class ManagedCfgCDRSettings : ContainedValidatedRecord
 	public CDRRecordFormatTypeInfo RecFormat {
 		get {
             CDRRecordFormatTypeInfo info = new CDRRecordFormatTypeInfo(); 
-            int format  = (int)_cdrSettings->CDRRecordFormatType;
-            info.SetValue(format);
+            info.SetValue((int)_cdrSettings->CDRRecordFormatType);
             return info; 
         }
 		set {
@@ -166,8 +163,7 @@ public unsafe class ManagedCfgCDRSettings : ContainedValidatedRecord
 	{
 		get { 
             ManagedCDROutput info = new ManagedCDROutput(); 
-            int format = (int)_cdrSettings->CDROutput;
-            info.SetValue(format);
+            info.SetValue((int)_cdrSettings->CDROutput);
             return info; 
         }
 		set
@@ -186,8 +182,7 @@ public unsafe class ManagedCfgCDRSettings : ContainedValidatedRecord
         get
         {
             CDRRecordSubFormatTypeInfo info = new CDRRecordSubFormatTypeInfo();
-            int format = (int)_cdrSettings->CDRRecordSubFormatType;
-            info.SetValue(format);
+            info.SetValue((int)_cdrSettings->CDRRecordSubFormatType);
             return info; 
         }
 		set { 
@@ -266,8 +261,8 @@ public unsafe class ManagedCfgCDRSettings : ContainedValidatedRecord
         // The record format, record options and date order go under a Formatting element, which
         // FromXml reads through "Formatting/..." paths.
         writer.WriteStartElement("Formatting");
-        writer.WriteElement("RecordFormat", ((CDRRecordFormatType)RecFormat.Native).ToString());
-        writer.WriteElement("RecordOptions", ((CDRRecordSubFormatType)RecSubFormat.Native).ToString());
+        writer.WriteElement("RecordFormat", RecFormat.Native.ToString());
+        writer.WriteElement("RecordOptions", RecSubFormat.Native.ToString());
         writer.WriteElement("IsFormatDayMonth","FormatDayMonth", (CDRSettings->bMonthDay == false).ToString().ToLower());
         writer.WriteElement("IsFormatMonthDay","FormatMonthDay", (CDRSettings->bMonthDay == true).ToString().ToLower());
         writer.WriteEndElement();
@@ -306,7 +301,7 @@ public unsafe class ManagedCfgCDRSettings : ContainedValidatedRecord
 
             CDRSettings->bLogInternal   = Convert.ToBoolean(reader.SelectXmlElementValue((CDRSettings->bLogInternal == true).ToString(), "EnableIntra-switchCDRs"));
 
-            string format = reader.SelectXmlElementValue(((CDRRecordFormatType)RecFormat.Native).ToString(), "Formatting/RecordFormat");
+            string format = reader.SelectXmlElementValue(RecFormat.Native.ToString(), "Formatting/RecordFormat");
             CDRRecordFormatTypeInfo type = new CDRRecordFormatTypeInfo();
             type.SetValue(GenericEnumClass<CDRRecordFormatType>.FromEnumString(format));
             if (type != null)
@@ -314,7 +309,7 @@ public unsafe class ManagedCfgCDRSettings : ContainedValidatedRecord
                 CDRSettings->CDRRecordFormatType = (CDRRecordFormatType)type.Value;
             }
 
-            string subFormat = reader.SelectXmlElementValue(((CDRRecordSubFormatType)RecSubFormat.Native).ToString(), "Formatting/RecordOptions");
+            string subFormat = reader.SelectXmlElementValue(RecSubFormat.Native.ToString(), "Formatting/RecordOptions");
             CDRRecordSubFormatTypeInfo typeSubRecord = new CDRRecordSubFormatTypeInfo();
             typeSubRecord.SetValue(GenericEnumClass<CDRRecordSubFormatType>.FromEnumString(subFormat));
             if (typeSubRecord != null)
@@ -395,8 +390,8 @@ public unsafe class ManagedCfgCDRSettings : ContainedValidatedRecord
         // instead.
         text += (CDRSettings->CDROutput == CfgCDROutput.CDRO_CDROUTPUT_ON).ToString() + msDELIMITER;
         text += (CDRSettings->bLogInternal).ToString() + msDELIMITER;
-        text += ((CDRRecordFormatType)RecFormat.Native).ToString() + msDELIMITER;
-        text += ((CDRRecordSubFormatType)RecSubFormat.Native).ToString() + msDELIMITER;
+        text += RecFormat.Native.ToString() + msDELIMITER;
+        text += RecSubFormat.Native.ToString() + msDELIMITER;
         text += (CDRSettings->bMonthDay == false).ToString() + msDELIMITER;
         text += (CDRSettings->bMonthDay == true).ToString() + msDELIMITER;
         text += CDRIPAddress.ToString() + msDELIMITER;

@@ -101,7 +101,7 @@ public partial class ManagedCfgPPP : ContainedValidatedRecord
 			// The native field holds milliseconds, while this property uses whole seconds. For
 			// example, a stored 2500 reads as 2, and setting 30 stores 30000.
 			UInt32 value = (UInt32)_cfgPPP->nChapChallengeTimeout ;
-			if (value != 0) value = (UInt32)(value/1000);
+			if (value != 0) value = value/1000;
 			return value;
 		}
 		// Multiplying by 1000 in Int32 leaves room only up to 2147483 seconds. 2147484 * 1000 no
@@ -291,7 +291,7 @@ public partial class ManagedCfgPPP : ContainedValidatedRecord
 		get
 		{
 			// Only a stored 1 reads as on.
-			return (int)_cfgPPP->eBACPMode ==1?true:false;
+			return (int)_cfgPPP->eBACPMode ==(int)PPPBACPMode.mPPPBACPModeOn?true:false;
 		}
 		set
 		{
@@ -303,7 +303,7 @@ public partial class ManagedCfgPPP : ContainedValidatedRecord
 	{
 		get
 		{
-			return (int)_cfgPPP->eMPMode ==1?true:false;
+			return (int)_cfgPPP->eMPMode ==(int)PPPMPMode.mPPPMPModeOn?true:false;
 		}
 		set
 		{
@@ -318,7 +318,7 @@ public partial class ManagedCfgPPP : ContainedValidatedRecord
 			// This reads the same field as AuthenticationMode; only the value 2 counts as true.
 			// Setting false writes mPPPAuthenticationNone, which replaces whatever authentication
 			// mode was there before.
-			return (int)_cfgPPP->eAuthenticationMode ==2?true:false;
+			return (int)_cfgPPP->eAuthenticationMode ==(int)PPPAuth.mPPPAuthenticationChapBidirectional?true:false;
 		}
 		set
 		{
@@ -351,7 +351,7 @@ public partial class ManagedCfgPPP : ContainedValidatedRecord
         UInt32 nChapChallengeTimeout = (UInt32)_cfgPPP->nChapChallengeTimeout;
         // The field is converted from milliseconds to seconds here, so the XML value matches what
         // FromXml multiplies back by 1000.
-        if (nChapChallengeTimeout != 0) nChapChallengeTimeout = (UInt32)(nChapChallengeTimeout / 1000);
+        if (nChapChallengeTimeout != 0) nChapChallengeTimeout = nChapChallengeTimeout / 1000;
         writer.WriteElement("ChapChallengeTimeout", (nChapChallengeTimeout).ToString());
         writer.WriteElement("ShortSequence", (_cfgPPP->bShortSequence == 1 ? true : false).ToString().ToLower());
         writer.WriteElement("Fragmenting", (_cfgPPP->bFragmenting == 1 ? true : false).ToString().ToLower());
@@ -368,11 +368,11 @@ public partial class ManagedCfgPPP : ContainedValidatedRecord
         writer.WriteElement("HeaderCompressionVJEnabled", valueVJEnabled.ToString().ToLower());
         writer.WriteElement("CompressionMode", CompressionMode.Native.ToString());
         writer.WriteElement("CallbackMode", CallbackMode.Native.ToString());
-        Boolean bBACPMode = (int)_cfgPPP->eBACPMode == 1 ? true : false;
+        Boolean bBACPMode = (int)_cfgPPP->eBACPMode == (int)PPPBACPMode.mPPPBACPModeOn ? true : false;
         writer.WriteElement("BACPMode", bBACPMode.ToString().ToLower());
-        Boolean bMultiLinkMode = (int)_cfgPPP->eMPMode == 1 ? true : false;
+        Boolean bMultiLinkMode = (int)_cfgPPP->eMPMode == (int)PPPMPMode.mPPPMPModeOn ? true : false;
         writer.WriteElement("MultiLinkMode", bMultiLinkMode.ToString().ToLower());
-        Boolean bBiDirectionalChap = (int)_cfgPPP->eAuthenticationMode == 2 ? true : false;
+        Boolean bBiDirectionalChap = (int)_cfgPPP->eAuthenticationMode == (int)PPPAuth.mPPPAuthenticationChapBidirectional ? true : false;
         writer.WriteElement("BiDirectionalChap", bBiDirectionalChap.ToString().ToLower());
         writer.WriteEndElement();
     }
@@ -389,15 +389,15 @@ public partial class ManagedCfgPPP : ContainedValidatedRecord
         // Enum.Parse accepts either the numeric text that ToXml writes or a member name. Text that
         // is neither throws.
         tmp  = xml.SelectXmlElementValue(Convert.ToString((int)info.PPPSecurityModeEnum), "SecurityMode");
-        _cfgPPP->eSecurityMode = (ESECPWS_PPPSecurityMode)new PPPSecurityModeInfo((PPPSecurityMode)Convert.ToInt32(Enum.Parse(typeof(PPPSecurityMode), tmp))).PPPSecurityModeEnum;;
+        _cfgPPP->eSecurityMode = (ESECPWS_PPPSecurityMode)new PPPSecurityModeInfo((PPPSecurityMode)Convert.ToInt32(Enum.Parse(typeof(PPPSecurityMode), tmp))).PPPSecurityModeEnum;
         PPPCompressionCheckInfo info2;
 	    info2 = new PPPCompressionCheckInfo((PPPCompressionCheck)_cfgPPP->eCompressionCheck);
         tmp  = xml.SelectXmlElementValue(Convert.ToString((int)info2.PPPCompressionCheckEnum), "CompressionCheck");
-        _cfgPPP->eCompressionCheck = (ESECPWS_PPPCompressionCheck)new PPPCompressionCheckInfo((PPPCompressionCheck)Convert.ToInt32(Enum.Parse(typeof(PPPCompressionCheck), tmp))).PPPCompressionCheckEnum;;
+        _cfgPPP->eCompressionCheck = (ESECPWS_PPPCompressionCheck)new PPPCompressionCheckInfo((PPPCompressionCheck)Convert.ToInt32(Enum.Parse(typeof(PPPCompressionCheck), tmp))).PPPCompressionCheckEnum;
         PPPAuthInfo info3;
 	    info3 = new PPPAuthInfo((PPPAuth)_cfgPPP->eAuthenticationMode);
         tmp  = xml.SelectXmlElementValue(Convert.ToString((int)info3.PPPAuthEnum), "AuthenticationMode");
-        _cfgPPP->eAuthenticationMode = (ESECPWS_PPPAuth)new PPPAuthInfo((PPPAuth)Convert.ToInt32(Enum.Parse(typeof(PPPAuth), tmp))).PPPAuthEnum;;
+        _cfgPPP->eAuthenticationMode = (ESECPWS_PPPAuth)new PPPAuthInfo((PPPAuth)Convert.ToInt32(Enum.Parse(typeof(PPPAuth), tmp))).PPPAuthEnum;
 	
 		// Convert.ToBoolean accepts "true"/"false" in any letter case, so both the lowercase ToXml
 		// output and bool.ToString() parse. Any other text throws.
@@ -415,21 +415,21 @@ public partial class ManagedCfgPPP : ContainedValidatedRecord
         tmp = xml.SelectXmlElementValue(nMaxReceive.ToString(), "MaxReceiveUnit");
         // Convert.ToUInt32 throws on negative or non-numeric text. The unchecked cast keeps values
         // above Int32.MaxValue as their wrapped bit pattern.
-        _cfgPPP->nMaxReceiveUnit = unchecked((int)Convert.ToUInt32(tmp));;
+        _cfgPPP->nMaxReceiveUnit = unchecked((int)Convert.ToUInt32(tmp));
 	
 		UInt32 nRestart;
         nRestart = (UInt32)_cfgPPP->nRestartTimeout;
         tmp = xml.SelectXmlElementValue(nRestart.ToString(), "RestartTimeout");
-        _cfgPPP->nRestartTimeout = unchecked((int)Convert.ToUInt32(tmp));;
+        _cfgPPP->nRestartTimeout = unchecked((int)Convert.ToUInt32(tmp));
 	
 		UInt32 nLcpEcho;
         nLcpEcho = (UInt32)_cfgPPP->nLcpEchoTimeout;
         tmp = xml.SelectXmlElementValue(nLcpEcho.ToString(), "LcpEchoTimeout");
-        _cfgPPP->nLcpEchoTimeout = unchecked((int)Convert.ToUInt32(tmp));;
+        _cfgPPP->nLcpEchoTimeout = unchecked((int)Convert.ToUInt32(tmp));
 
 		// The current value is converted to seconds so that it matches the unit used in the XML.
 		UInt32 nChapChallengeTimeout = (UInt32)_cfgPPP->nChapChallengeTimeout ;
-        if (nChapChallengeTimeout != 0) nChapChallengeTimeout = (UInt32)(nChapChallengeTimeout / 1000);
+        if (nChapChallengeTimeout != 0) nChapChallengeTimeout = nChapChallengeTimeout / 1000;
         tmp = xml.SelectXmlElementValue(nChapChallengeTimeout.ToString(), "ChapChallengeTimeout");
         // The XML holds seconds, so the value is multiplied back to milliseconds. For example,
         // "30" is stored as 30000.
@@ -444,13 +444,13 @@ public partial class ManagedCfgPPP : ContainedValidatedRecord
 		unsafe{UInt32 nDataPacketSize;
         nDataPacketSize = (UInt32)_cfgPPP->nDataPacketSize;
         tmp = xml.SelectXmlElementValue(nDataPacketSize.ToString(), "DataPacketSize");
-        _cfgPPP->nDataPacketSize = unchecked((int)Convert.ToUInt32(tmp));;}
+        _cfgPPP->nDataPacketSize = unchecked((int)Convert.ToUInt32(tmp));}
         _cfgPPP->bICTrafficNotUsedForLinkUp = Convert.ToBoolean(xml.SelectXmlElementValue((_cfgPPP->bICTrafficNotUsedForLinkUp == 1 ? true : false).ToString(), "ICTrafficNotUsedForLinkUp")) ? (sbyte)(1) : (sbyte)(0);
 	
 		unsafe{UInt32 nMaxTransmitUnit;
         nMaxTransmitUnit = (UInt32)_cfgPPP->nMaxTransmitUnit;
         tmp = xml.SelectXmlElementValue(nMaxTransmitUnit.ToString(), "MaxTransmitUnit");
-        _cfgPPP->nMaxTransmitUnit = unchecked((int)Convert.ToUInt32(tmp));;}
+        _cfgPPP->nMaxTransmitUnit = unchecked((int)Convert.ToUInt32(tmp));}
 
 		_cfgPPP->bIPFragmentationEnbled = Convert.ToBoolean(xml.SelectXmlElementValue((_cfgPPP->bIPFragmentationEnbled == 1 ? true : false).ToString(), "IPFragmentationEnbled")) ? (sbyte)(1) : (sbyte)(0);
 	
@@ -479,17 +479,17 @@ public partial class ManagedCfgPPP : ContainedValidatedRecord
 		CallbackMode = cbMode;
 	
         bool bBACPMode;
-	    bBACPMode = (int)_cfgPPP->eBACPMode == 1 ? true : false ;
+	    bBACPMode = (int)_cfgPPP->eBACPMode == (int)PPPBACPMode.mPPPBACPModeOn ? true : false ;
         PPPBACPMode mode = Convert.ToBoolean(xml.SelectXmlElementValue(bBACPMode.ToString(), "BACPMode"))==true?PPPBACPMode.mPPPBACPModeOn:PPPBACPMode.mPPPBACPModeOff;
         _cfgPPP->eBACPMode = (ESECPWS_PPPBACPMode)mode;
 	    bool bMultiLinkMode;
-	    bMultiLinkMode = (int)_cfgPPP->eMPMode == 1 ? true : false ;
+	    bMultiLinkMode = (int)_cfgPPP->eMPMode == (int)PPPMPMode.mPPPMPModeOn ? true : false ;
         PPPMPMode mpMode = Convert.ToBoolean(xml.SelectXmlElementValue(bMultiLinkMode.ToString(), "MultiLinkMode"))==true?PPPMPMode.mPPPMPModeOn:PPPMPMode.mPPPMPModeOff;
         _cfgPPP->eMPMode = (ESECPWS_PPPMPMode)mpMode;
 	    // This is applied last, after AuthenticationMode, and changes eAuthenticationMode only
 	    // when it disagrees with it: false yields None and true yields ChapBidirectional.
 	    bool bBiDirectionalChap;
-	    bBiDirectionalChap = (int)_cfgPPP->eAuthenticationMode == 2 ? true : false ;
+	    bBiDirectionalChap = (int)_cfgPPP->eAuthenticationMode == (int)PPPAuth.mPPPAuthenticationChapBidirectional ? true : false ;
         
         bool bChapXml = Convert.ToBoolean(xml.SelectXmlElementValue(bBiDirectionalChap.ToString(), "BiDirectionalChap"));
         PPPAuth auth = bChapXml==false?PPPAuth.mPPPAuthenticationNone:PPPAuth.mPPPAuthenticationChapBidirectional;
@@ -544,13 +544,13 @@ public partial class ManagedCfgPPP : ContainedValidatedRecord
 	    info2 = new PPPCompressionCheckInfo((PPPCompressionCheck)_cfgPPP->eCompressionCheck);
         sBuilder.Append(info2.ToString() + delimiter);
 	    bool bMultiLinkMode;
-	    bMultiLinkMode = (int)_cfgPPP->eMPMode == 1 ? true : false ;
+	    bMultiLinkMode = (int)_cfgPPP->eMPMode == (int)PPPMPMode.mPPPMPModeOn ? true : false ;
         sBuilder.Append(bMultiLinkMode + delimiter);
 	    bool bBACPMode;
-	    bBACPMode = (int)_cfgPPP->eBACPMode == 1 ? true : false ;
+	    bBACPMode = (int)_cfgPPP->eBACPMode == (int)PPPBACPMode.mPPPBACPModeOn ? true : false ;
         sBuilder.Append(bBACPMode + delimiter);
 	    bool bBiDirectionalChap;
-	    bBiDirectionalChap = (int)_cfgPPP->eAuthenticationMode == 2 ? true : false ;
+	    bBiDirectionalChap = (int)_cfgPPP->eAuthenticationMode == (int)PPPAuth.mPPPAuthenticationChapBidirectional ? true : false ;
         sBuilder.Append(bBiDirectionalChap + delimiter);
 	    sBuilder.Append(((GenericEnumClass<PPPCallbackModeType>)CallbackMode).ToString() + delimiter);
 	    bool bEnLCPNegotiation;
@@ -567,7 +567,7 @@ public partial class ManagedCfgPPP : ContainedValidatedRecord
         sBuilder.Append(nLcpEcho + delimiter);
 	    // The value is written in seconds, in the same unit as the property and the XML.
 	    UInt32 nChapChallengeTimeout = (UInt32)_cfgPPP->nChapChallengeTimeout ;
-        if (nChapChallengeTimeout != 0) nChapChallengeTimeout = (UInt32)(nChapChallengeTimeout / 1000);
+        if (nChapChallengeTimeout != 0) nChapChallengeTimeout = nChapChallengeTimeout / 1000;
         sBuilder.Append(nChapChallengeTimeout.ToString() + delimiter);
 	    bool bShortSequence;
 	    bShortSequence = _cfgPPP->bShortSequence == 1 ? true : false ;

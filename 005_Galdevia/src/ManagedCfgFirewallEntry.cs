@@ -52,7 +52,7 @@ public partial class ManagedCfgFirewallEntry : ContainedValidatedRecord, IClonea
 		
 		// Same column order as ParameterNames; Notes is last and has no trailing delimiter.
 		content += DirectionType.ToString() + delimiter;
-		content += System.Convert.ToString((byte)_cfgFirewallEntry->IPProtocol) + delimiter;
+		content += System.Convert.ToString(_cfgFirewallEntry->IPProtocol) + delimiter;
 		content += RemoteIpAddress.ToString() + delimiter;
 		content += RemoteIpMask.ToString() + delimiter;
 		content += LocaleIpAddress.ToString() + delimiter;
@@ -72,7 +72,7 @@ public partial class ManagedCfgFirewallEntry : ContainedValidatedRecord, IClonea
 
 		// Direction is written as the enum name of the native value, and FromXml reads it back
 		// through FromEnumString, so both sides must use the same FirewallDirection names.
-		writer.WriteElement("DirectionType", ((FirewallDirection) DirectionType.Native).ToString());
+		writer.WriteElement("DirectionType", DirectionType.Native.ToString());
 		// IPProtocol, MatchOffset and MatchLength are written as decimal numbers and read back
 		// with Convert.ToByte, so values must stay within 0 to 255.
 		writer.WriteElement("IPProtocol", (_cfgFirewallEntry->IPProtocol).ToString());
@@ -157,19 +157,19 @@ public partial class ManagedCfgFirewallEntry : ContainedValidatedRecord, IClonea
 
 	public unsafe byte IPProtocol
 	{
-		get { return (byte) _cfgFirewallEntry->IPProtocol;	}
+		get { return _cfgFirewallEntry->IPProtocol;	}
 		set { _cfgFirewallEntry->IPProtocol = value; }
 	}
 
 	public unsafe byte MatchOffset
 	{
-		get { return (byte) _cfgFirewallEntry->MatchOffset;	}
+		get { return _cfgFirewallEntry->MatchOffset;	}
 		set { _cfgFirewallEntry->MatchOffset = value; }
 	}
 
 	public unsafe byte MatchLength
 	{
-		get { return (byte) _cfgFirewallEntry->MatchLength;	}
+		get { return _cfgFirewallEntry->MatchLength;	}
 		set { _cfgFirewallEntry->MatchLength = value; }
 	}
 
@@ -177,12 +177,9 @@ public partial class ManagedCfgFirewallEntry : ContainedValidatedRecord, IClonea
 	{
 		get
 		{
-            bool				aReturnVal;
-
 			// When a validation error is recorded for MatchData, the error text is returned in
 			// place of the hex string, so exported text or XML then holds the message.
-			aReturnVal = InputError("MatchData");
-			if (aReturnVal == true)
+			if (InputError("MatchData") == true)
 			{
 				return GetInputError("MatchData");
 			}
@@ -193,7 +190,7 @@ public partial class ManagedCfgFirewallEntry : ContainedValidatedRecord, IClonea
 			// always 32 characters, for example bytes 0x0A,0xFF,... give "0AFF...".
 			for (int index = 0; index < 16; index++)
 			{
-				matchData += String.Format(CultureInfo.CurrentCulture, "{0:X2}", ((byte) _cfgFirewallEntry->MatchData[index]));
+				matchData += String.Format(CultureInfo.CurrentCulture, "{0:X2}", _cfgFirewallEntry->MatchData[index]);
 			}
 					
 			return matchData;
@@ -225,12 +222,9 @@ public partial class ManagedCfgFirewallEntry : ContainedValidatedRecord, IClonea
 	{
 		get
 		{
-            bool				aReturnVal;
-
 			// As with MatchData, a recorded MatchMask error replaces the hex value with the error
 			// text.
-			aReturnVal = InputError("MatchMask");
-			if (aReturnVal == true)
+			if (InputError("MatchMask") == true)
 			{
 				return GetInputError("MatchMask");
 			}
@@ -239,7 +233,7 @@ public partial class ManagedCfgFirewallEntry : ContainedValidatedRecord, IClonea
 			
 			for (int index = 0; index < 16; index++)
 			{
-				matchMask += String.Format(CultureInfo.CurrentCulture, "{0:X2}", ((byte) _cfgFirewallEntry->MatchMask[index]));
+				matchMask += String.Format(CultureInfo.CurrentCulture, "{0:X2}", _cfgFirewallEntry->MatchMask[index]);
 			}
 					
 			return matchMask;

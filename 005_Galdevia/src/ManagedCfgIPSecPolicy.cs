@@ -43,8 +43,7 @@ public class ManagedCfgIPSecPolicy : ManagedRecord
     public override unsafe void ToXml(ManagedXMLWriter writer)
     {
         writer.WriteStartElement("IPSecPolicy");
-        var text = ManagedAssistant.GuidAsString((byte*)_cfgIPSecPolicy + 68);
-        writer.WriteAttribute("GUID", text.ToString());
+        writer.WriteAttribute("GUID", ManagedAssistant.GuidAsString((byte*)_cfgIPSecPolicy + 68).ToString());
         writer.WriteEndElement();
     }
 
@@ -56,8 +55,7 @@ public class ManagedCfgIPSecPolicy : ManagedRecord
         // When the attribute is absent, the current GUID is passed as the fallback.
         if (bMerge != true)
         {
-            var text4 = ManagedAssistant.GuidAsString((byte*)_cfgIPSecPolicy + 68);
-            var xmlAttributeValue = xmlNodeConfigReader.SelectXmlAttributeValue(text4, "GUID");
+            var xmlAttributeValue = xmlNodeConfigReader.SelectXmlAttributeValue(ManagedAssistant.GuidAsString((byte*)_cfgIPSecPolicy + 68), "GUID");
             ManagedAssistant.CopyGuidFromString((byte*)_cfgIPSecPolicy + 68, xmlAttributeValue);
         }
     }

@@ -182,9 +182,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
     {
         get
         {
-            long val = (long)(uint)System.Net.IPAddress.NetworkToHostOrder((int)_lanSettings->IPAddress);
-            System.Net.IPAddress retVal = new System.Net.IPAddress(val);
-            return retVal;
+            return new System.Net.IPAddress((long)(uint)System.Net.IPAddress.NetworkToHostOrder((int)_lanSettings->IPAddress));
         }
         set
         {
@@ -197,9 +195,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
     {
         get
         {
-            long val = (long)(uint)System.Net.IPAddress.NetworkToHostOrder((int)_lanSettings->IPMask);
-            System.Net.IPAddress retVal = new System.Net.IPAddress(val);
-            return retVal;
+            return new System.Net.IPAddress((long)(uint)System.Net.IPAddress.NetworkToHostOrder((int)_lanSettings->IPMask));
         }
         set
         {
@@ -246,7 +242,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
 		}
 		set
 		{
-			_lanSettings->RipMode = (int)(RIPModeEnum)value.Mode;
+			_lanSettings->RipMode = (int)value.Mode;
 		}
 	}
 
@@ -255,9 +251,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
     {
         get
         {
-            long val = (long)(uint)System.Net.IPAddress.NetworkToHostOrder((int)_lanSettings->PrimaryTranslationIPAddr);
-            System.Net.IPAddress retVal = new System.Net.IPAddress(val);
-            return retVal;
+            return new System.Net.IPAddress((long)(uint)System.Net.IPAddress.NetworkToHostOrder((int)_lanSettings->PrimaryTranslationIPAddr));
         }
         set
         {
@@ -279,8 +273,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-			Boolean v = (_lanSettings->NATforH323 == true) ? true : false;
-			return v;
+			return (_lanSettings->NATforH323 == true) ? true : false;
 		}
 		[param: MarshalAs(UnmanagedType.U1)]
 		set
@@ -294,8 +287,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-			Boolean v = (_lanSettings->QoS == true) ? true : false;
-			return v;
+			return (_lanSettings->QoS == true) ? true : false;
 		}
 		[param: MarshalAs(UnmanagedType.U1)]
 		set
@@ -333,8 +325,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
         [return: MarshalAs(UnmanagedType.U1)]
         get
         {
-            Boolean v = (_lanSettings->DHCPmode == (int)DHCPModeEnum.DHCP_Automatic) ? true : false;
-            return v;
+            return (_lanSettings->DHCPmode == (int)DHCPModeEnum.DHCP_Automatic) ? true : false;
         }
         [param: MarshalAs(UnmanagedType.U1)]
         set
@@ -358,10 +349,9 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
             // This is true for every mode except Disabled, DialIn and Client, so Automatic reports
             // true here as well as in IsDHCPModeAutomatic. Field 6 of the bar string uses the same
             // test.
-            Boolean v = ((_lanSettings->DHCPmode != (int)DHCPModeEnum.DHCP_Disabled) &&
+            return ((_lanSettings->DHCPmode != (int)DHCPModeEnum.DHCP_Disabled) &&
                         (_lanSettings->DHCPmode != (int)DHCPModeEnum.DHCP_DialIn) &&
                         (_lanSettings->DHCPmode != (int)DHCPModeEnum.DHCP_Client)) ? true : false;
-            return v;
         }
         [param: MarshalAs(UnmanagedType.U1)]
         set
@@ -380,8 +370,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
         [return: MarshalAs(UnmanagedType.U1)]
         get
         {
-            Boolean v = (_lanSettings->DHCPmode == (int)DHCPModeEnum.DHCP_Disabled) ? true : false;
-            return v;
+            return (_lanSettings->DHCPmode == (int)DHCPModeEnum.DHCP_Disabled) ? true : false;
         }
         [param: MarshalAs(UnmanagedType.U1)]
         set
@@ -400,8 +389,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
         [return: MarshalAs(UnmanagedType.U1)]
         get
         {
-            Boolean v = (_lanSettings->DHCPmode == (int)DHCPModeEnum.DHCP_DialIn) ? true : false;
-            return v;
+            return (_lanSettings->DHCPmode == (int)DHCPModeEnum.DHCP_DialIn) ? true : false;
         }
         [param: MarshalAs(UnmanagedType.U1)]
         set
@@ -420,8 +408,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
         [return: MarshalAs(UnmanagedType.U1)]
         get
         {
-            Boolean v = (_lanSettings->DHCPmode == (int)DHCPModeEnum.DHCP_Client) ? true : false;
-            return v;
+            return (_lanSettings->DHCPmode == (int)DHCPModeEnum.DHCP_Client) ? true : false;
         }
         [param: MarshalAs(UnmanagedType.U1)]
         set
@@ -439,9 +426,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
 	{
 		get
 		{
-			long val = (long)(uint)IPAddress.NetworkToHostOrder((int)_lanSettings->StunServerIPAddr);
-			IPAddress retVal = new IPAddress(val);
-			return retVal;
+			return new IPAddress((long)(uint)IPAddress.NetworkToHostOrder((int)_lanSettings->StunServerIPAddr));
 		}
 		set
 		{
@@ -476,8 +461,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
 	{
 		get
 		{
-			UInt32 retVal = (UInt32)_lanSettings->RefreshTime;
-			return retVal;
+			return (UInt32)_lanSettings->RefreshTime;
 		}
 		set
 		{
@@ -490,9 +474,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
 	{
 		get
 		{
-			long val = (long)(uint)System.Net.IPAddress.NetworkToHostOrder((int)_lanSettings->PublicIPAddr);
-			System.Net.IPAddress retVal = new System.Net.IPAddress(val);
-			return retVal;
+			return new System.Net.IPAddress((long)(uint)System.Net.IPAddress.NetworkToHostOrder((int)_lanSettings->PublicIPAddr));
 		}
 		set
 		{
@@ -504,9 +486,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
     {
         get
         {
-            long val = (long)(uint)System.Net.IPAddress.NetworkToHostOrder((int)_lanSettings->PublicIPAddr);
-            System.Net.IPAddress retVal = new System.Net.IPAddress(val);
-            return retVal;
+            return new System.Net.IPAddress((long)(uint)System.Net.IPAddress.NetworkToHostOrder((int)_lanSettings->PublicIPAddr));
         }
         set
         {
@@ -519,8 +499,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
 	{
 		get
 		{
-			UInt32 retVal = (UInt32)_lanSettings->PublicPort;
-			return retVal;
+			return (UInt32)_lanSettings->PublicPort;
 		}
 		set
 		{
@@ -534,8 +513,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
 	{
 		get
 		{
-			UInt32 retVal = (UInt32)_lanSettings->PublicPortTCP;
-			return retVal;
+			return (UInt32)_lanSettings->PublicPortTCP;
 		}
 		set
 		{
@@ -548,8 +526,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
 	{
 		get
 		{
-			UInt32 retVal = (UInt32)_lanSettings->PublicPortTLS;
-			return retVal;
+			return (UInt32)_lanSettings->PublicPortTLS;
 		}
 		set
 		{
@@ -562,8 +539,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
 	{
 		get
 		{
-			UInt32 retVal = (UInt32)_lanSettings->PublicRemotePortUDP;
-			return retVal;
+			return (UInt32)_lanSettings->PublicRemotePortUDP;
 		}
 		set
 		{
@@ -576,8 +552,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
 	{
 		get
 		{
-			UInt32 retVal = (UInt32)_lanSettings->PublicRemotePortTCP;
-			return retVal;
+			return (UInt32)_lanSettings->PublicRemotePortTCP;
 		}
 		set
 		{
@@ -590,8 +565,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
 	{
 		get
 		{
-			UInt32 retVal = (UInt32)_lanSettings->PublicRemotePortTLS;
-			return retVal;
+			return (UInt32)_lanSettings->PublicRemotePortTLS;
 		}
 		set
 		{
@@ -605,8 +579,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-			Boolean v = (_lanSettings->RunOnFailure == true) ? true : false;
-			return v;
+			return (_lanSettings->RunOnFailure == true) ? true : false;
 		}
 		[param: MarshalAs(UnmanagedType.U1)]
 		set
@@ -621,8 +594,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-			Boolean v = (_lanSettings->Lan2OnPort8 == true) ? true : false;
-			return v;
+			return (_lanSettings->Lan2OnPort8 == true) ? true : false;
 		}
 		[param: MarshalAs(UnmanagedType.U1)]
 		set
@@ -636,8 +608,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
 	{
 		get
 		{
-			UInt32 retVal = (UInt32)_lanSettings->STUNPort;
-			return retVal;
+			return (UInt32)_lanSettings->STUNPort;
 		}
 		set
 		{
@@ -650,8 +621,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-			Boolean v = (_lanSettings->DHCPGaldeviaOnly == true) ? true : false;
-			return v;
+			return (_lanSettings->DHCPGaldeviaOnly == true) ? true : false;
 		}
 		[param: MarshalAs(UnmanagedType.U1)]
 		set
@@ -690,8 +660,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-			Boolean v = (_lanSettings->HntSendInitialPacket == true) ? true : false;
-			return v;
+			return (_lanSettings->HntSendInitialPacket == true) ? true : false;
 		}
 		[param: MarshalAs(UnmanagedType.U1)]
 		set
@@ -704,7 +673,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
     {
         get
         {
-            return (UInt16)_lanSettings->HntSendPeriodicPackets;
+            return _lanSettings->HntSendPeriodicPackets;
         }
         set
         {
@@ -905,7 +874,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
         writer.WriteElement("FirewallProfile", val);
 
         RIPModeInfo modeInfo = new RIPModeInfo((RIPModeEnum)_lanSettings->RipMode);
-        writer.WriteElement("RipMode", "RIPMode", ((RIPModeEnum)modeInfo.Mode).ToString());
+        writer.WriteElement("RipMode", "RIPMode", modeInfo.Mode.ToString());
 
         Boolean tempVal = (_lanSettings->NATforH323 == true) ? true : false;
         // Booleans are written in lower case; Convert.ToBoolean accepts them regardless of case.
@@ -913,11 +882,11 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
         UInt32 temp;
         temp = (UInt32)_lanSettings->DHCPAddressNumber;
         writer.WriteElement("DHCPAddressNumber", "NumberOfDHCPAddresses", temp.ToString());
-        writer.WriteElement("DHCPmode", ((DHCPModeEnum)DHCPmode.Native).ToString());
+        writer.WriteElement("DHCPmode", DHCPmode.Native.ToString());
 		// *****************  Network Topology Discovery Data **********************
 		writer.WriteStartElement("NetworkTopologyDiscovery");		
 		writer.WriteElement("StunServerIPAddr", "StunServerIPAddress", StunServerIPAddr.ToString());
-		val = ((FirewallType)Connectivity.Native).ToString();
+		val = Connectivity.Native.ToString();
 		writer.WriteElement("Connectivity", val);
 		temp = (UInt32)_lanSettings->RefreshTime;
 		writer.WriteElement("RefreshTime", temp.ToString());
@@ -975,7 +944,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
         IPAddress address = ManagedAssistant.StringToIPAddress(tempStr);
         // Fields are written one by one. If a later element fails to parse, the fields already
         // read stay changed.
-        _lanSettings->IPAddress = (UInt32)IPAddress.HostToNetworkOrder((int)address.Address); ;
+        _lanSettings->IPAddress = (UInt32)IPAddress.HostToNetworkOrder((int)address.Address);
 
 		tempStr = reader.SelectXmlElementValue(this.IPMask.ToString(), "IPMask");
         System.Net.IPAddress ipMask = ManagedAssistant.StringToIPAddress(tempStr);
@@ -990,9 +959,9 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
         ManagedAssistant.CopyManagedString(_lanSettings->FirewallProfile, val, 16);
 
         RIPModeInfo modeInfo = new RIPModeInfo((RIPModeEnum)_lanSettings->RipMode);
-        String tempVal = reader.SelectXmlElementValue(((RIPModeEnum)modeInfo.Mode).ToString(), "RIPMode");
+        String tempVal = reader.SelectXmlElementValue(modeInfo.Mode.ToString(), "RIPMode");
         // Enum.Parse throws on a RIPMode name that is not defined.
-        RIPModeInfo ripModeInfo = new RIPModeInfo((RIPModeEnum)(RIPModeEnum)System.Enum.Parse(typeof(RIPModeEnum), tempVal));
+        RIPModeInfo ripModeInfo = new RIPModeInfo((RIPModeEnum)System.Enum.Parse(typeof(RIPModeEnum), tempVal));
         _lanSettings->RipMode = (int)ripModeInfo.Mode;
 
         tempVal = ((_lanSettings->NATforH323 == true) ? true : false).ToString();
@@ -1006,7 +975,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
         temp = System.Convert.ToUInt32(reader.SelectXmlElementValue(temp.ToString(), "NumberOfDHCPAddresses"));
         _lanSettings->DHCPAddressNumber = (int)temp;
 
-		tempVal = ((DHCPModeEnum)DHCPmode.Native).ToString();
+		tempVal = DHCPmode.Native.ToString();
 		tempVal = reader.SelectXmlElementValue(tempVal, "DHCPmode");
 		DHCPModeInfo dhcpModeInfo = new DHCPModeInfo();
 		DHCPModeInfo thisdhcpModeInfo = DHCPmode;
@@ -1017,7 +986,7 @@ public partial class ManagedCfgLANSettings : ContainedValidatedRecord
 		UInt32 stunIPAddr = (UInt32)System.Net.IPAddress.HostToNetworkOrder((int)ManagedAssistant.StringToIPAddress(reader.SelectXmlElementValue(StunServerIPAddr.ToString(), "NetworkTopologyDiscovery/StunServerIPAddress")).Address);
 		_lanSettings->StunServerIPAddr = stunIPAddr;
 
-		tempVal = ((FirewallType)Connectivity.Native).ToString();
+		tempVal = Connectivity.Native.ToString();
 		tempVal = reader.SelectXmlElementValue(tempVal, "NetworkTopologyDiscovery/Connectivity");
 		ManagedFirewallType managedFirewallType = new ManagedFirewallType();
 		ManagedFirewallType thisFirewallType = Connectivity;

@@ -60,31 +60,31 @@ public class ManagedCfgNAPTRecord
             // the stored application unchanged.
             if ((SslVpnNAPTApplication)value == SslVpnNAPTApplication.VMPro)
             {
-                *(int*)((byte*)_mCfgNAPTRecord + 4) = 1;
+                *(int*)((byte*)_mCfgNAPTRecord + 4) = (int)SslVpnNAPTApplication.VMPro;
             }
             else if ((SslVpnNAPTApplication)value == SslVpnNAPTApplication.OneXPortal)
             {
-                *(int*)((byte*)_mCfgNAPTRecord + 4) = 2;
+                *(int*)((byte*)_mCfgNAPTRecord + 4) = (int)SslVpnNAPTApplication.OneXPortal;
             }
             else if ((SslVpnNAPTApplication)value == SslVpnNAPTApplication.SSH)
             {
-                *(int*)((byte*)_mCfgNAPTRecord + 4) = 3;
+                *(int*)((byte*)_mCfgNAPTRecord + 4) = (int)SslVpnNAPTApplication.SSH;
             }
             else if ((SslVpnNAPTApplication)value == SslVpnNAPTApplication.TELNET)
             {
-                *(int*)((byte*)_mCfgNAPTRecord + 4) = 4;
+                *(int*)((byte*)_mCfgNAPTRecord + 4) = (int)SslVpnNAPTApplication.TELNET;
             }
             else if ((SslVpnNAPTApplication)value == SslVpnNAPTApplication.RDP)
             {
-                *(int*)((byte*)_mCfgNAPTRecord + 4) = 5;
+                *(int*)((byte*)_mCfgNAPTRecord + 4) = (int)SslVpnNAPTApplication.RDP;
             }
             else if ((SslVpnNAPTApplication)value == SslVpnNAPTApplication.Custom)
             {
-                *(int*)((byte*)_mCfgNAPTRecord + 4) = 6;
+                *(int*)((byte*)_mCfgNAPTRecord + 4) = (int)SslVpnNAPTApplication.Custom;
             }
             else if ((SslVpnNAPTApplication)value == SslVpnNAPTApplication.WebControl)
             {
-                *(int*)((byte*)_mCfgNAPTRecord + 4) = 7;
+                *(int*)((byte*)_mCfgNAPTRecord + 4) = (int)SslVpnNAPTApplication.WebControl;
             }
         }
     }
@@ -101,11 +101,11 @@ public class ManagedCfgNAPTRecord
             // unchanged.
             if ((SslVpnTransportProtocol)value == SslVpnTransportProtocol.UDP)
             {
-                *(int*)((byte*)_mCfgNAPTRecord + 8) = 1;
+                *(int*)((byte*)_mCfgNAPTRecord + 8) = (int)SslVpnTransportProtocol.UDP;
             }
             else if ((SslVpnTransportProtocol)value == SslVpnTransportProtocol.TCP)
             {
-                *(int*)((byte*)_mCfgNAPTRecord + 8) = 2;
+                *(int*)((byte*)_mCfgNAPTRecord + 8) = (int)SslVpnTransportProtocol.TCP;
             }
         }
     }

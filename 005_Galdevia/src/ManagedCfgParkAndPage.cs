@@ -203,7 +203,7 @@ public unsafe partial class ManagedCfgParkAndPage
 			if (retries != "Not Set")
 			{
 				short aValue = Convert.ToInt16(retries);
-				*(short*)((byte*)_mPageAndParkInfo + 46) = (short)aValue;
+				*(short*)((byte*)_mPageAndParkInfo + 46) = aValue;
 			}
 		}		
 	}

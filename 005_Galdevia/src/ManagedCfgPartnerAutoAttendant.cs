@@ -374,7 +374,7 @@ public partial class ManagedCfgPartnerAutoAttendant: ContainedValidatedRecord
         // frees the raw allocation instead of leaking it.
         try
         {
-            retValue = (newConfigObject != null) ? (CfgPartnerAutoAttendant*)_cfgPartnerAutoAttendant_init(newConfigObject) : (CfgPartnerAutoAttendant*)0;
+            retValue = (newConfigObject != null) ? _cfgPartnerAutoAttendant_init(newConfigObject) : (CfgPartnerAutoAttendant*)0;
             constructed = true;
         }
         finally

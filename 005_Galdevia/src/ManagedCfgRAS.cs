@@ -259,7 +259,7 @@ public unsafe class ManagedCfgRAS : ManagedRecord
 		writer.WriteElement("FaxEnable", bFaxEnable.ToString().ToLower());
 		writer.WriteElement("PPTPIPAddress", PPTPIPAddress.ToString());
 		RIPModeInfo ri = new RIPModeInfo(_cfgRAS->sRIPMode_);
-		writer.WriteElement("RASRipMode", "RIPMode", ((RIPModeEnum)ri.Mode).ToString());
+		writer.WriteElement("RASRipMode", "RIPMode", ri.Mode.ToString());
 		writer.WriteElement("WINSIPAddress", WINSIPAddress.ToString());
 		writer.WriteElement("DNSIPAddress", DNSIPAddress.ToString());
 		int nMaxChannels = _cfgRAS->nMaxChannels_;
@@ -310,7 +310,7 @@ public unsafe class ManagedCfgRAS : ManagedRecord
 		RIPModeInfo inRIPMode = new RIPModeInfo(_cfgRAS->sRIPMode_);
 		// ToXml writes the mode under RASRipMode/RIPMode, while this reads the element named
 		// RIPMode.
-		string strRIPMode = cr.SelectXmlElementValue(((RIPModeEnum)inRIPMode.Mode).ToString(), "RIPMode");
+		string strRIPMode = cr.SelectXmlElementValue(inRIPMode.Mode.ToString(), "RIPMode");
 		// Enum.Parse is case-sensitive here and throws for a name not in RIPModeEnum.
 		RIPModeInfo value = new RIPModeInfo((RIPModeEnum)Enum.Parse(typeof(RIPModeEnum), strRIPMode));
 		_cfgRAS->sRIPMode_ = value.Mode;

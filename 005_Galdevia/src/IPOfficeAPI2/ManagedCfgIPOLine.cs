@@ -75,7 +75,7 @@ namespace IPOfficeAPI2
             writer.WriteElement("VoicePacketSize", VoicePacketSize.ToString());
 
             VoiceCompInfo compInfo = VoipFields.Compression;
-            writer.WriteElement("Compression", ((VoiceCompression)compInfo.Native).ToString());
+            writer.WriteElement("Compression", compInfo.Native.ToString());
 
             bValue = _VoipFields.SilenceSuppression;
             writer.WriteElement("SilenceSuppression", bValue.ToString().ToLower());
@@ -110,10 +110,10 @@ namespace IPOfficeAPI2
             writer.WriteElement("FaxTransportSupport", bValue.ToString().ToLower());
 
             FAXMethodTypeId faxMethod = _VoipFields.FaxTransportMethod;
-            writer.WriteElement("FaxTransportMethod", ((FAXMethod)faxMethod.Native).ToString());
+            writer.WriteElement("FaxTransportMethod", faxMethod.Native.ToString());
 
             ManagedH450SupportTypeInfo H450Info = _VoipFields.H450Support;
-            writer.WriteElement("H450Support", ((ManagedH450SupportType)H450Info.Native).ToString());
+            writer.WriteElement("H450Support", H450Info.Native.ToString());
 
             bValue = _VoipFields.RenegotiationSupported;
             writer.WriteElement("RenegotiationSupported", bValue.ToString().ToLower());
@@ -164,10 +164,10 @@ namespace IPOfficeAPI2
             writer.WriteElement("GetNameFromDisplay", bValue.ToString().ToLower());
 
             ManagedVoiceNetworkingTypeInfo managedVoiceNetworkingInfo = _VoipFields.VoiceNetworking;
-            writer.WriteElement("VoiceNetworkType", ((ManagedVoiceNetworkingType)managedVoiceNetworkingInfo.Native).ToString());
+            writer.WriteElement("VoiceNetworkType", managedVoiceNetworkingInfo.Native.ToString());
 
             ManagedSupServicesTypeInfo supServicesInfo = _VoipFields.SupServices;
-            writer.WriteElement("SupServices", ((ManagedSupServicesType)supServicesInfo.Native).ToString());
+            writer.WriteElement("SupServices", supServicesInfo.Native.ToString());
 
             // T38 fax settings are written only for SIP, SES and SM lines, or for IPO lines on
             // version 10 and later, and only when the system supports T38 fax. FromXml applies the
@@ -272,7 +272,7 @@ namespace IPOfficeAPI2
             _VoipFields.VoicePacketSize = VoicePacketSize;
 
             VoiceCompInfo compInfo = _VoipFields.Compression;
-            stringValue = xmlReader.SelectXmlElementValue( ((VoiceCompression)compInfo.Native).ToString(), "Compression");
+            stringValue = xmlReader.SelectXmlElementValue( compInfo.Native.ToString(), "Compression");
             // A fresh info object is built and assigned as a whole, because the setter copies the
             // value into the unmanaged record.
             compInfo = new VoiceCompInfo();
@@ -316,19 +316,19 @@ namespace IPOfficeAPI2
             _VoipFields.FaxTransportSupport = boolValue;
 
             FAXMethodTypeId faxMethodId = _VoipFields.FaxTransportMethod;
-            stringValue = xmlReader.SelectXmlElementValue( ((FAXMethod)faxMethodId.Native).ToString(), "FaxTransportMethod");
+            stringValue = xmlReader.SelectXmlElementValue( faxMethodId.Native.ToString(), "FaxTransportMethod");
             faxMethodId = new FAXMethodTypeId();
             faxMethodId.SetValue(GenericEnumClass<FAXMethod>.FromEnumString(stringValue));
             _VoipFields.FaxTransportMethod = faxMethodId;
 
             ManagedH450SupportTypeInfo H450SupportInfo = _VoipFields.H450Support;
-            stringValue = xmlReader.SelectXmlElementValue( ((ManagedH450SupportType)H450SupportInfo.Native).ToString(), "H450Support");
+            stringValue = xmlReader.SelectXmlElementValue( H450SupportInfo.Native.ToString(), "H450Support");
             H450SupportInfo = new ManagedH450SupportTypeInfo();
             H450SupportInfo.SetValue(GenericEnumClass<ManagedH450SupportType>.FromEnumString(stringValue));
             _VoipFields.H450Support = H450SupportInfo;
 
             ManagedVoiceNetworkingTypeInfo managedVoiceNetworkingInfo = _VoipFields.VoiceNetworking;
-            stringValue = xmlReader.SelectXmlElementValue( ((ManagedVoiceNetworkingType)managedVoiceNetworkingInfo.Native).ToString(), "VoiceNetworkType");
+            stringValue = xmlReader.SelectXmlElementValue( managedVoiceNetworkingInfo.Native.ToString(), "VoiceNetworkType");
             managedVoiceNetworkingInfo = new ManagedVoiceNetworkingTypeInfo();
             managedVoiceNetworkingInfo.SetValue(GenericEnumClass<ManagedVoiceNetworkingType>.FromEnumString(stringValue));
             _VoipFields.VoiceNetworking = managedVoiceNetworkingInfo;
@@ -400,13 +400,13 @@ namespace IPOfficeAPI2
             _VoipFields.CallTimeout = CallTimeout;
 
             ManagedVoiceNetworkingTypeInfo managedVoiceNetworkingTypeInfo = _VoipFields.VoiceNetworking;
-            stringValue = xmlReader.SelectXmlElementValue( ((ManagedVoiceNetworkingType)managedVoiceNetworkingTypeInfo.Native).ToString(), "VoiceNetworkType");
+            stringValue = xmlReader.SelectXmlElementValue( managedVoiceNetworkingTypeInfo.Native.ToString(), "VoiceNetworkType");
             managedVoiceNetworkingTypeInfo = new ManagedVoiceNetworkingTypeInfo();
             managedVoiceNetworkingTypeInfo.SetValue(managedVoiceNetworkingTypeInfo.FromString(stringValue));
             _VoipFields.VoiceNetworking = managedVoiceNetworkingTypeInfo;
 
             ManagedSupServicesTypeInfo supServicesInfo = _VoipFields.SupServices;
-            stringValue = xmlReader.SelectXmlElementValue( ((ManagedSupServicesType)supServicesInfo.Native).ToString(), "SupServices");
+            stringValue = xmlReader.SelectXmlElementValue( supServicesInfo.Native.ToString(), "SupServices");
             supServicesInfo = new ManagedSupServicesTypeInfo();
             supServicesInfo.SetValue(GenericEnumClass<ManagedSupServicesType>.FromEnumString(stringValue));
             _VoipFields.SupServices = supServicesInfo;
@@ -643,7 +643,7 @@ namespace IPOfficeAPI2
             {
                 ManagedLineIPONtwkingLevel tmp = new ManagedLineIPONtwkingLevel();
 
-                switch ((int)_VoipFields.VoiceNetworking.Value)
+                switch (_VoipFields.VoiceNetworking.Value)
                 {
                     case (int)ManagedVoiceNetworkingType.VPNN_DEF_OFF:
                     case (int)ManagedVoiceNetworkingType.VPNN_DIRECT:
@@ -672,7 +672,7 @@ namespace IPOfficeAPI2
 
                 // Writing is lossy in the reverse direction. NONE always becomes DIRECT, and
                 // RFC2833 becomes RESILIENT or ON depending on the current fallback state.
-                switch ((int)value.Value)
+                switch (value.Value)
                 {
                     case (int) LineIPONtwkingLevel.LINEIPO_NTWK_LEVEL_NONE:
                         tmp.SetValue ((int) ManagedVoiceNetworkingType.VPNN_DIRECT);
@@ -1026,7 +1026,7 @@ namespace IPOfficeAPI2
             result += Convert.ToString( _VoipFields.VoicePacketSize ) + delimiter ;
 
             VoiceCompInfo compInfo = _VoipFields.Compression;
-            result += ((VoiceCompression)compInfo.Native).ToString() + delimiter ;
+            result += compInfo.Native.ToString() + delimiter ;
 
             result += Convert.ToString( _VoipFields.SilenceSuppression ) + delimiter ;
             result += Convert.ToString( false ) + delimiter ; // EnableRSVP
@@ -1040,10 +1040,10 @@ namespace IPOfficeAPI2
             result += Convert.ToString( _VoipFields.FaxTransportSupport ) + delimiter ;
 
             FAXMethodTypeId faxMethod = _VoipFields.FaxTransportMethod;
-            result += ((FAXMethod)faxMethod.Native).ToString() + delimiter ;
+            result += faxMethod.Native.ToString() + delimiter ;
 
             ManagedH450SupportTypeInfo H450Info = _VoipFields.H450Support;
-            result += ((ManagedH450SupportType)H450Info.Native).ToString() + delimiter ;
+            result += H450Info.Native.ToString() + delimiter ;
 
             result += Convert.ToString( _VoipFields.RenegotiationSupported ) + delimiter ;
             result += Convert.ToString( _VoipFields.EarlyH245Supported ) + delimiter ;
@@ -1066,7 +1066,7 @@ namespace IPOfficeAPI2
             result += Convert.ToString( (object)_VoipFields.VoiceNetworking.Native ) + delimiter ;
 
             ManagedSupServicesTypeInfo supServicesInfo = _VoipFields.SupServices;
-            result += ((ManagedSupServicesType)supServicesInfo.Native).ToString() + delimiter ;
+            result += supServicesInfo.Native.ToString() + delimiter ;
 
             result += Convert.ToString( _VoipFields.BackupPhones ) + delimiter ;
             result += Convert.ToString( _VoipFields.BackupHuntgroups ) + delimiter ;

@@ -61,7 +61,7 @@ namespace ManagedCS.CoreServices
 					CfgH323LRQSettings* p=_lrqSettings;
 					// Writing through the pointer changes the native record itself; assigning to a
 					// copied struct as in the getter would lose the change.
-					p->ID = (UInt32)value;
+					p->ID = value;
 				}
 			}
 		}
@@ -78,7 +78,7 @@ namespace ManagedCS.CoreServices
 				unsafe
 				{
 					CfgH323LRQSettings* p=_lrqSettings;
-					p->lrq_timeout  = (Byte)value;
+					p->lrq_timeout  = value;
 				}
 			}
 		}
@@ -99,26 +99,17 @@ namespace ManagedCS.CoreServices
 		#endregion Property Get Set Methods
 		public override String ToString()
 		{
-			CfgH323LRQSettings cfgLRQSet = *_lrqSettings;
-		 
-
-			return cfgLRQSet.ID.ToString();
+			return _lrqSettings->ID.ToString();
 		}
 
 		public String ToExtendedString()
 		{
-			CfgH323LRQSettings cfgLRQSet = *_lrqSettings;
-		 
-
-			return cfgLRQSet.ID.ToString() + ": " + ValidationHelpers.GetLocalisedString("Dial By LRQ");
+			return _lrqSettings->ID.ToString() + ": " + ValidationHelpers.GetLocalisedString("Dial By LRQ");
 		}
 
 		public override String GetKeyFieldValue()
 		{
-			CfgH323LRQSettings cfgLRQSet = *_lrqSettings;
-		 
-
-			return cfgLRQSet.ID.ToString();
+			return _lrqSettings->ID.ToString();
 		}
 
 		/// <summary>
@@ -149,7 +140,7 @@ namespace ManagedCS.CoreServices
 		public override ManagedFieldInfo[] GetKeyFields()
 		{
 			ManagedFieldInfo[] sFields = new ManagedFieldInfo[1];
-			sFields[0] = new ManagedFieldInfo("Id",GetDisplayName("Id"));;
+			sFields[0] = new ManagedFieldInfo("Id",GetDisplayName("Id"));
 			return sFields;
 		}
 

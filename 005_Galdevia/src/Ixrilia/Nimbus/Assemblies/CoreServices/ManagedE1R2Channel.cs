@@ -288,7 +288,7 @@ public class ManagedE1R2Channel : ManagedT1_E1R2ChannelBase
         }
         set
         {
-            _channel->TrunkType = (int)value.Value;
+            _channel->TrunkType = value.Value;
         }
     }
 
@@ -336,7 +336,7 @@ public class ManagedE1R2Channel : ManagedT1_E1R2ChannelBase
         }
         set
         {
-            _channel->direction = (int)value.Value;
+            _channel->direction = value.Value;
         }
     }
 
@@ -354,7 +354,7 @@ public class ManagedE1R2Channel : ManagedT1_E1R2ChannelBase
         }
         set
         {
-            _channel->cbc = (int)value.Value;
+            _channel->cbc = value.Value;
         }
     }
 
@@ -372,7 +372,7 @@ public class ManagedE1R2Channel : ManagedT1_E1R2ChannelBase
         }
         set
         {
-            _channel->dialtype = (int)value.Value;
+            _channel->dialtype = value.Value;
         }
     }
 
@@ -421,7 +421,7 @@ public class ManagedE1R2Channel : ManagedT1_E1R2ChannelBase
         set
         {
             // Narrowed to ushort without overflow checking, so -1 is stored as 65535.
-            _channel->txGain = (ushort)(int)value.Value;
+            _channel->txGain = (ushort)value.Value;
         }
     }
 
@@ -439,7 +439,7 @@ public class ManagedE1R2Channel : ManagedT1_E1R2ChannelBase
         }
         set
         {
-            _channel->rxGain = (ushort)(int)value.Value;
+            _channel->rxGain = (ushort)value.Value;
         }
     }
 

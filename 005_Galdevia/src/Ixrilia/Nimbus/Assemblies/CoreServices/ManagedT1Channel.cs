@@ -219,16 +219,14 @@ public class ManagedT1Channel : ManagedT1_E1R2ChannelBase
             // OutOfService whatever tType holds.
             if ((Version61AndHigher) && (ManagedCfgSystem.PartnerSystem))
             {
-                CfgT1Chan* pChan = _channel;
-
-                if ((pChan->adminStatus) == AdminStateRecovery)
+                if ((_channel->adminStatus) == AdminStateRecovery)
                 {
                     Id.SetValue(TrunkType.OutOfService);
                     return Id;
                 }
                 else
                 {
-                    Id.SetValue(pChan->tType);
+                    Id.SetValue(_channel->tType);
                     return Id;
                 }
             }
@@ -243,9 +241,9 @@ public class ManagedT1Channel : ManagedT1_E1R2ChannelBase
                 // tType is stored in every case. On a partner system the admin state is also
                 // forced: OutOfService sets recovery (2), any other type sets unlocked (1). This
                 // write goes straight to the channel and so bypasses the line check in AdminState.
-                _channel->tType = (int)value.Value;
+                _channel->tType = value.Value;
 
-                if (value.Native == (TrunkType)(TrunkType.OutOfService))
+                if (value.Native == TrunkType.OutOfService)
                 {
                     _channel->adminStatus = AdminStateRecovery;
                 }
@@ -256,7 +254,7 @@ public class ManagedT1Channel : ManagedT1_E1R2ChannelBase
             }
             else
             {
-                _channel->tType = (int)value.Value;
+                _channel->tType = value.Value;
             }
         }
     }
@@ -275,7 +273,7 @@ public class ManagedT1Channel : ManagedT1_E1R2ChannelBase
         }
         set
         {
-            _channel->ani = (int)value.Value;
+            _channel->ani = value.Value;
         }
     }
 
@@ -293,7 +291,7 @@ public class ManagedT1Channel : ManagedT1_E1R2ChannelBase
         }
         set
         {
-            _channel->inHandstak = (int)value.Value;
+            _channel->inHandstak = value.Value;
         }
     }
 
@@ -311,7 +309,7 @@ public class ManagedT1Channel : ManagedT1_E1R2ChannelBase
         }
         set
         {
-            _channel->outHandstak = (int)value.Value;
+            _channel->outHandstak = value.Value;
         }
     }
 
@@ -359,7 +357,7 @@ public class ManagedT1Channel : ManagedT1_E1R2ChannelBase
         }
         set
         {
-            _channel->direction = (int)value.Value;
+            _channel->direction = value.Value;
         }
     }
 
@@ -377,7 +375,7 @@ public class ManagedT1Channel : ManagedT1_E1R2ChannelBase
         }
         set
         {
-            _channel->cbc = (int)value.Value;
+            _channel->cbc = value.Value;
         }
     }
 
@@ -397,7 +395,7 @@ public class ManagedT1Channel : ManagedT1_E1R2ChannelBase
         {
             // Narrowed to sbyte without overflow checking, so values outside -128..127 wrap: 200
             // is stored as -56.
-            _channel->txGain = (sbyte)(int)value.Value;
+            _channel->txGain = (sbyte)value.Value;
         }
     }
 
@@ -415,7 +413,7 @@ public class ManagedT1Channel : ManagedT1_E1R2ChannelBase
         }
         set
         {
-            _channel->rxGain = (sbyte)(int)value.Value;
+            _channel->rxGain = (sbyte)value.Value;
         }
     }
 
@@ -465,7 +463,7 @@ public class ManagedT1Channel : ManagedT1_E1R2ChannelBase
         }
         set
         {
-            _channel->dialtype = (int)value.Value;
+            _channel->dialtype = value.Value;
         }
     }
 
@@ -617,10 +615,10 @@ public class ManagedT1Channel : ManagedT1_E1R2ChannelBase
         // before reading these fields. Enumerations are written by name.
         writer.WriteStartElement("T1Channel");
         base.ToXml(writer);
-        writer.WriteElement("T1Type","TrunkType",((TrunkType)(T1Type.Native)).ToString());
-        writer.WriteElement("ANI", ((ANIType)(ANI.Native)).ToString());
-        writer.WriteElement("IncomingHandshake", ((AddressHandshake)(IncomingHandshake.Native)).ToString());
-        writer.WriteElement("OutgoingHandshake", ((AddressHandshake)(OutgoingHandshake.Native)).ToString());
+        writer.WriteElement("T1Type","TrunkType",T1Type.Native.ToString());
+        writer.WriteElement("ANI", ANI.Native.ToString());
+        writer.WriteElement("IncomingHandshake", IncomingHandshake.Native.ToString());
+        writer.WriteElement("OutgoingHandshake", OutgoingHandshake.Native.ToString());
         writer.WriteElement("OutGoingGroupID", _channel->outGrpKey.ToString());
 
         writer.WriteElement("IncomingGroupID", _channel->inGrpKey.ToString());
@@ -629,10 +627,10 @@ public class ManagedT1Channel : ManagedT1_E1R2ChannelBase
         writer.WriteElement("LineAppearanceID", str);
         str = new string(_channel->DialServices);
         writer.WriteElement("DialServices", str);
-        writer.WriteElement("Direction", ((AnalogueChanDirection)(Direction.Native)).ToString());
-        writer.WriteElement("Bearer", ((AnalogueCBCBearer)(CBC.Native)).ToString());
-        writer.WriteElement("TxGain", ((T1Gain)(TxGain.Native)).ToString());
-        writer.WriteElement("RxGain", ((T1Gain)(RxGain.Native)).ToString());
+        writer.WriteElement("Direction", Direction.Native.ToString());
+        writer.WriteElement("Bearer", CBC.Native.ToString());
+        writer.WriteElement("TxGain", TxGain.Native.ToString());
+        writer.WriteElement("RxGain", RxGain.Native.ToString());
         str = new string(_channel->name);
         writer.WriteElement("Name", str);
         // The effective state is written, so a channel whose line is not unlocked exports the
@@ -657,24 +655,24 @@ public class ManagedT1Channel : ManagedT1_E1R2ChannelBase
             // rewrites the admin state. AdminState is read last so that the value from the XML can
             // override that.
             TrunkId.SetValue(GenericEnumClass<TrunkType>.FromEnumString(reader.SelectXmlElementValue(
-                            ((TrunkType)(T1Type.Native)).ToString(), "TrunkType")));
+                            T1Type.Native.ToString(), "TrunkType")));
             T1Type = TrunkId;
 
             ManagedANITypeId AniId = new ManagedANITypeId();
 
             AniId.SetValue(GenericEnumClass<ANIType>.FromEnumString(reader.SelectXmlElementValue(
-                            ((ANIType)(ANI.Native)).ToString(), "ANI")));
-            _channel->ani = (int)AniId.Value;
+                            ANI.Native.ToString(), "ANI")));
+            _channel->ani = AniId.Value;
             ManagedAddressHandshakeId InHandId = new ManagedAddressHandshakeId();
 
             InHandId.SetValue(GenericEnumClass<AddressHandshake>.FromEnumString(reader.SelectXmlElementValue(
-                            ((AddressHandshake)(IncomingHandshake.Native)).ToString(), "IncomingHandshake")));
-            _channel->inHandstak = (int)InHandId.Value;
+                            IncomingHandshake.Native.ToString(), "IncomingHandshake")));
+            _channel->inHandstak = InHandId.Value;
             ManagedAddressHandshakeId OutHandId = new ManagedAddressHandshakeId();
 
             OutHandId.SetValue(GenericEnumClass<AddressHandshake>.FromEnumString(reader.SelectXmlElementValue(
-                            ((AddressHandshake)(OutgoingHandshake.Native)).ToString(), "OutgoingHandshake")));
-            _channel->outHandstak = (int)OutHandId.Value;           string str;
+                            OutgoingHandshake.Native.ToString(), "OutgoingHandshake")));
+            _channel->outHandstak = OutHandId.Value;           string str;
             int i;
             int num;
 
@@ -695,23 +693,23 @@ public class ManagedT1Channel : ManagedT1_E1R2ChannelBase
             ManagedChanDirectionId dirId = new ManagedChanDirectionId();
 
             dirId.SetValue(GenericEnumClass<AnalogueChanDirection>.FromEnumString(reader.SelectXmlElementValue(
-                            ((AnalogueChanDirection)(Direction.Native)).ToString(), "Direction")));
-            _channel->direction = (int)dirId.Value;
+                            Direction.Native.ToString(), "Direction")));
+            _channel->direction = dirId.Value;
             ManagedCBCBearerId CBCId = new ManagedCBCBearerId();
 
             CBCId.SetValue(GenericEnumClass<AnalogueCBCBearer>.FromEnumString(reader.SelectXmlElementValue(
-                            ((AnalogueCBCBearer)(CBC.Native)).ToString(), "Bearer")));
-            _channel->cbc = (int)CBCId.Value;
+                            CBC.Native.ToString(), "Bearer")));
+            _channel->cbc = CBCId.Value;
             ManagedT1GainTypeId TxId = new ManagedT1GainTypeId();
 
             TxId.SetValue(GenericEnumClass<T1Gain>.FromEnumString(reader.SelectXmlElementValue(
-                            ((T1Gain)(TxGain.Native)).ToString(), "TxGain")));
-            _channel->txGain = (sbyte)(int)TxId.Value;
+                            TxGain.Native.ToString(), "TxGain")));
+            _channel->txGain = (sbyte)TxId.Value;
             ManagedT1GainTypeId RxId = new ManagedT1GainTypeId();
 
             RxId.SetValue(GenericEnumClass<T1Gain>.FromEnumString(reader.SelectXmlElementValue(
-                            ((T1Gain)(RxGain.Native)).ToString(), "RxGain")));
-            _channel->rxGain = (sbyte)(int)RxId.Value;
+                            RxGain.Native.ToString(), "RxGain")));
+            _channel->rxGain = (sbyte)RxId.Value;
             str = new string(_channel->name);
             val = reader.SelectXmlElementValue(str, "Name");
             ManagedAssistant.CopyManagedString(_channel->name,val,16);
