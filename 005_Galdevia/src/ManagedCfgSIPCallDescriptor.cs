@@ -57,7 +57,7 @@ public class ManagedCfgSIPCallDescriptor : ManagedRecord
             }
 
             _cfgSIPCallDescriptor = callDescriptor;
-            ObjectsData = (ConfigObj *)(void *)callDescriptor;
+            ObjectsData = (ConfigObj *)callDescriptor;
         }
         catch
         {
@@ -99,7 +99,7 @@ public class ManagedCfgSIPCallDescriptor : ManagedRecord
             {
                 if (_gen_obj != null)
                 {
-                    callDescriptor = ((CfgSIPCallDescriptor *)((CfgSIPCallDescriptor *)_gen_obj)->CfgSIPCallDescriptor_ctor(false));
+                    callDescriptor = _gen_obj->CfgSIPCallDescriptor_ctor(false);
                     success = true;
                 }
                 else
@@ -118,7 +118,7 @@ public class ManagedCfgSIPCallDescriptor : ManagedRecord
         }
         
         // copy the contents of the original to the clone
-        callDescriptor->CfgSIPCallDescriptor_copy_ctor((CfgSIPCallDescriptor *)this._cfgSIPCallDescriptor);
+        callDescriptor->CfgSIPCallDescriptor_copy_ctor(this._cfgSIPCallDescriptor);
 
         // create a new managed clone
         ManagedCfgSIPCallDescriptor cloneAgentName = new ManagedCfgSIPCallDescriptor(_systemdata, callDescriptor);
@@ -394,23 +394,17 @@ public class ManagedCfgSIPCallDescriptor : ManagedRecord
         get 
         { 
               {   
-                CfgSIPCallDescriptor *_gen_obj;
-		            _gen_obj = _cfgSIPCallDescriptor;
- 
                   // Each get returns a new wrapper over the embedded localUri, with no copy, so
                   // edits made through it write straight into this record.
-                  return new ManagedSIPFieldDescriptor(_systemdata, ((SIPFieldDescriptor *)(&((CfgSIPCallDescriptor *)_gen_obj)->localUri)), (_gen_obj->isLineAppearance == 1));
+                  return new ManagedSIPFieldDescriptor(_systemdata, &_cfgSIPCallDescriptor->localUri, (_cfgSIPCallDescriptor->isLineAppearance == 1));
               }
           }
         set
         {
           {   
-            CfgSIPCallDescriptor *_gen_obj;
-  
    		      // Assignment copies the given descriptor's contents into the embedded field, so the
    		      // source wrapper keeps its own memory. A null value has no guard here.
-   		      _gen_obj =_cfgSIPCallDescriptor;
-            ((SIPFieldDescriptor *)(&((CfgSIPCallDescriptor *)_gen_obj)->localUri))->SIPFieldDescriptor_copy_ctor((SIPFieldDescriptor *)value.Operator);
+            (&_cfgSIPCallDescriptor->localUri)->SIPFieldDescriptor_copy_ctor(value.Operator);
         }
         }
     }
@@ -423,19 +417,13 @@ public class ManagedCfgSIPCallDescriptor : ManagedRecord
         get 
         { 
               {   
-                CfgSIPCallDescriptor *_gen_obj;
-		            _gen_obj = _cfgSIPCallDescriptor;
- 
-                  return new ManagedSIPFieldDescriptor(_systemdata, ((SIPFieldDescriptor *)(&((CfgSIPCallDescriptor *)_gen_obj)->contact)), (_gen_obj->isLineAppearance == 1));
+                  return new ManagedSIPFieldDescriptor(_systemdata, &_cfgSIPCallDescriptor->contact, (_cfgSIPCallDescriptor->isLineAppearance == 1));
               }
           }
         set
         {
           {   
-            CfgSIPCallDescriptor *_gen_obj;
-  
-   		      _gen_obj =_cfgSIPCallDescriptor;
-            ((SIPFieldDescriptor *)(&((CfgSIPCallDescriptor *)_gen_obj)->contact))->SIPFieldDescriptor_copy_ctor((SIPFieldDescriptor *)value.Operator);
+            (&_cfgSIPCallDescriptor->contact)->SIPFieldDescriptor_copy_ctor(value.Operator);
         }
         }
     }
@@ -450,21 +438,15 @@ public class ManagedCfgSIPCallDescriptor : ManagedRecord
             SIPFieldDescriptor *pai_value;
 		  
 		        {   
-                CfgSIPCallDescriptor *_gen_obj;
-		            _gen_obj = _cfgSIPCallDescriptor;
- 
 		            // Unlike LocalUri, pai is a pointer that may be null, and the getter returns
 		            // null in that case.
-		            pai_value = (SIPFieldDescriptor *)(((CfgSIPCallDescriptor *)_gen_obj)->pai);
+		            pai_value = _cfgSIPCallDescriptor->pai;
 		        }
 
             if (pai_value != null)
             {
               {   
-                CfgSIPCallDescriptor *_gen_obj;
-		            _gen_obj = _cfgSIPCallDescriptor;
- 
-                  return new ManagedSIPFieldDescriptor(_systemdata, pai_value, (_gen_obj->isLineAppearance == 1));
+                  return new ManagedSIPFieldDescriptor(_systemdata, pai_value, (_cfgSIPCallDescriptor->isLineAppearance == 1));
               }
             }
           	return (null);
@@ -485,19 +467,13 @@ public class ManagedCfgSIPCallDescriptor : ManagedRecord
             SIPFieldDescriptor *ppi_value;
 		  
 		        {   
-                CfgSIPCallDescriptor *_gen_obj;
-		            _gen_obj = _cfgSIPCallDescriptor;
- 
-		            ppi_value = (SIPFieldDescriptor *)(((CfgSIPCallDescriptor *)_gen_obj)->ppi);
+		            ppi_value = _cfgSIPCallDescriptor->ppi;
 		        }
 
             if (ppi_value != null)
             {
               {   
-                CfgSIPCallDescriptor *_gen_obj;
-		            _gen_obj = _cfgSIPCallDescriptor;
- 
-                  return new ManagedSIPFieldDescriptor(_systemdata, ppi_value, (_gen_obj->isLineAppearance == 1));
+                  return new ManagedSIPFieldDescriptor(_systemdata, ppi_value, (_cfgSIPCallDescriptor->isLineAppearance == 1));
               }
             }
           	return (null);
@@ -518,19 +494,13 @@ public class ManagedCfgSIPCallDescriptor : ManagedRecord
             SIPFieldDescriptor *diversion_value;
 		  
 		        {   
-                CfgSIPCallDescriptor *_gen_obj;
-		            _gen_obj = _cfgSIPCallDescriptor;
- 
-		            diversion_value = (SIPFieldDescriptor *)(((CfgSIPCallDescriptor *)_gen_obj)->diversion);
+		            diversion_value = _cfgSIPCallDescriptor->diversion;
 		        }
 
             if (diversion_value != null)
             {
               {   
-                CfgSIPCallDescriptor *_gen_obj;
-		            _gen_obj = _cfgSIPCallDescriptor;
- 
-                  return new ManagedSIPFieldDescriptor(_systemdata, diversion_value, (_gen_obj->isLineAppearance == 1));
+                  return new ManagedSIPFieldDescriptor(_systemdata, diversion_value, (_cfgSIPCallDescriptor->isLineAppearance == 1));
               }
             }
           	return (null);
@@ -551,19 +521,13 @@ public class ManagedCfgSIPCallDescriptor : ManagedRecord
             SIPFieldDescriptor *rpid_value;
 		  
 		        {   
-                CfgSIPCallDescriptor *_gen_obj;
-		            _gen_obj = _cfgSIPCallDescriptor;
- 
-		            rpid_value = (SIPFieldDescriptor *)(((CfgSIPCallDescriptor *)_gen_obj)->rpid);
+		            rpid_value = _cfgSIPCallDescriptor->rpid;
 		        }
 
             if (rpid_value != null)
             {
               {   
-                CfgSIPCallDescriptor *_gen_obj;
-		            _gen_obj = _cfgSIPCallDescriptor;
- 
-                  return new ManagedSIPFieldDescriptor(_systemdata, rpid_value, (_gen_obj->isLineAppearance == 1));
+                  return new ManagedSIPFieldDescriptor(_systemdata, rpid_value, (_cfgSIPCallDescriptor->isLineAppearance == 1));
               }
             }
           	return (null);

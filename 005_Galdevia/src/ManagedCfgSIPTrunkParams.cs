@@ -39,7 +39,7 @@ public partial class ManagedCfgSIPTrunkParams: ICloneable
         bool constructed = false;
         try
         {
-            retValue = (newConfigObject != null) ? (CfgSIPTrunkParams*)_cfgSIPTrunkParams_init(newConfigObject) : (CfgSIPTrunkParams*)0;
+            retValue = (newConfigObject != null) ? _cfgSIPTrunkParams_init(newConfigObject) : (CfgSIPTrunkParams*)0;
             constructed = true;
         }
         finally
@@ -121,8 +121,7 @@ public partial class ManagedCfgSIPTrunkParams: ICloneable
     {
         get {
             // Only a byte value of exactly 1 reads as true.
-            bool retValue = *((byte*)_trunk + DoRegisterOffset) == 1;
-            return retValue;
+            return *((byte*)_trunk + DoRegisterOffset) == 1;
         }
         set {
             *(bool*)((byte*)_trunk + DoRegisterOffset) = value;
@@ -204,7 +203,7 @@ public partial class ManagedCfgSIPTrunkParams: ICloneable
         bool constructed = false;
         try
         {
-            retValue = (newConfigObject != null) ? (CfgSIPTrunkParams*)_cfgSIPTrunkParams_init(newConfigObject) : (CfgSIPTrunkParams*)0;
+            retValue = (newConfigObject != null) ? _cfgSIPTrunkParams_init(newConfigObject) : (CfgSIPTrunkParams*)0;
             constructed = true;
         }
         finally

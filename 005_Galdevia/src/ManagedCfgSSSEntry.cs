@@ -43,11 +43,10 @@ public class ManagedCfgSSSEntry : ManagedRecord
           Module1.delete((void *) ptr1);
         }
       }
-      CfgSSSEntry *SSSEntry = SSSEntry_1;
-      this._SSSEntry = SSSEntry;
+      this._SSSEntry = SSSEntry_1;
       // ObjectsData must be set here, because the base constructor received null for this
       // overload.
-      this.ObjectsData = (ConfigObj *) SSSEntry;
+      this.ObjectsData = (ConfigObj *) SSSEntry_1;
       flag = true;
     }
     finally
@@ -89,7 +88,6 @@ public class ManagedCfgSSSEntry : ManagedRecord
     {
       if (ptr != null)
       {
-        CfgSSSEntry *_SSSEntry = this._SSSEntry;
         // The new entry takes the short code, the number, Special and Plan from this one. The GUID
         // is not passed.
         clone = Module1.ConstructCfgSSSEntry(ptr, (char *) ((byte *)_SSSEntry + 64), (char *) ((byte *)_SSSEntry + 132), (Special)(*((int *)_SSSEntry + (0xC8/4))), (CfgSSSEntry.Plan)(*((int *)_SSSEntry + (0xCC/4))));
@@ -141,14 +139,12 @@ public class ManagedCfgSSSEntry : ManagedRecord
     writer.WriteAttribute("GUID", this.GetGuidValueAsHexStr());
 
     // Special and Plan are written as enum names, and FromXml parses them back by name.
-    writer.WriteElement("Special", ((Special)this.Special.Native).ToString());
-    string val;
+    writer.WriteElement("Special", this.Special.Native.ToString());
     string shortCode = new string((char *) ((byte *)this._SSSEntry + 64));
     writer.WriteElement("ShortCode", shortCode);
 
-    val = new string((char *) ((byte *)this._SSSEntry + 132));
-    writer.WriteElement("Number", val);
-    writer.WriteElement("Plan", ((SpecialPlan)this.Plan.Native).ToString());
+    writer.WriteElement("Number", new string((char *) ((byte *)this._SSSEntry + 132)));
+    writer.WriteElement("Plan", this.Plan.Native.ToString());
 
     writer.WriteEndElement();
   }
@@ -162,25 +158,23 @@ public class ManagedCfgSSSEntry : ManagedRecord
       XmlNodeConfigReader xmlNodeConfigReader = new XmlNodeConfigReader(node);
       // Each element defaults to the current value, so a missing element keeps what the entry
       // already holds.
-      string val = xmlNodeConfigReader.SelectXmlElementValue(((Special)this.Special.Native).ToString(), "Special");
+      string val = xmlNodeConfigReader.SelectXmlElementValue(this.Special.Native.ToString(), "Special");
 
       ManagedSpecialId specialId = new ManagedSpecialId();
       specialId.SetValue(GenericEnumClass<Special>.FromEnumString(val));
-      *((int *)this._SSSEntry + (0xC8/4)) = (int)specialId.Value;
+      *((int *)this._SSSEntry + (0xC8/4)) = specialId.Value;
 
-      string s = new string((char *) ((byte *)this._SSSEntry + 64));
-      string shortCode = xmlNodeConfigReader.SelectXmlElementValue(s, "ShortCode");
+      string shortCode = xmlNodeConfigReader.SelectXmlElementValue(new string((char *) ((byte *)this._SSSEntry + 64)), "ShortCode");
       // The copy is bounded at 34 chars, the size of the native field.
       ManagedAssistant.CopyManagedString((char *) ((byte *)this._SSSEntry + 64), shortCode, 34);
 
-      string c = new string((char *) ((byte *)this._SSSEntry + 132));
-      string val2 = xmlNodeConfigReader.SelectXmlElementValue(c, "Number");
+      string val2 = xmlNodeConfigReader.SelectXmlElementValue(new string((char *) ((byte *)this._SSSEntry + 132)), "Number");
       ManagedAssistant.CopyManagedString((char *) ((byte *)this._SSSEntry + 132), val2, 34);
 
-      string val3 = xmlNodeConfigReader.SelectXmlElementValue(((SpecialPlan)this.Plan.Native).ToString(), "Plan");
+      string val3 = xmlNodeConfigReader.SelectXmlElementValue(this.Plan.Native.ToString(), "Plan");
       ManagedSpecialPlanId specialPlanId = new ManagedSpecialPlanId();
       specialPlanId.SetValue(GenericEnumClass<SpecialPlan>.FromEnumString(val3));
-      *((int *)this._SSSEntry + (0xCC/4)) = (int)specialPlanId.Value;
+      *((int *)this._SSSEntry + (0xCC/4)) = specialPlanId.Value;
     }
   }
   
@@ -190,12 +184,12 @@ public class ManagedCfgSSSEntry : ManagedRecord
     get
     {
       ManagedSpecialId ManagedSpecialId = new ManagedSpecialId();
-      ManagedSpecialId.SetValue((int)(*((int *) this._SSSEntry + (0xC8/4))));
+      ManagedSpecialId.SetValue(*((int *) this._SSSEntry + (0xC8/4)));
       return ManagedSpecialId;
     }
     set
     {
-      *((int *) this._SSSEntry + (0xC8/4)) = (int)value.Value;
+      *((int *) this._SSSEntry + (0xC8/4)) = value.Value;
     }
   }
   
@@ -229,12 +223,12 @@ public class ManagedCfgSSSEntry : ManagedRecord
     get
     {
       ManagedSpecialPlanId ManagedSpecialPlanId = new ManagedSpecialPlanId();
-      ManagedSpecialPlanId.SetValue((int)(*((int *) this._SSSEntry + (0xCC/4))));
+      ManagedSpecialPlanId.SetValue(*((int *) this._SSSEntry + (0xCC/4)));
       return ManagedSpecialPlanId;
     }
     set
     {
-      *((int *) this._SSSEntry + (0xCC/4)) = (int)value.Value;
+      *((int *) this._SSSEntry + (0xCC/4)) = value.Value;
     }
   }
   
@@ -242,7 +236,7 @@ public class ManagedCfgSSSEntry : ManagedRecord
   {
     get
     {
-      return (CfgSSSEntry *)this._SSSEntry;
+      return this._SSSEntry;
     }
   }
 }

@@ -14,7 +14,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     /// with the same pointer as a security domain record.
     /// </summary>
     public unsafe ManagedCfgSecDomain(ManagedCfgSecurity security, CfgSecDomain* cfgSecDomain)
-        : base((ManagedCfgSecurity)security, CManagedRecordBase.ManagedRecordType.mRecordSecDomain, (ConfigObj*)cfgSecDomain)
+        : base(security, CManagedRecordBase.ManagedRecordType.mRecordSecDomain, (ConfigObj*)cfgSecDomain)
     {
         m_CfgSecDomain = cfgSecDomain;
         m_Security = security;
@@ -38,13 +38,13 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     /// <summary>
     /// Formats the editing GUID bytes of the record's default block as text.
     /// </summary>
-    public unsafe string Guid => ManagedAssistant.GuidAsString((byte*)&m_CfgSecDomain->Default.EditingGuid);
+    public unsafe string Guid => ManagedAssistant.GuidAsString(&m_CfgSecDomain->Default.EditingGuid);
 
     public unsafe ushort TcpBasePort
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->TCPBasePort;
+            return m_CfgSecDomain->TCPBasePort;
         }
         set
         {
@@ -56,7 +56,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->Default.MaximumCoresidentServiceUsers;
+            return m_CfgSecDomain->Default.MaximumCoresidentServiceUsers;
         }
         set
         {
@@ -68,7 +68,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->Default.MaximumCoresidentSARGroups;
+            return m_CfgSecDomain->Default.MaximumCoresidentSARGroups;
         }
         set
         {
@@ -80,7 +80,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->Default.WhoIs2Active == true;
+            return m_CfgSecDomain->Default.WhoIs2Active == true;
         }
         set
         {
@@ -92,7 +92,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->TftpServer == true;
+            return m_CfgSecDomain->TftpServer == true;
         }
         set
         {
@@ -104,7 +104,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->Default.LegacyConfigRead == true;
+            return m_CfgSecDomain->Default.LegacyConfigRead == true;
         }
         set
         {
@@ -116,7 +116,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->Default.LegacyConfigWrite == true;
+            return m_CfgSecDomain->Default.LegacyConfigWrite == true;
         }
         set
         {
@@ -128,7 +128,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->Default.LegacyDirRead == true;
+            return m_CfgSecDomain->Default.LegacyDirRead == true;
         }
         set
         {
@@ -140,7 +140,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->Default.LegacyVMProActive == true;
+            return m_CfgSecDomain->Default.LegacyVMProActive == true;
         }
         set
         {
@@ -152,7 +152,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->SysMonActive == true;
+            return m_CfgSecDomain->SysMonActive == true;
         }
         set
         {
@@ -164,7 +164,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->Default.LegacyRebootActive == true;
+            return m_CfgSecDomain->Default.LegacyRebootActive == true;
         }
         set
         {
@@ -176,7 +176,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->Default.LegacyTapiActive == true;
+            return m_CfgSecDomain->Default.LegacyTapiActive == true;
         }
         set
         {
@@ -188,7 +188,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->Default.LegacyEconfActive == true;
+            return m_CfgSecDomain->Default.LegacyEconfActive == true;
         }
         set
         {
@@ -200,7 +200,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->Default.LegacyPCPartner == true;
+            return m_CfgSecDomain->Default.LegacyPCPartner == true;
         }
         set
         {
@@ -212,7 +212,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->Default.LegacyProgramCode == true;
+            return m_CfgSecDomain->Default.LegacyProgramCode == true;
         }
         set
         {
@@ -224,7 +224,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->Default.LegacyWhoIsActive == true;
+            return m_CfgSecDomain->Default.LegacyWhoIsActive == true;
         }
         set
         {
@@ -236,7 +236,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return new string((char*)m_CfgSecDomain->Default.AdminConfigPassword);
+            return new string(m_CfgSecDomain->Default.AdminConfigPassword);
         }
     }
 
@@ -244,7 +244,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return new string((char*)m_CfgSecDomain->Default.AdminVMProPassword);
+            return new string(m_CfgSecDomain->Default.AdminVMProPassword);
         }
     }
 
@@ -252,7 +252,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return new string((char*)m_CfgSecDomain->Default.AdminSysMonPassword);
+            return new string(m_CfgSecDomain->Default.AdminSysMonPassword);
         }
     }
 
@@ -260,7 +260,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->UseServiceUserCreds == true;
+            return m_CfgSecDomain->UseServiceUserCreds == true;
         }
         set
         {
@@ -272,7 +272,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->Default.DirectoryReadActive == true;
+            return m_CfgSecDomain->Default.DirectoryReadActive == true;
         }
         set
         {
@@ -284,7 +284,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->Default.DirectoryWriteActive == true;
+            return m_CfgSecDomain->Default.DirectoryWriteActive == true;
         }
         set
         {
@@ -299,7 +299,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
             // The native field holds seconds and this property works in whole hours, so reads
             // truncate: 5400 seconds reads back as 1. A write of 3600 hours or more overflows the
             // uint product.
-            return (uint)((CfgSecDomain*)m_CfgSecDomain)->SessionIDLifetime / 3600u;
+            return m_CfgSecDomain->SessionIDLifetime / 3600u;
         }
         set
         {
@@ -326,7 +326,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         get
         {
             // Stored in seconds, exposed in minutes; 90 seconds reads back as 1.
-            return (uint)((CfgSecDomain*)m_CfgSecDomain)->HttpAuthSessionTime / 60u;
+            return m_CfgSecDomain->HttpAuthSessionTime / 60u;
         }
         set
         {
@@ -338,11 +338,11 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return (ManagedPrivateKeyType)((CfgSecDomain*)m_CfgSecDomain)->DomainPrivateKeyType;
+            return (ManagedPrivateKeyType)m_CfgSecDomain->DomainPrivateKeyType;
         }
         set
         {
-            ((CfgSecDomain*)m_CfgSecDomain)->DomainPrivateKeyType = (PrivateKeyType)value;
+            m_CfgSecDomain->DomainPrivateKeyType = (PrivateKeyType)value;
         }
     }
 
@@ -350,11 +350,11 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return (ManagedPrivateKeyType)((CfgSecDomain*)m_CfgSecDomain)->DomainPrivateKeyType_Tel;
+            return (ManagedPrivateKeyType)m_CfgSecDomain->DomainPrivateKeyType_Tel;
         }
         set
         {
-            ((CfgSecDomain*)m_CfgSecDomain)->DomainPrivateKeyType_Tel = (PrivateKeyType)value;
+            m_CfgSecDomain->DomainPrivateKeyType_Tel = (PrivateKeyType)value;
         }
     }
 
@@ -362,11 +362,11 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->DomainPrivateKeySize;
+            return m_CfgSecDomain->DomainPrivateKeySize;
         }
         set
         {
-            ((CfgSecDomain*)m_CfgSecDomain)->DomainPrivateKeySize = value;
+            m_CfgSecDomain->DomainPrivateKeySize = value;
         }
     }
 
@@ -374,11 +374,11 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->DomainPrivateKeySize_Tel;
+            return m_CfgSecDomain->DomainPrivateKeySize_Tel;
         }
         set
         {
-            ((CfgSecDomain*)m_CfgSecDomain)->DomainPrivateKeySize_Tel= value;
+            m_CfgSecDomain->DomainPrivateKeySize_Tel= value;
         }
     }
 
@@ -388,7 +388,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         {
             // The key itself is never returned. When a key is present (non-zero size) a fixed
             // resource string is returned in its place, and an empty string when none is stored.
-            if (((CfgSecDomain*)m_CfgSecDomain)->DomainPrivateKeySize != 0)
+            if (m_CfgSecDomain->DomainPrivateKeySize != 0)
             {
                 return new ResourceManager("CoreServices.CoreServicesResources", Assembly.GetExecutingAssembly()).GetString("PASSWORD_DODGE");
             }
@@ -406,7 +406,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
             // The key is applied with whatever key type is currently stored, so
             // DomainPrivateKeyType must be set before this property for a new key type to take
             // effect.
-            Module1.SetSecDomainPrivateKey(m_CfgSecDomain, ptr, (ushort)length, (PrivateKeyType)((CfgSecDomain*)m_CfgSecDomain)->DomainPrivateKeyType);
+            Module1.SetSecDomainPrivateKey(m_CfgSecDomain, ptr, (ushort)length, m_CfgSecDomain->DomainPrivateKeyType);
             // The temporary buffer is released only after the native call returns; an exception
             // from the copy or the call skips the release.
             if (ptr != null)
@@ -421,7 +421,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         get
         {
             // Same masking rule as DomainPrivateKey, keyed on the telephony key size.
-            if (((CfgSecDomain*)m_CfgSecDomain)->DomainPrivateKeySize_Tel != 0)
+            if (m_CfgSecDomain->DomainPrivateKeySize_Tel != 0)
             {
                 return new ResourceManager("CoreServices.CoreServicesResources", Assembly.GetExecutingAssembly()).GetString("PASSWORD_DODGE");
             }
@@ -434,7 +434,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
             byte* ptr = (byte*)Module1.@new((uint)(length + 1));
             ManagedAssistant.CopyStringToByteArray(ptr, value, length);
             // Uses the telephony key type, so DomainPrivateKeyType_Tel must be set first.
-            Module1.SetSecDomainTelPrivateKey(m_CfgSecDomain, ptr, (ushort)length, (PrivateKeyType)((CfgSecDomain*)m_CfgSecDomain)->DomainPrivateKeyType_Tel);
+            Module1.SetSecDomainTelPrivateKey(m_CfgSecDomain, ptr, (ushort)length, m_CfgSecDomain->DomainPrivateKeyType_Tel);
             if (ptr != null)
             {
                 Module1.delete(ptr);
@@ -446,7 +446,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->AllowHTTPS == true;
+            return m_CfgSecDomain->AllowHTTPS == true;
         }
         set
         {
@@ -458,7 +458,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->MinimumProtocol;
+            return m_CfgSecDomain->MinimumProtocol;
         }
         set
         {
@@ -471,11 +471,11 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->Use_Tel_IdentityCertificate == true;
+            return m_CfgSecDomain->Use_Tel_IdentityCertificate == true;
         }
         set
         {
-            ((CfgSecDomain*)m_CfgSecDomain)->Use_Tel_IdentityCertificate = value;
+            m_CfgSecDomain->Use_Tel_IdentityCertificate = value;
         }
     }
 
@@ -508,23 +508,21 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         CfgSecCertificateEntry* cfgSecCertificate = cert.CfgSecCertificate;
         // The native call reports success as 1; any other value maps to false. Only this variant
         // passes the trailing flag of 1.
-        bool result = Module1.SetSecDomainIdentityCertificate(m_CfgSecDomain, (X509CertificateEncoding)((CfgSecCertificateEntry*)cfgSecCertificate)->Type, ((CfgSecCertificateEntry*)cfgSecCertificate)->CertificateData, ((CfgSecCertificateEntry*)cfgSecCertificate)->CertificateDataLength, 1) == 1;
-        return result;
+        return Module1.SetSecDomainIdentityCertificate(m_CfgSecDomain, (X509CertificateEncoding)cfgSecCertificate->Type, cfgSecCertificate->CertificateData, cfgSecCertificate->CertificateDataLength, 1) == 1;
     }
 
     public unsafe bool AssignCertificate_Tel(ManagedCfgSecCertificateEntry cert)
     {
         CfgSecCertificateEntry* cfgSecCertificate = cert.CfgSecCertificate;
         // Same as AssignCertificate but for the telephony identity, without the trailing flag.
-        bool result = Module1.SetSecDomainTelIdentityCertificate(m_CfgSecDomain, (X509CertificateEncoding)((CfgSecCertificateEntry*)cfgSecCertificate)->Type, ((CfgSecCertificateEntry*)cfgSecCertificate)->CertificateData, ((CfgSecCertificateEntry*)cfgSecCertificate)->CertificateDataLength) == 1;
-        return result;
+        return Module1.SetSecDomainTelIdentityCertificate(m_CfgSecDomain, (X509CertificateEncoding)cfgSecCertificate->Type, cfgSecCertificate->CertificateData, cfgSecCertificate->CertificateDataLength) == 1;
     }
 
     public unsafe ArrayList ServerCertificates
     {
         get
         {
-            return GetCertificateCol(&((CfgSecDomain*)m_CfgSecDomain)->AvailableCertificates);
+            return GetCertificateCol(&m_CfgSecDomain->AvailableCertificates);
         }
     }
 
@@ -532,7 +530,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return GetCertificateCol(&((CfgSecDomain*)m_CfgSecDomain)->AvailableCertificates_Tel);
+            return GetCertificateCol(&m_CfgSecDomain->AvailableCertificates_Tel);
         }
     }
 
@@ -540,7 +538,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return GetCertificateCol(&((CfgSecDomain*)m_CfgSecDomain)->IPOfficeCertificateStore);
+            return GetCertificateCol(&m_CfgSecDomain->IPOfficeCertificateStore);
         }
     }
 
@@ -561,11 +559,11 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return (ManagedCertificateCheckLevel)((CfgSecDomain*)m_CfgSecDomain)->ClientCertificateCheckLevel;
+            return (ManagedCertificateCheckLevel)m_CfgSecDomain->ClientCertificateCheckLevel;
         }
         set
         {
-            ((CfgSecDomain*)m_CfgSecDomain)->ClientCertificateCheckLevel = (CertificateCheckLevel)value;
+            m_CfgSecDomain->ClientCertificateCheckLevel = (CertificateCheckLevel)value;
         }
     }
 
@@ -573,11 +571,11 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return (ManagedCertificateCheckLevel)((CfgSecDomain*)m_CfgSecDomain)->ClientCertificateCheckLevel_Tel;
+            return (ManagedCertificateCheckLevel)m_CfgSecDomain->ClientCertificateCheckLevel_Tel;
         }
         set
         {
-            ((CfgSecDomain*)m_CfgSecDomain)->ClientCertificateCheckLevel_Tel = (CertificateCheckLevel)value;
+            m_CfgSecDomain->ClientCertificateCheckLevel_Tel = (CertificateCheckLevel)value;
         }
     }
 
@@ -587,11 +585,11 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         {
             // Convert.ToUInt16 widens to the uint result; writes cast down to ushort, so values
             // above 65535 wrap, e.g. 65616 is stored as 80.
-            return Convert.ToUInt16(((CfgSecDomain*)m_CfgSecDomain)->HTTPNonSecPort);
+            return Convert.ToUInt16(m_CfgSecDomain->HTTPNonSecPort);
         }
         set
         {
-            ((CfgSecDomain*)m_CfgSecDomain)->HTTPNonSecPort = (ushort)value;
+            m_CfgSecDomain->HTTPNonSecPort = (ushort)value;
         }
     }
 
@@ -599,11 +597,11 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return Convert.ToUInt16(((CfgSecDomain*)m_CfgSecDomain)->HTTPSecPort);
+            return Convert.ToUInt16(m_CfgSecDomain->HTTPSecPort);
         }
         set
         {
-            ((CfgSecDomain*)m_CfgSecDomain)->HTTPSecPort = (ushort)value;
+            m_CfgSecDomain->HTTPSecPort = (ushort)value;
         }
     }
 
@@ -611,11 +609,11 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return Convert.ToUInt16(((CfgSecDomain*)m_CfgSecDomain)->WSNonSecPort);
+            return Convert.ToUInt16(m_CfgSecDomain->WSNonSecPort);
         }
         set
         {
-            ((CfgSecDomain*)m_CfgSecDomain)->WSNonSecPort = (ushort)value;
+            m_CfgSecDomain->WSNonSecPort = (ushort)value;
         }
     }
 
@@ -623,11 +621,11 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return Convert.ToUInt16(((CfgSecDomain*)m_CfgSecDomain)->WSSecPort);
+            return Convert.ToUInt16(m_CfgSecDomain->WSSecPort);
         }
         set
         {
-            ((CfgSecDomain*)m_CfgSecDomain)->WSSecPort = (ushort)value;
+            m_CfgSecDomain->WSSecPort = (ushort)value;
         }
     }
 
@@ -635,11 +633,11 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->SCEP_Active == true;
+            return m_CfgSecDomain->SCEP_Active == true;
         }
         set
         {
-            ((CfgSecDomain*)m_CfgSecDomain)->SCEP_Active = value;
+            m_CfgSecDomain->SCEP_Active = value;
         }
     }
 
@@ -647,11 +645,11 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return Convert.ToUInt16(((CfgSecDomain*)m_CfgSecDomain)->SCEP_Port);
+            return Convert.ToUInt16(m_CfgSecDomain->SCEP_Port);
         }
         set
         {
-            ((CfgSecDomain*)m_CfgSecDomain)->SCEP_Port = (ushort)value;
+            m_CfgSecDomain->SCEP_Port = (ushort)value;
         }
     }
 
@@ -659,11 +657,11 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return (uint)((CfgSecDomain*)m_CfgSecDomain)->SCEP_RefreshInterval;
+            return (uint)m_CfgSecDomain->SCEP_RefreshInterval;
         }
         set
         {
-            ((CfgSecDomain*)m_CfgSecDomain)->SCEP_RefreshInterval = (int)value;
+            m_CfgSecDomain->SCEP_RefreshInterval = (int)value;
         }
     }
 
@@ -671,7 +669,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return new string((char*)m_CfgSecDomain->SCEP_ServerAddress);
+            return new string(m_CfgSecDomain->SCEP_ServerAddress);
         }
     }
 
@@ -679,7 +677,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return new string((char*)m_CfgSecDomain->SCEP_URI);
+            return new string(m_CfgSecDomain->SCEP_URI);
         }
     }
 
@@ -687,7 +685,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return new string((char*)m_CfgSecDomain->SCEP_DomainCertName);
+            return new string(m_CfgSecDomain->SCEP_DomainCertName);
         }
     }
 
@@ -695,7 +693,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return new string((char*)m_CfgSecDomain->SCEP_Password);
+            return new string(m_CfgSecDomain->SCEP_Password);
         }
     }
 
@@ -703,11 +701,11 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->HTTPWebProxyEnabled == true;
+            return m_CfgSecDomain->HTTPWebProxyEnabled == true;
         }
         set
         {
-            ((CfgSecDomain*)m_CfgSecDomain)->HTTPWebProxyEnabled = value;
+            m_CfgSecDomain->HTTPWebProxyEnabled = value;
         }
     }
 
@@ -715,11 +713,11 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->HTTPWebProxyEnforceSecure == true;
+            return m_CfgSecDomain->HTTPWebProxyEnforceSecure == true;
         }
         set
         {
-            ((CfgSecDomain*)m_CfgSecDomain)->HTTPWebProxyEnforceSecure = value;
+            m_CfgSecDomain->HTTPWebProxyEnforceSecure = value;
         }
     }
 
@@ -727,11 +725,11 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->OfferIdCertificateChain == true;
+            return m_CfgSecDomain->OfferIdCertificateChain == true;
         }
         set
         {
-            ((CfgSecDomain*)m_CfgSecDomain)->OfferIdCertificateChain = value;
+            m_CfgSecDomain->OfferIdCertificateChain = value;
         }
     }
 
@@ -739,11 +737,11 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->OfferIdCertificateChain_Tel == true;
+            return m_CfgSecDomain->OfferIdCertificateChain_Tel == true;
         }
         set
         {
-            ((CfgSecDomain*)m_CfgSecDomain)->OfferIdCertificateChain_Tel = value;
+            m_CfgSecDomain->OfferIdCertificateChain_Tel = value;
         }
     }
 
@@ -751,11 +749,11 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return (ManagedCertificateStrength)((CfgSecDomain*)m_CfgSecDomain)->ICSignature;
+            return (ManagedCertificateStrength)m_CfgSecDomain->ICSignature;
         }
         set
         {
-            ((CfgSecDomain*)m_CfgSecDomain)->ICSignature = (CertSigStrength)value;
+            m_CfgSecDomain->ICSignature = (CertSigStrength)value;
         }
     }
 
@@ -763,7 +761,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return new string((char*)m_CfgSecDomain->SubjectAltNames);
+            return new string(m_CfgSecDomain->SubjectAltNames);
         }
     }
 
@@ -785,8 +783,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            bool result = ((CfgSecDomain*)m_CfgSecDomain)->EnterpriseAccountIsEnabled != 0;
-            return result;
+            return m_CfgSecDomain->EnterpriseAccountIsEnabled != 0;
         }
         set
         {
@@ -812,7 +809,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return ((CfgSecDomain*)m_CfgSecDomain)->EnterpriseAccountPort;
+            return m_CfgSecDomain->EnterpriseAccountPort;
         }
         set
         {
@@ -825,7 +822,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
         get
         {
             // Only a stored count of exactly 1 reads as 1; every other stored value reads as 0.
-            return ((CfgSecDomain*)m_CfgSecDomain)->NumberOfEasgInterfaces == 1 ? 1 : 0;
+            return m_CfgSecDomain->NumberOfEasgInterfaces == 1 ? 1 : 0;
         }
         set
         {
@@ -845,7 +842,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return new string((char*)m_CfgSecDomain->EasgId);
+            return new string(m_CfgSecDomain->EasgId);
         }
     }
 
@@ -853,7 +850,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return new string((char*)m_CfgSecDomain->EasgAlgo);
+            return new string(m_CfgSecDomain->EasgAlgo);
         }
     }
 
@@ -861,7 +858,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return new string((char*)m_CfgSecDomain->ZangApiKey);
+            return new string(m_CfgSecDomain->ZangApiKey);
         }
     }
 
@@ -869,7 +866,7 @@ public class ManagedCfgSecDomain : CManagedSecurityRecord
     {
         get
         {
-            return new string((char*)m_CfgSecDomain->ZangApiSecret);
+            return new string(m_CfgSecDomain->ZangApiSecret);
         }
     }
 }

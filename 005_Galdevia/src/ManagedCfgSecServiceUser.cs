@@ -75,11 +75,11 @@ public class ManagedCfgSecServiceUser : CManagedSecurityRecord
     {
         get
         {
-            return new string((char*)m_CfgSecServiceUser->UserNameLocal);
+            return new string(m_CfgSecServiceUser->UserNameLocal);
         }
         set
         {
-            ManagedAssistant.CopyManagedString((char*)m_CfgSecServiceUser->UserNameLocal, value, 32);
+            ManagedAssistant.CopyManagedString(m_CfgSecServiceUser->UserNameLocal, value, 32);
         }
     }
 
@@ -87,11 +87,11 @@ public class ManagedCfgSecServiceUser : CManagedSecurityRecord
     {
         get
         {
-            return new string((char*)m_CfgSecServiceUser->UserPassword);
+            return new string(m_CfgSecServiceUser->UserPassword);
         }
         set
         {
-            ManagedAssistant.CopyManagedString((char*)m_CfgSecServiceUser->UserPassword, value, 32);
+            ManagedAssistant.CopyManagedString(m_CfgSecServiceUser->UserPassword, value, 32);
         }
     }
 

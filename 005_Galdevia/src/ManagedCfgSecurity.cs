@@ -347,7 +347,7 @@ public unsafe partial class ManagedCfgSecurity : CManagedSecurityRecord, IManage
     /// </summary>
     public bool CanSetSecurityRights(ManagedCfgSecSARGroup group)
     {
-        bool uniqueAdministrator = new ManagedCfgSecGlobal(this, (CfgSecGlobal*)&(this._SecuritySettings)[0].global).UniqueAdministratorFlag;
+        bool uniqueAdministrator = new ManagedCfgSecGlobal(this, &(this._SecuritySettings)[0].global).UniqueAdministratorFlag;
         bool result;
         if (this.GetAssociatedUsers(group).Count != 0 && uniqueAdministrator)
         {
@@ -596,7 +596,7 @@ public unsafe partial class ManagedCfgSecurity : CManagedSecurityRecord, IManage
     {
         get
         {
-            return new ManagedCfgSecGlobal(this, (CfgSecGlobal*)&(this._SecuritySettings)[0].global);
+            return new ManagedCfgSecGlobal(this, &(this._SecuritySettings)[0].global);
         }
     }
 
@@ -605,7 +605,7 @@ public unsafe partial class ManagedCfgSecurity : CManagedSecurityRecord, IManage
     {
         get
         {
-            return new ManagedCfgSecDomain(this, (CfgSecDomain*)&(this._SecuritySettings)[0].domain);
+            return new ManagedCfgSecDomain(this, &(this._SecuritySettings)[0].domain);
         }
     }
 

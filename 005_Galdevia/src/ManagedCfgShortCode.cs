@@ -33,10 +33,10 @@ public partial class ManagedCfgShortCode : ManagedRecord
         [MarshalAs(UnmanagedType.U1)] 
         public bool nameErrSt;
 
-        [MarshalAs(UnmanagedType.LPStr, SizeConst=((int)(34)))] 
+        [MarshalAs(UnmanagedType.LPStr, SizeConst=34)] 
         public string code;
 
-        [MarshalAs(UnmanagedType.LPStr, SizeConst=((int)(34)))] 
+        [MarshalAs(UnmanagedType.LPStr, SizeConst=34)] 
         public string name;
     }
 
@@ -348,8 +348,7 @@ public partial class ManagedCfgShortCode : ManagedRecord
         {
             // This reads true only when the stored value is exactly 1. Any other nonzero value
             // reads as false.
-            bool inverted = (_sc->forceAccountCode == 1);
-            return inverted;
+            return _sc->forceAccountCode == 1;
         }
         [param: MarshalAs(UnmanagedType.U1)]
         set { _sc->forceAccountCode = value; }
@@ -361,8 +360,7 @@ public partial class ManagedCfgShortCode : ManagedRecord
         get
         {
             // This reads true only when the stored value is exactly 1, as with ForceAccountCode.
-            bool inverted = (_sc->forceAuthCode == 1);
-            return inverted;
+            return _sc->forceAuthCode == 1;
         }
         [param: MarshalAs(UnmanagedType.U1)]
         set { _sc->forceAuthCode = value; }
@@ -798,8 +796,7 @@ public partial class ManagedCfgShortCode : ManagedRecord
         // Sort them into alphabetical order.
         Array.Sort(features);
 
-        int length = features.Length;
-        ListViewGroup[] groups = new ListViewGroup[length];
+        ListViewGroup[] groups = new ListViewGroup[features.Length];
 
         // Create an array of ListViewGroup objects.
         for (int i = 0; i < features.Length; i++)
@@ -1477,8 +1474,7 @@ public partial class ManagedCfgShortCode : ManagedRecord
         {
             // Enum.Parse is case-sensitive and throws on an unknown name. The returned name is
             // read back from the record, so setting VoicemailNode returns "Dial".
-            ManagedFeatureId id = new ManagedFeatureId((ShortCodeFeature)Enum.Parse(typeof(ShortCodeFeature), (string)value));
-            Feature = id;
+            Feature = new ManagedFeatureId((ShortCodeFeature)Enum.Parse(typeof(ShortCodeFeature), value));
             return FeatureAsString(Feature.featureId);
         }
 
@@ -1693,20 +1689,17 @@ public partial class ManagedCfgShortCode : ManagedRecord
 		string newString, val;
 
 		// Get the value from the Xml, if it doesn't exist then there is no change to the field.
-		string sc = new string(_sc->code);
 		// Each element defaults to the current value, so a missing element leaves that field
 		// unchanged.
-		newString = xmlreader.SelectXmlElementValue(sc,"Code");
+		newString = xmlreader.SelectXmlElementValue(new string(_sc->code),"Code");
 		ManagedAssistant.CopyManagedString(_sc->code, newString, 34);
 
 		// The number is set before Feature, so it is first formatted for the old feature and then
 		// rewritten by the Feature setter.
 		TelephoneNumber = (xmlreader.SelectXmlElementValue(TelephoneNumber, "TelephoneNumber"));
 
-		int lineGrp = _sc->lineGroupId;
 		// Convert.ToInt32 throws on a non-numeric LineGroupId element.
-		int i = Convert.ToInt32(xmlreader.SelectXmlElementValue(lineGrp.ToString(), "LineGroupId"));
-		_sc->lineGroupId = i;
+		_sc->lineGroupId = Convert.ToInt32(xmlreader.SelectXmlElementValue(_sc->lineGroupId.ToString(), "LineGroupId"));
 
 		val = xmlreader.SelectXmlElementValue("Not Set", "Feature");
 		if(val != "Not Set")
@@ -1715,9 +1708,7 @@ public partial class ManagedCfgShortCode : ManagedRecord
 			// low eight bits, so 300 becomes 44.
 			if(ManagedCfgSystem.IsTemplateTypeABGUser)
 			{
-				ManagedFeatureId feat_new =
-					new ManagedFeatureId((ShortCodeFeature)(byte)Convert.ToInt16(val));
-				this.Feature = feat_new;
+				this.Feature = new ManagedFeatureId((ShortCodeFeature)(byte)Convert.ToInt16(val));
 			}
 			else
 			{
@@ -1728,15 +1719,13 @@ public partial class ManagedCfgShortCode : ManagedRecord
 					if(val == ValidationHelpers.GetLocalisedString("Busy"))
 						foo = ShortCodeFeature.Barred;
 					else
-						foo = Enum.Parse(typeof(ShortCodeFeature), (string)val);
+						foo = Enum.Parse(typeof(ShortCodeFeature), val);
 				}
 				catch(Exception e)
 				{
 					MessageBox.Show(e.Data + "trace:" + e.StackTrace, "shortcode", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
-				ManagedFeatureId feat_new =
-						new ManagedFeatureId((ShortCodeFeature)foo);
-				this.Feature = feat_new;
+				this.Feature = new ManagedFeatureId((ShortCodeFeature)foo);
 			}
 		}
 		newString = new string(_sc->data_locale);

@@ -229,8 +229,7 @@ public partial class ManagedCfgSubtendingSettings : ContainedValidatedRecord
             // SelectXmlElementValue. That lets a merge keep existing values for elements the node
             // does not contain.
             string pppoeFWProfile = new string(_subtendingSettings->PPPOESNetFirewall);
-            var s1 = cxr.SelectXmlElementValue(pppoeFWProfile, "IPO-SNetFirewall");
-            ManagedAssistant.CopyManagedString(_subtendingSettings->PPPOESNetFirewall, s1, 16);
+            ManagedAssistant.CopyManagedString(_subtendingSettings->PPPOESNetFirewall, cxr.SelectXmlElementValue(pppoeFWProfile, "IPO-SNetFirewall"), 16);
 
             bool subtendingSettingsEnabled = _subtendingSettings->Enabled;
             _subtendingSettings->Enabled = Convert.ToBoolean(cxr.SelectXmlElementValue(
@@ -239,20 +238,17 @@ public partial class ManagedCfgSubtendingSettings : ContainedValidatedRecord
             // This uses the same byte swap as the CentralOfficeIPAddress setter. The fallback
             // passed in is the current address as text, so it goes through the getter's conversion
             // first.
-            uint co = (uint)IPAddress.HostToNetworkOrder((int)ManagedAssistant.StringToIPAddress(cxr.SelectXmlElementValue(
+            _subtendingSettings->CentralOfficeIPAddress = (uint)IPAddress.HostToNetworkOrder((int)ManagedAssistant.StringToIPAddress(cxr.SelectXmlElementValue(
               CentralOfficeIPAddress.ToString(), "CentralOfficeIPAddress")).Address);
-            _subtendingSettings->CentralOfficeIPAddress = co;
 
             // Convert.ToUInt32 throws on negative, non-numeric or out-of-range text, so a bad
             // MaxCalls or LineGroupId stops the load partway through. Fields already read stay
             // changed.
-            uint mc = Convert.ToUInt32(cxr.SelectXmlElementValue(
+            _subtendingSettings->MaxCalls = Convert.ToUInt32(cxr.SelectXmlElementValue(
               _subtendingSettings->MaxCalls.ToString(), "MaxCalls"));
-            _subtendingSettings->MaxCalls = mc;
 
-            uint lg = Convert.ToUInt32(cxr.SelectXmlElementValue(
+            _subtendingSettings->LineGroupId = Convert.ToUInt32(cxr.SelectXmlElementValue(
               _subtendingSettings->LineGroupId.ToString(), "LineGroupId"));
-            _subtendingSettings->LineGroupId = lg;
 
             bool subtendingSettingsCutTromBones = _subtendingSettings->CutTromBones;
             _subtendingSettings->CutTromBones = Convert.ToBoolean(cxr.SelectXmlElementValue(
@@ -271,8 +267,7 @@ public partial class ManagedCfgSubtendingSettings : ContainedValidatedRecord
               subtendingSettingsPppoeEnabled.ToString(), "PPPOEEnabled"));
 
             var subtendingSettingsPppoeName = new string(_subtendingSettings->PPPOEName);
-            var s2 = cxr.SelectXmlElementValue(subtendingSettingsPppoeName, "PPPOEName");
-            ManagedAssistant.CopyManagedString(_subtendingSettings->PPPOEName, s2, 34);
+            ManagedAssistant.CopyManagedString(_subtendingSettings->PPPOEName, cxr.SelectXmlElementValue(subtendingSettingsPppoeName, "PPPOEName"), 34);
 
             // The stored password is plain text, and ToXml writes it scrambled. The fallback here
             // is the current value scrambled, so it passes through UnScramblePassword unchanged.

@@ -71,25 +71,19 @@ public partial class ManagedCfgTunnelL2TP : ManagedCfgTunnel
             writer.WriteElement("RemoteAccountPassword", stagingObject);
         }
         //MinCallTime
-        int val3 = (int)_cfgTunnelL2TP->MinCallTime;
-        writer.WriteElement("MinCallTime", val3.ToString());
+        writer.WriteElement("MinCallTime", _cfgTunnelL2TP->MinCallTime.ToString());
         //UseMulticast
-        bool val2 = _cfgTunnelL2TP->Multicast;
-        writer.WriteElement("ForwardMulticastMessages", val2.ToString().ToLower());
+        writer.WriteElement("ForwardMulticastMessages", _cfgTunnelL2TP->Multicast.ToString().ToLower());
         //UseHiding
-        bool val0 = _cfgTunnelL2TP->UseHiding;
-        writer.WriteElement("UseHiding", val0.ToString().ToLower());
+        writer.WriteElement("UseHiding", _cfgTunnelL2TP->UseHiding.ToString().ToLower());
 
-        bool val1 = _cfgTunnelL2TP->AddChecksumOnUDPPacket == (byte)0 ? true : false;
-        writer.WriteElement("AddChecksumOnUDPPacket", val1.ToString().ToLower());
+        writer.WriteElement("AddChecksumOnUDPPacket", (_cfgTunnelL2TP->AddChecksumOnUDPPacket == (byte)0 ? true : false).ToString().ToLower());
 
 
 
-        bool val = _cfgTunnelL2TP->SeqNumberOnDataChannel == (byte)0 ? true : false;
-        writer.WriteElement("SeqNumberOnDataChannel", "SequenceNumberOnDataChannel", val.ToString().ToLower());
+        writer.WriteElement("SeqNumberOnDataChannel", "SequenceNumberOnDataChannel", (_cfgTunnelL2TP->SeqNumberOnDataChannel == (byte)0 ? true : false).ToString().ToLower());
         //ReceiveWindowSize
-        ushort mru = _cfgTunnelL2TP->ReceiveWindowSize;
-        writer.WriteElement("ReceiveWindowSize", mru.ToString());
+        writer.WriteElement("ReceiveWindowSize", _cfgTunnelL2TP->ReceiveWindowSize.ToString());
         //TotalCtrlReTransmitInterval
         ushort totalCtrlReTransmitInterval = _cfgTunnelL2TP->TotalCtrlReTransmitInterval;
         writer.WriteElement("TotalCtrlReTransmitInterval", "TotalControlReTransmitInterval", totalCtrlReTransmitInterval.ToString());
@@ -162,7 +156,7 @@ public partial class ManagedCfgTunnelL2TP : ManagedCfgTunnel
         //RemoteIPAddress
         _cfgTunnelL2TP->RemoteIPAddress = (uint)IPAddress.HostToNetworkOrder((int)IPAddress.Parse(xcr.SelectXmlElementValue(this.RemoteIPAddress.ToString(), "RemoteIPAddress")).Address);
         //MinCallTime
-        _cfgTunnelL2TP->MinCallTime = Convert.ToInt32(xcr.SelectXmlElementValue(((int)_cfgTunnelL2TP->MinCallTime).ToString(), "MinCallTime"));
+        _cfgTunnelL2TP->MinCallTime = Convert.ToInt32(xcr.SelectXmlElementValue(_cfgTunnelL2TP->MinCallTime.ToString(), "MinCallTime"));
         //UseMulticast
         _cfgTunnelL2TP->Multicast = Convert.ToBoolean(xcr.SelectXmlElementValue(_cfgTunnelL2TP->Multicast.ToString(), "ForwardMulticastMessages"));
         //UseHiding
@@ -323,7 +317,7 @@ public partial class ManagedCfgTunnelL2TP : ManagedCfgTunnel
     {
         get
         {
-            return (int)_cfgTunnelL2TP->MinCallTime;
+            return _cfgTunnelL2TP->MinCallTime;
         }
         set
         {
@@ -364,9 +358,7 @@ public partial class ManagedCfgTunnelL2TP : ManagedCfgTunnel
         [return: MarshalAs(UnmanagedType.U1)]
         get
         {
-            bool value = _cfgTunnelL2TP->AddChecksumOnUDPPacket == (byte)0 ? true : false;
-
-            return value;
+            return _cfgTunnelL2TP->AddChecksumOnUDPPacket == (byte)0 ? true : false;
         }
         [param: MarshalAs(UnmanagedType.U1)]
         set
@@ -380,9 +372,7 @@ public partial class ManagedCfgTunnelL2TP : ManagedCfgTunnel
         [return: MarshalAs(UnmanagedType.U1)]
         get
         {
-            bool value = _cfgTunnelL2TP->SeqNumberOnDataChannel == (byte)0 ? true : false;
-
-            return value;
+            return _cfgTunnelL2TP->SeqNumberOnDataChannel == (byte)0 ? true : false;
         }
         [param: MarshalAs(UnmanagedType.U1)]
         set

@@ -321,8 +321,7 @@
 						// Display names are converted to the stored code first. The locale
 						// property below writes its value unconverted into the same 4-char field
 						// at byte 208.
-						string s = system.DisplayLocaleToIPOLocale(value);
-						ManagedAssistant.CopyManagedString((((char*)(((byte*)_cfgUserRestrictions) + 208))), s.ToLowerInvariant(), 4);
+						ManagedAssistant.CopyManagedString((((char*)(((byte*)_cfgUserRestrictions) + 208))), system.DisplayLocaleToIPOLocale(value).ToLowerInvariant(), 4);
 					}
 				}
 			}

@@ -11,34 +11,27 @@ using System;
 		{
 			if ( user != null )
 			{
-				string locale;
-
 				// An empty locale leaves the template's locale and its flag as they were. A
 				// non-empty one is lower-cased and copied with a limit of 4.
 				if ( user.Locale.Length > 0 )
 							{
-					locale = user.Locale;
-					ManagedAssistant.CopyManagedString( _cfgUserRestrictions->cfgRestriction.to_locale, locale.ToLowerInvariant(), 4 );
+					ManagedAssistant.CopyManagedString( _cfgUserRestrictions->cfgRestriction.to_locale, user.Locale.ToLowerInvariant(), 4 );
 					template_locale = true;
 						}
 
 				template_priority = true;
-                int iPriority = user.Priority;
                 // The priority is narrowed to sbyte. In an unchecked context, values outside
                 // -128..127 wrap, so 200 is stored as -56.
-                _cfgUserRestrictions->priority = (sbyte)iPriority;
+                _cfgUserRestrictions->priority = (sbyte)user.Priority;
 
                 template_voicemail = true;
-                bool bVoicemailOn = user.VoicemailOn;
-                _cfgUserRestrictions->voicemail = bVoicemailOn;
+                _cfgUserRestrictions->voicemail = user.VoicemailOn;
 
 				template_voicemail_ringback = true;
-                bool bVoicemailRingback = user.VoicemailRingback;
-                _cfgUserRestrictions->voicemail_ringback = bVoicemailRingback;
+                _cfgUserRestrictions->voicemail_ringback = user.VoicemailRingback;
 
 				template_do_not_disturb = true;
-                bool bDoNotDisturb = user.DoNotDisturb;
-                _cfgUserRestrictions->do_not_disturb = bDoNotDisturb;
+                _cfgUserRestrictions->do_not_disturb = user.DoNotDisturb;
 
 				template_outgoing_call_bar = true;
 				CallBar = user.OutgoingCallBar;
@@ -70,64 +63,50 @@ using System;
 				transfer_return_time				= user.TransferReturnTime;
 
 				template_wrap_up_time = true;
-                int wrapup = user.WrapUpTime;
                 // The stored wrap-up time is the user's value times 1000, so 5 is stored as 5000.
-                _cfgUserRestrictions->wrap_up_time = wrapup * 1000;
+                _cfgUserRestrictions->wrap_up_time = user.WrapUpTime * 1000;
 
 				template_coverage = true;
-                int iCoverageTime = user.CoverageTime;
-               _cfgUserRestrictions->coveragetime = iCoverageTime;
+               _cfgUserRestrictions->coveragetime = user.CoverageTime;
                 
 				template_can_intrude = true; 
-                bool bCanIntrude = user.CanIntrude;
-                _cfgUserRestrictions->can_intrude = bCanIntrude;
+                _cfgUserRestrictions->can_intrude = user.CanIntrude;
                 
 				template_cannot_be_intruded = true;
-                bool bCannotBeIntruded = user.CannotBeIntruded;
-                _cfgUserRestrictions->cannot_be_intruded = bCannotBeIntruded;
+                _cfgUserRestrictions->cannot_be_intruded = user.CannotBeIntruded;
 
                 template_AutoIntDeny = true;
-                bool autoIntDeny = user.AutoIntDeny;
-                _cfgUserRestrictions->cfgFeatureFlags.AutoIntDeny = autoIntDeny;
+                _cfgUserRestrictions->cfgFeatureFlags.AutoIntDeny = user.AutoIntDeny;
 
                 template_BlockForwarding = true;
-                bool blockForwarding = user.BlockForwarding;
-                _cfgUserRestrictions->BlockForwarding = blockForwarding;
+                _cfgUserRestrictions->BlockForwarding = user.BlockForwarding;
 
                 template_call_waiting = true;
-                bool bCallWaitingOn = user.CallWaitingOn;
-                _cfgUserRestrictions->call_waiting = bCallWaitingOn;
+                _cfgUserRestrictions->call_waiting = user.CallWaitingOn;
 
                 template_busy_on_held = true;
-                bool bBusyOnHeld = user.BusyOnHeld;
-                _cfgUserRestrictions->busy_on_held = bBusyOnHeld;
+                _cfgUserRestrictions->busy_on_held = user.BusyOnHeld;
 
 				template_login = true;
-                bool bForceLogin = user.ForceLogin;
-                _cfgUserRestrictions->login = bForceLogin;
+                _cfgUserRestrictions->login = user.ForceLogin;
 
                 template_force_account_code = true;
-                bool forceAccountCode = user.ForceAccountCode;
-                _cfgUserRestrictions->force_account_code = forceAccountCode;
+                _cfgUserRestrictions->force_account_code = user.ForceAccountCode;
 
                 template_force_auth_code = true;
-                bool forceAuthCode = user.ForceAuthCode;
-                _cfgUserRestrictions->force_auth_code = forceAuthCode;
+                _cfgUserRestrictions->force_auth_code = user.ForceAuthCode;
 
 				template_csr = true;
-                bool bCustomerServiceRep = user.CustomerServiceRep;
-                _cfgUserRestrictions->csr = bCustomerServiceRep;
+                _cfgUserRestrictions->csr = user.CustomerServiceRep;
 
                 template_acw_time = true;
 				acw_time = user.ACWTime;
                 
 				template_acw_auto = true;
-                bool bAutoACW = user.AutoACW;
-                _cfgUserRestrictions->acw_auto = bAutoACW;
+                _cfgUserRestrictions->acw_auto = user.AutoACW;
 
                 template_acw_control = true;
-                bool bACWControl = user.CanControlACW;
-                _cfgUserRestrictions->acw_control = bACWControl;
+                _cfgUserRestrictions->acw_control = user.CanControlACW;
 
                 template_phone_manager_can_change = true;
 				phone_manager_can_change = user.PhoneManagerCanChange;
@@ -136,60 +115,47 @@ using System;
                 _cfgUserRestrictions->phone_manager_type = (int)user.PMType.Type;
 
 				template_phone_manager_agent_mode = true;
-                bool phoneManagerAgentMode = user.phone_manager_agent_mode;
-                _cfgUserRestrictions->phone_manager_agent_mode = phoneManagerAgentMode;
+                _cfgUserRestrictions->phone_manager_agent_mode = user.phone_manager_agent_mode;
 
 				template_phone_manager_popup_options = true;
-                ManagedPhoneManagerPopupId popupOptions = user.PopupOptions;
-                _cfgUserRestrictions->phone_manager_popup_options = (int)popupOptions;
+                _cfgUserRestrictions->phone_manager_popup_options = (int)user.PopupOptions;
 
 				template_phone_manager_configuration_options = true;
-                ManagedPhoneManagerOptionsId phoneManagerOptions = user.PhoneManagerOptions;
-                _cfgUserRestrictions->phone_manager_options = (int)phoneManagerOptions;
+                _cfgUserRestrictions->phone_manager_options = (int)user.PhoneManagerOptions;
 
                 // No flag of its own is set here. The configuration flag set above covers this
                 // copy as well as the options copied before it.
-                ManagedPhoneManagerOptionsId phoneManagerConfigureOptions = user.PhoneManagerConfigureOptions;
-                _cfgUserRestrictions->phone_manager_configuration_options = (int)phoneManagerConfigureOptions;
+                _cfgUserRestrictions->phone_manager_configuration_options = (int)user.PhoneManagerConfigureOptions;
 
                 template_phone_manager_call_status_options = true;
-                ManagedPhoneManagerCallStatusId callStatusOptions = user.PhoneManagerCallStatusOptions;
-                _cfgUserRestrictions->phone_manager_call_status_options = (int) callStatusOptions;
+                _cfgUserRestrictions->phone_manager_call_status_options = (int) user.PhoneManagerCallStatusOptions;
 
                 template_phone_manager_hide_options = true;
-                ManagedPhoneManagerHideId hideOptions = user.PhoneManagerCloseOptions;
-                _cfgUserRestrictions->phone_manager_hide_options = (int) hideOptions;
+                _cfgUserRestrictions->phone_manager_hide_options = (int) user.PhoneManagerCloseOptions;
 
                 // The three twinning values are copied without setting any template flag.
-                int twinnedDialDelay = user.TwinnedDialDelay;
-                _cfgUserRestrictions->nTwinnedDialDelay = twinnedDialDelay;
+                _cfgUserRestrictions->nTwinnedDialDelay = user.TwinnedDialDelay;
 
-                bool twinnedEligibleForGroup = user.TwinnedEligibleForGroup;
-                _cfgUserRestrictions->fTwinnedEligibleForHg = twinnedEligibleForGroup;
+                _cfgUserRestrictions->fTwinnedEligibleForHg = user.TwinnedEligibleForGroup;
 
-                bool twinnedEligibleForForwarded = user.TwinnedEligibleForForwarded;
-                _cfgUserRestrictions->fTwinnedEligibleForFwd = twinnedEligibleForForwarded;
+                _cfgUserRestrictions->fTwinnedEligibleForFwd = user.TwinnedEligibleForForwarded;
 
                 template_to_external = true;
-                bool inhibitOffSwitchForwarding = user.InhibitOffSwitchForwarding;
-                _cfgUserRestrictions->inhibit_off_switch_forward = inhibitOffSwitchForwarding;
+                _cfgUserRestrictions->inhibit_off_switch_forward = user.InhibitOffSwitchForwarding;
                 
                 template_CallLogTimeout = true;
                 CallLogTimeout = user.CallLogTimeout;
 
                 template_VoicemailReception = true;
-                string VoiceReception = user.VoicemailReception;
                 // Each voicemail reception value goes through LookupNumber before being copied
                 // with a limit of 34.
-                ManagedAssistant.CopyManagedString(_cfgUserRestrictions->vm_reception, LookupNumber(VoiceReception), 34);
+                ManagedAssistant.CopyManagedString(_cfgUserRestrictions->vm_reception, LookupNumber(user.VoicemailReception), 34);
 
                 template_VoicemailReception2 = true;
-                string VoicemailReception2 = user.VoicemailReception2;
-                ManagedAssistant.CopyManagedString(_cfgUserRestrictions->vm_reception2, LookupNumber(VoicemailReception2), 34);
+                ManagedAssistant.CopyManagedString(_cfgUserRestrictions->vm_reception2, LookupNumber(user.VoicemailReception2), 34);
 
                 template_VoicemailReception3 = true;
-                string VoicemailReception3 = user.VoicemailReception3;
-                ManagedAssistant.CopyManagedString(_cfgUserRestrictions->vm_reception3, LookupNumber(VoicemailReception3), 34);
+                ManagedAssistant.CopyManagedString(_cfgUserRestrictions->vm_reception3, LookupNumber(user.VoicemailReception3), 34);
 
                 // Each park-and-page setting comes from the Clone() result of the user's object
                 // rather than the object itself.
@@ -281,8 +247,7 @@ using System;
 		public override bool IsForDisplay(string name)
 		{
 			// These must stay the same three names as GetDefaultDisplayFields.
-			bool display = (name == "Name" || name == "Priority" || name == "CallBar"); 
-			return display;
+			return (name == "Name" || name == "Priority" || name == "CallBar");
 		}
 
 		/// <summary>

@@ -148,8 +148,7 @@ public partial class ManagedCfgUserRights : ManagedRecord
                 do
                 {
                     var shortCodeElement = enumerator.Current as XmlElement;
-                    var system = _systemdata;
-                    var managedSC = new ManagedCfgShortCode(system, system);
+                    var managedSC = new ManagedCfgShortCode(_systemdata, _systemdata);
                     managedSC.FromXml(shortCodeElement, bMerge);
                     list.Add(managedSC);
                 } while (enumerator.MoveNext());
