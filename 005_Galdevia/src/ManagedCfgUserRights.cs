@@ -23,10 +23,9 @@ public unsafe partial class ManagedCfgUserRights : ManagedRecord
 
     public override System.Collections.ArrayList Validate(string propertyName)
     {
-        bool skip = true;
         System.Collections.ArrayList vaList = new System.Collections.ArrayList();
         // If this field is skipped, an empty list is returned before base validation runs.
-        if (SkipFieldValidation(propertyName) == skip)
+        if (SkipFieldValidation(propertyName))
             return vaList;
 
         // Call the base class validation routine first...
@@ -451,7 +450,7 @@ public unsafe partial class ManagedCfgUserRights : ManagedRecord
         {
             int result;
             ManagedCfgSystem pSystem = this.ObjectsManagedSystem();
-            result = (int)_cfgUserRestrictions->nAfterCallWorkTimeSec;
+            result = _cfgUserRestrictions->nAfterCallWorkTimeSec;
             // On 10.1 and later systems, a stored -1 reads as 9 and anything else below 10 reads
             // as 10. For example, a stored -1 shows 9 and a stored 5 shows 10. Older systems pass
             // the raw value through both ways.
@@ -483,7 +482,7 @@ public unsafe partial class ManagedCfgUserRights : ManagedRecord
                         value = 10;
                 }
             }
-            _cfgUserRestrictions->nAfterCallWorkTimeSec = (int)value;
+            _cfgUserRestrictions->nAfterCallWorkTimeSec = value;
         }
     }
     
@@ -649,7 +648,7 @@ public unsafe partial class ManagedCfgUserRights : ManagedRecord
         get
         {
             bool FlagIsOn = (0 <
-                ((UInt32)_cfgUserRestrictions->eTemplateOptions >> 9 & 1));
+                (_cfgUserRestrictions->eTemplateOptions >> 9 & 1));
             if (FlagIsOn)
             {
                 return new ManagedUserRightConditionId(UserRightConditionType.RCTemplate);

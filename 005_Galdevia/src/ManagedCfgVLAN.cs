@@ -45,8 +45,7 @@ public partial class ManagedCfgVLAN : ManagedRecord
         bool EnableNATValue;
         string profile;
         string Name;
-        var text = ManagedAssistant.GuidAsString((byte*)_cfgVLAN + 68);
-        writer.WriteAttribute("GUID", text.ToString());
+        writer.WriteAttribute("GUID", ManagedAssistant.GuidAsString((byte*)_cfgVLAN + 68).ToString());
         Name = new string((char*)((byte*)_cfgVLAN + 104));
         writer.WriteElement("Name", Name.ToString());
         // The address elements take two names; loading reads the second name, such as IpAddress,
@@ -60,9 +59,8 @@ public partial class ManagedCfgVLAN : ManagedRecord
         writer.WriteElement("FirewallProfile", profile.ToString());
         // Only a byte equal to 1 counts as enabled; any other nonzero value reads as false.
         EnableNATValue = ((*((byte*)_cfgVLAN + 224)) == 1);
-        var NAT_Enable = EnableNATValue;
         // The flag is lowercased to "true" or "false" so it reads back with Convert.ToBoolean.
-        writer.WriteElement("EnableNAT", NAT_Enable.ToString().ToLower());
+        writer.WriteElement("EnableNAT", EnableNATValue.ToString().ToLower());
         writer.WriteEndElement();
     }
 
@@ -87,13 +85,11 @@ public partial class ManagedCfgVLAN : ManagedRecord
         // Each field falls back to its current value when the element is absent, so a partial
         // document changes only the fields it contains.
         Name = new string((char*)((byte*)_cfgVLAN + 104));
-        string text4 = xmlNodeConfigReader.SelectXmlElementValue(Name, "Name");
         // The name is limited to 32 characters and the firewall profile to 16.
-        ManagedAssistant.CopyManagedString((char*)((byte*)_cfgVLAN + 104), text4, 32);
+        ManagedAssistant.CopyManagedString((char*)((byte*)_cfgVLAN + 104), xmlNodeConfigReader.SelectXmlElementValue(Name, "Name"), 32);
         // Setting IpAddr here also copies the address into the translation address, which the next
         // steps overwrite from XML. Moving these steps would change which value is kept.
-        IPAddress iPAddressValue = IPAddress.Parse(/*select ip address*/xmlNodeConfigReader.SelectXmlElementValue(IpAddr.ToString(), "IpAddress"));
-        IpAddr = iPAddressValue;
+        IpAddr = IPAddress.Parse(/*select ip address*/xmlNodeConfigReader.SelectXmlElementValue(IpAddr.ToString(), "IpAddress"));
         // A malformed address makes Parse throw partway through the load, after the earlier fields
         // have already been written.
         MaskHOrder = (uint)IPAddress.HostToNetworkOrder((int)IPAddress.Parse(/*mask*/xmlNodeConfigReader.SelectXmlElementValue(IpMask.ToString(), "IpMask")).Address);
@@ -107,8 +103,7 @@ public partial class ManagedCfgVLAN : ManagedRecord
         text6 = xmlNodeConfigReader.SelectXmlElementValue(text5, "FirewallProfile");
         ManagedAssistant.CopyManagedString((char*)((byte*)_cfgVLAN + 188), text6, 16);
         EnableNATValue = ((*((byte*)_cfgVLAN + 224)) == 1);
-        var EnableNAT_Str = EnableNATValue;
-        NAT_Enable = Convert.ToBoolean(xmlNodeConfigReader.SelectXmlElementValue(EnableNAT_Str.ToString(), "EnableNAT"));
+        NAT_Enable = Convert.ToBoolean(xmlNodeConfigReader.SelectXmlElementValue(EnableNATValue.ToString(), "EnableNAT"));
         (*((byte*)_cfgVLAN + 224)) = (byte)(NAT_Enable ? 1 : 0);
     }
 
@@ -222,7 +217,7 @@ public partial class ManagedCfgVLAN : ManagedRecord
     public unsafe bool EnableNAT
     {
         [return: MarshalAs(UnmanagedType.U1)]
-        get { bool EnableNAT = ((*((byte*)_cfgVLAN + 224)) == 1); return EnableNAT; }
+        get { return ((*((byte*)_cfgVLAN + 224)) == 1); }
         [param: MarshalAs(UnmanagedType.U1)]
         set { (*((byte*)_cfgVLAN + 224)) = (byte)(value ? 1 : 0); }
     }

@@ -50,7 +50,7 @@ public partial class ManagedCfgVoIPLine : ManagedCfgLine
         writer.WriteElement("VoicePacketSize", VoicePacketSize.ToString());
         // The numeric Native value is written as its enum name. FromXml turns that name back
         // through FromEnumString.
-        writer.WriteElement("Compression", ((VoiceCompression)Compression.Native).ToString());
+        writer.WriteElement("Compression", Compression.Native.ToString());
         // bool.ToString gives "True"/"False". The lower-case form is written, and bool.Parse in
         // FromXml accepts either case.
         writer.WriteElement("SilenceSuppression", SilenceSuppression.ToString().ToLower());
@@ -64,8 +64,8 @@ public partial class ManagedCfgVoIPLine : ManagedCfgLine
         writer.WriteElement("VoiceNetworkingBool", VoiceNetworkingBool.ToString().ToLower());
         writer.WriteElement("EnableFastStart", EnableFastStart.ToString().ToLower());
         writer.WriteElement("FaxTransportSupport", FaxTransportSupport.ToString().ToLower());
-        writer.WriteElement("FaxTransportMethod", ((FAXMethod)FaxTransportMethod.Native).ToString());
-        writer.WriteElement("H450Support", ((ManagedH450SupportType)H450Support.Native).ToString());
+        writer.WriteElement("FaxTransportMethod", FaxTransportMethod.Native.ToString());
+        writer.WriteElement("H450Support", H450Support.Native.ToString());
         writer.WriteElement("RenegotiationSupported", RenegotiationSupported.ToString().ToLower());
         writer.WriteElement("EarlyH245Supported", EarlyH245Supported.ToString().ToLower());
         writer.WriteElement("RFC2833", RFC2833.ToString().ToLower());
@@ -83,8 +83,8 @@ public partial class ManagedCfgVoIPLine : ManagedCfgLine
         writer.WriteElement("LRQSubnetMask", LRQSubnetMask.ToString());
         writer.WriteElement("GetNameFromDisplay", GetNameFromDisplay.ToString().ToLower());
 
-        writer.WriteElement("VoiceNetworkType", ((ManagedVoiceNetworkingType)VoiceNetworking.Native).ToString());
-        writer.WriteElement("SupServices", ((ManagedSupServicesType)SupServices.Native).ToString());
+        writer.WriteElement("VoiceNetworkType", VoiceNetworking.Native.ToString());
+        writer.WriteElement("SupServices", SupServices.Native.ToString());
 
         // T38 fax fields exist only for SIP, SES and SM lines on systems that support T38. FromXml
         // checks the same condition, so the written and read element sets match.
@@ -149,9 +149,7 @@ public partial class ManagedCfgVoIPLine : ManagedCfgLine
         }
         writer.WriteElement("Crypto_Suite_SHA_32", val.ToString());
 
-        uint ui;
-        ui = Location;
-        writer.WriteElement("Location", ui.ToString());
+        writer.WriteElement("Location", Location.ToString());
         unsafe
         {
             // The Port element carries irdaUnitNumber.
@@ -162,7 +160,7 @@ public partial class ManagedCfgVoIPLine : ManagedCfgLine
 
         writer.WriteEndElement();
 
-        writer.SetObject((ManagedCfgVoIPLine)null);
+        writer.SetObject(null);
     }
     public override unsafe void FromXml(XmlNode node, [MarshalAs(UnmanagedType.U1)] bool bMerge)
     {
@@ -188,7 +186,7 @@ public partial class ManagedCfgVoIPLine : ManagedCfgLine
         VoiceCompInfo vci;
         // A fresh info object is filled and assigned through the property setter, so the value
         // reaches _VoipFields.
-        xmlVal = reader.SelectXmlElementValue(((VoiceCompression)Compression.Native).ToString(), "Compression");
+        xmlVal = reader.SelectXmlElementValue(Compression.Native.ToString(), "Compression");
         vci = new VoiceCompInfo();
         vci.SetValue(GenericEnumClass<VoiceCompression>.FromEnumString(xmlVal));
         Compression = vci;
@@ -213,14 +211,14 @@ public partial class ManagedCfgVoIPLine : ManagedCfgLine
 
         FAXMethodTypeId fax;
         fax = FaxTransportMethod;
-        xmlVal = reader.SelectXmlElementValue(((FAXMethod)fax.Native).ToString(), "FaxTransportMethod");
+        xmlVal = reader.SelectXmlElementValue(fax.Native.ToString(), "FaxTransportMethod");
         fax = new FAXMethodTypeId();
         fax.SetValue(GenericEnumClass<FAXMethod>.FromEnumString(xmlVal));
         FaxTransportMethod = fax;
 
         ManagedH450SupportTypeInfo ms;
         ms = H450Support;
-        xmlVal = reader.SelectXmlElementValue(((ManagedH450SupportType)ms.Native).ToString(), "H450Support");
+        xmlVal = reader.SelectXmlElementValue(ms.Native.ToString(), "H450Support");
         ms = new ManagedH450SupportTypeInfo();
         ms.SetValue(GenericEnumClass<ManagedH450SupportType>.FromEnumString(xmlVal));
         H450Support = ms;
@@ -228,7 +226,7 @@ public partial class ManagedCfgVoIPLine : ManagedCfgLine
 
         ManagedVoiceNetworkingTypeInfo vnti;
         vnti = VoiceNetworking;
-        xmlVal = reader.SelectXmlElementValue(((ManagedVoiceNetworkingType)vnti.Native).ToString(), "VoiceNetworkType");
+        xmlVal = reader.SelectXmlElementValue(vnti.Native.ToString(), "VoiceNetworkType");
         vnti = new ManagedVoiceNetworkingTypeInfo();
         vnti.SetValue(GenericEnumClass<ManagedVoiceNetworkingType>.FromEnumString(xmlVal));
         VoiceNetworking = vnti;
@@ -273,14 +271,14 @@ public partial class ManagedCfgVoIPLine : ManagedCfgLine
         ManagedVoiceNetworkingTypeInfo vnti2;
         string value;
         vnti2 = VoiceNetworking;
-        value = reader.SelectXmlElementValue(((ManagedVoiceNetworkingType)vnti2.Native).ToString(), "VoiceNetworkType");
+        value = reader.SelectXmlElementValue(vnti2.Native.ToString(), "VoiceNetworkType");
         vnti2 = new ManagedVoiceNetworkingTypeInfo();
         vnti2.SetValue(vnti2.FromString(value));
         VoiceNetworking = vnti2;
 
         ManagedSupServicesTypeInfo sti;
         sti = SupServices;
-        xmlVal = reader.SelectXmlElementValue(((ManagedSupServicesType)sti.Native).ToString(), "SupServices");
+        xmlVal = reader.SelectXmlElementValue(sti.Native.ToString(), "SupServices");
         sti = new ManagedSupServicesTypeInfo();
         sti.SetValue(GenericEnumClass<ManagedSupServicesType>.FromEnumString(xmlVal));
         SupServices = sti;
@@ -306,7 +304,7 @@ public partial class ManagedCfgVoIPLine : ManagedCfgLine
         xmlVal = reader.SelectXmlElementValue(Convert.ToString(_cfgLine->NeedsAuthentication), "MediaSecurity");
         mst = new MEDIASecurityTypeId();
         mst.SetValue((int)Convert.ToInt16(xmlVal));
-        _cfgLine->NeedsAuthentication = (int)mst.Value;
+        _cfgLine->NeedsAuthentication = mst.Value;
 
         // Convert.ToByte accepts 0..255 only and throws otherwise. The same applies to the other
         // byte fields below.
@@ -784,7 +782,7 @@ public partial class ManagedCfgVoIPLine : ManagedCfgLine
         // IPAddr.ToString() throws NullReferenceException if IPAddr is null.
         desc += IPAddr.ToString() + delimiter;
         desc += Convert.ToString(VoicePacketSize) + delimiter;
-        desc += ((VoiceCompression)Compression.Native).ToString() + delimiter;
+        desc += Compression.Native.ToString() + delimiter;
         desc += Convert.ToString(SilenceSuppression == true) + delimiter;
         // The EnableRSVP column always holds False.
         desc += Convert.ToString(false) + delimiter;
@@ -796,8 +794,8 @@ public partial class ManagedCfgVoIPLine : ManagedCfgLine
         desc += Convert.ToString(VoiceNetworkingBool == true) + delimiter;
         desc += Convert.ToString(EnableFastStart == true) + delimiter;
         desc += Convert.ToString(FaxTransportSupport == true) + delimiter;
-        desc += ((FAXMethod)FaxTransportMethod.Native).ToString() + delimiter;
-        desc += ((ManagedH450SupportType)H450Support.Native).ToString() + delimiter;
+        desc += FaxTransportMethod.Native.ToString() + delimiter;
+        desc += H450Support.Native.ToString() + delimiter;
         desc += Convert.ToString(RenegotiationSupported == true) + delimiter;
         desc += Convert.ToString(EarlyH245Supported == true) + delimiter;
         desc += Convert.ToString(RFC2833 == true) + delimiter;
@@ -817,7 +815,7 @@ public partial class ManagedCfgVoIPLine : ManagedCfgLine
         desc += Convert.ToString(GetNameFromDisplay == true) + delimiter;
 
         desc += Convert.ToString(VoiceNetworking.Native) + delimiter;
-        desc += ((ManagedSupServicesType)SupServices.Native).ToString() + delimiter;
+        desc += SupServices.Native.ToString() + delimiter;
         desc += Convert.ToString(BackupPhones) + delimiter;
         desc += Convert.ToString(BackupHuntgroups) + delimiter;
         desc += Convert.ToString(BackupVoicemail) + delimiter;
@@ -872,9 +870,7 @@ public partial class ManagedCfgVoIPLine : ManagedCfgLine
         }
         desc += Convert.ToString(val) + delimiter;
 
-        uint ui;
-        ui = Location;
-        desc += Convert.ToString(ui) + delimiter;
+        desc += Convert.ToString(Location) + delimiter;
         unsafe
         {
             desc += Convert.ToString(_cfgLine->irdaUnitNumber) + delimiter;
@@ -899,15 +895,11 @@ public partial class ManagedCfgVoIPLine : ManagedCfgLine
         // IPAddr is checked only by the VoIP wrapper and is not passed to the base class.
         if (propertyName == "IPAddr")
         {
-            ManagedCfgVoIP voipprop;
-            voipprop = _VoipFields;
-            valList.AddRange(voipprop.Validate(propertyName));
+            valList.AddRange(_VoipFields.Validate(propertyName));
         }
         else if (propertyName == "VoipFields")
         {
-            ManagedCfgVoIP voipfields;
-            voipfields = _VoipFields;
-            valList.AddRange(voipfields.ValidateAllFields());
+            valList.AddRange(_VoipFields.ValidateAllFields());
         }
         else if (propertyName == "line_group_id")
         {
@@ -924,10 +916,7 @@ public partial class ManagedCfgVoIPLine : ManagedCfgLine
                     {
                         if (scnline.line_number != this.line_number && scnline.line_group_id == this.line_group_id)
                         {
-                            ValidationErrorInfo o2val;
-                            o2val = new ValidationErrorInfo(this, ValidationErrorType.Error, propertyName, string.Format(ValidationException.ErrorMessage("SCNLinesSameOutgoingGroupID"), scnline.LineNumber));
-
-                            valList.Add(o2val);
+                            valList.Add(new ValidationErrorInfo(this, ValidationErrorType.Error, propertyName, string.Format(ValidationException.ErrorMessage("SCNLinesSameOutgoingGroupID"), scnline.LineNumber)));
                             // Only the first line sharing this outgoing group is reported.
                             break;
                         }

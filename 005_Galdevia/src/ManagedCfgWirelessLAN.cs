@@ -43,10 +43,9 @@ public class ManagedCfgWirelessLAN : ManagedRecord
     {
         get
         {
-            CoreServices.CfgWirelessLAN* local0 = _cfgWirelessLAN;
             // Only the first ssidlen chars are taken, and that length is narrowed to a byte. The
             // buffer may not be zero-terminated.
-            return new System.String(local0->ssid, 0, (System.Byte)(local0->ssidlen));
+            return new System.String(_cfgWirelessLAN->ssid, 0, (System.Byte)(_cfgWirelessLAN->ssidlen));
         }
         set
         {
@@ -128,10 +127,8 @@ public class ManagedCfgWirelessLAN : ManagedRecord
             int i = 0;
             do
             {
-                CoreServices.CfgWirelessLAN* local0 = _cfgWirelessLAN;
-                
-                upper = (UInt32)(local0->ap[i].m_upperOUI);
-                lower = (UInt32)(local0->ap[i].m_lowerOUI);
+                upper = _cfgWirelessLAN->ap[i].m_upperOUI;
+                lower = _cfgWirelessLAN->ap[i].m_lowerOUI;
                 // A zero upper and lower part marks an unused slot among the 260, so it is skipped
                 // and the list holds only configured access points, possibly none.
                 if ((upper != 0) || (lower != 0))
@@ -145,8 +142,7 @@ public class ManagedCfgWirelessLAN : ManagedRecord
                     parms[3] = (lower >> 16) & 0xFF;
                     parms[4] = (lower >> 8) & 0xFF;
                     parms[5] = lower & 0xFF;
-                    String temp = String.Format("{0:x2}:{1:x2}:{2:x2}:{3:x2}:{4:x2}:{5:x2}", parms);
-                    list.Add(temp);
+                    list.Add(String.Format("{0:x2}:{1:x2}:{2:x2}:{3:x2}:{4:x2}:{5:x2}", parms));
                 }
                 i++;
             } while (i < 260);
@@ -195,7 +191,7 @@ public class ManagedCfgWirelessLAN : ManagedRecord
     [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     public override bool IsKeyField(System.String name)
     {
-        if ((System.Boolean)(name == "SSID"))
+        if (name == "SSID")
         {
             return true;
         }
@@ -206,7 +202,7 @@ public class ManagedCfgWirelessLAN : ManagedRecord
     public override bool IsForDisplay(System.String name)
     {
         // This set is wider than the two default display fields returned above.
-        if ((System.Boolean)((name == "SSID") || (name == "Channel") || (name == "AcceptAny") || (name == "Encryption")))
+        if ((name == "SSID") || (name == "Channel") || (name == "AcceptAny") || (name == "Encryption"))
         {
             return true;
         }
@@ -258,11 +254,10 @@ public class ManagedCfgWirelessLAN : ManagedRecord
         // under that same name.
         writer.WriteElement("Frequency", Convert.ToString(_cfgWirelessLAN->channel));
         // The flag is stored as a byte, and only the value 1 counts as true.
-        Boolean theAssociateAny = (_cfgWirelessLAN->AssociateAny == 1);
-        writer.WriteElement("AcceptAny", Convert.ToString(theAssociateAny).ToLower());
+        writer.WriteElement("AcceptAny", Convert.ToString(_cfgWirelessLAN->AssociateAny == 1).ToLower());
         // The enum name is written rather than the number, so FromXml must parse it with
         // FromEnumString.
-        writer.WriteElement("Encryption", ((Encryption)this.Encryption.Native).ToString());
+        writer.WriteElement("Encryption", this.Encryption.Native.ToString());
         writer.WriteElement("TxKeyIndex", Convert.ToString(_cfgWirelessLAN->keyIndex));
         // Each slot starts at a multiple of 40. Its text form is used here and is also the
         // fallback value in FromXml.
@@ -287,10 +282,9 @@ public class ManagedCfgWirelessLAN : ManagedRecord
         // that field unchanged. Convert.ToByte throws for text outside 0 to 255, unlike the
         // Channel setter.
         _cfgWirelessLAN->channel = Convert.ToByte(reader.SelectXmlElementValue(Convert.ToString(_cfgWirelessLAN->channel), "Frequency"));
-        Boolean theAssociateAny = (_cfgWirelessLAN->AssociateAny == 1);
         // ToXml writes "true" or "false" in lower case. Convert.ToBoolean ignores case, so both
         // that output and the fallback from Convert.ToString read back.
-        _cfgWirelessLAN->AssociateAny = Convert.ToBoolean(reader.SelectXmlElementValue(Convert.ToString(theAssociateAny), "AcceptAny")) ? (System.Byte)1 : (System.Byte)0;
+        _cfgWirelessLAN->AssociateAny = Convert.ToBoolean(reader.SelectXmlElementValue(Convert.ToString(_cfgWirelessLAN->AssociateAny == 1), "AcceptAny")) ? (System.Byte)1 : (System.Byte)0;
 
         // "Not Set" is a sentinel for an absent element. In that case the encryption mode is left
         // unchanged and is never parsed.
@@ -298,7 +292,7 @@ public class ManagedCfgWirelessLAN : ManagedRecord
         if (encryptionString != "Not Set")
         {
             EncryptionInfo enc = new EncryptionInfo();
-            enc.SetValue((System.Object)GenericEnumClass<Encryption>.FromEnumString((System.String)encryptionString));
+            enc.SetValue((System.Object)GenericEnumClass<Encryption>.FromEnumString(encryptionString));
             _cfgWirelessLAN->encryption = (Encryption)enc.Value;
         }
         _cfgWirelessLAN->keyIndex = Convert.ToByte(reader.SelectXmlElementValue(Convert.ToString(_cfgWirelessLAN->keyIndex), "TxKeyIndex"));

@@ -137,23 +137,17 @@ public class ManagedChannel : ManagedRecord
 
         writer.WriteAttribute("GUID", GetGuidValueAsHexStr());
 
-        Int32 iResult;
-
         // Offset 64 holds the incoming group ID as a 32-bit int.
         writer.WriteElement("IncomingGroupID", (*(int*)((byte*)_channel + 64)).ToString());
 
         // Offset 68 holds the outgoing group ID.
-        iResult = *(int*)((byte*)_channel + 68);
-
-        writer.WriteElement("OutGoingGroupID", (iResult).ToString());
+        writer.WriteElement("OutGoingGroupID", (*(int*)((byte*)_channel + 68)).ToString());
 
         // Offset 72 holds the line appearance ID. Its 32 bytes run up to offset 104, which is room
         // for 16 UTF-16 chars.
         String sResult = new string((char*)((byte*)_channel + 72));
 
         writer.WriteElement("LineAppearanceID", (sResult).ToString());
-
-        Boolean bValue;
 
         // Offset 104 holds the local number. Its 68 bytes (34 chars) end exactly at offset 172.
         sResult = new string((char*)((byte*)_channel + 104));
@@ -162,8 +156,7 @@ public class ManagedChannel : ManagedRecord
 
         // Only a byte equal to 1 reads as true, so any other nonzero value is written out as
         // False.
-        bValue = (*((byte*)_channel + 172) == 1);
-        writer.WriteElement("Privacy", bValue.ToString());
+        writer.WriteElement("Privacy", (*((byte*)_channel + 172) == 1).ToString());
 
         writer.WriteEndElement();
     }
@@ -177,7 +170,6 @@ public class ManagedChannel : ManagedRecord
         // leaves that field unchanged.
         XmlNodeConfigReader configReader = new XmlNodeConfigReader(node);
 
-        Boolean bCurrentValue, bValue;
         String sStrValue, sCurrentValue;
         Int32 iValue;
 
@@ -186,10 +178,7 @@ public class ManagedChannel : ManagedRecord
         iValue = Convert.ToInt32(configReader.SelectXmlElementValue(Convert.ToString((*(int*)((byte*)_channel + 64))), "IncomingGroupID"));
         *(int*)((byte*)_channel + 64) = iValue;
 
-        Int32 iCurrentValue;
-
-        iCurrentValue = *(int*)((byte*)_channel + 68);
-        iValue = Convert.ToInt32(configReader.SelectXmlElementValue(Convert.ToString(iCurrentValue), "OutGoingGroupID"));
+        iValue = Convert.ToInt32(configReader.SelectXmlElementValue(Convert.ToString(*(int*)((byte*)_channel + 68)), "OutGoingGroupID"));
         *(int*)((byte*)_channel + 68) = iValue;
 
         sStrValue = new string((char*)((byte*)_channel + 72));
@@ -205,11 +194,9 @@ public class ManagedChannel : ManagedRecord
         // byte at 172.
         ManagedAssistant.CopyManagedString((char*)((byte*)_channel + 104), sCurrentValue, 34);
 
-        bCurrentValue = (*((byte*)_channel + 172) == 1);
         // Convert.ToBoolean accepts only "True" or "False", ignoring case, and throws on any other
         // text.
-        bValue = Convert.ToBoolean(configReader.SelectXmlElementValue(bCurrentValue.ToString(), "Privacy"));
-        *(bool*)((byte*)_channel + 172) = bValue;
+        *(bool*)((byte*)_channel + 172) = Convert.ToBoolean(configReader.SelectXmlElementValue((*((byte*)_channel + 172) == 1).ToString(), "Privacy"));
     }
 
     /// <summary>

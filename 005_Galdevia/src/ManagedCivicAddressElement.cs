@@ -76,12 +76,10 @@ public class ManagedCivicAddressElement : ICloneable
     {
         string str = string.Empty;
 
-        int t = _civicAddr->CAType;
-        str += Convert.ToString(t) + delimiter;
+        str += Convert.ToString(_civicAddr->CAType) + delimiter;
 
-        string s = new string(_civicAddr->CAString);
        // CAType 3 with "Main" and "," gives "3,Main", which ReadDelimitedText reads back.
-       return str + s;
+       return str + new string(_civicAddr->CAString);
     }
 
     public unsafe void ReadDelimitedText(string value, string delimiter)
@@ -102,8 +100,7 @@ public class ManagedCivicAddressElement : ICloneable
                     {
                         case 0:
                             // Non-numeric text throws here.
-                            int t = Convert.ToInt32(item);
-                            _civicAddr->CAType = t;
+                            _civicAddr->CAType = Convert.ToInt32(item);
                             break;
                         case 1:
                             ManagedAssistant.CopyManagedString(_civicAddr->CAString, item, 64);
@@ -118,23 +115,17 @@ public class ManagedCivicAddressElement : ICloneable
     public unsafe void ToXml(ManagedXMLWriter writer)
     {
         writer.WriteStartElement("CivicAddress");
-        string s;
-        int t = _civicAddr->CAType;
-        writer.WriteElement("CAType", Convert.ToString(t));
-        s = new string(_civicAddr->CAString);
-        writer.WriteElement("CAString", s);
+        writer.WriteElement("CAType", Convert.ToString(_civicAddr->CAType));
+        writer.WriteElement("CAString", new string(_civicAddr->CAString));
         writer.WriteEndElement();
     }
 
     public unsafe void FromXml(XmlNode node, [MarshalAs(UnmanagedType.U1)] bool bMerge)
     {
-        string str;
         // Both child elements are required; a missing one makes SelectSingleNode return null and
         // this throws.
-        int t = Convert.ToInt32(node.SelectSingleNode("CAType").InnerText);
-        _civicAddr->CAType = t;
-        str = Convert.ToString(node.SelectSingleNode("CAString").InnerText);
-        ManagedAssistant.CopyManagedString(_civicAddr->CAString, str, 64);
+        _civicAddr->CAType = Convert.ToInt32(node.SelectSingleNode("CAType").InnerText);
+        ManagedAssistant.CopyManagedString(_civicAddr->CAString, Convert.ToString(node.SelectSingleNode("CAString").InnerText), 64);
     }
 
     public unsafe virtual object Clone()

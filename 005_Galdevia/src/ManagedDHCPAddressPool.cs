@@ -25,7 +25,7 @@ using System.Xml;
 				{
 					if (pPool != null)
 					{
-						tempAssignOut0 = Module1.ConstructDHCPAddressPool((DHCPAddressPool*) pPool);
+						tempAssignOut0 = Module1.ConstructDHCPAddressPool(pPool);
 					}
 					else
 					{
@@ -60,13 +60,12 @@ using System.Xml;
 			{
 				// Setters byte-swap Address before storing and getters swap back, so the two stay
 				// inverses.
-				return new IPAddress((long) (uint) IPAddress.NetworkToHostOrder((int) this._pool->iStartAddr));
+				return new IPAddress((long) (uint) IPAddress.NetworkToHostOrder(this._pool->iStartAddr));
 			}
 
 			set
 			{
-				int temp = (int) (uint) System.Net.IPAddress.HostToNetworkOrder((int) value.Address);
-				this._pool->iStartAddr = temp;
+				this._pool->iStartAddr = (int) (uint) System.Net.IPAddress.HostToNetworkOrder((int) value.Address);
 			}
 		}
 
@@ -74,13 +73,12 @@ using System.Xml;
 		{
 			get
 			{
-				return new IPAddress((long) (uint) IPAddress.NetworkToHostOrder((int) this._pool->iSubnet));
+				return new IPAddress((long) (uint) IPAddress.NetworkToHostOrder(this._pool->iSubnet));
 			}
 
 			set
 			{
-				int temp = (int) (uint) System.Net.IPAddress.HostToNetworkOrder((int) value.Address);
-				this._pool->iSubnet = temp;
+				this._pool->iSubnet = (int) (uint) System.Net.IPAddress.HostToNetworkOrder((int) value.Address);
 			}
 		}
 
@@ -88,13 +86,12 @@ using System.Xml;
 		{
 			get
 			{
-				return new IPAddress((long) (uint) IPAddress.NetworkToHostOrder((int) this._pool->iRouter));
+				return new IPAddress((long) (uint) IPAddress.NetworkToHostOrder(this._pool->iRouter));
 			}
 
 			set
 			{
-				int temp = (int) (uint) System.Net.IPAddress.HostToNetworkOrder((int) value.Address);
-				this._pool->iRouter = temp;
+				this._pool->iRouter = (int) (uint) System.Net.IPAddress.HostToNetworkOrder((int) value.Address);
 			}
 		}
 
@@ -182,8 +179,7 @@ using System.Xml;
 			data = data + StartAddress.ToString() + delimiter;
 			data = data + SubnetMask.ToString() + delimiter;
 			data = data + DefaultRouter.ToString() + delimiter;
-			uint temp = (uint) this._pool->iPoolSize;
-			return data + System.Convert.ToString((int ) temp);
+			return data + System.Convert.ToString((int ) (uint) this._pool->iPoolSize);
 		}
 
 		public unsafe void ReadDelimitedText(string value, string delimiter)
@@ -209,20 +205,16 @@ using System.Xml;
 							switch (i)
 							{
 								case 0:
-									int temp = (int) (uint) System.Net.IPAddress.HostToNetworkOrder((int) ManagedAssistant.StringToIPAddress(strItem).Address);
-									this._pool->iStartAddr = temp;
+									this._pool->iStartAddr = (int) (uint) System.Net.IPAddress.HostToNetworkOrder((int) ManagedAssistant.StringToIPAddress(strItem).Address);
 									break;
 								case 1:
-									int num4 = (int) (uint) System.Net.IPAddress.HostToNetworkOrder((int) ManagedAssistant.StringToIPAddress(strItem).Address);
-									this._pool->iSubnet = num4;
+									this._pool->iSubnet = (int) (uint) System.Net.IPAddress.HostToNetworkOrder((int) ManagedAssistant.StringToIPAddress(strItem).Address);
 									break;
 								case 2:
-									int num3 = (int) (uint) System.Net.IPAddress.HostToNetworkOrder((int) ManagedAssistant.StringToIPAddress(strItem).Address);
-									this._pool->iRouter = num3;
+									this._pool->iRouter = (int) (uint) System.Net.IPAddress.HostToNetworkOrder((int) ManagedAssistant.StringToIPAddress(strItem).Address);
 									break;
 								case 3:
-									int num2 = (int) System.Convert.ToUInt32(strItem);
-									this._pool->iPoolSize = num2;
+									this._pool->iPoolSize = (int) System.Convert.ToUInt32(strItem);
 									break;
 							}
 						}
@@ -239,8 +231,7 @@ using System.Xml;
 			writer.WriteElement("StartAddress", StartAddress.ToString());
 			writer.WriteElement("SubnetMask", SubnetMask.ToString());
 			writer.WriteElement("DefaultRouter", DefaultRouter.ToString());
-			uint temp = (uint) this._pool->iPoolSize;
-			writer.WriteElement("PoolSize", temp.ToString());
+			writer.WriteElement("PoolSize", ((uint) this._pool->iPoolSize).ToString());
 			writer.WriteEndElement();
 		}
 
@@ -248,14 +239,10 @@ using System.Xml;
 		{
 			// All four child elements must exist; SelectSingleNode returns null for a missing one
 			// and the read then throws.
-			int temp = (int) (uint) System.Net.IPAddress.HostToNetworkOrder((int) ManagedAssistant.StringToIPAddress(node.SelectSingleNode("StartAddress").InnerText).Address);
-			this._pool->iStartAddr = temp;
-			int num3 = (int) (uint) System.Net.IPAddress.HostToNetworkOrder((int) ManagedAssistant.StringToIPAddress(node.SelectSingleNode("SubnetMask").InnerText).Address);
-			this._pool->iSubnet = num3;
-			int num2 = (int) (uint) System.Net.IPAddress.HostToNetworkOrder((int) ManagedAssistant.StringToIPAddress(node.SelectSingleNode("DefaultRouter").InnerText).Address);
-			this._pool->iRouter = num2;
-			int num1 = (int) System.Convert.ToUInt32(node.SelectSingleNode("PoolSize").InnerText);
-			this._pool->iPoolSize = num1;
+			this._pool->iStartAddr = (int) (uint) System.Net.IPAddress.HostToNetworkOrder((int) ManagedAssistant.StringToIPAddress(node.SelectSingleNode("StartAddress").InnerText).Address);
+			this._pool->iSubnet = (int) (uint) System.Net.IPAddress.HostToNetworkOrder((int) ManagedAssistant.StringToIPAddress(node.SelectSingleNode("SubnetMask").InnerText).Address);
+			this._pool->iRouter = (int) (uint) System.Net.IPAddress.HostToNetworkOrder((int) ManagedAssistant.StringToIPAddress(node.SelectSingleNode("DefaultRouter").InnerText).Address);
+			this._pool->iPoolSize = (int) System.Convert.ToUInt32(node.SelectSingleNode("PoolSize").InnerText);
 		}
 
 		public virtual unsafe object Clone()
@@ -268,7 +255,7 @@ using System.Xml;
 				{
 					if (pData != null)
 					{
-						pPoolData = Module1.ConstructDHCPAddressPool((DHCPAddressPool*) pData);
+						pPoolData = Module1.ConstructDHCPAddressPool(pData);
 					}
 					else
 					{
@@ -287,7 +274,6 @@ using System.Xml;
 			pPoolData->iSubnet = this._pool->iSubnet;
 			pPoolData->iRouter = this._pool->iRouter;
 			pPoolData->iPoolSize = this._pool->iPoolSize;
-			DHCPAddressPool* this1 = pPoolData;
-			return new ManagedDHCPAddressPool(this1);
+			return new ManagedDHCPAddressPool(pPoolData);
 		}
 	}

@@ -13,7 +13,7 @@ public class ManagedDSSKey : ICloneable
                          string data, bool userright)
         : base()
     {
-        _user = (ManagedCfgUser)null;
+        _user = null;
         _userrights = userrights;
         _keyNo = KeyNo;
         _label = label;
@@ -52,9 +52,8 @@ public class ManagedDSSKey : ICloneable
         object actionValue = _actionObject;
         if (_actionObject != null && ManagedCfgSystem.IsTemplateTypeQUABERENUser)
         {
-            Object actionObject = _actionObject;
-            ManagedFeatureId featureId = actionObject as ManagedFeatureId;
-            ManagedEmulationFunction emulationFunction = actionObject as ManagedEmulationFunction;
+            ManagedFeatureId featureId = _actionObject as ManagedFeatureId;
+            ManagedEmulationFunction emulationFunction = _actionObject as ManagedEmulationFunction;
 
             if (featureId != null)
             {
@@ -80,12 +79,11 @@ public class ManagedDSSKey : ICloneable
         // the user name and ring delay, not the raw stored string.
         writer.WriteElement("Data", Data);
         writer.WriteElement("RingDelay", RingDelay.ToString());
-        int Idle_Pos = _idlePos;
         string Idle_pos_string = "";
         // Zero and negative positions are written as an empty element.
-        if (Idle_Pos > 0)
+        if (_idlePos > 0)
         {
-            Idle_pos_string = Idle_Pos.ToString();
+            Idle_pos_string = _idlePos.ToString();
         }
         writer.WriteElement("IdlePos", Idle_pos_string);
         writer.WriteEndElement();
@@ -139,7 +137,7 @@ public class ManagedDSSKey : ICloneable
     }
     public int KeyNumber { get { return _keyNo; } set { _keyNo = value; } }
     public int KeyType { get { return _keyType; } set { _keyType = value; } }
-    public string Label { get { return _label != (string)null ? _label : string.Empty; } set { _label = value; } }
+    public string Label { get { return _label != null ? _label : string.Empty; } set { _label = value; } }
     public string Action { get { return _actionObject != null ? _actionObject.ToString() : string.Empty; } }
     /// <summary>
     /// The getter returns a display form built from _data; RawData gives the stored string
@@ -155,7 +153,7 @@ public class ManagedDSSKey : ICloneable
             if (IsCoverageAppearance || IsMADNMultipleCallAppearance)
             {
                 ManagedCfgUser us = ManagedCfgUser.GetCoverageUser(_system, _data);
-                if (us != (ManagedCfgUser)null)
+                if (us != null)
                 {
                     int nl = RingDelay;
                     if (nl > 99)
@@ -175,7 +173,7 @@ public class ManagedDSSKey : ICloneable
                 ManagedCfgUser us = ManagedCfgUser.GetBridgedAppearanceUserInfo(_system, _data);
                 int id = ManagedCfgUser.GetBridgedAppearanceUserButton(_data);
                 int nl = RingDelay;
-                if (us != (ManagedCfgUser)null)
+                if (us != null)
                 {
                     if (nl > 99)
                         nl = 99;
@@ -192,8 +190,7 @@ public class ManagedDSSKey : ICloneable
                 ManagedEmulationFunction efunc = _actionObject as ManagedEmulationFunction;
                 if (efunc != null)
                 {
-                    EmulationFunction em = efunc.eFunction;
-                    switch (em)
+                    switch (efunc.eFunction)
                     {
                         case EmulationFunction.DefinityVVoice:
                         case EmulationFunction.DefinitySAC:
@@ -221,8 +218,7 @@ public class ManagedDSSKey : ICloneable
                 if (efunc != null)
                 {
                     const bool checkFormat = true;
-                    EmulationFunction em = efunc.eFunction;
-                    switch (em)
+                    switch (efunc.eFunction)
                     {
                         case EmulationFunction.DefinityVVoice:
                         case EmulationFunction.DefinitySAC:
@@ -274,7 +270,7 @@ public class ManagedDSSKey : ICloneable
             // Each appearance check matches either the emulation-function form or the feature-code
             // form of the same key kind.
             return IsAppearance(EmulationFunction.DefinityLineAppearance)
-                || IsAppearance((ShortCodeFeature)133);
+                || IsAppearance(ShortCodeFeature.SetLineAppearance);
         }
     }
     public bool IsCoverageAppearance
@@ -282,7 +278,7 @@ public class ManagedDSSKey : ICloneable
         get
         {
             return IsAppearance(EmulationFunction.DefinityCoverageAppearance)
-                || IsAppearance((ShortCodeFeature)132);
+                || IsAppearance(ShortCodeFeature.SetCoverageAppearance);
         }
     }
     public bool IsBridgedAppearance
@@ -290,7 +286,7 @@ public class ManagedDSSKey : ICloneable
         get
         {
             return IsAppearance(EmulationFunction.DefinityBridgeAppearance)
-                || IsAppearance((ShortCodeFeature)130);
+                || IsAppearance(ShortCodeFeature.SetBridgeAppearance);
         }
     }
     public bool IsMADNSingleCallAppearance
@@ -298,7 +294,7 @@ public class ManagedDSSKey : ICloneable
         get
         {
             return IsAppearance(EmulationFunction.DefinityMadnSCA)
-                || IsAppearance((ShortCodeFeature)223);
+                || IsAppearance(ShortCodeFeature.SetMadnSCA);
         }
     }
     public bool IsMADNMultipleCallAppearance
@@ -306,7 +302,7 @@ public class ManagedDSSKey : ICloneable
         get
         {
             return IsAppearance(EmulationFunction.DefinityMadnMCA)
-                || IsAppearance((ShortCodeFeature)224);
+                || IsAppearance(ShortCodeFeature.SetMadnMCA);
         }
     }
 
@@ -373,75 +369,73 @@ public class ManagedDSSKey : ICloneable
     {
         get
         {
-            Object actionObject = _actionObject;
-
             ManagedFeatureId featureId = null;
             ManagedEmulationFunction emulationFunction = null;
-            if (actionObject != null)
+            if (_actionObject != null)
             {
-                featureId = actionObject as ManagedFeatureId;
-                emulationFunction = actionObject as ManagedEmulationFunction;
+                featureId = _actionObject as ManagedFeatureId;
+                emulationFunction = _actionObject as ManagedEmulationFunction;
             }
             if (featureId != null)
             {
                 switch (featureId.featureId)
                 {
-                    case (ShortCodeFeature)11:
-                    case (ShortCodeFeature)12:
-                    case (ShortCodeFeature)13:
-                    case (ShortCodeFeature)21:
-                    case (ShortCodeFeature)40:
-                    case (ShortCodeFeature)42:
-                    case (ShortCodeFeature)53:
-                    case (ShortCodeFeature)69:
-                    case (ShortCodeFeature)83:
-                    case (ShortCodeFeature)100:
-                    case (ShortCodeFeature)102:
-                    case (ShortCodeFeature)103:
-                    case (ShortCodeFeature)113:
-                    case (ShortCodeFeature)123:
-                    case (ShortCodeFeature)125:
-                    case (ShortCodeFeature)188:
-                    case (ShortCodeFeature)189:
+                    case ShortCodeFeature.FollowMeHere:
+                    case ShortCodeFeature.FollowMeHereCancel:
+                    case ShortCodeFeature.FollowMeTo:
+                    case ShortCodeFeature.RingBackWhenFree:
+                    case ShortCodeFeature.CallPickupExtn:
+                    case ShortCodeFeature.CallQueue:
+                    case ShortCodeFeature.CallSteal:
+                    case ShortCodeFeature.DialExtn:
+                    case ShortCodeFeature.CallIntrude:
+                    case ShortCodeFeature.CallListen:
+                    case ShortCodeFeature.DialDirect:
+                    case ShortCodeFeature.CancelRingBackWhenFree:
+                    case ShortCodeFeature.PriorityCall:
+                    case ShortCodeFeature.DialPhysicalExtnByNumber:
+                    case ShortCodeFeature.DialInclusione:
+                    case ShortCodeFeature.CoachingIntrusion:
+                    case ShortCodeFeature.WhisperPage:
                         {
                             return ShortCodeDataType.ExtensionNumberBased;
                         }
-                    case (ShortCodeFeature)19:
-                    case (ShortCodeFeature)20:
-                    case (ShortCodeFeature)76:
-                    case (ShortCodeFeature)77:
-                    case (ShortCodeFeature)79:
-                    case (ShortCodeFeature)80:
+                    case ShortCodeFeature.SetHuntGroupNightService:
+                    case ShortCodeFeature.ClearHuntGroupNightService:
+                    case ShortCodeFeature.HuntGroupEnable:
+                    case ShortCodeFeature.HuntGroupDisable:
+                    case ShortCodeFeature.SetHuntGroupOutOfService:
+                    case ShortCodeFeature.ClearHuntGroupOutOfService:
                         {
                             return ShortCodeDataType.GroupNumberBased;
                         }
-                    case (ShortCodeFeature)26:
+                    case ShortCodeFeature.CW:
                         {
                             return ShortCodeDataType.Unknown;
                         }
-                    case (ShortCodeFeature)39:
-                    case (ShortCodeFeature)74:
+                    case ShortCodeFeature.CallPickupGroup:
+                    case ShortCodeFeature.CallPickupMembers:
                         {
                             return (ShortCodeDataType.GroupNameBased | ShortCodeDataType.GroupNumberBased);
                         }
-                    case (ShortCodeFeature)97:
+                    case ShortCodeFeature.DialPaging:
                         {
                             return (ShortCodeDataType.GroupNumberBased | ShortCodeDataType.ExtensionNumberBased);
                         }
-                    case (ShortCodeFeature)111:
+                    case ShortCodeFeature.ClearQuota:
                         {
                             return (ShortCodeDataType.ServiceNameBased);
                         }
-                    case (ShortCodeFeature)130:
+                    case ShortCodeFeature.SetBridgeAppearance:
                         {
                             return (ShortCodeDataType.UserNameBased);
                         }
-                    case (ShortCodeFeature)133:
-                    case (ShortCodeFeature)209:
+                    case ShortCodeFeature.SetLineAppearance:
+                    case ShortCodeFeature.MonitorCentrexVMWI:
                         {
                             return (ShortCodeDataType.LineIDBased);
                         }
-                    case (ShortCodeFeature)191:
+                    case ShortCodeFeature.RequestCoaching:
                         {
                             return (ShortCodeDataType.GroupNumberBased | ShortCodeDataType.ExtensionNumberBased);
                         }
@@ -453,51 +447,51 @@ public class ManagedDSSKey : ICloneable
             {
                 switch (emulationFunction.eFunction)
                 {
-                    case (EmulationFunction)5:
-                    case (EmulationFunction)25:
-                    case (EmulationFunction)26:
-                    case (EmulationFunction)29:
-                    case (EmulationFunction)112:
-                    case (EmulationFunction)113:
-                    case (EmulationFunction)120:
+                    case EmulationFunction.DefinityPCall:
+                    case EmulationFunction.DefinityIAuto:
+                    case EmulationFunction.DefinityIDial:
+                    case EmulationFunction.DefinityPark:
+                    case EmulationFunction.DefinityCoachingIntrusion:
+                    case EmulationFunction.DefinityWhisperPage:
+                    case EmulationFunction.DefinityCentralParkPage:
                         {
                             return (ShortCodeDataType.ExtensionNumberBased);
                         }
-                    case (EmulationFunction)22:
+                    case EmulationFunction.DefinityDPkup:
                         {
                             return (ShortCodeDataType.UserNameBased | ShortCodeDataType.GroupNameBased);
                         }
-                    case (EmulationFunction)24:
+                    case EmulationFunction.DefinityGrpPg:
                         {
                             return (ShortCodeDataType.GroupNumberBased | ShortCodeDataType.ExtensionNumberBased);
                         }
-                    case (EmulationFunction)44:
-                    case (EmulationFunction)65:
+                    case EmulationFunction.DefinityHGNS:
+                    case EmulationFunction.DefinityHGOOS:
                         {
                             return (ShortCodeDataType.GroupNumberBased);
                         }
-                    case (EmulationFunction)45:
+                    case EmulationFunction.DefinityUserBlf:
                         {
                             return ShortCodeDataType.UserNameBased;
                         }
-                    case (EmulationFunction)46:
+                    case EmulationFunction.DefinityACDQueue:
                         {
                             return (ShortCodeDataType.GroupNameBased);
                         }
-                    case (EmulationFunction)62:
+                    case EmulationFunction.DefinityVVoice:
                         {
                             return (ShortCodeDataType.UserNameBased | ShortCodeDataType.GroupNameBased);
                         }
-                    case (EmulationFunction)84:
-                    case (EmulationFunction)85:
+                    case EmulationFunction.DefinitySetOOSGroup:
+                    case EmulationFunction.DefinitySetNSGroup:
                         {
                             return (ShortCodeDataType.GroupNameBased);
                         }
-                    case (EmulationFunction)119:
+                    case EmulationFunction.DefinityRequestCoachingIntrusion:
                         {
                             return (ShortCodeDataType.GroupNumberBased | ShortCodeDataType.ExtensionNumberBased);
                         }
-                    case (EmulationFunction)121:
+                    case EmulationFunction.DefinityTimeProfile:
                         {
                             return ShortCodeDataType.TimeProfileBased;
                         }
@@ -516,10 +510,9 @@ public class ManagedDSSKey : ICloneable
     {
         get
         {
-            Object actionObject = _actionObject;
-            if (actionObject != null)
+            if (_actionObject != null)
             {
-                ManagedFeatureId featureId = actionObject as ManagedFeatureId;
+                ManagedFeatureId featureId = _actionObject as ManagedFeatureId;
                 if (featureId != null)
                 {
                     return (featureId.IsUserBased);
@@ -539,10 +532,9 @@ public class ManagedDSSKey : ICloneable
     {
         get
         {
-            Object actionObject = _actionObject;
-            if (actionObject != null)
+            if (_actionObject != null)
             {
-                ManagedFeatureId featureId = actionObject as ManagedFeatureId;
+                ManagedFeatureId featureId = _actionObject as ManagedFeatureId;
                 if (featureId != null)
                 {
                     return (featureId.RequiresData);
@@ -555,14 +547,12 @@ public class ManagedDSSKey : ICloneable
     {
         get
         {
-            Object actionObject = _actionObject;
-
             ManagedFeatureId featureId = null;
             ManagedEmulationFunction emulationFunction = null;
-            if (actionObject != null)
+            if (_actionObject != null)
             {
-                featureId = actionObject as ManagedFeatureId;
-                emulationFunction = actionObject as ManagedEmulationFunction;
+                featureId = _actionObject as ManagedFeatureId;
+                emulationFunction = _actionObject as ManagedEmulationFunction;
             }
 
             if (featureId != null)
@@ -582,13 +572,12 @@ public class ManagedDSSKey : ICloneable
         get
         {
             ManagedEmulationFunction emulationFunction = null;
-            Object actionObject = _actionObject;
 
             ManagedFeatureId featureId = null;
-            if (actionObject != null)
+            if (_actionObject != null)
             {
-                featureId = actionObject as ManagedFeatureId;
-                emulationFunction = actionObject as ManagedEmulationFunction;
+                featureId = _actionObject as ManagedFeatureId;
+                emulationFunction = _actionObject as ManagedEmulationFunction;
             }
 
             if (featureId != null)
@@ -704,9 +693,7 @@ public class ManagedDSSKey : ICloneable
             stringFormat = DataType;
 
             // This tests bit 7 of the data-type flags directly instead of using a named flag.
-            long val = ((long)stringFormat >> 7) & 1;
-
-            return(val != 0);
+            return((((long)stringFormat >> 7) & 1) != 0);
         }
     }
 
@@ -737,10 +724,9 @@ public class ManagedDSSKey : ICloneable
     public virtual object Clone()
     {
         ManagedDSSKey key;
-        ManagedCfgUser us = _user;
-        if (us != (ManagedCfgUser)null)
+        if (_user != null)
         {
-            key = new ManagedDSSKey(_system, us, _keyNo, _label, _actionObject,
+            key = new ManagedDSSKey(_system, _user, _keyNo, _label, _actionObject,
                                     _data, _userrightkey);
         }
         else

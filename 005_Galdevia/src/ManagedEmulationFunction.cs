@@ -24,26 +24,26 @@ public class ManagedEmulationFunction
 	{
 		get
 		{
-			switch ((int)_function)
+			switch (_function)
 			{
-				case 5:
-				case 22:
-				case 24:
-				case 25:
-				case 26:
-				case 29:
-				case 44:
-				case 45:
-				case 46:
-				case 62:
-				case 65:
-				case 84:
-				case 85:
-				case 112:
-				case 113:
-				case 119:
-				case 120:
-				case 121:
+				case EmulationFunction.DefinityPCall:
+				case EmulationFunction.DefinityDPkup:
+				case EmulationFunction.DefinityGrpPg:
+				case EmulationFunction.DefinityIAuto:
+				case EmulationFunction.DefinityIDial:
+				case EmulationFunction.DefinityPark:
+				case EmulationFunction.DefinityHGNS:
+				case EmulationFunction.DefinityUserBlf:
+				case EmulationFunction.DefinityACDQueue:
+				case EmulationFunction.DefinityVVoice:
+				case EmulationFunction.DefinityHGOOS:
+				case EmulationFunction.DefinitySetOOSGroup:
+				case EmulationFunction.DefinitySetNSGroup:
+				case EmulationFunction.DefinityCoachingIntrusion:
+				case EmulationFunction.DefinityWhisperPage:
+				case EmulationFunction.DefinityRequestCoachingIntrusion:
+				case EmulationFunction.DefinityCentralParkPage:
+				case EmulationFunction.DefinityTimeProfile:
 					return true;
 				default:
 					return false;

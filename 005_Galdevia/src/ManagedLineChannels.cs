@@ -161,13 +161,9 @@ public class ManagedLineChannels : ManagedRecord
     {
         XmlNodeConfigReader configReader = new XmlNodeConfigReader(node);
 
-        String sValue;
-
         // A missing element falls back to the current text, so re-parsing it rewrites the same
         // values.
-        sValue = configReader.SelectXmlElementValue(ToSingleBarString(), "SingleBarString");
-
-        FromSingleBarString(sValue);
+        FromSingleBarString(configReader.SelectXmlElementValue(ToSingleBarString(), "SingleBarString"));
     }
 
     /// <summary>
@@ -258,8 +254,7 @@ public class ManagedLineChannels : ManagedRecord
         // This uses the same empty-list test on the link as FromSingleBarString.
         if (*(int*)((byte*)pLink + 4) != (int)pLink)
         {
-            Int32 iCount = Count;
-            if (iCount > 0)
+            if (Count > 0)
             {
                 // Count is read again on every pass, so the loop follows the native count.
                 for (Int32 i = 0; i < Count; i++)

@@ -15,9 +15,8 @@ public class ManagedParkTarget
 
 	public ManagedParkTarget() : base()
 	{
-		string empty = "";
-		_name = empty;
-		_number = empty;
+		_name = "";
+		_number = "";
 		_enabled = true;
 	}
 

@@ -168,9 +168,7 @@ public partial class ManagedPartnerCfgUser : ContainedValidatedRecord
         {
             // A flag reads true only when its byte is exactly 1. Any other non-zero byte reads
             // false, and the setter always writes 0 or 1.
-            bool sRetVal;
-            sRetVal = _partnerCfgUser->bSetContactClosure1 == 1 ? true : false;
-            return sRetVal;
+            return _partnerCfgUser->bSetContactClosure1 == 1 ? true : false;
         }
         set
         {
@@ -182,9 +180,7 @@ public partial class ManagedPartnerCfgUser : ContainedValidatedRecord
     {
         get
         {
-            bool sRetVal;
-            sRetVal = _partnerCfgUser->bSetContactClosure2 == 1 ? true : false;
-            return sRetVal;
+            return _partnerCfgUser->bSetContactClosure2 == 1 ? true : false;
         }
         set
         {
@@ -196,9 +192,7 @@ public partial class ManagedPartnerCfgUser : ContainedValidatedRecord
     {
         get
         {
-            bool sRetVal;
-            sRetVal = _partnerCfgUser->bSetVIOBExtn == 1 ? true : false;
-            return sRetVal;
+            return _partnerCfgUser->bSetVIOBExtn == 1 ? true : false;
         }
         set
         {
@@ -211,14 +205,12 @@ public partial class ManagedPartnerCfgUser : ContainedValidatedRecord
         get
         {
             // Reads until the first null char, so the 16-char buffer must hold a terminator.
-            string sRetVal;
-            sRetVal = new string((char*)_partnerCfgUser->szTransferReturnExtn);
-            return sRetVal;
+            return new string(_partnerCfgUser->szTransferReturnExtn);
         }
         set
         {
             // 16 is the field's length in chars, not bytes.
-            ManagedAssistant.CopyManagedString((char*)_partnerCfgUser->szTransferReturnExtn, value, 16);
+            ManagedAssistant.CopyManagedString(_partnerCfgUser->szTransferReturnExtn, value, 16);
         }
     }
 
@@ -226,9 +218,7 @@ public partial class ManagedPartnerCfgUser : ContainedValidatedRecord
     {
         get
         {
-            bool sRetVal;
-            sRetVal = _partnerCfgUser->bOverrideLineRingPattern == 1 ? true : false;
-            return sRetVal;
+            return _partnerCfgUser->bOverrideLineRingPattern == 1 ? true : false;
         }
         set
         {
@@ -240,9 +230,7 @@ public partial class ManagedPartnerCfgUser : ContainedValidatedRecord
     {
         get
         {
-            UInt32 sRetVal;
-            sRetVal = _partnerCfgUser->dwLineOutBoundRestrictions1;
-            return sRetVal;
+            return _partnerCfgUser->dwLineOutBoundRestrictions1;
         }
         set
         {
@@ -254,9 +242,7 @@ public partial class ManagedPartnerCfgUser : ContainedValidatedRecord
     {
         get
         {
-            UInt32 sRetVal;
-            sRetVal = _partnerCfgUser->dwLineOutBoundRestrictions2;
-            return sRetVal;
+            return _partnerCfgUser->dwLineOutBoundRestrictions2;
         }
         set
         {
@@ -268,9 +254,7 @@ public partial class ManagedPartnerCfgUser : ContainedValidatedRecord
     {
         get
         {
-            UInt32 sRetVal;
-            sRetVal = _partnerCfgUser->dwLineInBoundRestrictions1;
-            return sRetVal;
+            return _partnerCfgUser->dwLineInBoundRestrictions1;
         }
         set
         {
@@ -282,9 +266,7 @@ public partial class ManagedPartnerCfgUser : ContainedValidatedRecord
     {
         get
         {
-            UInt32 sRetVal;
-            sRetVal = _partnerCfgUser->dwLineInBoundRestrictions2;
-            return sRetVal;
+            return _partnerCfgUser->dwLineInBoundRestrictions2;
         }
         set
         {
@@ -296,9 +278,7 @@ public partial class ManagedPartnerCfgUser : ContainedValidatedRecord
     {
         get
         {
-            UInt32 sRetVal;
-            sRetVal = _partnerCfgUser->dwAllowedLists;
-            return sRetVal;
+            return _partnerCfgUser->dwAllowedLists;
         }
         set
         {
@@ -310,9 +290,7 @@ public partial class ManagedPartnerCfgUser : ContainedValidatedRecord
     {
         get
         {
-            UInt32 sRetVal;
-            sRetVal = _partnerCfgUser->dwDisallowedLists;
-            return sRetVal;
+            return _partnerCfgUser->dwDisallowedLists;
         }
         set
         {
@@ -324,9 +302,7 @@ public partial class ManagedPartnerCfgUser : ContainedValidatedRecord
     {
         get
         {
-            bool sRetVal;
-            sRetVal = _partnerCfgUser->bMackineIntercomDialtone == 1 ? true : false;
-            return sRetVal;
+            return _partnerCfgUser->bMackineIntercomDialtone == 1 ? true : false;
         }
         set
         {
@@ -338,9 +314,7 @@ public partial class ManagedPartnerCfgUser : ContainedValidatedRecord
     {
         get
         {
-            bool sRetVal;
-            sRetVal = _partnerCfgUser->bDistinctiveRing == 1 ? true : false;
-            return sRetVal;
+            return _partnerCfgUser->bDistinctiveRing == 1 ? true : false;
         }
         set
         {
@@ -352,14 +326,12 @@ public partial class ManagedPartnerCfgUser : ContainedValidatedRecord
     {
         get
         {
-            string sRetVal;
-            sRetVal = new string((char*)_partnerCfgUser->szHotLine);
-            return sRetVal;
+            return new string(_partnerCfgUser->szHotLine);
         }
         set
         {
             // 34 is the field's length in chars, matching szHotLine.
-            ManagedAssistant.CopyManagedString((char*)_partnerCfgUser->szHotLine, value, 34);
+            ManagedAssistant.CopyManagedString(_partnerCfgUser->szHotLine, value, 34);
         }
     }
 
@@ -367,9 +339,7 @@ public partial class ManagedPartnerCfgUser : ContainedValidatedRecord
     {
         get
         {
-            bool sRetVal;
-            sRetVal = _partnerCfgUser->bAccessAllCallsLog == 1 ? true : false;
-            return sRetVal;
+            return _partnerCfgUser->bAccessAllCallsLog == 1 ? true : false;
         }
         set
         {
@@ -381,10 +351,8 @@ public partial class ManagedPartnerCfgUser : ContainedValidatedRecord
     {
         get
         {
-            UInt32 sRetVal;
             // The cast to byte first keeps values 128..255 from sign-extending to huge uints.
-            sRetVal = (byte)_partnerCfgUser->cWakeUpHour;
-            return sRetVal;
+            return (byte)_partnerCfgUser->cWakeUpHour;
         }
         set
         {
@@ -397,9 +365,7 @@ public partial class ManagedPartnerCfgUser : ContainedValidatedRecord
     {
         get
         {
-            UInt32 sRetVal;
-            sRetVal = (byte)_partnerCfgUser->cWakeUpMinute;
-            return sRetVal;
+            return (byte)_partnerCfgUser->cWakeUpMinute;
         }
         set
         {
@@ -411,9 +377,7 @@ public partial class ManagedPartnerCfgUser : ContainedValidatedRecord
     {
         get
         {
-            bool sRetVal;
-            sRetVal = _partnerCfgUser->bRemoteCallForward == 1 ? true : false;
-            return sRetVal;
+            return _partnerCfgUser->bRemoteCallForward == 1 ? true : false;
         }
         set
         {
@@ -470,51 +434,35 @@ public partial class ManagedPartnerCfgUser : ContainedValidatedRecord
     public virtual unsafe void ToXml(ManagedXMLWriter writer)
     {
         writer.WriteStartElement(ManagedPartnerCfgUser.XML_ELEMENT_NODE);
-        bool bContact1 =  _partnerCfgUser->bSetContactClosure1 == 1 ? true : false;
-        writer.WriteElement(ManagedPartnerCfgUser.XML_NODE_CONTACT_CLOSURE1, bContact1.ToString().ToLower());
+        writer.WriteElement(ManagedPartnerCfgUser.XML_NODE_CONTACT_CLOSURE1, (_partnerCfgUser->bSetContactClosure1 == 1 ? true : false).ToString().ToLower());
 
 
-        bool bContact2 = _partnerCfgUser->bSetContactClosure2 == 1 ? true : false;
-        writer.WriteElement(ManagedPartnerCfgUser.XML_NODE_CONTACT_CLOSURE2, bContact2.ToString().ToLower());
+        writer.WriteElement(ManagedPartnerCfgUser.XML_NODE_CONTACT_CLOSURE2, (_partnerCfgUser->bSetContactClosure2 == 1 ? true : false).ToString().ToLower());
 
 
-        bool bSetVIOBExtn = _partnerCfgUser->bSetVIOBExtn == 1 ? true : false;
-        writer.WriteElement(ManagedPartnerCfgUser.XML_NODE_VIOB_EXTENSION, bSetVIOBExtn.ToString().ToLower());
+        writer.WriteElement(ManagedPartnerCfgUser.XML_NODE_VIOB_EXTENSION, (_partnerCfgUser->bSetVIOBExtn == 1 ? true : false).ToString().ToLower());
 
-        string szTransferReturnExtn;
-        szTransferReturnExtn = new string((char*)_partnerCfgUser->szTransferReturnExtn);
-        writer.WriteElement(ManagedPartnerCfgUser.XML_NODE_TRANSFER_RETURN_EXTENSION, szTransferReturnExtn);
+        writer.WriteElement(ManagedPartnerCfgUser.XML_NODE_TRANSFER_RETURN_EXTENSION, new string(_partnerCfgUser->szTransferReturnExtn));
 
-        bool bOverrideLineRinging = _partnerCfgUser->bOverrideLineRingPattern == 1 ? true : false;
-        writer.WriteElement(ManagedPartnerCfgUser.XML_NODE_OVERRIDE_LINE_RINGING, bOverrideLineRinging.ToString().ToLower());
+        writer.WriteElement(ManagedPartnerCfgUser.XML_NODE_OVERRIDE_LINE_RINGING, (_partnerCfgUser->bOverrideLineRingPattern == 1 ? true : false).ToString().ToLower());
 
-        UInt32 dwLineOutBoundRestrictions1 = _partnerCfgUser->dwLineOutBoundRestrictions1;
-        writer.WriteElement(ManagedPartnerCfgUser.XML_NODE_LINE_OUT_BOUND_RESTRICTIONS1, dwLineOutBoundRestrictions1.ToString());
+        writer.WriteElement(ManagedPartnerCfgUser.XML_NODE_LINE_OUT_BOUND_RESTRICTIONS1, _partnerCfgUser->dwLineOutBoundRestrictions1.ToString());
 
-        UInt32 dwLineOutBoundRestrictions2 = _partnerCfgUser->dwLineOutBoundRestrictions2;
-        writer.WriteElement(ManagedPartnerCfgUser.XML_NODE_LINE_OUT_BOUND_RESTRICTIONS2, dwLineOutBoundRestrictions2.ToString());
+        writer.WriteElement(ManagedPartnerCfgUser.XML_NODE_LINE_OUT_BOUND_RESTRICTIONS2, _partnerCfgUser->dwLineOutBoundRestrictions2.ToString());
 
-        UInt32 dwLineInBoundRestrictions1 = _partnerCfgUser->dwLineInBoundRestrictions1;
-        writer.WriteElement(ManagedPartnerCfgUser.XML_NODE_LINE_IN_BOUND_RESTRICTIONS1, dwLineInBoundRestrictions1.ToString());
+        writer.WriteElement(ManagedPartnerCfgUser.XML_NODE_LINE_IN_BOUND_RESTRICTIONS1, _partnerCfgUser->dwLineInBoundRestrictions1.ToString());
 
-        UInt32 dwLineInBoundRestrictions2 = _partnerCfgUser->dwLineInBoundRestrictions2;
-        writer.WriteElement(ManagedPartnerCfgUser.XML_NODE_LINE_IN_BOUND_RESTRICTIONS2, dwLineInBoundRestrictions2.ToString());
+        writer.WriteElement(ManagedPartnerCfgUser.XML_NODE_LINE_IN_BOUND_RESTRICTIONS2, _partnerCfgUser->dwLineInBoundRestrictions2.ToString());
 
-        UInt32 dwAllowedLists = _partnerCfgUser->dwAllowedLists;
-        writer.WriteElement(ManagedPartnerCfgUser.XML_NODE_ALLOWED_LIST, dwAllowedLists.ToString());
+        writer.WriteElement(ManagedPartnerCfgUser.XML_NODE_ALLOWED_LIST, _partnerCfgUser->dwAllowedLists.ToString());
 
-        UInt32 dwDisallowedLists = _partnerCfgUser->dwDisallowedLists;
-        writer.WriteElement(ManagedPartnerCfgUser.XML_NODE_DIS_ALLOWED_LIST, dwDisallowedLists.ToString());
+        writer.WriteElement(ManagedPartnerCfgUser.XML_NODE_DIS_ALLOWED_LIST, _partnerCfgUser->dwDisallowedLists.ToString());
 
-        bool bMackineIntercomDialtone = _partnerCfgUser->bMackineIntercomDialtone == 1 ? true : false;
-        writer.WriteElement(ManagedPartnerCfgUser.XML_NODE_MACHINE_IC_DIAL_TONE, bMackineIntercomDialtone.ToString().ToLower());
+        writer.WriteElement(ManagedPartnerCfgUser.XML_NODE_MACHINE_IC_DIAL_TONE, (_partnerCfgUser->bMackineIntercomDialtone == 1 ? true : false).ToString().ToLower());
 
-        bool bDistinctiveRing = _partnerCfgUser->bDistinctiveRing == 1 ? true : false;
-        writer.WriteElement(ManagedPartnerCfgUser.XML_NODE_DISTINCTIVE_RING, bDistinctiveRing.ToString().ToLower());
+        writer.WriteElement(ManagedPartnerCfgUser.XML_NODE_DISTINCTIVE_RING, (_partnerCfgUser->bDistinctiveRing == 1 ? true : false).ToString().ToLower());
 
-        string szHotLine;
-        szHotLine = new string((char*)_partnerCfgUser->szHotLine);
-        writer.WriteElement(ManagedPartnerCfgUser.XML_NODE_HOTLINE, szHotLine);
+        writer.WriteElement(ManagedPartnerCfgUser.XML_NODE_HOTLINE, new string(_partnerCfgUser->szHotLine));
 
         writer.WriteEndElement();
     }
@@ -549,41 +497,29 @@ public partial class ManagedPartnerCfgUser : ContainedValidatedRecord
 
                 string szTransferReturnExtn;
 
-                szTransferReturnExtn = new string((char*)_partnerCfgUser->szTransferReturnExtn);
+                szTransferReturnExtn = new string(_partnerCfgUser->szTransferReturnExtn);
                 szTransferReturnExtn = reader.SelectXmlElementValue(szTransferReturnExtn, ManagedPartnerCfgUser.XML_NODE_TRANSFER_RETURN_EXTENSION);
                 // The string written back goes through the same 16-char limit as the
                 // TransferReturnExtn property.
-                ManagedAssistant.CopyManagedString((char*)_partnerCfgUser->szTransferReturnExtn, szTransferReturnExtn, 16);
+                ManagedAssistant.CopyManagedString(_partnerCfgUser->szTransferReturnExtn, szTransferReturnExtn, 16);
 
                 bool bOverrideLineRinging = _partnerCfgUser->bOverrideLineRingPattern == 1 ? true : false;
                 bOverrideLineRinging = Convert.ToBoolean(reader.SelectXmlElementValue(bOverrideLineRinging.ToString(), ManagedPartnerCfgUser.XML_NODE_OVERRIDE_LINE_RINGING));
                 _partnerCfgUser->bOverrideLineRingPattern = (byte)(bOverrideLineRinging ? 1 : 0);
 
-                UInt32 dwLineOutBoundRestrictions1 = _partnerCfgUser->dwLineOutBoundRestrictions1;
                 // Convert.ToUInt32 throws on text that is negative, not numeric or above
                 // 4294967295.
-                UInt32 bLineOutBoundRestrictions1 = Convert.ToUInt32(reader.SelectXmlElementValue(dwLineOutBoundRestrictions1.ToString(), ManagedPartnerCfgUser.XML_NODE_LINE_OUT_BOUND_RESTRICTIONS1));
-                _partnerCfgUser->dwLineOutBoundRestrictions1 = bLineOutBoundRestrictions1;
+                _partnerCfgUser->dwLineOutBoundRestrictions1 = Convert.ToUInt32(reader.SelectXmlElementValue(_partnerCfgUser->dwLineOutBoundRestrictions1.ToString(), ManagedPartnerCfgUser.XML_NODE_LINE_OUT_BOUND_RESTRICTIONS1));
 
-                UInt32 dwLineOutBoundRestrictions2 = _partnerCfgUser->dwLineOutBoundRestrictions2;
-                UInt32 bLineOutBoundRestrictions2 = Convert.ToUInt32(reader.SelectXmlElementValue(dwLineOutBoundRestrictions2.ToString(), ManagedPartnerCfgUser.XML_NODE_LINE_OUT_BOUND_RESTRICTIONS2));
-                _partnerCfgUser->dwLineOutBoundRestrictions2 = bLineOutBoundRestrictions2;
+                _partnerCfgUser->dwLineOutBoundRestrictions2 = Convert.ToUInt32(reader.SelectXmlElementValue(_partnerCfgUser->dwLineOutBoundRestrictions2.ToString(), ManagedPartnerCfgUser.XML_NODE_LINE_OUT_BOUND_RESTRICTIONS2));
 
-                UInt32 dwLineInBoundRestrictions1 = _partnerCfgUser->dwLineInBoundRestrictions1;
-                UInt32 bLineInBoundRestrictions1 = Convert.ToUInt32(reader.SelectXmlElementValue(dwLineInBoundRestrictions1.ToString(), ManagedPartnerCfgUser.XML_NODE_LINE_IN_BOUND_RESTRICTIONS1));
-                _partnerCfgUser->dwLineInBoundRestrictions1 = bLineInBoundRestrictions1;
+                _partnerCfgUser->dwLineInBoundRestrictions1 = Convert.ToUInt32(reader.SelectXmlElementValue(_partnerCfgUser->dwLineInBoundRestrictions1.ToString(), ManagedPartnerCfgUser.XML_NODE_LINE_IN_BOUND_RESTRICTIONS1));
 
-                UInt32 dwLineInBoundRestrictions2 = _partnerCfgUser->dwLineInBoundRestrictions2;
-                UInt32 bLineInBoundRestrictions2 = Convert.ToUInt32(reader.SelectXmlElementValue(dwLineInBoundRestrictions2.ToString(), ManagedPartnerCfgUser.XML_NODE_LINE_IN_BOUND_RESTRICTIONS2));
-                _partnerCfgUser->dwLineInBoundRestrictions2 = bLineInBoundRestrictions2;
+                _partnerCfgUser->dwLineInBoundRestrictions2 = Convert.ToUInt32(reader.SelectXmlElementValue(_partnerCfgUser->dwLineInBoundRestrictions2.ToString(), ManagedPartnerCfgUser.XML_NODE_LINE_IN_BOUND_RESTRICTIONS2));
 
-                UInt32 dwAllowedLists = _partnerCfgUser->dwAllowedLists;
-                UInt32 bAllowedLists = Convert.ToUInt32(reader.SelectXmlElementValue(dwAllowedLists.ToString(), ManagedPartnerCfgUser.XML_NODE_ALLOWED_LIST));
-                _partnerCfgUser->dwAllowedLists = bAllowedLists;
+                _partnerCfgUser->dwAllowedLists = Convert.ToUInt32(reader.SelectXmlElementValue(_partnerCfgUser->dwAllowedLists.ToString(), ManagedPartnerCfgUser.XML_NODE_ALLOWED_LIST));
 
-                UInt32 dwDisallowedLists = _partnerCfgUser->dwDisallowedLists;
-                UInt32 bDisallowedLists = Convert.ToUInt32(reader.SelectXmlElementValue(dwDisallowedLists.ToString(), ManagedPartnerCfgUser.XML_NODE_DIS_ALLOWED_LIST));
-                _partnerCfgUser->dwDisallowedLists = bDisallowedLists;
+                _partnerCfgUser->dwDisallowedLists = Convert.ToUInt32(reader.SelectXmlElementValue(_partnerCfgUser->dwDisallowedLists.ToString(), ManagedPartnerCfgUser.XML_NODE_DIS_ALLOWED_LIST));
 
                 bool bMackineIntercomDialtone = _partnerCfgUser->bMackineIntercomDialtone == 1 ? true : false;
                 bMackineIntercomDialtone = Convert.ToBoolean(reader.SelectXmlElementValue(bMackineIntercomDialtone.ToString(), ManagedPartnerCfgUser.XML_NODE_MACHINE_IC_DIAL_TONE));
@@ -595,10 +531,10 @@ public partial class ManagedPartnerCfgUser : ContainedValidatedRecord
 
                 string szHotLine;
 
-                szHotLine = new string((char*)_partnerCfgUser->szHotLine);
+                szHotLine = new string(_partnerCfgUser->szHotLine);
                 szHotLine = reader.SelectXmlElementValue(szHotLine, ManagedPartnerCfgUser.XML_NODE_HOTLINE);
 
-                ManagedAssistant.CopyManagedString((char*)_partnerCfgUser->szHotLine, szHotLine, 34);
+                ManagedAssistant.CopyManagedString(_partnerCfgUser->szHotLine, szHotLine, 34);
             }
         }
     }
@@ -651,9 +587,7 @@ public partial class ManagedPartnerCfgUser : ContainedValidatedRecord
         sRow += (_partnerCfgUser->bSetVIOBExtn == 1 ? true : false).ToString() + cDelimiter;
 
         //Offset 4
-        string szTransferReturnExtn;
-        szTransferReturnExtn = new string((char*)_partnerCfgUser->szTransferReturnExtn);
-        sRow += szTransferReturnExtn + cDelimiter;
+        sRow += new string(_partnerCfgUser->szTransferReturnExtn) + cDelimiter;
 
         //Offset 36
         sRow += (_partnerCfgUser->bOverrideLineRingPattern == 1 ? true : false).ToString() + cDelimiter;
@@ -673,12 +607,10 @@ public partial class ManagedPartnerCfgUser : ContainedValidatedRecord
         sRow += ConvertArrayToString(this.GetLineInBoundRestrictions2List()) + cDelimiter;
 
         //Offset 56
-        ArrayList list2 = this.IntToBitString(_partnerCfgUser->dwAllowedLists);
-        sRow += ConvertArrayToString(list2) + cDelimiter;
+        sRow += ConvertArrayToString(this.IntToBitString(_partnerCfgUser->dwAllowedLists)) + cDelimiter;
 
         //Offset 60
-        ArrayList list3 = this.IntToBitString(_partnerCfgUser->dwDisallowedLists);
-        sRow += ConvertArrayToString(list3) + cDelimiter;
+        sRow += ConvertArrayToString(this.IntToBitString(_partnerCfgUser->dwDisallowedLists)) + cDelimiter;
 
         //Offset 64
         sRow += (_partnerCfgUser->bMackineIntercomDialtone == 1 ? true : false).ToString()+ cDelimiter;
@@ -687,9 +619,7 @@ public partial class ManagedPartnerCfgUser : ContainedValidatedRecord
         sRow += (_partnerCfgUser->bDistinctiveRing == 1 ? true : false).ToString()+ cDelimiter;
 
         //Offset 66
-        string szHotLine;
-        szHotLine = new string((char*)_partnerCfgUser->szHotLine);
-        sRow += szHotLine;
+        sRow += new string(_partnerCfgUser->szHotLine);
         return sRow;
     }
 
@@ -700,7 +630,7 @@ public partial class ManagedPartnerCfgUser : ContainedValidatedRecord
     public ArrayList IntToBitString(UInt32 x)
     {
         ArrayList retList;
-        Int32 n, nPos;
+        Int32 nPos;
         retList = new ArrayList();
         nPos = 0;
         if (x > 0)
@@ -712,8 +642,7 @@ public partial class ManagedPartnerCfgUser : ContainedValidatedRecord
                 nPos++;
                 if ((x & 1) != 0)
                 {
-                    n = nPos;
-                    retList.Add(n);
+                    retList.Add(nPos);
                 }
                 x >>= 1;
             } while (x != 0);
@@ -834,47 +763,40 @@ public partial class ManagedPartnerCfgUser : ContainedValidatedRecord
 
     public unsafe void SetAllowedListToUser(ArrayList strings)
     {
-        UInt32 dwAllowedLIsts = ConvertArrayListToInt(strings, 0);
-        _partnerCfgUser->dwAllowedLists = dwAllowedLIsts;
+        _partnerCfgUser->dwAllowedLists = ConvertArrayListToInt(strings, 0);
     }
 
     public unsafe void SetDisallowedListToUser(ArrayList strings)
     {
-        UInt32 dwDisAllowedLIsts = ConvertArrayListToInt(strings, 0);
-        _partnerCfgUser->dwDisallowedLists = dwDisAllowedLIsts;
+        _partnerCfgUser->dwDisallowedLists = ConvertArrayListToInt(strings, 0);
     }
 
     public unsafe void SetLineOutBoundRestrictions1List(ArrayList strings)
     {
-        UInt32 dwLineOutBoundRestrictions1 = ConvertArrayListToInt(strings, 0);
-        _partnerCfgUser->dwLineOutBoundRestrictions1 = dwLineOutBoundRestrictions1;
+        _partnerCfgUser->dwLineOutBoundRestrictions1 = ConvertArrayListToInt(strings, 0);
     }
 
     public unsafe void SetLineOutBoundRestrictions2List(ArrayList strings)
     {
         // diff 32 maps list numbers 33..64 back onto bits 0..31 of the second word.
-        UInt32 dwLineOutBoundRestrictions2 = ConvertArrayListToInt(strings, 32);
-        _partnerCfgUser->dwLineOutBoundRestrictions2 = dwLineOutBoundRestrictions2;
+        _partnerCfgUser->dwLineOutBoundRestrictions2 = ConvertArrayListToInt(strings, 32);
     }
 
     public unsafe void SetLineInBoundRestrictions1List(ArrayList strings)
     {
-        UInt32 dwLineInBoundRestrictions1 = ConvertArrayListToInt(strings, 0);
-        _partnerCfgUser->dwLineInBoundRestrictions1 = dwLineInBoundRestrictions1;
+        _partnerCfgUser->dwLineInBoundRestrictions1 = ConvertArrayListToInt(strings, 0);
     }
 
     public unsafe void SetLineInBoundRestrictions2List(ArrayList strings)
     {
         // diff 32 maps list numbers 33..64 back onto bits 0..31 of the second word.
-        UInt32 dwLineInBoundRestrictions2 = ConvertArrayListToInt(strings, 32);
-        _partnerCfgUser->dwLineInBoundRestrictions2 = dwLineInBoundRestrictions2;
+        _partnerCfgUser->dwLineInBoundRestrictions2 = ConvertArrayListToInt(strings, 32);
     }
 
     public unsafe bool IsMANActive()
     {
         // Any non-zero byte counts as on here, unlike the flag properties, which need exactly 1.
-        bool bRetVal = _partnerCfgUser->cManSwitch == 0 ? false : true;
-        return bRetVal;
+        return _partnerCfgUser->cManSwitch == 0 ? false : true;
     }
 
     public unsafe void SetMANOn()

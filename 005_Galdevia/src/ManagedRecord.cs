@@ -96,11 +96,10 @@ public abstract partial class CManagedRecordBase : ICloneable 	// Basically it i
 	/// <returns></returns>
 	public virtual int GetFieldCount()
 	{
-		CManagedRecordBase.ManagedRecordType recordtype = this._rType;
 		// Members are read from a fresh temporary of the same record type, not from this instance.
 		// So the count depends only on the record type. This fails if ObjectsManagedSystem returns
 		// null, as the base version does.
-		CManagedRecordBase objmanagedbase = this.ObjectsManagedSystem().CreateTemporary (recordtype);
+		CManagedRecordBase objmanagedbase = this.ObjectsManagedSystem().CreateTemporary (this._rType);
 		// _fieldCount is static, so every record type shares it. The value is only meaningful
 		// until the next call on any record.
 		_fieldCount = 0;
@@ -133,8 +132,7 @@ public abstract partial class CManagedRecordBase : ICloneable 	// Basically it i
 	/// <returns>ManagedFieldInfo of the field, or null.</returns>
 	public virtual ManagedFieldInfo GetField(int value)
 	{
-		CManagedRecordBase.ManagedRecordType recordtype = this._rType;
-		CManagedRecordBase objmanagedbase = this.ObjectsManagedSystem().CreateTemporary (recordtype);
+		CManagedRecordBase objmanagedbase = this.ObjectsManagedSystem().CreateTemporary (this._rType);
 
 		int counter =0;
 		MemberInfo[]	memInfos;
@@ -172,14 +170,12 @@ public abstract partial class CManagedRecordBase : ICloneable 	// Basically it i
 		// since meta data for all type need to be kept
 		PropertyInfo[] infos = this.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public);
 
-		int count = infos.Length;
-		ManagedFieldInfo[] fields = new ManagedFieldInfo[count];
+		ManagedFieldInfo[] fields = new ManagedFieldInfo[infos.Length];
 		for (int i = 0; i < infos.Length; i++)
 		{
 			string rvalue = infos[i].Name;
 
-			ManagedFieldInfo info = new ManagedFieldInfo(rvalue, this.GetDisplayName(rvalue), this.IsKeyField (rvalue), this.IsForDisplay (rvalue));
-			fields[i] = info;
+			fields[i] = new ManagedFieldInfo(rvalue, this.GetDisplayName(rvalue), this.IsKeyField (rvalue), this.IsForDisplay (rvalue));
 		}
 		return fields;
 	}
@@ -226,8 +222,7 @@ public abstract partial class CManagedRecordBase : ICloneable 	// Basically it i
 			// earlier.
 			if (IsKeyField (keyField))
 			{
-				ManagedFieldInfo keyInfo = new ManagedFieldInfo(keyField, keyField);
-				fields[0] = keyInfo;
+				fields[0] = new ManagedFieldInfo(keyField, keyField);
 			}
 		}
 
@@ -262,8 +257,7 @@ public abstract partial class CManagedRecordBase : ICloneable 	// Basically it i
 	/// <returns></returns>
 	public virtual int GetDisplayFieldCount()
 	{
-		CManagedRecordBase.ManagedRecordType recordtype = this._rType;
-		CManagedRecordBase objmanagedbase = this.ObjectsManagedSystem().CreateTemporary(recordtype);
+		CManagedRecordBase objmanagedbase = this.ObjectsManagedSystem().CreateTemporary(this._rType);
 		
 		// display fiels need not be equal to the totla number of properties
 		_displayFieldCount = 0;
@@ -311,8 +305,7 @@ public abstract partial class CManagedRecordBase : ICloneable 	// Basically it i
 	{
 		ManagedFieldInfo[] availFields;
 
-		CManagedRecordBase.ManagedRecordType recordtype = this._rType;
-		CManagedRecordBase tempCopy = this.ObjectsManagedSystem().CreateTemporary (recordtype);
+		CManagedRecordBase tempCopy = this.ObjectsManagedSystem().CreateTemporary (this._rType);
 
 		int counter = 0;
 		MemberInfo[]	memInfos;
@@ -503,8 +496,7 @@ public abstract partial class CManagedRecordBase : ICloneable 	// Basically it i
 	/// <returns>The new managed record</returns>
 	public virtual unsafe CManagedRecordBase CreateCopy (ConfigObj *obj)
 	{
-		CManagedRecordBase.ManagedRecordType recordtype = this._rType;
-		return this.ObjectsManagedSystem().CreateTemporary (recordtype, obj);
+		return this.ObjectsManagedSystem().CreateTemporary (this._rType, obj);
 	}
 
 	/// <summary>
@@ -786,9 +778,7 @@ public abstract partial class CManagedRecordBase : ICloneable 	// Basically it i
 			return validationErrors;
 
 		// A null property value makes Invoke throw for an instance method.
-		ArrayList errors = (ArrayList)methodInfoValidateAllFields.Invoke(objProperty.GetValue(this,null),null);
-
-		validationErrors.AddRange(errors);
+		validationErrors.AddRange((ArrayList)methodInfoValidateAllFields.Invoke(objProperty.GetValue(this,null),null));
 
 		return validationErrors;
 	}

@@ -219,11 +219,11 @@ public class ManagedSIPChannel : ManagedRecord
         }
 
         // Enum fields are written by name, and FromXml parses them back by name.
-        writer.WriteElement("HeaderIdentity", ((HeaderIdent)HeaderIdentity.Native).ToString());
+        writer.WriteElement("HeaderIdentity", HeaderIdentity.Native.ToString());
         strVal = new string((char*)((byte*)_channel + 1092));
         writer.WriteElement("OriginatorNumber", strVal);
 
-        writer.WriteElement("SendCallerID", ((SIPCallerIDMethod)SendCallerID.Native).ToString());
+        writer.WriteElement("SendCallerID", SendCallerID.Native.ToString());
 
         strVal = new string((char*)((byte*)_channel + 1256));
         writer.WriteElement("DivHeader", strVal);
@@ -312,7 +312,7 @@ public class ManagedSIPChannel : ManagedRecord
         {
             ManagedIdentityHeader Attr = new ManagedIdentityHeader();
             Attr.SetValue(GenericEnumClass<HeaderIdent>.FromEnumString(identity));
-            *(int*)((byte*)_channel + 1088) = (int)Attr.Value;
+            *(int*)((byte*)_channel + 1088) = Attr.Value;
         }
 
         string origString;
@@ -579,8 +579,7 @@ public class ManagedSIPChannel : ManagedRecord
         }
         set
         {
-            var Attr = value;
-            *(int*)((byte*)_channel + 1088) = (int)Attr.Value;
+            *(int*)((byte*)_channel + 1088) = value.Value;
         }
     }
 
@@ -609,8 +608,7 @@ public class ManagedSIPChannel : ManagedRecord
         }
         set
         {
-            ManagedSIPCallerIDMethod Attr = value;
-            *(int*)((byte*)_channel + 1252) = (int)(SIPCallerIDMethod)Attr.Value;
+            *(int*)((byte*)_channel + 1252) = (int)(SIPCallerIDMethod)value.Value;
         }
     }
 

@@ -113,7 +113,7 @@ public class ManagedSIPFieldDescriptor : ManagedRecord
                 {
                     // The default constructor runs first so that the copy constructor below writes
                     // into an initialised object.
-                    callDescriptor = ((SIPFieldDescriptor *)_gen_obj)->SIPFieldDescriptor_ctor();
+                    callDescriptor = _gen_obj->SIPFieldDescriptor_ctor();
                     success = true;
                 }
                 else
@@ -132,7 +132,7 @@ public class ManagedSIPFieldDescriptor : ManagedRecord
         }
 
         // copy the contents of the original to the clone
-        callDescriptor->SIPFieldDescriptor_copy_ctor((SIPFieldDescriptor *)this._sipFieldDescriptor);
+        callDescriptor->SIPFieldDescriptor_copy_ctor(this._sipFieldDescriptor);
 
         // create a new managed clone
         ManagedSIPFieldDescriptor cloneAgentName = new ManagedSIPFieldDescriptor(_systemdata, callDescriptor, _isLA);
@@ -156,18 +156,15 @@ public class ManagedSIPFieldDescriptor : ManagedRecord
 
          // This reads the native char buffer up to its terminator, so an unset field becomes an
          // empty segment, such as "^^0^...".
-         string content = new string(_sipFieldDescriptor->content);
-        singleBarString += Convert.ToString(content) + delimiter;
+        singleBarString += Convert.ToString(new string(_sipFieldDescriptor->content)) + delimiter;
 
-        string display = new string(_sipFieldDescriptor->display);
-        singleBarString += Convert.ToString(display) + delimiter;
+        singleBarString += Convert.ToString(new string(_sipFieldDescriptor->display)) + delimiter;
 
-        uint contentMeaning = _sipFieldDescriptor->contentMeaning;
-        singleBarString += contentMeaning.ToString() + delimiter;
+        singleBarString += _sipFieldDescriptor->contentMeaning.ToString() + delimiter;
 
-        singleBarString += Convert.ToString(((SipFieldContent)OutGoingCallMeaning.Native).ToString()) + delimiter;
-        singleBarString += Convert.ToString(((SipFieldContent)ForwardTwinningMeaning.Native).ToString()) + delimiter;
-        singleBarString += Convert.ToString(((SipFieldContent)IncomingCallMeaning.Native).ToString());
+        singleBarString += Convert.ToString(OutGoingCallMeaning.Native.ToString()) + delimiter;
+        singleBarString += Convert.ToString(ForwardTwinningMeaning.Native.ToString()) + delimiter;
+        singleBarString += Convert.ToString(IncomingCallMeaning.Native.ToString());
 
         return singleBarString;
     }
@@ -178,14 +175,11 @@ public class ManagedSIPFieldDescriptor : ManagedRecord
     /// </summary>
     public override unsafe void ToXml(ManagedXMLWriter writer)
     {
-        string content = new string(_sipFieldDescriptor->content);
-        writer.WriteElement("Content", Convert.ToString(content));
+        writer.WriteElement("Content", Convert.ToString(new string(_sipFieldDescriptor->content)));
      
-        string display = new string(_sipFieldDescriptor->display);
-        writer.WriteElement("Display", Convert.ToString(display));
+        writer.WriteElement("Display", Convert.ToString(new string(_sipFieldDescriptor->display)));
 
-        uint contentMeaning = _sipFieldDescriptor->contentMeaning;
-        writer.WriteElement("ContentMeaning", contentMeaning.ToString());
+        writer.WriteElement("ContentMeaning", _sipFieldDescriptor->contentMeaning.ToString());
 
         writer.WriteElement("OutGoingCallMeaning", Convert.ToString(OutGoingCallMeaning.Native));
         writer.WriteElement("ForwardTwinningMeaning", Convert.ToString(ForwardTwinningMeaning.Native));
@@ -199,38 +193,34 @@ public class ManagedSIPFieldDescriptor : ManagedRecord
         XmlNodeConfigReader xmlReader = new XmlNodeConfigReader(node);
        
         // Get the Content attributes
-        string content_temp = new string(_sipFieldDescriptor->content);;
-        string content_str = Convert.ToString(xmlReader.SelectXmlElementValue(content_temp.ToString(), "Content"));
+        string content_str = Convert.ToString(xmlReader.SelectXmlElementValue(new string(_sipFieldDescriptor->content).ToString(), "Content"));
         // The copy is capped at 80 characters, which is the native buffer limit that the Content
         // description also states.
         ManagedAssistant.CopyManagedString(_sipFieldDescriptor->content, content_str, 80);
 
-        string display_temp = new string(_sipFieldDescriptor->display);;
-        string display_str = Convert.ToString(xmlReader.SelectXmlElementValue(display_temp.ToString(), "Display"));
+        string display_str = Convert.ToString(xmlReader.SelectXmlElementValue(new string(_sipFieldDescriptor->display).ToString(), "Display"));
         ManagedAssistant.CopyManagedString(_sipFieldDescriptor->display, display_str, 80);
 
-        uint contentMeaning = _sipFieldDescriptor->contentMeaning;
         // The value is parsed as UInt64 and then cast, so values above uint.MaxValue are truncated
         // instead of throwing. For example, 4294967296 becomes 0.
-        uint contentMeaning_int = (uint)Convert.ToUInt64(xmlReader.SelectXmlElementValue(contentMeaning.ToString(), "ContentMeaning"));
-        _sipFieldDescriptor->contentMeaning = contentMeaning_int;
+        _sipFieldDescriptor->contentMeaning = (uint)Convert.ToUInt64(xmlReader.SelectXmlElementValue(_sipFieldDescriptor->contentMeaning.ToString(), "ContentMeaning"));
 
         // Each meaning is written through its property setter, so the _isLA-specific native setter
         // is used rather than a direct field write.
         ManagedSipFieldContentInfo OutGoingCallMeaning_ref;
-        string OutGoingCallMeaning_str = xmlReader.SelectXmlElementValue(((SipFieldContent)OutGoingCallMeaning.Native).ToString(), "OutGoingCallMeaning");
+        string OutGoingCallMeaning_str = xmlReader.SelectXmlElementValue(OutGoingCallMeaning.Native.ToString(), "OutGoingCallMeaning");
         OutGoingCallMeaning_ref = new ManagedSipFieldContentInfo();
         OutGoingCallMeaning_ref.SetValue(GenericEnumClass<SipFieldContent>.FromEnumString(OutGoingCallMeaning_str));
         OutGoingCallMeaning = OutGoingCallMeaning_ref;
 
         ManagedSipFieldContentInfo ForwardTwinningMeaning_ref;
-        string ForwardTwinningMeaning_str = xmlReader.SelectXmlElementValue(((SipFieldContent)ForwardTwinningMeaning.Native).ToString(), "ForwardTwinningMeaning");
+        string ForwardTwinningMeaning_str = xmlReader.SelectXmlElementValue(ForwardTwinningMeaning.Native.ToString(), "ForwardTwinningMeaning");
         ForwardTwinningMeaning_ref = new ManagedSipFieldContentInfo();
         ForwardTwinningMeaning_ref.SetValue(GenericEnumClass<SipFieldContent>.FromEnumString(ForwardTwinningMeaning_str));
         ForwardTwinningMeaning = ForwardTwinningMeaning_ref;
 
         ManagedSipFieldContentInfo IncomingCallMeaning_ref;
-        string IncomingCallMeaning_str = xmlReader.SelectXmlElementValue(((SipFieldContent)IncomingCallMeaning.Native).ToString(), "IncomingCallMeaning");
+        string IncomingCallMeaning_str = xmlReader.SelectXmlElementValue(IncomingCallMeaning.Native.ToString(), "IncomingCallMeaning");
         IncomingCallMeaning_ref = new ManagedSipFieldContentInfo();
         IncomingCallMeaning_ref.SetValue(GenericEnumClass<SipFieldContent>.FromEnumString(IncomingCallMeaning_str));
         IncomingCallMeaning = IncomingCallMeaning_ref;
@@ -341,8 +331,7 @@ public class ManagedSIPFieldDescriptor : ManagedRecord
             // A null value is ignored, so the native meaning keeps its previous value.
             if (value != null)
             {
-                uint value_val = (uint)value.Native;
-                _sipFieldDescriptor->SetOutGoingCallMeaning(_isLA, value_val);
+                _sipFieldDescriptor->SetOutGoingCallMeaning(_isLA, (uint)value.Native);
             }
         }
     }
@@ -403,8 +392,7 @@ public class ManagedSIPFieldDescriptor : ManagedRecord
         {
             if (value != null)
             {
-                uint value_val = (uint)value.Native;
-                _sipFieldDescriptor->SetForwardTwinningMeaning(_isLA, value_val);
+                _sipFieldDescriptor->SetForwardTwinningMeaning(_isLA, (uint)value.Native);
             }
         }
     }
@@ -464,8 +452,7 @@ public class ManagedSIPFieldDescriptor : ManagedRecord
         {
             if (value != null)
             {
-                uint value_val = (uint)value.Native;
-                _sipFieldDescriptor->SetIncomingCallMeaning(_isLA, value_val);
+                _sipFieldDescriptor->SetIncomingCallMeaning(_isLA, (uint)value.Native);
             }
         }
     }

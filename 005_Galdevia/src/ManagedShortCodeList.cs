@@ -19,8 +19,7 @@ public class ManagedShortCodeList
         var value = (CfgShortCode*)NativeMethods.osindal_get_item((OSLink*)_shortCodeList, Index);
         if (value != null)
         {
-            var mSystem = _systemdata;
-            return new ManagedCfgShortCode(mSystem, mSystem, value);
+            return new ManagedCfgShortCode(_systemdata, _systemdata, value);
         }
 
         return null;

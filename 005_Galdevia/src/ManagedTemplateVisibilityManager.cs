@@ -93,8 +93,7 @@ public class ManagedTemplateVisibilityManager:IVisibilityManager
 			// is consulted.
 			if (attributes.Length == 1)
 			{
-				bool attribute = attributes[0].IsVisibleForTemplate(type);
-				if (attribute)
+				if (attributes[0].IsVisibleForTemplate(type))
 				{
 					return true;
 				}
@@ -107,8 +106,7 @@ public class ManagedTemplateVisibilityManager:IVisibilityManager
 			
 			if (hiddenItems.Length == 1)
 			{
-				bool attribute = hiddenItems[0].IsHiddenForTemplate(type);
-				if (attribute)
+				if (hiddenItems[0].IsHiddenForTemplate(type))
 				{
 					return false;
 				}

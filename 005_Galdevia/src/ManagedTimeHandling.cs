@@ -25,7 +25,7 @@ public partial class ManagedCfgTimeHandling
         set
         {
             // SET to property value.
-          _cfgTimeHandling->timeSource = (MTimeSource)value.Native;
+          _cfgTimeHandling->timeSource = value.Native;
         }
     }
     public unsafe bool CurrentlyInDST
@@ -33,8 +33,7 @@ public partial class ManagedCfgTimeHandling
         get
         {
             // GET property value.
-            bool tmp = (_cfgTimeHandling->currentlyInDST == 1 ? true : false);
-            return (tmp);
+            return (_cfgTimeHandling->currentlyInDST == 1 ? true : false);
         }
         set
         {
@@ -73,8 +72,7 @@ public partial class ManagedCfgTimeHandling
         get
         {
             // GET property value.
-            bool tmp = (_cfgTimeHandling->autoDst == 1 ? true : false);
-            return (tmp);
+            return (_cfgTimeHandling->autoDst == 1 ? true : false);
         }
         set
         {
@@ -108,8 +106,7 @@ public partial class ManagedCfgTimeHandling
             {
                 minusSign = "";
             }
-            string o = string.Format(CultureInfo.CurrentCulture, "{0}{1:d2}:{2:d2}", minusSign, hours, minutes);
-            return o;
+            return string.Format(CultureInfo.CurrentCulture, "{0}{1:d2}:{2:d2}", minusSign, hours, minutes);
         }
     }
     public unsafe uint AdstForwardHour
@@ -215,35 +212,28 @@ public partial class ManagedCfgTimeHandling
         string result = string.Empty;
 
         // Add the time source.
-        result += (((MTimeSource)TimeSourceProp.Native).ToString() + delimiter);
+        result += (TimeSourceProp.Native.ToString() + delimiter);
 
         // Apply filters, reformat the string.
-        string expression = new string(_cfgTimeHandling->timezoneString);
         // Commas in the time zone are replaced by '~', so this field never contains a comma.
-        result += (expression.Replace(',', '~') + delimiter);
+        result += (new string(_cfgTimeHandling->timezoneString).Replace(',', '~') + delimiter);
 
         // Create a string list of the NTP Server IP addresses.
         result += (WriteSingleBarNtpServersList(NtpServers) + delimiter);
         // Add the NTP UTC Offset to the string.
-        int intNTPUTCOffset = _cfgTimeHandling->ntpUTCOffset;
-        result += (Convert.ToString(intNTPUTCOffset) + delimiter);
+        result += (Convert.ToString(_cfgTimeHandling->ntpUTCOffset) + delimiter);
 
         int tempAutoDst = _cfgTimeHandling->autoDst == 1 ? 1 : 0;
         // Convert.ToString(bool) yields "True" or "False" here. The XML export writes the same
         // flags lower-case.
         result += (Convert.ToString(tempAutoDst > 0) + delimiter);
 
-        bool boolCurrentlyInDST = _cfgTimeHandling->currentlyInDST == 1 ? true : false;
-        result += (Convert.ToString(boolCurrentlyInDST) + delimiter);
+        result += (Convert.ToString(_cfgTimeHandling->currentlyInDST == 1 ? true : false) + delimiter);
         result += (AdstOffset + delimiter);
-        uint intAdstForwardHour = (uint)_cfgTimeHandling->adstForwardHour;
-        result += (intAdstForwardHour.ToString() + delimiter);
-        uint intAdstForwardMinute = (uint)_cfgTimeHandling->adstForwardMinute;
-        result += (intAdstForwardMinute.ToString() + delimiter);
-        uint intAdstBackHour = (uint)_cfgTimeHandling->adstBackHour;
-        result += (intAdstBackHour.ToString() + delimiter);
-        uint intAdstBackMinute = (uint)_cfgTimeHandling->adstBackMinute;
-        result += (intAdstBackMinute.ToString() + delimiter);
+        result += (((uint)_cfgTimeHandling->adstForwardHour).ToString() + delimiter);
+        result += (((uint)_cfgTimeHandling->adstForwardMinute).ToString() + delimiter);
+        result += (((uint)_cfgTimeHandling->adstBackHour).ToString() + delimiter);
+        result += (((uint)_cfgTimeHandling->adstBackMinute).ToString() + delimiter);
 
         // Return.
         return (result);
@@ -317,20 +307,16 @@ public partial class ManagedCfgTimeHandling
     {
         writer.WriteStartElement("TimeHandling");
 
-        writer.WriteElement("TimeSource", ((MTimeSource)TimeSourceProp.Native).ToString());
-        String timezoneString = new string(_cfgTimeHandling->timezoneString);
-        writer.WriteElement("TimeZoneString", timezoneString);
+        writer.WriteElement("TimeSource", TimeSourceProp.Native.ToString());
+        writer.WriteElement("TimeZoneString", new string(_cfgTimeHandling->timezoneString));
         writer.WriteElement("NtpServers", ManagedRecord.WriteSingleBarStringList(NtpServers));
-        int intNTPUTCOffset = _cfgTimeHandling->ntpUTCOffset;
-        writer.WriteElement("NTPUTCOffset", intNTPUTCOffset.ToString());
+        writer.WriteElement("NTPUTCOffset", _cfgTimeHandling->ntpUTCOffset.ToString());
 
-        bool boolAutoDst = (_cfgTimeHandling->autoDst == 1 ? true : false);
         // Booleans are written lower-case. Convert.ToBoolean in FromXml accepts "true" and "false"
         // in any case.
-        writer.WriteElement("AutoDst", boolAutoDst.ToString().ToLower());
+        writer.WriteElement("AutoDst", (_cfgTimeHandling->autoDst == 1 ? true : false).ToString().ToLower());
 
-        bool boolCurrentlyInDST = (_cfgTimeHandling->currentlyInDST == 1 ? true : false);
-        writer.WriteElement("CurrentlyInDST", boolCurrentlyInDST.ToString().ToLower());
+        writer.WriteElement("CurrentlyInDST", (_cfgTimeHandling->currentlyInDST == 1 ? true : false).ToString().ToLower());
 
         writer.WriteElement("AdstOffset", AdstOffset);
         uint intAdstForwardHour = _cfgTimeHandling->adstForwardHour;
@@ -364,31 +350,26 @@ public partial class ManagedCfgTimeHandling
         XmlNodeConfigReader nodeReader = new XmlNodeConfigReader(node);
         // Each element is read with the current value passed alongside the element name, so
         // unchanged fields round-trip through their own text.
-        string timeSource = nodeReader.SelectXmlElementValue(((MTimeSource)TimeSourceProp.Native).ToString(), "TimeSource");
+        string timeSource = nodeReader.SelectXmlElementValue(TimeSourceProp.Native.ToString(), "TimeSource");
         ManagedTimeSource localManagedTimeSource = new ManagedTimeSource();
         // The element text must name an MTimeSource member.
         localManagedTimeSource.SetValue(GenericEnumClass<MTimeSource>.FromEnumString(timeSource));
         TimeSourceProp = localManagedTimeSource;
 
-        String timezoneString = new string(_cfgTimeHandling->timezoneString);
-        string timeZone = nodeReader.SelectXmlElementValue(timezoneString, "TimeZoneString");
+        string timeZone = nodeReader.SelectXmlElementValue(new string(_cfgTimeHandling->timezoneString), "TimeZoneString");
         // The copy is bounded to 80 characters, the same limit used by the TimeZoneString setter.
         ManagedAssistant.CopyManagedString(_cfgTimeHandling->timezoneString, timeZone, 80);
 
         NtpServers = ManagedRecord.ReadSingleBarStringList(nodeReader.SelectXmlElementValue(ManagedRecord.WriteSingleBarStringList(NtpServers), "NtpServers"));
 
-        int intNTPUTCOffset = _cfgTimeHandling->ntpUTCOffset;
-        int tempValue = Convert.ToInt32(nodeReader.SelectXmlElementValue(intNTPUTCOffset.ToString(), "NTPUTCOffset"));
-        _cfgTimeHandling->ntpUTCOffset = tempValue;
+        _cfgTimeHandling->ntpUTCOffset = Convert.ToInt32(nodeReader.SelectXmlElementValue(_cfgTimeHandling->ntpUTCOffset.ToString(), "NTPUTCOffset"));
 
-        bool boolAutoDst = (_cfgTimeHandling->autoDst == 1 ? true : false);
         // Convert.ToBoolean accepts only "true" or "false", ignoring case. Numeric text such as
         // "1" throws.
-        bool tempBool = Convert.ToBoolean(nodeReader.SelectXmlElementValue(boolAutoDst.ToString(), "AutoDst"));
+        bool tempBool = Convert.ToBoolean(nodeReader.SelectXmlElementValue((_cfgTimeHandling->autoDst == 1 ? true : false).ToString(), "AutoDst"));
         _cfgTimeHandling->autoDst = (byte)(tempBool ? 1 : 0);
 
-        bool boolCurrentlyInDST = (_cfgTimeHandling->currentlyInDST == 1 ? true : false);
-        tempBool = Convert.ToBoolean(nodeReader.SelectXmlElementValue(boolCurrentlyInDST.ToString(), "CurrentlyInDST"));
+        tempBool = Convert.ToBoolean(nodeReader.SelectXmlElementValue((_cfgTimeHandling->currentlyInDST == 1 ? true : false).ToString(), "CurrentlyInDST"));
         _cfgTimeHandling->currentlyInDST = (byte)(tempBool ? 1 : 0);
 
         // Note that AdstOffset is a read-only settings and is not explicitly set, contrary to the above attributes.
@@ -396,19 +377,19 @@ public partial class ManagedCfgTimeHandling
 
         // Convert.ToByte throws for text outside 0..255 or for non-numeric text. Fields assigned
         // earlier in this method stay changed when that happens.
-        byte intValue = (byte) _cfgTimeHandling->adstForwardHour;
+        byte intValue = _cfgTimeHandling->adstForwardHour;
         byte tempByte = Convert.ToByte(nodeReader.SelectXmlElementValue(intValue.ToString(), "AdstForwardHour"));
         _cfgTimeHandling->adstForwardHour = tempByte;
         
-        intValue = (byte) _cfgTimeHandling->adstForwardMinute;
+        intValue = _cfgTimeHandling->adstForwardMinute;
         tempByte = Convert.ToByte(nodeReader.SelectXmlElementValue(intValue.ToString(), "AdstForwardMinute"));
         _cfgTimeHandling->adstForwardMinute = tempByte;
 
-        intValue = (byte) _cfgTimeHandling->adstBackHour;
+        intValue = _cfgTimeHandling->adstBackHour;
         tempByte = Convert.ToByte(nodeReader.SelectXmlElementValue(intValue.ToString(), "AdstBackHour"));
         _cfgTimeHandling->adstBackHour = tempByte;
 
-        intValue = (byte) _cfgTimeHandling->adstBackMinute;
+        intValue = _cfgTimeHandling->adstBackMinute;
         tempByte = Convert.ToByte(nodeReader.SelectXmlElementValue(intValue.ToString(), "AdstBackMinute"));
         _cfgTimeHandling->adstBackMinute = tempByte;
 
@@ -507,8 +488,7 @@ public partial class ManagedCfgBasicTimeHandling
         get
         {
             // GET property value.
-            bool tmp = (_cfgBasicTimeHandling->autoDst == 1 ? true : false);
-            return (tmp);
+            return (_cfgBasicTimeHandling->autoDst == 1 ? true : false);
         }
         set
         {
@@ -554,16 +534,14 @@ public partial class ManagedCfgBasicTimeHandling
         string result = string.Empty;
 
         // Apply filters, reformat the string.
-        string expression = new string(_cfgBasicTimeHandling->timezoneString);
         // Commas become '~', as in ManagedCfgTimeHandling.ToSingleBarString.
-        result += (expression.Replace(',', '~') + delimiter);
+        result += (new string(_cfgBasicTimeHandling->timezoneString).Replace(',', '~') + delimiter);
 
         // The NtpServers column is kept empty so the fields line up with ParameterNames.
         result += (string.Empty + delimiter);
 
         // Add the NTP UTC Offset to the string.
-        int intNTPUTCOffset = _cfgBasicTimeHandling->ntpUTCOffset;
-        result += (Convert.ToString(intNTPUTCOffset) + delimiter);
+        result += (Convert.ToString(_cfgBasicTimeHandling->ntpUTCOffset) + delimiter);
 
         int tempAutoDst = _cfgBasicTimeHandling->autoDst == 1 ? 1 : 0;
         result += (Convert.ToString(tempAutoDst > 0) + delimiter);
@@ -638,14 +616,11 @@ public partial class ManagedCfgBasicTimeHandling
     {
         writer.WriteStartElement("BasicTimeHandling");
 
-        String timezoneString = new string(_cfgBasicTimeHandling->timezoneString);
-        writer.WriteElement("TimeZoneString", timezoneString);
+        writer.WriteElement("TimeZoneString", new string(_cfgBasicTimeHandling->timezoneString));
 
-        int intNTPUTCOffset = _cfgBasicTimeHandling->ntpUTCOffset;
-        writer.WriteElement("NTPUTCOffset", intNTPUTCOffset.ToString());
+        writer.WriteElement("NTPUTCOffset", _cfgBasicTimeHandling->ntpUTCOffset.ToString());
 
-        bool boolAutoDst = (_cfgBasicTimeHandling->autoDst == 1 ? true : false);
-        writer.WriteElement("AutoDst", boolAutoDst.ToString().ToLower());
+        writer.WriteElement("AutoDst", (_cfgBasicTimeHandling->autoDst == 1 ? true : false).ToString().ToLower());
 
         // export ADST settings
         writer.WriteStartElement("TimeADSTDatePairList");
@@ -665,18 +640,14 @@ public partial class ManagedCfgBasicTimeHandling
       if (node != null)
       {
         XmlNodeConfigReader nodeReader = new XmlNodeConfigReader(node);
-        String timezoneString = new string(_cfgBasicTimeHandling->timezoneString);
-        string timeZone = nodeReader.SelectXmlElementValue(timezoneString, "TimeZoneString");
+        string timeZone = nodeReader.SelectXmlElementValue(new string(_cfgBasicTimeHandling->timezoneString), "TimeZoneString");
         ManagedAssistant.CopyManagedString(_cfgBasicTimeHandling->timezoneString, timeZone, 80);
 
-        int intNTPUTCOffset = _cfgBasicTimeHandling->ntpUTCOffset;
-        int tempValue = Convert.ToInt32(nodeReader.SelectXmlElementValue(intNTPUTCOffset.ToString(), "NTPUTCOffset"));
-        _cfgBasicTimeHandling->ntpUTCOffset = tempValue;
+        _cfgBasicTimeHandling->ntpUTCOffset = Convert.ToInt32(nodeReader.SelectXmlElementValue(_cfgBasicTimeHandling->ntpUTCOffset.ToString(), "NTPUTCOffset"));
 
-        bool boolAutoDst = (_cfgBasicTimeHandling->autoDst == 1 ? true : false);
         // Only "true" or "false" in any case is accepted. Other text throws before autoDst is
         // written.
-        bool tempBool = Convert.ToBoolean(nodeReader.SelectXmlElementValue(boolAutoDst.ToString(), "AutoDst"));
+        bool tempBool = Convert.ToBoolean(nodeReader.SelectXmlElementValue((_cfgBasicTimeHandling->autoDst == 1 ? true : false).ToString(), "AutoDst"));
         _cfgBasicTimeHandling->autoDst = (byte)(tempBool ? 1 : 0);
 
                 // import the list ADST settings

@@ -125,10 +125,10 @@ public class ManagedUSPRIChannel : ManagedRecord
         writer.WriteElement("IncomingGroupID", _channel->m_IncomingGroupID.ToString());
         writer.WriteElement("OutGoingGroupID", _channel->m_OutGoingGroupID.ToString());
         writer.WriteElement("LineAppearanceID", new string(_channel->m_LineAppearanceID).ToString());
-        writer.WriteElement("Direction", ((AnalogueChanDirection)Direction.Native).ToString());
-        writer.WriteElement("Bearer", ((AnalogueCBCBearer)Bearer.Native).ToString());
-        writer.WriteElement("TxGain", ((T1Gain)TxGain.Native).ToString());
-        writer.WriteElement("RxGain", ((T1Gain)RxGain.Native).ToString());
+        writer.WriteElement("Direction", Direction.Native.ToString());
+        writer.WriteElement("Bearer", Bearer.Native.ToString());
+        writer.WriteElement("TxGain", TxGain.Native.ToString());
+        writer.WriteElement("RxGain", RxGain.Native.ToString());
         writer.WriteElement("AdminState", AdminState.ToString());
         writer.WriteElement("Service", _channel->m_Service.ToString());
         writer.WriteElement("Name", new string(_channel->m_Name));
@@ -147,25 +147,24 @@ public class ManagedUSPRIChannel : ManagedRecord
             // Text fields are copied into fixed native buffers with a limit of 16.
             ManagedAssistant.CopyManagedString(_channel->m_LineAppearanceID, value, 16);
             ManagedChanDirectionId direction = new ManagedChanDirectionId();
-            direction.SetValue(GenericEnumClass<AnalogueChanDirection>.FromEnumString(xmlNodeConfigReader.SelectXmlElementValue(((AnalogueChanDirection)Direction.Native).ToString(), "Direction")));
-            _channel->m_Direction = (int)direction.Value;
+            direction.SetValue(GenericEnumClass<AnalogueChanDirection>.FromEnumString(xmlNodeConfigReader.SelectXmlElementValue(Direction.Native.ToString(), "Direction")));
+            _channel->m_Direction = direction.Value;
             ManagedCBCBearerId bearer = new ManagedCBCBearerId();
-            bearer.SetValue(GenericEnumClass<AnalogueCBCBearer>.FromEnumString(xmlNodeConfigReader.SelectXmlElementValue(((AnalogueCBCBearer)Bearer.Native).ToString(), "Bearer")));
-            _channel->m_Bearer = (int)bearer.Value;
+            bearer.SetValue(GenericEnumClass<AnalogueCBCBearer>.FromEnumString(xmlNodeConfigReader.SelectXmlElementValue(Bearer.Native.ToString(), "Bearer")));
+            _channel->m_Bearer = bearer.Value;
             ManagedT1GainTypeId txGain = new ManagedT1GainTypeId();
-            txGain.SetValue(GenericEnumClass<T1Gain>.FromEnumString(xmlNodeConfigReader.SelectXmlElementValue(((T1Gain)TxGain.Native).ToString(), "TxGain")));
+            txGain.SetValue(GenericEnumClass<T1Gain>.FromEnumString(xmlNodeConfigReader.SelectXmlElementValue(TxGain.Native.ToString(), "TxGain")));
             // Gains are stored as sbyte, so the int value is narrowed. For example, 200 would wrap
             // to -56.
-            _channel->m_TxGain = (sbyte)(int)txGain.Value;
+            _channel->m_TxGain = (sbyte)txGain.Value;
             ManagedT1GainTypeId rxGain = new ManagedT1GainTypeId();
-            rxGain.SetValue(GenericEnumClass<T1Gain>.FromEnumString(xmlNodeConfigReader.SelectXmlElementValue(((T1Gain)RxGain.Native).ToString(), "RxGain")));
-            _channel->m_RxGain = (sbyte)(int)rxGain.Value;
+            rxGain.SetValue(GenericEnumClass<T1Gain>.FromEnumString(xmlNodeConfigReader.SelectXmlElementValue(RxGain.Native.ToString(), "RxGain")));
+            _channel->m_RxGain = (sbyte)rxGain.Value;
             // This goes through the AdminState property, so the line-level override in its setter
             // still applies.
             AdminState = Convert.ToByte(xmlNodeConfigReader.SelectXmlElementValue(AdminState.ToString(), "AdminState"));
             _channel->m_Service = Convert.ToByte(xmlNodeConfigReader.SelectXmlElementValue(_channel->m_Service.ToString(), "Service"));
-            string value2 = xmlNodeConfigReader.SelectXmlElementValue(new string(_channel->m_Name), "Name");
-            ManagedAssistant.CopyManagedString(_channel->m_Name, value2, 16);
+            ManagedAssistant.CopyManagedString(_channel->m_Name, xmlNodeConfigReader.SelectXmlElementValue(new string(_channel->m_Name), "Name"), 16);
         }
     }
 
@@ -248,7 +247,7 @@ public class ManagedUSPRIChannel : ManagedRecord
         }
         set
         {
-            _channel->m_Direction = (int)value.Value;
+            _channel->m_Direction = value.Value;
         }
     }
 
@@ -262,7 +261,7 @@ public class ManagedUSPRIChannel : ManagedRecord
         }
         set
         {
-            _channel->m_Bearer = (int)value.Value;
+            _channel->m_Bearer = value.Value;
         }
     }
 
@@ -276,7 +275,7 @@ public class ManagedUSPRIChannel : ManagedRecord
         }
         set
         {
-            _channel->m_TxGain = (sbyte)(int)value.Value;
+            _channel->m_TxGain = (sbyte)value.Value;
         }
     }
 
@@ -290,7 +289,7 @@ public class ManagedUSPRIChannel : ManagedRecord
         }
         set
         {
-            _channel->m_RxGain = (sbyte)(int)value.Value;
+            _channel->m_RxGain = (sbyte)value.Value;
         }
     }
 

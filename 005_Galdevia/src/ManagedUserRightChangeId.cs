@@ -2,8 +2,7 @@ public class ManagedUserRightChangeId : GenericEnumClass<UserRightType>
 {
 	public override object Translate(int value)
 	{
-		object Translate = (UserRightType)value;
-		return Translate;
+		return (UserRightType)value;
 	}
 
 	public override object Translate2(int value)

@@ -15,8 +15,7 @@ public class ManagedUserRightConditionId : GenericEnumClass<UserRightConditionTy
 
 	public override object Translate(int value)
 	{
-		object Translate = (UserRightConditionType)value;
-		return Translate;
+		return (UserRightConditionType)value;
 	}
 
 	public override object Translate2(int value)
