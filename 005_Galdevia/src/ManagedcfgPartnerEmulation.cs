@@ -109,31 +109,31 @@ public class ManagedcfgPartnerEmulation : ContainedValidatedRecord
     {
         // Each get builds a fresh wrapper from the stored int, so changing the returned object
         // does not change the record. Assign it back through the setter.
-        get { ManagedBackupProgramming mProp = new ManagedBackupProgramming(); mProp.SetValue((int)_cfgPartnerEmulation->backupProgramming); return mProp; }
+        get { ManagedBackupProgramming mProp = new ManagedBackupProgramming(); mProp.SetValue(_cfgPartnerEmulation->backupProgramming); return mProp; }
         set { _cfgPartnerEmulation->backupProgramming = (int)value.Native; }
     }
 
     public unsafe ManagedTollCallPrefix TollCallPrefixProp
     {
-        get { ManagedTollCallPrefix mProp = new ManagedTollCallPrefix(); mProp.SetValue((int)_cfgPartnerEmulation->tollCallPrefix); return mProp; }
+        get { ManagedTollCallPrefix mProp = new ManagedTollCallPrefix(); mProp.SetValue(_cfgPartnerEmulation->tollCallPrefix); return mProp; }
         set { _cfgPartnerEmulation->tollCallPrefix = (int)value.Native; }
     }
 
     public unsafe ManagedRelayMode RelayModeContactClosure1
     {
-        get { ManagedRelayMode mProp = new ManagedRelayMode(); mProp.SetValue((int)_cfgPartnerEmulation->relayModeContactClosure1); return mProp; }
+        get { ManagedRelayMode mProp = new ManagedRelayMode(); mProp.SetValue(_cfgPartnerEmulation->relayModeContactClosure1); return mProp; }
         set { _cfgPartnerEmulation->relayModeContactClosure1 = (int)value.Native; }
     }
 
     public unsafe ManagedRelayMode RelayModeContactClosure2
     {
-        get { ManagedRelayMode mProp = new ManagedRelayMode(); mProp.SetValue((int)_cfgPartnerEmulation->relayModeContactClosure2); return mProp; }
+        get { ManagedRelayMode mProp = new ManagedRelayMode(); mProp.SetValue(_cfgPartnerEmulation->relayModeContactClosure2); return mProp; }
         set { _cfgPartnerEmulation->relayModeContactClosure2 = (int)value.Native; }
     }
 
     public unsafe ManagedSystemMode SystemModeProp
     {
-        get { ManagedSystemMode mProp = new ManagedSystemMode(); mProp.SetValue((int)_cfgPartnerEmulation->systemMode); return mProp; }
+        get { ManagedSystemMode mProp = new ManagedSystemMode(); mProp.SetValue(_cfgPartnerEmulation->systemMode); return mProp; }
         set { _cfgPartnerEmulation->systemMode = (int)value.Native; }
     }
 
@@ -328,15 +328,15 @@ public class ManagedcfgPartnerEmulation : ContainedValidatedRecord
         writer.WriteElement("HoldMusicVolume", u.ToString());
 
         // Enums are written by member name, not by number.
-        writer.WriteElement("BackupProgramming", ((MBackupProgramming)((ManagedBackupProgramming)BackupProgrammingProp).Native).ToString());
+        writer.WriteElement("BackupProgramming", BackupProgrammingProp.Native.ToString());
 
-        writer.WriteElement("TollCallPrefix", ((MTollCallPrefix)((ManagedTollCallPrefix)TollCallPrefixProp).Native).ToString());
+        writer.WriteElement("TollCallPrefix", TollCallPrefixProp.Native.ToString());
 
-        writer.WriteElement("RelayModeContactClosure1", ((MRelayMode)((ManagedRelayMode)RelayModeContactClosure1).Native).ToString());
+        writer.WriteElement("RelayModeContactClosure1", RelayModeContactClosure1.Native.ToString());
 
-        writer.WriteElement("RelayModeContactClosure2", ((MRelayMode)((ManagedRelayMode)RelayModeContactClosure2).Native).ToString());
+        writer.WriteElement("RelayModeContactClosure2", RelayModeContactClosure2.Native.ToString());
 
-        writer.WriteElement("SystemMode", ((MSystemMode)((ManagedSystemMode)SystemModeProp).Native).ToString());
+        writer.WriteElement("SystemMode", SystemModeProp.Native.ToString());
 
         // Each list element always holds all ten slots, each followed by '|'. A list with only
         // "123" set is written as "123" followed by ten bars.
@@ -436,27 +436,27 @@ public class ManagedcfgPartnerEmulation : ContainedValidatedRecord
 
             // The current enum name serves as the default, and the text is converted back through
             // FromEnumString.
-            xmlString = xr.SelectXmlElementValue(((MBackupProgramming)((ManagedBackupProgramming)BackupProgrammingProp).Native).ToString(), "BackupProgramming");
+            xmlString = xr.SelectXmlElementValue(BackupProgrammingProp.Native.ToString(), "BackupProgramming");
             ManagedBackupProgramming emp = new ManagedBackupProgramming();
             emp.SetValue(GenericEnumClass<MBackupProgramming>.FromEnumString(xmlString));
             _cfgPartnerEmulation->backupProgramming = (int)emp.Native;
 
-            xmlString = xr.SelectXmlElementValue(((MTollCallPrefix)((ManagedTollCallPrefix)TollCallPrefixProp).Native).ToString(), "TollCallPrefix");
+            xmlString = xr.SelectXmlElementValue(TollCallPrefixProp.Native.ToString(), "TollCallPrefix");
             ManagedTollCallPrefix Tollemp = new ManagedTollCallPrefix();
             Tollemp.SetValue(GenericEnumClass<MTollCallPrefix>.FromEnumString(xmlString));
             _cfgPartnerEmulation->tollCallPrefix = (int)Tollemp.Native;
 
-            xmlString = xr.SelectXmlElementValue(((MRelayMode)((ManagedRelayMode)RelayModeContactClosure1).Native).ToString(), "RelayModeContactClosure1");
+            xmlString = xr.SelectXmlElementValue(RelayModeContactClosure1.Native.ToString(), "RelayModeContactClosure1");
             ManagedRelayMode emp2 = new ManagedRelayMode();
             emp2.SetValue(GenericEnumClass<MRelayMode>.FromEnumString(xmlString));
             _cfgPartnerEmulation->relayModeContactClosure1 = (int)emp2.Native;
 
-            xmlString = xr.SelectXmlElementValue(((MRelayMode)((ManagedRelayMode)RelayModeContactClosure2).Native).ToString(), "RelayModeContactClosure2");
+            xmlString = xr.SelectXmlElementValue(RelayModeContactClosure2.Native.ToString(), "RelayModeContactClosure2");
             ManagedRelayMode emp3 = new ManagedRelayMode();
             emp3.SetValue(GenericEnumClass<MRelayMode>.FromEnumString(xmlString));
             _cfgPartnerEmulation->relayModeContactClosure2 = (int)emp3.Native;
 
-            xmlString = xr.SelectXmlElementValue(((MSystemMode)((ManagedSystemMode)SystemModeProp).Native).ToString(), "SystemMode");
+            xmlString = xr.SelectXmlElementValue(SystemModeProp.Native.ToString(), "SystemMode");
             ManagedSystemMode emp4 = new ManagedSystemMode();
             emp4.SetValue(GenericEnumClass<MSystemMode>.FromEnumString(xmlString));
             _cfgPartnerEmulation->systemMode = (int)emp4.Native;
@@ -633,7 +633,6 @@ public class ManagedcfgPartnerEmulation : ContainedValidatedRecord
     public unsafe string ToSingleBarString()
     {
         string s;
-        String xmlString;
         String delimiter = "|";
         s = String.Empty;
 
@@ -654,8 +653,7 @@ public class ManagedcfgPartnerEmulation : ContainedValidatedRecord
         b = (_cfgPartnerEmulation->isOutsideConferencing == 1);
         s += b.ToString() + delimiter;
 
-        xmlString = new String(_cfgPartnerEmulation->dialoutPassword);
-        s += xmlString + delimiter;
+        s += new String(_cfgPartnerEmulation->dialoutPassword) + delimiter;
 
         b = (_cfgPartnerEmulation->isAutomaticDaylightSaving == 1);
         s += b.ToString() + delimiter;
@@ -663,9 +661,9 @@ public class ManagedcfgPartnerEmulation : ContainedValidatedRecord
         b = (_cfgPartnerEmulation->isNetworkTimeSynchronize == 1);
         s += b.ToString() + delimiter;
 
-        s += ((GenericEnumClass<MBackupProgramming>)BackupProgrammingProp).ToString() + delimiter;
+        s += BackupProgrammingProp.ToString() + delimiter;
 
-        s += ((GenericEnumClass<MTollCallPrefix>)TollCallPrefixProp).ToString() + delimiter;
+        s += TollCallPrefixProp.ToString() + delimiter;
 
         u = (UInt32)_cfgPartnerEmulation->dialPlan;
         s += u.ToString() + delimiter;
@@ -676,14 +674,14 @@ public class ManagedcfgPartnerEmulation : ContainedValidatedRecord
         u = (UInt32)_cfgPartnerEmulation->starCodeDialDelay;
         s += u.ToString() + delimiter;
 
-        s += ((GenericEnumClass<MRelayMode>)RelayModeContactClosure1).ToString() + delimiter;
+        s += RelayModeContactClosure1.ToString() + delimiter;
 
-        s += ((GenericEnumClass<MRelayMode>)RelayModeContactClosure2).ToString() + delimiter;
+        s += RelayModeContactClosure2.ToString() + delimiter;
 
         u = (UInt32)_cfgPartnerEmulation->holdMusicVolume;
         s += u.ToString() + delimiter;
 
-        s += ((GenericEnumClass<MSystemMode>)SystemModeProp).ToString() + delimiter;
+        s += SystemModeProp.ToString() + delimiter;
 
         // Trailing empty slots vanish here, but empty slots between entries stay as "::".
         s += ConvertArrayToString(GetAllowedListByNumber(1)) + delimiter;
@@ -723,8 +721,7 @@ public class ManagedcfgPartnerEmulation : ContainedValidatedRecord
     [return: MarshalAs(UnmanagedType.U1)]
     public unsafe bool IsStarCodeDialDelayActive()
     {
-        bool temp = _cfgPartnerEmulation->starCodeDialDelay != 100;
-        return temp;
+        return _cfgPartnerEmulation->starCodeDialDelay != 100;
     }
 
     /// <summary>

@@ -24,13 +24,13 @@ public class PermissionInfo
 
         writer.WriteStartElement("PermissionInformation");
 
-        bCanEdit = (((OperatorStatus)_status & OperatorStatus.osedit) == OperatorStatus.osedit);
+        bCanEdit = ((_status & OperatorStatus.osedit) == OperatorStatus.osedit);
         writer.WriteElement("CanEdit", bCanEdit.ToString().ToLower());
-        bCanView = (((OperatorStatus)_status & OperatorStatus.osview) == OperatorStatus.osview);
+        bCanView = ((_status & OperatorStatus.osview) == OperatorStatus.osview);
         writer.WriteElement("CanView", bCanView.ToString().ToLower());
-        bCanDelete = (((OperatorStatus)_status & OperatorStatus.osdelete) == OperatorStatus.osdelete);
+        bCanDelete = ((_status & OperatorStatus.osdelete) == OperatorStatus.osdelete);
         writer.WriteElement("CanDelete", bCanDelete.ToString().ToLower());
-        bCanNew = (((OperatorStatus)_status & OperatorStatus.osnew) == OperatorStatus.osnew);
+        bCanNew = ((_status & OperatorStatus.osnew) == OperatorStatus.osnew);
         writer.WriteElement("CanNew", bCanNew.ToString().ToLower());
         writer.WriteEndElement();
     }
@@ -47,10 +47,10 @@ public class PermissionInfo
         // The default is passed as the capitalised "True"/"False" from bool.ToString;
         // Convert.ToBoolean ignores case, so it reads back the same as the lowercase form written
         // by ToXml.
-        CanEdit = Convert.ToBoolean(reader.SelectXmlElementValue((((OperatorStatus)_status & OperatorStatus.osedit) == OperatorStatus.osedit).ToString(), "CanEdit"));
-        CanView = Convert.ToBoolean(reader.SelectXmlElementValue((((OperatorStatus)_status & OperatorStatus.osview) == OperatorStatus.osview).ToString(), "CanView"));
-        CanDelete = Convert.ToBoolean(reader.SelectXmlElementValue((((OperatorStatus)_status & OperatorStatus.osdelete) == OperatorStatus.osdelete).ToString(), "CanDelete"));
-        CanNew = Convert.ToBoolean(reader.SelectXmlElementValue((((OperatorStatus)_status & OperatorStatus.osnew) == OperatorStatus.osnew).ToString(), "CanNew"));
+        CanEdit = Convert.ToBoolean(reader.SelectXmlElementValue(((_status & OperatorStatus.osedit) == OperatorStatus.osedit).ToString(), "CanEdit"));
+        CanView = Convert.ToBoolean(reader.SelectXmlElementValue(((_status & OperatorStatus.osview) == OperatorStatus.osview).ToString(), "CanView"));
+        CanDelete = Convert.ToBoolean(reader.SelectXmlElementValue(((_status & OperatorStatus.osdelete) == OperatorStatus.osdelete).ToString(), "CanDelete"));
+        CanNew = Convert.ToBoolean(reader.SelectXmlElementValue(((_status & OperatorStatus.osnew) == OperatorStatus.osnew).ToString(), "CanNew"));
     }
 
     #endregion
@@ -59,7 +59,7 @@ public class PermissionInfo
     public Boolean CanEdit
     {
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-        get { return (((OperatorStatus)_status & OperatorStatus.osedit) == OperatorStatus.osedit); }
+        get { return ((_status & OperatorStatus.osedit) == OperatorStatus.osedit); }
         [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         set
         {
@@ -87,7 +87,7 @@ public class PermissionInfo
     public Boolean CanView
     {
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-        get { return (((OperatorStatus)_status & OperatorStatus.osview) == OperatorStatus.osview); }
+        get { return ((_status & OperatorStatus.osview) == OperatorStatus.osview); }
         [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         set
         {
@@ -114,7 +114,7 @@ public class PermissionInfo
     public Boolean CanDelete
     {
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-        get { return (((OperatorStatus)_status & OperatorStatus.osdelete) == OperatorStatus.osdelete); }
+        get { return ((_status & OperatorStatus.osdelete) == OperatorStatus.osdelete); }
         [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         set
         {
@@ -141,7 +141,7 @@ public class PermissionInfo
     public Boolean CanNew
     {
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-        get { return (((OperatorStatus)_status & OperatorStatus.osnew) == OperatorStatus.osnew); }
+        get { return ((_status & OperatorStatus.osnew) == OperatorStatus.osnew); }
         [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         set
         {

@@ -43,8 +43,7 @@ class Serializer
     }
     public ErrorInfo Deserialize(string xml)
     {
-        TextReader t = new StringReader(xml);
-        return Deserialize(t);
+        return Deserialize(new StringReader(xml));
     }
    
 }

@@ -169,7 +169,7 @@ public abstract class ValidatedRecord
 
                 // The list runs Critical, Error, Warning, Information. Validators of any other
                 // classification never reach it.
-                mValidators[(string)testThis] = filtered;
+                mValidators[testThis] = filtered;
 
 			}while(allFields.MoveNext() == true);
 		}
@@ -181,10 +181,9 @@ public abstract class ValidatedRecord
 		ValidatorBase validator = (ValidatorBase) propertyValidator;
         // GetProperty finds public properties only. A name with no such property returns null, and
         // GetValue then throws.
-        object p = GetType().GetProperty(propertyName).GetValue(this,null);
 		// Content lives on the validator object itself, so a validator shared between records
 		// holds whichever value was set last.
-		validator.Content = p;
+		validator.Content = GetType().GetProperty(propertyName).GetValue(this,null);
 		try
 		{
 			validator.Validate(propertyName);
@@ -254,8 +253,7 @@ public abstract class ValidatedRecord
 
         // Hashtable returns null for a missing key, so fields left with no validator after the
         // version filter are skipped.
-        Boolean skipValidation = (mValidators[propertyName] == null);
-        return skipValidation;
+        return (mValidators[propertyName] == null);
     }
 
 	public virtual ArrayList Validate(String propertyName)

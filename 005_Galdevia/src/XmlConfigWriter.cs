@@ -71,14 +71,12 @@ public class XmlConfigWriter
 	///<param name="system">System to to write to</param>	
 	private void DoWrite(ManagedCfgSystem system)
 	{
-		bool flag = true;
-		
 		_writer.Open();
 
 		// For ABG user templates the output is wrapped in data/ws_object with no
 		// ipOfficeConfiguration root or version attributes; the closing block at the end must pop
 		// two elements in that case and one otherwise, or the document is left unbalanced.
-		if(ManagedCfgSystem.IsTemplateTypeABGUser == flag)
+		if(ManagedCfgSystem.IsTemplateTypeABGUser == true)
 		{
 			_writer.WriteStartElement("data");
 			_writer.WriteStartElement("ws_object");
@@ -191,7 +189,7 @@ public class XmlConfigWriter
 			{
 				// In ABG user mode extensions are written straight into ws_object with no
 				// Extensions wrapper element.
-				if(ManagedCfgSystem.IsTemplateTypeABGUser == flag)
+				if(ManagedCfgSystem.IsTemplateTypeABGUser == true)
 					WriteRecords(system.Extensions());
 				else
 					WriteRecords(system.Extensions(), "Extensions");
@@ -209,7 +207,7 @@ public class XmlConfigWriter
 			if ( _visManager.IsVisible( typeof( ManagedCfgUser), _type) )
 			{
 				// As with extensions, ABG user mode writes users without a Users wrapper element.
-				if(ManagedCfgSystem.IsTemplateTypeABGUser == flag)
+				if(ManagedCfgSystem.IsTemplateTypeABGUser == true)
 					WriteRecords(system.Users());
 				else
 					WriteRecords(system.Users(), "Users");
@@ -304,7 +302,7 @@ public class XmlConfigWriter
 		
 		// Must mirror the opening branch: two end elements close data and ws_object, one closes
 		// ipOfficeConfiguration.
-		if(ManagedCfgSystem.IsTemplateTypeABGUser == flag)
+		if(ManagedCfgSystem.IsTemplateTypeABGUser == true)
 		{
 			_writer.WriteEndElement();
 			_writer.WriteEndElement();
@@ -406,8 +404,7 @@ public class XmlConfigWriter
 				_writer.WriteAttribute("xmlns:csm", "http://xml.vendor.example/schema/import_csm_b5800");
 				_writer.WriteElement("commProfileType", "IP Office");
 				_writer.WriteElement("csm:deviceName", _system.Name.ToString());
-				string _ext = ((ManagedCfgUser)r).Extn;
-				_writer.WriteElement("csm:extension", _ext);
+				_writer.WriteElement("csm:extension", ((ManagedCfgUser)r).Extn);
 				if(ext != null)
 				{
 					_extensionType = "";

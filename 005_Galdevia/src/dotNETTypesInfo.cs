@@ -72,9 +72,9 @@ public class LDAPAuthMethodInfo
   {
     switch (authMethod)
     {
-      case (LDAPAuthMethod)0: return ValidationHelpers.GetLocalisedString("LDAPSimple");
-      case (LDAPAuthMethod)1: return ValidationHelpers.GetLocalisedString("LDAPKerberos4LDAP");
-      case (LDAPAuthMethod)2: return ValidationHelpers.GetLocalisedString("LDAPKerberos4DSA");
+      case LDAPAuthMethod.LDAPAuthSimple: return ValidationHelpers.GetLocalisedString("LDAPSimple");
+      case LDAPAuthMethod.LDAPAuthKerberos4: return ValidationHelpers.GetLocalisedString("LDAPKerberos4LDAP");
+      case LDAPAuthMethod.LDAPAuthKerberos4DSA: return ValidationHelpers.GetLocalisedString("LDAPKerberos4DSA");
       default: return ValidationHelpers.GetLocalisedString("Unknown LDAPAuthMethod...");
     }
   }
@@ -86,21 +86,21 @@ public class LDAPAuthMethodInfo
   public static LDAPAuthMethod LDAPAuthMethodFromString(string value)
   {
     // Start from simple so that every path through the checks below returns a defined value.
-    LDAPAuthMethod newVal = (LDAPAuthMethod)LDAPAuthMethod.LDAPAuthSimple;
+    LDAPAuthMethod newVal = LDAPAuthMethod.LDAPAuthSimple;
 
     // The localised names are checked first because they are what the list shows. They are looked
     // up again on every call, so they match the current localisation.
     if (ValidationHelpers.GetLocalisedString("LDAPSimple") == value)
     {
-      newVal = (LDAPAuthMethod)LDAPAuthMethod.LDAPAuthSimple;
+      newVal = LDAPAuthMethod.LDAPAuthSimple;
     }
     else if (ValidationHelpers.GetLocalisedString("LDAPKerberos4LDAP") == value)
     {
-      newVal = (LDAPAuthMethod)LDAPAuthMethod.LDAPAuthKerberos4;
+      newVal = LDAPAuthMethod.LDAPAuthKerberos4;
     }
     else if (ValidationHelpers.GetLocalisedString("LDAPKerberos4DSA") == value)
     {
-      newVal = (LDAPAuthMethod)LDAPAuthMethod.LDAPAuthKerberos4DSA;
+      newVal = LDAPAuthMethod.LDAPAuthKerberos4DSA;
     } 
     else
     {
@@ -109,8 +109,7 @@ public class LDAPAuthMethodInfo
       // a match, so if two entries ever produced the same name, the later one would win.
       foreach (LDAPAuthMethodInfo info in LDAPAuthMethods())
       {
-        mLDAPAuthMethod mEnum = (mLDAPAuthMethod)info._authMethod;
-        if (Convert.ToString(mEnum) == value)
+        if (Convert.ToString((mLDAPAuthMethod)info._authMethod) == value)
         {
           newVal = info._authMethod;
         }
@@ -127,9 +126,9 @@ public class LDAPAuthMethodInfo
   {
     ArrayList result = new ArrayList();
 
-    result.Add(new LDAPAuthMethodInfo((LDAPAuthMethod)LDAPAuthMethod.LDAPAuthSimple));
-    result.Add(new LDAPAuthMethodInfo((LDAPAuthMethod)LDAPAuthMethod.LDAPAuthKerberos4));
-    result.Add(new LDAPAuthMethodInfo((LDAPAuthMethod)LDAPAuthMethod.LDAPAuthKerberos4DSA));
+    result.Add(new LDAPAuthMethodInfo(LDAPAuthMethod.LDAPAuthSimple));
+    result.Add(new LDAPAuthMethodInfo(LDAPAuthMethod.LDAPAuthKerberos4));
+    result.Add(new LDAPAuthMethodInfo(LDAPAuthMethod.LDAPAuthKerberos4DSA));
 
     return result;
   }
@@ -384,9 +383,9 @@ public class PPPSecurityModeInfo
   {
     switch (aMode)
     {
-      case (PPPSecurityMode)0: return ValidationHelpers.GetLocalisedString("PPPPAP");
-      case (PPPSecurityMode)1: return ValidationHelpers.GetLocalisedString("PPPCHAP");
-      case (PPPSecurityMode)2: return ValidationHelpers.GetLocalisedString("PPPMSCHAP");
+      case PPPSecurityMode.PPPPAP: return ValidationHelpers.GetLocalisedString("PPPPAP");
+      case PPPSecurityMode.PPPCHAP: return ValidationHelpers.GetLocalisedString("PPPCHAP");
+      case PPPSecurityMode.PPPMSCHAP: return ValidationHelpers.GetLocalisedString("PPPMSCHAP");
       default: return ValidationHelpers.GetLocalisedString("Unknown PPPSecurityMode...");
     }
   }
@@ -399,9 +398,9 @@ public class PPPSecurityModeInfo
   {
     ArrayList result = new ArrayList();
 
-    result.Add(new PPPSecurityModeInfo((PPPSecurityMode)PPPSecurityMode.PPPPAP));
-    result.Add(new PPPSecurityModeInfo((PPPSecurityMode)PPPSecurityMode.PPPCHAP));
-    result.Add(new PPPSecurityModeInfo((PPPSecurityMode)PPPSecurityMode.PPPMSCHAP));
+    result.Add(new PPPSecurityModeInfo(PPPSecurityMode.PPPPAP));
+    result.Add(new PPPSecurityModeInfo(PPPSecurityMode.PPPCHAP));
+    result.Add(new PPPSecurityModeInfo(PPPSecurityMode.PPPMSCHAP));
 
     return result;
   }
@@ -494,11 +493,11 @@ public class PPPCompressionCheckInfo
   {
     switch (aCheck)
     {
-      case (PPPCompressionCheck)0: return ValidationHelpers.GetLocalisedString("PPPNoCheck");
-      case (PPPCompressionCheck)1: return ValidationHelpers.GetLocalisedString("PPPLCBCheck");
-      case (PPPCompressionCheck)2: return ValidationHelpers.GetLocalisedString("PPPCRCCheck");
-      case (PPPCompressionCheck)3: return ValidationHelpers.GetLocalisedString("PPPSeqNumCheck");
-      case (PPPCompressionCheck)4: return ValidationHelpers.GetLocalisedString("PPPExtModeCheck");
+      case PPPCompressionCheck.PPPNoCheck: return ValidationHelpers.GetLocalisedString("PPPNoCheck");
+      case PPPCompressionCheck.PPPLCBCheck: return ValidationHelpers.GetLocalisedString("PPPLCBCheck");
+      case PPPCompressionCheck.PPPCRCCheck: return ValidationHelpers.GetLocalisedString("PPPCRCCheck");
+      case PPPCompressionCheck.PPPSeqNumCheck: return ValidationHelpers.GetLocalisedString("PPPSeqNumCheck");
+      case PPPCompressionCheck.PPPExtModeCheck: return ValidationHelpers.GetLocalisedString("PPPExtModeCheck");
       default: return ValidationHelpers.GetLocalisedString("Unknown PPPCompressionCheck...");
     }
   }
@@ -510,11 +509,11 @@ public class PPPCompressionCheckInfo
   {
     ArrayList result = new ArrayList();
 
-    result.Add(new PPPCompressionCheckInfo((PPPCompressionCheck)PPPCompressionCheck.PPPNoCheck));
-    result.Add(new PPPCompressionCheckInfo((PPPCompressionCheck)PPPCompressionCheck.PPPLCBCheck));
-    result.Add(new PPPCompressionCheckInfo((PPPCompressionCheck)PPPCompressionCheck.PPPCRCCheck));
-    result.Add(new PPPCompressionCheckInfo((PPPCompressionCheck)PPPCompressionCheck.PPPSeqNumCheck));
-    result.Add(new PPPCompressionCheckInfo((PPPCompressionCheck)PPPCompressionCheck.PPPExtModeCheck));
+    result.Add(new PPPCompressionCheckInfo(PPPCompressionCheck.PPPNoCheck));
+    result.Add(new PPPCompressionCheckInfo(PPPCompressionCheck.PPPLCBCheck));
+    result.Add(new PPPCompressionCheckInfo(PPPCompressionCheck.PPPCRCCheck));
+    result.Add(new PPPCompressionCheckInfo(PPPCompressionCheck.PPPSeqNumCheck));
+    result.Add(new PPPCompressionCheckInfo(PPPCompressionCheck.PPPExtModeCheck));
 
     return result;
   }
@@ -570,8 +569,8 @@ public class PPPMPModeInfo
   {
     switch (aMode)
     {
-      case (PPPMPMode)0: return ValidationHelpers.GetLocalisedString("PPPMPDisable");
-      case (PPPMPMode)1: return ValidationHelpers.GetLocalisedString("PPPMPEnable");
+      case PPPMPMode.PPPMPDisable: return ValidationHelpers.GetLocalisedString("PPPMPDisable");
+      case PPPMPMode.PPPMPEnable: return ValidationHelpers.GetLocalisedString("PPPMPEnable");
       default: return ValidationHelpers.GetLocalisedString("Unknown PPPMPMode...");
     }
   }
@@ -580,8 +579,8 @@ public class PPPMPModeInfo
   {
     ArrayList result = new ArrayList();
 
-    result.Add(new PPPMPModeInfo((PPPMPMode)PPPMPMode.PPPMPDisable));
-    result.Add(new PPPMPModeInfo((PPPMPMode)PPPMPMode.PPPMPEnable));
+    result.Add(new PPPMPModeInfo(PPPMPMode.PPPMPDisable));
+    result.Add(new PPPMPModeInfo(PPPMPMode.PPPMPEnable));
 
     return result;
   }
@@ -637,8 +636,8 @@ public class PPPBACPModeInfo
   {
     switch (aMode)
     {
-      case (PPPBACPMode)0: return ValidationHelpers.GetLocalisedString("PPPBACPDisable");
-      case (PPPBACPMode)1: return ValidationHelpers.GetLocalisedString("PPPBACPEnable");
+      case PPPBACPMode.PPPBACPDisable: return ValidationHelpers.GetLocalisedString("PPPBACPDisable");
+      case PPPBACPMode.PPPBACPEnable: return ValidationHelpers.GetLocalisedString("PPPBACPEnable");
       default: return ValidationHelpers.GetLocalisedString("Unknown PPPBACPMode...");
     }
   }
@@ -647,8 +646,8 @@ public class PPPBACPModeInfo
   {
     ArrayList result = new ArrayList();
 
-    result.Add(new PPPBACPModeInfo((PPPBACPMode)PPPBACPMode.PPPBACPDisable));
-    result.Add(new PPPBACPModeInfo((PPPBACPMode)PPPBACPMode.PPPBACPEnable));
+    result.Add(new PPPBACPModeInfo(PPPBACPMode.PPPBACPDisable));
+    result.Add(new PPPBACPModeInfo(PPPBACPMode.PPPBACPEnable));
 
     return result;
   }
@@ -781,9 +780,9 @@ public class PPPAuthInfo
   {
     switch (aAuth)
     {
-      case (PPPAuth)0: return ValidationHelpers.GetLocalisedString("PPPAuthDisable");
-      case (PPPAuth)1: return ValidationHelpers.GetLocalisedString("PPPAuthIncoming");
-      case (PPPAuth)2: return ValidationHelpers.GetLocalisedString("PPPAuthBothway");
+      case PPPAuth.PPPAuthDisable: return ValidationHelpers.GetLocalisedString("PPPAuthDisable");
+      case PPPAuth.PPPAuthIncoming: return ValidationHelpers.GetLocalisedString("PPPAuthIncoming");
+      case PPPAuth.PPPAuthBothway: return ValidationHelpers.GetLocalisedString("PPPAuthBothway");
       default: return ValidationHelpers.GetLocalisedString("Unknown PPPAuth...");
     }
   }
@@ -792,9 +791,9 @@ public class PPPAuthInfo
   {
     ArrayList result = new ArrayList();
 
-    result.Add(new PPPAuthInfo((PPPAuth)PPPAuth.PPPAuthDisable));
-    result.Add(new PPPAuthInfo((PPPAuth)PPPAuth.PPPAuthIncoming));
-    result.Add(new PPPAuthInfo((PPPAuth)PPPAuth.PPPAuthBothway));
+    result.Add(new PPPAuthInfo(PPPAuth.PPPAuthDisable));
+    result.Add(new PPPAuthInfo(PPPAuth.PPPAuthIncoming));
+    result.Add(new PPPAuthInfo(PPPAuth.PPPAuthBothway));
 
     return result;
   }
@@ -1048,12 +1047,12 @@ public class ActionTypeInfo
   {
     ArrayList result = new ArrayList();
 
-    result.Add(new ActionTypeInfo((CfgAutoAttAction.ActionType)CfgAutoAttAction.ActionType.ActionShortCode));
-    result.Add(new ActionTypeInfo((CfgAutoAttAction.ActionType)CfgAutoAttAction.ActionType.NormalTransfer));
-    result.Add(new ActionTypeInfo((CfgAutoAttAction.ActionType)CfgAutoAttAction.ActionType.Not_defined));
-    result.Add(new ActionTypeInfo((CfgAutoAttAction.ActionType)CfgAutoAttAction.ActionType.ReplayGreeting));
-    result.Add(new ActionTypeInfo((CfgAutoAttAction.ActionType)CfgAutoAttAction.ActionType.TransferToOperator));
-    result.Add(new ActionTypeInfo((CfgAutoAttAction.ActionType)CfgAutoAttAction.ActionType.TransferToEmergencyGreeting));
+    result.Add(new ActionTypeInfo(CfgAutoAttAction.ActionType.ActionShortCode));
+    result.Add(new ActionTypeInfo(CfgAutoAttAction.ActionType.NormalTransfer));
+    result.Add(new ActionTypeInfo(CfgAutoAttAction.ActionType.Not_defined));
+    result.Add(new ActionTypeInfo(CfgAutoAttAction.ActionType.ReplayGreeting));
+    result.Add(new ActionTypeInfo(CfgAutoAttAction.ActionType.TransferToOperator));
+    result.Add(new ActionTypeInfo(CfgAutoAttAction.ActionType.TransferToEmergencyGreeting));
 
     return result;
   }

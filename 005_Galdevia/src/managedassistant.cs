@@ -110,7 +110,7 @@ public partial class ManagedAssistant
             return 1;
         }
 
-        return val1 < val2 ? -1 : 0; ;
+        return val1 < val2 ? -1 : 0;
     }
 
     // Method to check if ip address is in acceptable form.

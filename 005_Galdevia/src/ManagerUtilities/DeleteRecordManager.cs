@@ -10,13 +10,11 @@ namespace ManagerUtilities
 		public DeleteRecordManager([MarshalAs(UnmanagedType.U1)] bool bDeleteAll)
 		{
 			// The default size gives one bit per record type, indexed by the enum value.
-			BitArray bitArray = new BitArray();
-
-			_bitArray = bitArray;
+			_bitArray = new BitArray();
 			if (bDeleteAll) 
 			{
 				// Delete-all starts with every bit set; AddRecord can then clear single types.
-				bitArray.Reset(true);
+				_bitArray.Reset(true);
 			}
 		}
 

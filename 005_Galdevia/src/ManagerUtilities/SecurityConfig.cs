@@ -61,9 +61,8 @@ namespace ManagerUtilities
         {
             if (_outputStream == null)
             {
-                MemoryStream ms = new MemoryStream();
-                _outputStream = ms;
-                _security.SaveConfigStream(ms);
+                _outputStream = new MemoryStream();
+                _security.SaveConfigStream(_outputStream);
             }
             return _outputStream;
         }

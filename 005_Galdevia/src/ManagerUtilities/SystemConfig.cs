@@ -47,9 +47,8 @@ namespace ManagerUtilities
         {
             if (_outputStream == null)
             {
-                MemoryStream ms = new MemoryStream();
-                _outputStream = ms;
-                _system.SaveConfigStream(ms);
+                _outputStream = new MemoryStream();
+                _system.SaveConfigStream(_outputStream);
             }
             return _outputStream;
         }
@@ -258,8 +257,7 @@ namespace ManagerUtilities
                 }
 
                 // Serialized even when empty, so after a successful run error always holds XML.
-                Serializer ser = new Serializer();
-                error = ser.Serialize(_errorInfo);
+                error = new Serializer().Serialize(_errorInfo);
             }
             catch (System.Exception e)
             {

@@ -5,7 +5,7 @@ using System.Xml;
 
 namespace RecordServices
 {
-    [RecordType(12)]
+    [RecordType((int)ManagedRecord.ManagedRecordType.mRecordTimeProfile)]
     [TemplateConfigItem((TemplateType.PIMUser | TemplateType.PIMGeneral | TemplateType.PIMAutoAttendant | TemplateType.ABGSystem))]
     public partial class ManagedCfgTimeProfile : ManagedRecord
     {
@@ -152,14 +152,14 @@ namespace RecordServices
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                return *(int*) ((IntPtr) this._cfgTimeProfile + 180) == 3;
+                return *(int*) ((IntPtr) this._cfgTimeProfile + 180) == (int) TimeProfileStates.IsActiveTillNextInactive;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
                 if (value)
                 {
-                    *(int*) ((IntPtr) this._cfgTimeProfile + 180) = 3;
+                    *(int*) ((IntPtr) this._cfgTimeProfile + 180) = (int) TimeProfileStates.IsActiveTillNextInactive;
                 }
             }
         }
@@ -172,14 +172,14 @@ namespace RecordServices
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                return *(int*) ((IntPtr) this._cfgTimeProfile + 180) == 4;
+                return *(int*) ((IntPtr) this._cfgTimeProfile + 180) == (int) TimeProfileStates.IsInActiveTillNextActive;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
                 if (value)
                 {
-                    *(int*) ((IntPtr) this._cfgTimeProfile + 180) = 4;
+                    *(int*) ((IntPtr) this._cfgTimeProfile + 180) = (int) TimeProfileStates.IsInActiveTillNextActive;
                 }
             }
         }
@@ -192,14 +192,14 @@ namespace RecordServices
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                return *(int*) ((IntPtr) this._cfgTimeProfile + 180) == 1;
+                return *(int*) ((IntPtr) this._cfgTimeProfile + 180) == (int) TimeProfileStates.IsLatchActive;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
                 if (value)
                 {
-                    *(int*) ((IntPtr) this._cfgTimeProfile + 180) = 1;
+                    *(int*) ((IntPtr) this._cfgTimeProfile + 180) = (int) TimeProfileStates.IsLatchActive;
                 }
             }
         }
@@ -212,14 +212,14 @@ namespace RecordServices
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                return *(int*) ((IntPtr) this._cfgTimeProfile + 180) == 2;
+                return *(int*) ((IntPtr) this._cfgTimeProfile + 180) == (int) TimeProfileStates.IsLatchInActive;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
                 if (value)
                 {
-                    *(int*) ((IntPtr) this._cfgTimeProfile + 180) = 2;
+                    *(int*) ((IntPtr) this._cfgTimeProfile + 180) = (int) TimeProfileStates.IsLatchInActive;
                 }
             }
         }
@@ -673,7 +673,7 @@ namespace RecordServices
                     XmlNode entry = it.Current as XmlNode;
                     ManagedCfgTimeEntry tempEntry = new ManagedCfgTimeEntry(this);
                     tempEntry.FromXml(entry, bMerge);
-                    timeEntries.Add((Object) tempEntry);
+                    timeEntries.Add(tempEntry);
                 } while (it.MoveNext());
             }
             // Time entries are replaced only if the XML has at least one, so an empty or missing
@@ -690,8 +690,7 @@ namespace RecordServices
                     // The partner record is prepared before its index at offset 168 is read, so
                     // the wrapper refers to a partner record that is ready to use.
                     this.InitializePartnerTimeProfile();
-                    ManagedCfgPartnerTimeProfile pp = new ManagedCfgPartnerTimeProfile(*(((Int32*) ((IntPtr) this._cfgTimeProfile + 168))), this);
-                    pp.FromXml(ppSupp, bMerge);
+                    new ManagedCfgPartnerTimeProfile(*(((Int32*) ((IntPtr) this._cfgTimeProfile + 168))), this).FromXml(ppSupp, bMerge);
                 }
             }
             string manualOverride = tempReader.SelectXmlElementValue("Not Set", "ManualOverride");
@@ -747,7 +746,7 @@ namespace RecordServices
                     {
                         tempEntry = new ManagedCfgTimeEntry(this);
                         tempEntry.ReadDelimitedText(split[i], ManagedRecord.listItemDelimiter);
-                        tempArrayList.Add((Object) tempEntry);
+                        tempArrayList.Add(tempEntry);
                     }
                 }
             }

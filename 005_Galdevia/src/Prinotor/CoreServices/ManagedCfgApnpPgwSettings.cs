@@ -144,11 +144,9 @@ namespace Prinotor.CoreServices
 
             // Convert.ToString(bool) gives "True" or "False" here, while ToXml lowercases them.
             result += Convert.ToString(_apnp->GetAPNPState() != 0) + delimiter;
-            string sipDomainAddress = new string(_apnp->GetApnpAddress());
-            result += Convert.ToString(sipDomainAddress) + delimiter;
+            result += Convert.ToString(new string(_apnp->GetApnpAddress())) + delimiter;
             result += Convert.ToString(_apnp->GetPayloadEncryption() != 0) + delimiter;
-            string sipProxyAddress = new string(_apnp->GetApplicationType());
-            result += Convert.ToString(sipProxyAddress);
+            result += Convert.ToString(new string(_apnp->GetApplicationType()));
 
             return result;
         }
@@ -166,13 +164,11 @@ namespace Prinotor.CoreServices
 
             writer.WriteElement("EnableAPN", Convert.ToString(_apnp->GetAPNPState() != 0).ToLower());
 
-            string sipDomainAddress = new string(_apnp->GetApnpAddress());
-            writer.WriteElement("APNPAddress", Convert.ToString(sipDomainAddress));
+            writer.WriteElement("APNPAddress", Convert.ToString(new string(_apnp->GetApnpAddress())));
 
             writer.WriteElement("PayloadEncryption", Convert.ToString(_apnp->GetPayloadEncryption() != 0).ToLower());
 
-            string sipProxyAddress = new string(_apnp->GetApplicationType());
-            writer.WriteElement("PNApplicationType", Convert.ToString(sipProxyAddress));
+            writer.WriteElement("PNApplicationType", Convert.ToString(new string(_apnp->GetApplicationType())));
 
             writer.SetObject(previousObject);
         }

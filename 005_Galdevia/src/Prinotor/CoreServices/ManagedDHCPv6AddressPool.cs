@@ -26,7 +26,7 @@ namespace Prinotor.CoreServices
             {
                 if (poolPtr != null)
                 {
-                    this._pool = (DHCPv6AddressPool*)poolPtr->Init();
+                    this._pool = poolPtr->Init();
                 }
                 else
                 {
@@ -73,8 +73,7 @@ namespace Prinotor.CoreServices
         /// </summary>
         public static string ParameterNames(string delimiter)
         {
-            string str = string.Empty;
-            return (str + "StartAddress" + delimiter + "DefaultRouter" + delimiter + "PoolSize");
+            return (string.Empty + "StartAddress" + delimiter + "DefaultRouter" + delimiter + "PoolSize");
         }
 
         public unsafe string WriteDelimitedText(string delimiter)
@@ -82,8 +81,7 @@ namespace Prinotor.CoreServices
             string str = string.Empty;
             str = str + this.StartAddress.ToString() + delimiter;
             str = str + this.DefaultRouter.ToString() + delimiter;
-            System.UInt32 poolSize = (uint)_pool->_poolSize;
-            str = str + System.Convert.ToString(poolSize);
+            str = str + System.Convert.ToString((uint)_pool->_poolSize);
             return str;
         }
 
@@ -116,8 +114,7 @@ namespace Prinotor.CoreServices
                                 {
                                     // Throws on negative or non-numeric text before the pool is
                                     // touched.
-                                    uint uint32 = System.Convert.ToUInt32(str);
-                                    this._pool->_poolSize = (int)uint32;
+                                    this._pool->_poolSize = (int)System.Convert.ToUInt32(str);
                                     break;
                                 }
                         }
@@ -131,8 +128,7 @@ namespace Prinotor.CoreServices
             writer.WriteStartElement("DHCPPoolv6");
             writer.WriteElement("StartAddress", this.StartAddress.ToString());
             writer.WriteElement("DefaultRouter", this.DefaultRouter.ToString());
-            System.UInt32 poolSize = (uint)_pool->_poolSize;
-            writer.WriteElement("PoolSize", poolSize.ToString());
+            writer.WriteElement("PoolSize", ((uint)_pool->_poolSize).ToString());
             writer.WriteEndElement();
         }
 
@@ -142,8 +138,7 @@ namespace Prinotor.CoreServices
             // and this line throw.
             this.StartAddress = ManagedAssistant.StringToIPAddress(node.SelectSingleNode("StartAddress").InnerText);
             this.DefaultRouter = ManagedAssistant.StringToIPAddress(node.SelectSingleNode("DefaultRouter").InnerText);
-            System.UInt32 num2 = System.Convert.ToUInt32(node.SelectSingleNode("PoolSize").InnerText);
-            this._pool->_poolSize = (int)num2;
+            this._pool->_poolSize = (int)System.Convert.ToUInt32(node.SelectSingleNode("PoolSize").InnerText);
         }
     }
 }

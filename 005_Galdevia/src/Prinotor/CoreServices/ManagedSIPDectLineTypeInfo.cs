@@ -20,13 +20,13 @@ namespace Prinotor.CoreServices
         {
             ManagedSIPDectLineTypeInfo aGenericEnumClass = new ManagedSIPDectLineTypeInfo();
             aGenericEnumClass.SetValue(value);
-            return (object)aGenericEnumClass;
+            return aGenericEnumClass;
         }
         public virtual object Translate2(SIPDectLineTypeInfo value)
         {
             ManagedSIPDectLineTypeInfo aGenericEnumClass = new ManagedSIPDectLineTypeInfo();
             aGenericEnumClass.SetValue((object)value);
-            return (object)aGenericEnumClass;
+            return aGenericEnumClass;
         }
     }
 }

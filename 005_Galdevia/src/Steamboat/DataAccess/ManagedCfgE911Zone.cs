@@ -6,7 +6,7 @@ using System.Xml;
 namespace Steamboat.DataAccess
 {
 	[TemplateConfigItem(TemplateType.PIMHardware|TemplateType.ABGSystem)]
-    [RecordTypeAttribute(32)]
+    [RecordTypeAttribute((int)ManagedRecord.ManagedRecordType.mRecordE911Zone)]
     public partial class ManagedCfgE911Zone : ManagedRecord
 	{
 		#region C O N S T R U C T O R S
@@ -200,7 +200,6 @@ namespace Steamboat.DataAccess
 		/// </summary>
 		unsafe public static ManagedCfgE911Zone ZoneByName( ManagedCfgSystem sys, string n )
 		{
-			bool b_good = true;
 			ManagedCfgE911Zone zone;
 			int i;
 			ArrayList zones = sys.E911Zones( );
@@ -209,7 +208,7 @@ namespace Steamboat.DataAccess
 				zone = (ManagedCfgE911Zone)(zones[i]);
 				if( n == null || n.Length == 0 )
 				{
-					if ( zone.IsDefaultZone == b_good )
+					if ( zone.IsDefaultZone == true )
 					{
 						return zone;
 					}
@@ -300,8 +299,7 @@ namespace Steamboat.DataAccess
 			writer.WriteStartElement("E911Zone");
 			writer.WriteAttribute("GUID", GetGuidValueAsHexStr());
 			
-			string name = _cfgE911Zone->GetName( );
-			writer.WriteElement("Name", name );
+			writer.WriteElement("Name", _cfgE911Zone->GetName( ) );
 
 			ManagedLineTypeId zoneLineType = new ManagedLineTypeId( _cfgE911Zone->line_type );
 			// Written as the enum name, which is the form FromXml parses back.

@@ -57,8 +57,8 @@ namespace com.welralin.radplan
 			// Writes true only when the detection value is exactly 1. The full enumeration value
 			// is written again below as FSKVMWIDetect.
 			writer.WriteElement("FSKMWI", System.Convert.ToInt16(_cfgAlog->FSKVMWIDetect) == 1 ? "true" : "false");
-			writer.WriteElement("TrunkType", ((AnalogueTrunkType)this.TrunkType.Native).ToString());
-			writer.WriteElement("SignallingType", ((AnalogueSignallingType)this.SignallingType.Native).ToString());
+			writer.WriteElement("TrunkType", this.TrunkType.Native.ToString());
+			writer.WriteElement("SignallingType", this.SignallingType.Native.ToString());
 			// The scaling here must match FromXml, or each export and import cycle would rescale
 			// the stored value.
 			int interim = _cfgAlog->RingPersistency * 10;
@@ -90,30 +90,30 @@ namespace com.welralin.radplan
 			{
 				if ( !ObjectsManagedSystem().Version8AndHigher || ObjectsManagedSystem().Version80_40AndHigher )
 				{
-					writer.WriteElement("TXGainHighVer", ((DBGainHighVer)this.TXGainHighVer.Native).ToString());
-					writer.WriteElement("RXGainHighVer", ((DBGainHighVer)this.RXGainHighVer.Native).ToString());
+					writer.WriteElement("TXGainHighVer", this.TXGainHighVer.Native.ToString());
+					writer.WriteElement("RXGainHighVer", this.RXGainHighVer.Native.ToString());
 				}
 				else
 				{
-					writer.WriteElement("TXGain", ((DBGain)this.TXGain.Native).ToString());
-					writer.WriteElement("RXGain", ((DBGain)this.RXGain.Native).ToString());
+					writer.WriteElement("TXGain", this.TXGain.Native.ToString());
+					writer.WriteElement("RXGain", this.RXGain.Native.ToString());
 				}
 			}
 			else
 			{
-				writer.WriteElement("TXGain", ((DBGain)this.TXGain.Native).ToString());
-				writer.WriteElement("RXGain", ((DBGain)this.RXGain.Native).ToString());
+				writer.WriteElement("TXGain", this.TXGain.Native.ToString());
+				writer.WriteElement("RXGain", this.RXGain.Native.ToString());
 			}
-			writer.WriteElement("Direction", ((AnalogueChanDirection)this.Direction.Native).ToString());
-			writer.WriteElement("Bearer", ((AnalogueCBCBearer)this.Bearer.Native).ToString());
+			writer.WriteElement("Direction", this.Direction.Native.ToString());
+			writer.WriteElement("Bearer", this.Bearer.Native.ToString());
 			writer.WriteElement("DialService", new string(_cfgAlog->DialService));
 			writer.WriteElement("AllowForwarding", (_cfgAlog->AllowForwarding == 1) ? "true" : "false");
 			writer.WriteElement("DetectDisconnectClear", (_cfgAlog->DetectDisconnectClear == 1) ? "true" : "false");
 			writer.WriteElement("EnableBCC", (_cfgAlog->EnableBCC == 1) ? "true" : "false");
 			interim = _cfgAlog->BCCflashPulseWidth;
 			writer.WriteElement("BCCflashPulseWidth", interim.ToString());
-			writer.WriteElement("ImpedanceType", ((AnalogueImpedanceType)this.ImpedanceType.Native).ToString());
-			writer.WriteElement("VMRecordingLevel", ((AnalogueRecordingLevel)this.VMRecordingLevel.Native).ToString());
+			writer.WriteElement("ImpedanceType", this.ImpedanceType.Native.ToString());
+			writer.WriteElement("VMRecordingLevel", this.VMRecordingLevel.Native.ToString());
 			writer.WriteElement("SecondaryDialTone", (_cfgAlog->SecondaryDialTone == 1) ? "true" : "false");
 			interim = _cfgAlog->AwaitSecondaryDialTone * 100;
 			writer.WriteElement("AwaitSecondaryDialTone", interim.ToString());
@@ -122,7 +122,7 @@ namespace com.welralin.radplan
 			writer.WriteElement("longCliLine", (_cfgAlog->longCliLine == 1) ? "true" : "false");
 			writer.WriteElement("ModemPermitted", (_cfgAlog->ModemPermitted == 1) ? "true" : "false");
 			writer.WriteElement("ModemEnabled", (_cfgAlog->ModemEnabled == 1) ? "true" : "false");
-			writer.WriteElement("FSKVMWIDetect", ((AnalogLineMWIDetect)this.FSKVMWIDetect.Native).ToString());
+			writer.WriteElement("FSKVMWIDetect", this.FSKVMWIDetect.Native.ToString());
 			writer.WriteElement("LineAppearanceId", new string(_cfgAlog->LineAppearanceId));
 			writer.WriteElement("NoDestinationDDI", new string(_cfgAlog->NoDestinationDDI));
 			writer.WriteElement("NearEndEchoCancelLen", _cfgAlog->NearEndEchoCancelLen.ToString());
@@ -130,12 +130,12 @@ namespace com.welralin.radplan
 			writer.WriteElement("NearEndEchoDeltaPower", _cfgAlog->NearEndEchoDeltaPower.ToString());
 			writer.WriteElement("NearEndEchoDeltaQuality", _cfgAlog->NearEndEchoDeltaQuality.ToString());
 			writer.WriteElement("NearEndEchoCancelInUse", _cfgAlog->NearEndEchoCancelInUse.ToString());
-			writer.WriteElement("EchoDelay", ((AnalogueEchoDelay)this.EchoDelay.Native).ToString());
+			writer.WriteElement("EchoDelay", this.EchoDelay.Native.ToString());
 			writer.WriteElement("EchoPermitted", (_cfgAlog->EchoPermitted == 1) ? "true" : "false");
 			writer.WriteElement("quietLineImpedance", (_cfgAlog->quietLineImpedance == 1) ? "true" : "false");
-			writer.WriteElement("MainsHumFilter", ((AnalogueMainsHumFilter)this.MainsHumFilter.Native).ToString());
+			writer.WriteElement("MainsHumFilter", this.MainsHumFilter.Native.ToString());
 			writer.WriteElement("AutoImpedance", (_cfgAlog->AutoImpedance == 1) ? "true" : "false");
-			writer.WriteElement("EchoReduction", ((AnalogueEchoReduction)this.EchoReduction.Native).ToString());
+			writer.WriteElement("EchoReduction", this.EchoReduction.Native.ToString());
 
 			writer.WriteEndElement();
 			writer.SetObject(null);
@@ -153,8 +153,7 @@ namespace com.welralin.radplan
 
 			// The base part is read from the nested Line element, while the analogue fields below
 			// are read from this node itself.
-			XmlNode myNode = node.SelectSingleNode("Line");
-			base.FromXml(myNode, bMerge);
+			base.FromXml(node.SelectSingleNode("Line"), bMerge);
 
 			XmlNodeConfigReader reader = new XmlNodeConfigReader(node);
 			string s;
@@ -178,12 +177,12 @@ namespace com.welralin.radplan
 			// present.
 			_cfgAlog->FSKVMWIDetect = Convert.ToInt16(Boolean.Parse(reader.SelectXmlElementValue(s, "FSKMWI")));
 
-			s = reader.SelectXmlElementValue(((AnalogueTrunkType)this.TrunkType.Native).ToString(), "TrunkType");
+			s = reader.SelectXmlElementValue(this.TrunkType.Native.ToString(), "TrunkType");
 			ManagedAnalogueTrunkTypeId trunkTypeId = new ManagedAnalogueTrunkTypeId();
 			trunkTypeId.SetValue(GenericEnumClass<AnalogueTrunkType>.FromEnumString(s));
 			this.TrunkType = trunkTypeId;
 
-			s = reader.SelectXmlElementValue(((AnalogueSignallingType)this.SignallingType.Native).ToString(), "SignallingType");
+			s = reader.SelectXmlElementValue(this.SignallingType.Native.ToString(), "SignallingType");
 			ManagedSignallingTypeId signallingTypeId = new ManagedSignallingTypeId();
 			signallingTypeId.SetValue(GenericEnumClass<AnalogueSignallingType>.FromEnumString(s));
 			this.SignallingType = signallingTypeId;
@@ -280,12 +279,12 @@ namespace com.welralin.radplan
 			{
 				ManagedDBGainTypeIdHighVer gainHighVerId;
 
-				s = reader.SelectXmlElementValue(((DBGainHighVer)this.TXGainHighVer.Native).ToString(), "TXGainHighVer");
+				s = reader.SelectXmlElementValue(this.TXGainHighVer.Native.ToString(), "TXGainHighVer");
 				gainHighVerId = new ManagedDBGainTypeIdHighVer();
 				gainHighVerId.SetValue(GenericEnumClass<DBGainHighVer>.FromEnumString(s));
 				this.TXGainHighVer = gainHighVerId;
 
-				s = reader.SelectXmlElementValue(((DBGainHighVer)this.RXGainHighVer.Native).ToString(), "RXGainHighVer");
+				s = reader.SelectXmlElementValue(this.RXGainHighVer.Native.ToString(), "RXGainHighVer");
 				gainHighVerId = new ManagedDBGainTypeIdHighVer();
 				gainHighVerId.SetValue(GenericEnumClass<DBGainHighVer>.FromEnumString(s));
 				this.RXGainHighVer = gainHighVerId;
@@ -294,22 +293,22 @@ namespace com.welralin.radplan
 			{
 				ManagedDBGainTypeId gainId;
 
-				s = reader.SelectXmlElementValue(((DBGain)this.TXGain.Native).ToString(), "TXGain");
+				s = reader.SelectXmlElementValue(this.TXGain.Native.ToString(), "TXGain");
 				gainId = new ManagedDBGainTypeId();
 				gainId.SetValue(GenericEnumClass<DBGain>.FromEnumString(s));
 				this.TXGain = gainId;
 
-				s = reader.SelectXmlElementValue(((DBGain)this.RXGain.Native).ToString(), "RXGain");
+				s = reader.SelectXmlElementValue(this.RXGain.Native.ToString(), "RXGain");
 				gainId = new ManagedDBGainTypeId();
 				gainId.SetValue(GenericEnumClass<DBGain>.FromEnumString(s));
 				this.RXGain = gainId;
 			}
 
-			s = reader.SelectXmlElementValue(((AnalogueChanDirection)this.Direction.Native).ToString(), "Direction");
+			s = reader.SelectXmlElementValue(this.Direction.Native.ToString(), "Direction");
 			ManagedChanDirectionId directionId = new ManagedChanDirectionId();
 			directionId.SetValue(GenericEnumClass<AnalogueChanDirection>.FromEnumString(s));
 			this.Direction = directionId;
-			s = reader.SelectXmlElementValue(((AnalogueCBCBearer)this.Bearer.Native).ToString(), "Bearer");
+			s = reader.SelectXmlElementValue(this.Bearer.Native.ToString(), "Bearer");
 			ManagedCBCBearerId bearerId = new ManagedCBCBearerId();
 			bearerId.SetValue(GenericEnumClass<AnalogueCBCBearer>.FromEnumString(s));
 			this.Bearer = bearerId;
@@ -342,12 +341,12 @@ namespace com.welralin.radplan
 			i = System.Convert.ToInt32(value_str);
 			_cfgAlog->BCCflashPulseWidth = (byte)i;
 
-			s = reader.SelectXmlElementValue(((AnalogueImpedanceType)this.ImpedanceType.Native).ToString(), "ImpedanceType");
+			s = reader.SelectXmlElementValue(this.ImpedanceType.Native.ToString(), "ImpedanceType");
 			ManagedImpedanceTypeId impedanceTypeId = new ManagedImpedanceTypeId();
 			impedanceTypeId.SetValue(GenericEnumClass<AnalogueImpedanceType>.FromEnumString(s));
 			this.ImpedanceType = impedanceTypeId;
 
-			s = reader.SelectXmlElementValue(((AnalogueRecordingLevel)this.VMRecordingLevel.Native).ToString(), "VMRecordingLevel");
+			s = reader.SelectXmlElementValue(this.VMRecordingLevel.Native.ToString(), "VMRecordingLevel");
 			ManagedRecordingLevelId recordingLevelId = new ManagedRecordingLevelId();
 			recordingLevelId.SetValue(GenericEnumClass<AnalogueRecordingLevel>.FromEnumString(s));
 			this.VMRecordingLevel = recordingLevelId;
@@ -448,7 +447,7 @@ namespace com.welralin.radplan
 			ub = Convert.ToByte(reader.SelectXmlElementValue(ub.ToString(), "NearEndEchoCancelInUse"));
 			_cfgAlog->NearEndEchoCancelInUse = ub;
 
-			s = reader.SelectXmlElementValue(((AnalogueEchoDelay)this.EchoDelay.Native).ToString(), "EchoDelay");
+			s = reader.SelectXmlElementValue(this.EchoDelay.Native.ToString(), "EchoDelay");
 			ManagedEchoDelayId echoDelayId = new ManagedEchoDelayId();
 			echoDelayId.SetValue(GenericEnumClass<AnalogueEchoDelay>.FromEnumString(s));
 			this.EchoDelay = echoDelayId;
@@ -465,7 +464,7 @@ namespace com.welralin.radplan
 				s = "false";
 			_cfgAlog->quietLineImpedance = Convert.ToByte(Boolean.Parse(reader.SelectXmlElementValue(s, "quietLineImpedance")));
 
-			s = reader.SelectXmlElementValue(((AnalogueMainsHumFilter)this.MainsHumFilter.Native).ToString(), "MainsHumFilter");
+			s = reader.SelectXmlElementValue(this.MainsHumFilter.Native.ToString(), "MainsHumFilter");
 			ManagedMainsHumFilterId mainsHumFilterId = new ManagedMainsHumFilterId();
 			mainsHumFilterId.SetValue(GenericEnumClass<AnalogueMainsHumFilter>.FromEnumString(s));
 			this.MainsHumFilter = mainsHumFilterId;
@@ -476,7 +475,7 @@ namespace com.welralin.radplan
 				s = "false";
 			_cfgAlog->AutoImpedance = Convert.ToByte(Boolean.Parse(reader.SelectXmlElementValue(s, "AutoImpedance")));
 
-			s = reader.SelectXmlElementValue(((AnalogueEchoReduction)this.EchoReduction.Native).ToString(), "EchoReduction");
+			s = reader.SelectXmlElementValue(this.EchoReduction.Native.ToString(), "EchoReduction");
 			ManagedEchoReductionId echoReductionId = new ManagedEchoReductionId();
 			echoReductionId.SetValue(GenericEnumClass<AnalogueEchoReduction>.FromEnumString(s));
 			this.EchoReduction = echoReductionId;
@@ -488,11 +487,9 @@ namespace com.welralin.radplan
 		/// </summary>
 		public override ArrayList Validate( string propertyName )
 		{
-			bool t = true;
-
 			ArrayList myResultArrayList = new ArrayList();
 
-			if ( SkipFieldValidation(propertyName) == t )
+			if ( SkipFieldValidation(propertyName) == true )
 			{
 				return myResultArrayList;
 			}
@@ -513,8 +510,7 @@ namespace com.welralin.radplan
 		/// </summary>
 		public override object Clone()
 		{
-			var obj = base.Clone() as ManagedCfgAnalogueLine;
-			return obj;
+			return base.Clone() as ManagedCfgAnalogueLine;
 		}
 
 		#region Properties
@@ -1122,8 +1118,8 @@ namespace com.welralin.radplan
 				s += "TRUE" + delimiter;
 			else
 				s += "FALSE" + delimiter;
-			s += ((AnalogueTrunkType)this.TrunkType.Native).ToString() + delimiter;
-			s += ((AnalogueSignallingType)this.SignallingType.Native).ToString() + delimiter;
+			s += this.TrunkType.Native.ToString() + delimiter;
+			s += this.SignallingType.Native.ToString() + delimiter;
 			interim = _cfgAlog->RingPersistency * 10;
 			s += System.Convert.ToString(interim) + delimiter;
 			interim = _cfgAlog->RingOffMaximum * 100;
@@ -1153,22 +1149,22 @@ namespace com.welralin.radplan
 				if ( !ObjectsManagedSystem().Version8AndHigher ||
 					ObjectsManagedSystem().Version80_40AndHigher )
 				{
-					s += ((DBGainHighVer)this.TXGainHighVer.Native).ToString() + delimiter;
-					s += ((DBGainHighVer)this.RXGainHighVer.Native).ToString() + delimiter;
+					s += this.TXGainHighVer.Native.ToString() + delimiter;
+					s += this.RXGainHighVer.Native.ToString() + delimiter;
 				}
 				else
 				{
-					s += ((DBGain)this.TXGain.Native).ToString() + delimiter;
-					s += ((DBGain)this.RXGain.Native).ToString() + delimiter;
+					s += this.TXGain.Native.ToString() + delimiter;
+					s += this.RXGain.Native.ToString() + delimiter;
 				}
 			}
 			else
 			{
-				s += ((DBGain)this.TXGain.Native).ToString() + delimiter;
-				s += ((DBGain)this.RXGain.Native).ToString() + delimiter;
+				s += this.TXGain.Native.ToString() + delimiter;
+				s += this.RXGain.Native.ToString() + delimiter;
 			}
-			s += ((AnalogueChanDirection)this.Direction.Native).ToString() + delimiter;
-			s += ((AnalogueCBCBearer)this.Bearer.Native).ToString() + delimiter;
+			s += this.Direction.Native.ToString() + delimiter;
+			s += this.Bearer.Native.ToString() + delimiter;
 			s += new string(_cfgAlog->DialService) + delimiter;
 			if ( _cfgAlog->AllowForwarding == 1 )
 				s += "TRUE" + delimiter;
@@ -1184,8 +1180,8 @@ namespace com.welralin.radplan
 				s += "FALSE" + delimiter;
 			interim = _cfgAlog->BCCflashPulseWidth;
 			s += System.Convert.ToString(interim) + delimiter;
-			s += ((AnalogueImpedanceType)this.ImpedanceType.Native).ToString() + delimiter;
-			s += ((AnalogueRecordingLevel)this.VMRecordingLevel.Native).ToString() + delimiter;
+			s += this.ImpedanceType.Native.ToString() + delimiter;
+			s += this.VMRecordingLevel.Native.ToString() + delimiter;
 			if ( _cfgAlog->SecondaryDialTone == 1 )
 				s += "TRUE" + delimiter;
 			else
@@ -1206,7 +1202,7 @@ namespace com.welralin.radplan
 				s += "TRUE" + delimiter;
 			else
 				s += "FALSE" + delimiter;
-			s += ((AnalogLineMWIDetect)this.FSKVMWIDetect.Native).ToString() + delimiter;
+			s += this.FSKVMWIDetect.Native.ToString() + delimiter;
 			s += new string(_cfgAlog->LineAppearanceId) + delimiter;
 			s += new string(_cfgAlog->NoDestinationDDI) + delimiter;
 			s += System.Convert.ToString(_cfgAlog->NearEndEchoCancelLen) + delimiter;
@@ -1214,7 +1210,7 @@ namespace com.welralin.radplan
 			s += System.Convert.ToString(_cfgAlog->NearEndEchoDeltaPower) + delimiter;
 			s += System.Convert.ToString(_cfgAlog->NearEndEchoDeltaQuality) + delimiter;
 			s += System.Convert.ToString(_cfgAlog->NearEndEchoCancelInUse) + delimiter;
-			s += ((AnalogueEchoDelay)this.EchoDelay.Native).ToString() + delimiter;
+			s += this.EchoDelay.Native.ToString() + delimiter;
 			if ( _cfgAlog->EchoPermitted == 1 )
 				s += "TRUE" + delimiter;
 			else
@@ -1223,14 +1219,14 @@ namespace com.welralin.radplan
 				s += "TRUE" + delimiter;
 			else
 				s += "FALSE" + delimiter;
-			s += ((AnalogueMainsHumFilter)this.MainsHumFilter.Native).ToString() + delimiter;
+			s += this.MainsHumFilter.Native.ToString() + delimiter;
 			if ( _cfgAlog->AutoImpedance == 1 )
 				s += "TRUE" + delimiter;
 			else
 				s += "FALSE" + delimiter;
 			// The last field has no delimiter after it, which keeps the column count equal to the
 			// header's.
-			s += ((AnalogueEchoReduction)this.EchoReduction.Native).ToString();
+			s += this.EchoReduction.Native.ToString();
 			return s;
 		}
 	}

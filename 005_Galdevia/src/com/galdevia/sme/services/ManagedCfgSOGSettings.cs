@@ -51,8 +51,7 @@ namespace com.galdevia.sme.services
             get
             {
                 // Only exactly 1 reads as true; any other nonzero native value reads as false.
-                bool result = (_sogSettings->SOGActive == 1);
-                return result;
+                return (_sogSettings->SOGActive == 1);
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -83,8 +82,7 @@ namespace com.galdevia.sme.services
                         break;
                     }
                     // Stored in network byte order; callers get host-order values.
-                    uint hostIPsubI = (uint)(IPAddress.NetworkToHostOrder((int)nextAddrInList));
-                    hostListCopy.Add(hostIPsubI);
+                    hostListCopy.Add((uint)(IPAddress.NetworkToHostOrder((int)nextAddrInList)));
                 }
 
                 return hostListCopy;
@@ -240,7 +238,7 @@ namespace com.galdevia.sme.services
             set
             {
                 // The port is cut to 16 bits, so 70000 is stored as 4464 and reads back as 4464.
-                _sogSettings->RASPort = (ushort)value; ;
+                _sogSettings->RASPort = (ushort)value;
             }
         }
 
@@ -267,9 +265,7 @@ namespace com.galdevia.sme.services
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                bool trueVal = true;
-                int value2 = value == trueVal ? 1 : 0;
-                this._sogSettings->ReplaceCLI = value2;
+                this._sogSettings->ReplaceCLI = value == true ? 1 : 0;
             }
         }
 
@@ -295,7 +291,7 @@ namespace com.galdevia.sme.services
             }
             set
             {
-                _sogSettings->RTPPort = (ushort)value; ;
+                _sogSettings->RTPPort = (ushort)value;
             }
         }
 
@@ -348,11 +344,9 @@ namespace com.galdevia.sme.services
             object saveObtr = writer.GetObject();
             writer.SetObject(this);
 
-            string sogName = new string(_sogSettings->SogName);
-            writer.WriteElement("SogName", "GatewayName", sogName);
+            writer.WriteElement("SogName", "GatewayName", new string(_sogSettings->SogName));
 
-            string noDDiDest = new String(_sogSettings->NoDDIDest);
-            writer.WriteElement("NoDDIDest", "DestinationWhenNoDDI", noDDiDest);
+            writer.WriteElement("NoDDIDest", "DestinationWhenNoDDI", new String(_sogSettings->NoDDIDest));
 
             uint rasPort = _sogSettings->RASPort;
             uint rtpPort = _sogSettings->RTPPort;
@@ -361,7 +355,6 @@ namespace com.galdevia.sme.services
             uint hostLookupTime = _sogSettings->HostLookupTime;
             uint retryTime = _sogSettings->RetryTime;
             bool isTrunkVCMQueue = _sogSettings->TrunkVCMQueue == 1;
-            bool isTrunkVcmQueue = isTrunkVCMQueue;
             writer.WriteElement("RASPort", "RASUDPPort", rasPort.ToString());
             writer.WriteElement("RTPPort", "RTPUDPPort", rtpPort.ToString());
             writer.WriteElement("RASTime", "RASDiscoveryTimeout", rasTime.ToString());
@@ -372,32 +365,23 @@ namespace com.galdevia.sme.services
             writer.WriteElement("RetryTime", "TerminalRetryTime", retryTime.ToString());
             // Booleans are written in lower case; Convert.ToBoolean in FromXml accepts either
             // case.
-            writer.WriteElement("TrunkVCMQueue", "QueueTrunksWhenUnavailable", isTrunkVcmQueue.ToString().ToLower());
+            writer.WriteElement("TrunkVCMQueue", "QueueTrunksWhenUnavailable", isTrunkVCMQueue.ToString().ToLower());
 
             // The two display fields are nested here, matching the SurvivableWarningMessage/...
             // paths that FromXml reads.
             writer.WriteStartElement("SurvivableWarningMessage");
-            bool phoneDisplayControl = (_sogSettings->PhoneDisplayControl == 1);
-            bool isPhoneDisplayControl = phoneDisplayControl;
-            writer.WriteElement("PhoneDisplayControl", "CustomMessageOn", isPhoneDisplayControl.ToString().ToLower());
-            string customInterceptMessage = new string(_sogSettings->PhoneDisplayString);
-            writer.WriteElement("PhoneDisplayString", "MessageText", customInterceptMessage);
+            writer.WriteElement("PhoneDisplayControl", "CustomMessageOn", (_sogSettings->PhoneDisplayControl == 1).ToString().ToLower());
+            writer.WriteElement("PhoneDisplayString", "MessageText", new string(_sogSettings->PhoneDisplayString));
             writer.WriteEndElement();
 
-            bool replaceCLI = (_sogSettings->ReplaceCLI == 1);
-            bool isReplaceCLI = replaceCLI;
-            writer.WriteElement("ReplaceCLI", "ReplaceCallerId", isReplaceCLI.ToString().ToLower());
-            string replacementCLI = new string(_sogSettings->ReplacementCLI);
-            writer.WriteElement("ReplacementCLI", "ReplacementCallerId", replacementCLI);
+            writer.WriteElement("ReplaceCLI", "ReplaceCallerId", (_sogSettings->ReplaceCLI == 1).ToString().ToLower());
+            writer.WriteElement("ReplacementCLI", "ReplacementCallerId", new string(_sogSettings->ReplacementCLI));
 
             writer.SetObject(saveObtr);
         }
 
         public void FromXml(XmlNode node, [MarshalAs(UnmanagedType.U1)] bool bMerge)
         {
-            bool isTrue = true;
-
-
             // A null node leaves every setting as it was.
             if (node != null)
             {
@@ -434,15 +418,13 @@ namespace com.galdevia.sme.services
                 uint retryTimeCurrent = _sogSettings->RetryTime;
                 uint retryTime = System.Convert.ToUInt32(reader.SelectXmlElementValue(retryTimeCurrent.ToString(), "TerminalRetryTime"));
                 _sogSettings->RetryTime = retryTime;
-                bool isTrunkVCMQueueCurrent = _sogSettings->TrunkVCMQueue == 1;
-                bool trunkVCMQueueCurrent = isTrunkVCMQueueCurrent;
+                bool trunkVCMQueueCurrent = _sogSettings->TrunkVCMQueue == 1;
                 // Convert.ToBoolean accepts only "true" or "false" in any case and throws on other
                 // text such as "1".
                 bool isTrunkVCMQueue = System.Convert.ToBoolean(reader.SelectXmlElementValue(trunkVCMQueueCurrent.ToString(), "QueueTrunksWhenUnavailable"));
                 _sogSettings->TrunkVCMQueue = (isTrunkVCMQueue) ? 1 : 0;
 
-                bool isPhoneDisplayControlCurrent = _sogSettings->PhoneDisplayControl == 1;
-                bool phoneDisplayControlCurrent = isPhoneDisplayControlCurrent;
+                bool phoneDisplayControlCurrent = _sogSettings->PhoneDisplayControl == 1;
                 bool isPhoneDisplayControl = System.Convert.ToBoolean(reader.SelectXmlElementValue(phoneDisplayControlCurrent.ToString(), "SurvivableWarningMessage/CustomMessageOn"));
                 _sogSettings->PhoneDisplayControl = (isPhoneDisplayControl) ? 1 : 0;
                 string customInterceptMessageCurrent = new string(_sogSettings->PhoneDisplayString);
@@ -450,8 +432,7 @@ namespace com.galdevia.sme.services
                 ManagedAssistant.CopyManagedString(_sogSettings->PhoneDisplayString, customInterceptMessage, 25);
 
                 bool replaceCLICurrent = _sogSettings->ReplaceCLI == 1;
-                bool replaceCLIcurrent = replaceCLICurrent;
-                int replaceCLI = System.Convert.ToBoolean(reader.SelectXmlElementValue(replaceCLIcurrent.ToString(), "ReplaceCallerId")) == isTrue ? 1 : 0;
+                int replaceCLI = System.Convert.ToBoolean(reader.SelectXmlElementValue(replaceCLICurrent.ToString(), "ReplaceCallerId")) == true ? 1 : 0;
                 _sogSettings->ReplaceCLI = replaceCLI;
                 string replacementCLICurrent = new string(_sogSettings->ReplacementCLI);
                 string replacementCLI = reader.SelectXmlElementValue(replacementCLICurrent, "ReplacementCallerId");
