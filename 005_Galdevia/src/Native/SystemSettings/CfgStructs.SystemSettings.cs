@@ -23,7 +23,6 @@ namespace CoreServices
 		[FieldOffset(15424)] public CfgSyslog Syslog;
 		[FieldOffset(15520)] public CfgSubtendingSettings Subtending;
 		[FieldOffset(15820)] public CfgTimeHandling TimeHandling;
-		[FieldOffset(16820)] public CfgSOGSettings SOG;
 		[FieldOffset(17120)] public CfgApplicationSSO SSO;
 		[FieldOffset(17128)] public CfgApplicationACCS ACCS;
 		[FieldOffset(17428)] public CfgApplicationDeploymentSettings Deployment;
@@ -33,6 +32,7 @@ namespace CoreServices
 		[FieldOffset(19408)] public CfgApplicationProactive Proactive;
 		[FieldOffset(19860)] public CfgE911System E911;
 		[FieldOffset(19980)] public fixed char SysAdminEMailAddress[128];
+		[FieldOffset(20240)] public CfgSOGSettings SOG;
 		// 4136 bytes: here, where it ends before the LAN settings, not after the e-mail address,
 		// where it would reach the users' fields from byte 24000.
 		[FieldOffset(4000)] public CfgTelephonySettings Telephony;
@@ -330,12 +330,13 @@ namespace CoreServices
 	}
 
 	/// <summary>
-	/// Small office gateway settings: up to 4 host addresses.
+	/// Small office gateway settings: ten host entries of 12 bytes, each with its address in its
+	/// first 4 bytes.
 	/// </summary>
 	public unsafe struct CfgSOGSettings
 	{
 		public int SOGActive;
-		public fixed uint HostAddress[4];
+		public fixed uint HostAddress[30];
 		public uint RASTime;
 		public uint HostLossTime;
 		public uint HostLookupTime;
