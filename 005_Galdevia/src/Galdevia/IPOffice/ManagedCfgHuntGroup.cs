@@ -2804,7 +2804,7 @@ namespace Galdevia.IPOffice
                 }
 
                 {
-                    // The second write of IpAddress overrides the one made at 2611. In merge mode
+                    // The second write of IpAddress overrides the first one from PBXAddress. In merge mode
                     // the record is tied to this system's LAN1 address whatever the XML says;
                     // otherwise the PBXAddress element is applied again.
                     if (bMerge == false)
@@ -2916,7 +2916,7 @@ namespace Galdevia.IPOffice
                     ManagedHuntGroupProfile hg = new ManagedHuntGroupProfile();
                     hg.SetValue(GenericEnumClass<HuntGroupProfile>.FromEnumString(reader.SelectXmlElementValue(this.Profile.Native.ToString(), "Profile")));
                     // Profile is the last of three writers to the same group profile value:
-                    // CSRGroup at 2617, IsHuntGrpCentralized at 2709, then this one. When the
+                    // the CSRGroup setter, the IsHuntGrpCentralized setter, then this one. When the
                     // Profile element is present it decides the final profile. When it is absent,
                     // the current profile, already changed by those two steps, is written back.
                     Module1.SetHuntGroupProfile(_cfgHuntGroup, (CfgHuntGroup.GroupProfile)(HuntGroupProfile)hg.Value);
