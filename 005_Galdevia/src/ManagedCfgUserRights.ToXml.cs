@@ -121,8 +121,8 @@ using System;
 			valBool = Convert.ToBoolean(_cfgUserRestrictions->PhoneManagerAgentMode);
 			writer.WriteElementAndAttribute("phone_manager_agent_mode", "AgentMode", valBool.ToString().ToLower(), "Condition", phone_manager_agent_mode_conditions.Native.ToString());
 
-            // The raw type value is wrapped in PMTypeInfo and then cast to PMType for its name. An
-            // undefined value prints as its number rather than a name.
+            // The raw type value is cast to PMType and wrapped in PMTypeInfo, whose Type gives its
+            // name. An undefined value prints as its number rather than a name.
             writer.WriteElementAndAttribute("phone_manager_type", "Type", new PMTypeInfo((PMType)_cfgUserRestrictions->IBPhoneManagerType).Type.ToString(), "Condition", phone_manager_type_conditions.Native.ToString());
 
 			writer.WriteStartElement("ConfigurationOptions");
