@@ -70,8 +70,8 @@ public partial class ManagedCfgVLAN : ManagedRecord
         bool EnableNATValue;
         bool NAT_Enable;
         string Name;
-        uint AddressHOrder;
         uint GatewayAddressHOrder;
+        uint TranslationAddressHOrder;
         uint MaskHOrder;
         string text5;
         string text6;
@@ -94,10 +94,10 @@ public partial class ManagedCfgVLAN : ManagedRecord
         // have already been written.
         MaskHOrder = (uint)IPAddress.HostToNetworkOrder((int)IPAddress.Parse(/*mask*/xmlNodeConfigReader.SelectXmlElementValue(IpMask.ToString(), "IpMask")).Address);
         (*(uint*)((byte*)_cfgVLAN + 172)) = MaskHOrder;
-        GatewayAddressHOrder = (uint)IPAddress.HostToNetworkOrder((int)IPAddress.Parse(xmlNodeConfigReader.SelectXmlElementValue(PrimaryTranslationIPAddress.ToString(), "PrimaryTranslationIPAddress")).Address);
-        (*(uint*)((byte*)_cfgVLAN + 220)) = GatewayAddressHOrder;
-        AddressHOrder = (uint)IPAddress.HostToNetworkOrder((int)IPAddress.Parse(/*gateway*/xmlNodeConfigReader.SelectXmlElementValue(GatewayIpAddr.ToString(), "GatewayIpAddress")).Address);
-        (*(int*)((byte*)_cfgVLAN + 184)) = (int)AddressHOrder;
+        TranslationAddressHOrder = (uint)IPAddress.HostToNetworkOrder((int)IPAddress.Parse(xmlNodeConfigReader.SelectXmlElementValue(PrimaryTranslationIPAddress.ToString(), "PrimaryTranslationIPAddress")).Address);
+        (*(uint*)((byte*)_cfgVLAN + 220)) = TranslationAddressHOrder;
+        GatewayAddressHOrder = (uint)IPAddress.HostToNetworkOrder((int)IPAddress.Parse(/*gateway*/xmlNodeConfigReader.SelectXmlElementValue(GatewayIpAddr.ToString(), "GatewayIpAddress")).Address);
+        (*(int*)((byte*)_cfgVLAN + 184)) = (int)GatewayAddressHOrder;
         GatewayMacAddr = /*select gateway*/xmlNodeConfigReader.SelectXmlElementValue(GatewayMacAddr, "GatewayMacAddress");
         text5 = new string((char*)((byte*)_cfgVLAN + 188));
         text6 = xmlNodeConfigReader.SelectXmlElementValue(text5, "FirewallProfile");
