@@ -29,21 +29,6 @@ namespace Tests.Model
             return group;
         }
 
-        private static XmlDocument WriteXml(string group, ManagedRecord record)
-        {
-            ManagedXMLWriter writer = new ManagedXMLWriter();
-            writer.Open();
-            writer.WriteStartElement("ipOfficeConfiguration");
-            writer.WriteStartElement(group);
-            record.ToXml(writer);
-            writer.WriteEndElement();
-            writer.WriteEndElement();
-            writer.Close();
-            XmlDocument doc = new XmlDocument();
-            doc.LoadXml(writer.GetXMLString());
-            return doc;
-        }
-
         private static ArrayList Errors(ArrayList messages, ValidationErrorType type)
         {
             ArrayList errors = new ArrayList();
@@ -79,7 +64,7 @@ namespace Tests.Model
             Assert.True(read.IsMember(loaded.GetUserRecordByExtn("202")));
 
             ManagedCfgSystem fromXml = NewSystem(9, 1);
-            fromXml.OpenConfigXml(WriteXml("HuntGroups", read));
+            fromXml.OpenConfigXml(ConfigurationXml("HuntGroups", read));
             ManagedCfgHuntGroup back = fromXml.GetHuntGroupRecord("Sales");
             Assert.Equal("3001", back.Extn);
             Assert.Equal(new ArrayList { "201", "*202" }, back.MembersAsStringList());
@@ -200,7 +185,7 @@ namespace Tests.Model
             ManagedCfgAuthorizationCode read = (ManagedCfgAuthorizationCode)SaveAndLoad(system).AuthorizationCodes()[0];
             ManagedCfgSystem fromXml = NewSystem(9, 1);
             AddGroup(fromXml, "Sales", "3004");
-            fromXml.OpenConfigXml(WriteXml("AuthorizationCodes", read));
+            fromXml.OpenConfigXml(ConfigurationXml("AuthorizationCodes", read));
 
             ManagedCfgAuthorizationCode back = (ManagedCfgAuthorizationCode)fromXml.AuthorizationCodes()[0];
             Assert.Equal("1234", back.AuthorizationCode);

@@ -24,19 +24,8 @@ namespace Tests.Model
         // from it.
         private static ManagedCfgSystem ThroughXml(string group, ArrayList records)
         {
-            ManagedXMLWriter writer = new ManagedXMLWriter();
-            writer.Open();
-            writer.WriteStartElement("ipOfficeConfiguration");
-            writer.WriteStartElement(group);
-            foreach (ManagedRecord record in records)
-                record.ToXml(writer);
-            writer.WriteEndElement();
-            writer.WriteEndElement();
-            writer.Close();
-            XmlDocument doc = new XmlDocument();
-            doc.LoadXml(writer.GetXMLString());
             ManagedCfgSystem system = new ManagedCfgSystem();
-            system.OpenConfigXml(doc);
+            system.OpenConfigXml(ConfigurationXml(group, (ManagedRecord[])records.ToArray(typeof(ManagedRecord))));
             return system;
         }
 

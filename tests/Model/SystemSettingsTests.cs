@@ -14,14 +14,6 @@ namespace Tests.Model
 {
     public unsafe class SystemSettingsTests
     {
-        private static ManagedCfgSystem NewSystem()
-        {
-            ManagedCfgSystem system = new ManagedCfgSystem();
-            system.GodSystem->MajorVersion = 9;
-            system.GodSystem->MinorVersion = 1;
-            return system;
-        }
-
         private static XmlElement Xml(Action<ManagedXMLWriter> write)
         {
             ManagedXMLWriter writer = new ManagedXMLWriter();
@@ -36,7 +28,7 @@ namespace Tests.Model
         [Fact]
         public void SnmpSettingsAreSavedAndLoadedWithTheSystem()
         {
-            ManagedCfgSystem system = NewSystem();
+            ManagedCfgSystem system = NewSystem(9, 1);
             ManagedCfgSNMPSettings snmp = system.SNMP;
             snmp.SNMPServerEnable = true;
             snmp.SNMPServerPort = 161;
@@ -54,7 +46,7 @@ namespace Tests.Model
         [Fact]
         public void WirelessLanIsSavedLoadedAndReadBackFromItsXml()
         {
-            ManagedCfgSystem system = NewSystem();
+            ManagedCfgSystem system = NewSystem(9, 1);
             ManagedCfgWirelessLAN lan = (ManagedCfgWirelessLAN)system.NewItem(ManagedRecord.ManagedRecordType.mRecordWirelessLAN);
             lan.SSID = "office";
             lan.Channel = "6";
@@ -68,7 +60,7 @@ namespace Tests.Model
             XmlElement element = Xml(writer => loaded.ToXml(writer));
             XmlDocument config = new XmlDocument();
             config.LoadXml("<ipOfficeConfiguration><WirelessLANs>" + element.OuterXml + "</WirelessLANs></ipOfficeConfiguration>");
-            ManagedCfgSystem fromXml = NewSystem();
+            ManagedCfgSystem fromXml = NewSystem(9, 1);
             fromXml.OpenConfigXml(config);
 
             ManagedCfgWirelessLAN read = (ManagedCfgWirelessLAN)fromXml.WirelessLANs()[0];
@@ -81,14 +73,14 @@ namespace Tests.Model
         [Fact]
         public void E911SystemIsWrittenAsXmlAndReadBack()
         {
-            ManagedCfgSystem system = NewSystem();
+            ManagedCfgSystem system = NewSystem(9, 1);
             ManagedCfgE911System e911 = system.E911;
             e911.Enable = true;
             e911.AlarmExtn = "201";
             e911.AdjuntTrunks = new ArrayList { "3", "7" };
 
             XmlElement element = Xml(writer => e911.ToXml(writer));
-            ManagedCfgE911System read = NewSystem().E911;
+            ManagedCfgE911System read = NewSystem(9, 1).E911;
             read.FromXml(element, false);
 
             Assert.True(read.Enable);
@@ -99,7 +91,7 @@ namespace Tests.Model
         [Fact]
         public void TimeSettingsWithTheirDaylightSavingPeriodsAreReadBackFromXml()
         {
-            ManagedCfgSystem system = NewSystem();
+            ManagedCfgSystem system = NewSystem(9, 1);
             ManagedCfgTimeHandling time = new ManagedCfgTimeHandling();
             time.TimeHandling = &system.GodSystem->TimeHandling;
             time.TimeZoneString = "Europe/London";
@@ -111,7 +103,7 @@ namespace Tests.Model
             time.TimeADSTDatePairList = new ArrayList { pair };
 
             XmlElement element = Xml(writer => time.ToXml(writer));
-            ManagedCfgSystem other = NewSystem();
+            ManagedCfgSystem other = NewSystem(9, 1);
             ManagedCfgTimeHandling read = new ManagedCfgTimeHandling();
             read.TimeHandling = &other.GodSystem->TimeHandling;
             read.FromXml(element, false);
@@ -130,7 +122,7 @@ namespace Tests.Model
         [InlineData("224.0.0.1", 1)]
         public void CdrAddressValidationRejectsANonUnicastAddress(string address, int errors)
         {
-            ManagedCfgSystem system = NewSystem();
+            ManagedCfgSystem system = NewSystem(9, 1);
             ManagedCfgCDRSettings cdr = new ManagedCfgCDRSettings();
             cdr.CDRSettings = &system.GodSystem->CDR;
             cdr.CDRIPAddress = IPAddress.Parse(address);
@@ -145,7 +137,7 @@ namespace Tests.Model
         public void LocationCallLimitZeroIsStoredAsNoLimit(int maxCalls, int stored)
         {
             CfgLocationRestriction native = new CfgLocationRestriction();
-            ManagedCfgLocationRestriction restriction = new ManagedCfgLocationRestriction(&native, NewSystem());
+            ManagedCfgLocationRestriction restriction = new ManagedCfgLocationRestriction(&native, NewSystem(9, 1));
             restriction.MaxCalls = maxCalls;
 
             Assert.Equal(stored, native.maxCalls);
@@ -177,7 +169,7 @@ namespace Tests.Model
         [Fact]
         public void TelephonySettingsAreSavedLoadedAndReadBackFromTheirXml()
         {
-            ManagedCfgSystem system = NewSystem();
+            ManagedCfgSystem system = NewSystem(9, 1);
             ManagedCfgTelephonySettings telephony = system.Telephony;
             XmlDocument doc = new XmlDocument();
             doc.LoadXml("<T><DialDelayTime>4</DialDelayTime><NoAnswerTime>15</NoAnswerTime><InsideCallSequence>mRingType2</InsideCallSequence>"
@@ -193,7 +185,7 @@ namespace Tests.Model
 
             XmlElement element = Wrapped("TelephonySettings", writer => loaded.ToXml(writer));
             Assert.Equal("mRingType2", element["InsideCallSequence"].InnerText);
-            ManagedCfgTelephonySettings read = NewSystem().Telephony;
+            ManagedCfgTelephonySettings read = NewSystem(9, 1).Telephony;
             read.FromXml(element, false);
 
             Assert.Equal(4, read.DialDelayTime);
@@ -207,7 +199,7 @@ namespace Tests.Model
         [Fact]
         public void LanSettingsAreSavedLoadedAndReadBackFromTheirXml()
         {
-            ManagedCfgSystem system = NewSystem();
+            ManagedCfgSystem system = NewSystem(9, 1);
             system.Lan1.IPAddress = IPAddress.Parse("192.168.42.1");
             system.Lan1.IPMask = IPAddress.Parse("255.255.255.0");
             system.Lan2.IPAddress = IPAddress.Parse("10.1.0.1");
@@ -217,7 +209,7 @@ namespace Tests.Model
             Assert.Equal("10.1.0.1", loaded.Lan2.IPAddress.ToString());
 
             XmlElement element = Wrapped("LANSettings", writer => loaded.Lan1.ToXml(writer));
-            ManagedCfgSystem read = NewSystem();
+            ManagedCfgSystem read = NewSystem(9, 1);
             read.Lan1.FromXml(element, false);
 
             Assert.Equal("192.168.42.1", read.Lan1.IPAddress.ToString());
@@ -229,7 +221,7 @@ namespace Tests.Model
         [InlineData("255.0.255.0", 1)]
         public void LanMaskMustBeOnesFollowedByZeros(string mask, int errors)
         {
-            ManagedCfgSystem system = NewSystem();
+            ManagedCfgSystem system = NewSystem(9, 1);
             system.Lan1.IPAddress = IPAddress.Parse("192.168.42.1");
             system.Lan1.IPMask = IPAddress.Parse(mask);
 
@@ -243,7 +235,7 @@ namespace Tests.Model
         [InlineData("192.168.42.9", "IPAddressOverlapped")]
         public void SecondLanAddressMustNotClashWithTheFirst(string lan2, string message)
         {
-            ManagedCfgSystem system = NewSystem();
+            ManagedCfgSystem system = NewSystem(9, 1);
             system.IsLan2Applicable = true;
             system.Lan1.IPAddress = IPAddress.Parse("192.168.42.1");
             system.Lan1.IPMask = IPAddress.Parse("255.255.255.0");
@@ -261,7 +253,7 @@ namespace Tests.Model
         [Fact]
         public void LocationWithItsCivicAddressIsSavedAndLoaded()
         {
-            ManagedCfgSystem system = NewSystem();
+            ManagedCfgSystem system = NewSystem(9, 1);
             ManagedCfgLocation location = (ManagedCfgLocation)system.NewItem(ManagedRecord.ManagedRecordType.mRecordLocation);
             location.Name = "Leeds";
             location.SubnetAddress = IPAddress.Parse("10.2.0.0");
@@ -276,7 +268,7 @@ namespace Tests.Model
         [Fact]
         public void LocationSubnetOverlappingAnotherIsAnError()
         {
-            ManagedCfgSystem system = NewSystem();
+            ManagedCfgSystem system = NewSystem(9, 1);
             foreach (string name in new[] { "Leeds", "York" })
             {
                 ManagedCfgLocation location = (ManagedCfgLocation)system.NewItem(ManagedRecord.ManagedRecordType.mRecordLocation);
@@ -307,7 +299,7 @@ namespace Tests.Model
         [Fact]
         public void E911ZoneIsSavedLoadedAndReadBackFromItsXml()
         {
-            ManagedCfgSystem system = NewSystem();
+            ManagedCfgSystem system = NewSystem(9, 1);
             ManagedCfgE911Zone zone = NewZone(system, "North", "201", "202");
             ManagedAssistant.CopyGuidFromString(zone.ConfigObj->cfg_guid, "00112233445566778899AABBCCDDEEFF");
             ManagedCfgLine line = (ManagedCfgLine)system.NewItem(ManagedRecord.ManagedRecordType.mRecordLine);
@@ -322,7 +314,7 @@ namespace Tests.Model
 
             XmlDocument config = new XmlDocument();
             config.LoadXml("<ipOfficeConfiguration><E911Zones>" + Xml(writer => loadedZone.ToXml(writer)).OuterXml + "</E911Zones></ipOfficeConfiguration>");
-            ManagedCfgSystem fromXml = NewSystem();
+            ManagedCfgSystem fromXml = NewSystem(9, 1);
             fromXml.OpenConfigXml(config);
 
             ManagedCfgE911Zone read = (ManagedCfgE911Zone)Assert.Single(fromXml.E911Zones());
@@ -339,7 +331,7 @@ namespace Tests.Model
         [InlineData("North", "201", "E911ZoneStationInOtherZone")]
         public void E911ZoneStationRules(string name, string extn, string message)
         {
-            ManagedCfgSystem system = NewSystem();
+            ManagedCfgSystem system = NewSystem(9, 1);
             NewZone(system, "South", "201");
             ManagedCfgE911Zone zone = extn == "" ? NewZone(system, name) : NewZone(system, name, extn);
 
@@ -354,14 +346,14 @@ namespace Tests.Model
         [Fact]
         public void LicenceKeyIsSavedLoadedAndReadBackFromItsXml()
         {
-            ManagedCfgSystem system = NewSystem();
+            ManagedCfgSystem system = NewSystem(9, 1);
             ManagedCfgLicence licence = (ManagedCfgLicence)system.NewItem(ManagedRecord.ManagedRecordType.mRecordLicence);
             licence.LicenceKey = "NOT-A-LICENCE-KEY";
 
             ManagedCfgLicence loaded = (ManagedCfgLicence)SaveAndLoad(system).Licenses()[0];
             Assert.Equal("NOT-A-LICENCE-KEY", loaded.LicenceKey);
 
-            ManagedCfgLicence read = (ManagedCfgLicence)NewSystem().NewItem(ManagedRecord.ManagedRecordType.mRecordLicence);
+            ManagedCfgLicence read = (ManagedCfgLicence)NewSystem(9, 1).NewItem(ManagedRecord.ManagedRecordType.mRecordLicence);
             read.FromXml(Xml(writer => loaded.ToXml(writer)), false);
             Assert.Equal("NOT-A-LICENCE-KEY", read.LicenceKey);
         }
@@ -373,7 +365,7 @@ namespace Tests.Model
         [InlineData(true, LicenceStatus.eINVALID, true)]
         public void LicenceCheckRefusesAnAbsentOrNotValidLicence(bool present, LicenceStatus status, bool exists)
         {
-            ManagedCfgSystem system = NewSystem();
+            ManagedCfgSystem system = NewSystem(9, 1);
             if (present)
             {
                 ManagedCfgLicence licence = (ManagedCfgLicence)system.NewItem(ManagedRecord.ManagedRecordType.mRecordLicence);
@@ -396,7 +388,7 @@ namespace Tests.Model
         [InlineData(8, LicenceID.LICENCE_VMPRO, "DormantDependsOnPreferredEdition")]
         public void DormantLicenceIsAnError(int major, LicenceID type, string message)
         {
-            ManagedCfgSystem system = NewSystem();
+            ManagedCfgSystem system = NewSystem(9, 1);
             system.GodSystem->MajorVersion = major;
             ManagedCfgLicence licence = (ManagedCfgLicence)system.NewItem(ManagedRecord.ManagedRecordType.mRecordLicence);
             licence.ConfigObject->Type = (byte)type;
@@ -410,7 +402,7 @@ namespace Tests.Model
         [Fact]
         public void ProactiveDialerServersAreReadBackFromItsXml()
         {
-            ManagedCfgSystem system = NewSystem();
+            ManagedCfgSystem system = NewSystem(9, 1);
             ManagedCfgApplicationProactive dialer = new ManagedCfgApplicationProactive(system, &system.GodSystem->Proactive);
             ManagedCfgProactiveIPOfficeServer server = new ManagedCfgProactiveIPOfficeServer();
             server.FirstTrunk = 3;
@@ -419,7 +411,7 @@ namespace Tests.Model
             dialer.ExtnStart = "700";
 
             XmlElement element = Wrapped("Dialer", writer => dialer.DialerToXml(writer));
-            ManagedCfgSystem other = NewSystem();
+            ManagedCfgSystem other = NewSystem(9, 1);
             ManagedCfgApplicationProactive read = new ManagedCfgApplicationProactive(other, &other.GodSystem->Proactive);
             read.DialerFromXml(element, false);
 
@@ -438,7 +430,7 @@ namespace Tests.Model
         [InlineData("", "700", null)]
         public void ProactiveDialerRangeRules(string localNumberLength, string start, string message)
         {
-            ManagedCfgSystem system = NewSystem();
+            ManagedCfgSystem system = NewSystem(9, 1);
             system.Telephony.LocalNumberLength = localNumberLength;
             ((ManagedCfgExtn)system.NewItem(ManagedRecord.ManagedRecordType.mRecordExtn)).Extn = "305";
             ManagedCfgApplicationProactive dialer = new ManagedCfgApplicationProactive(system, &system.GodSystem->Proactive);
@@ -460,10 +452,10 @@ namespace Tests.Model
         {
             XmlDocument doc = new XmlDocument();
             doc.LoadXml("<T><OutsideCallSequence>NoSuchRing</OutsideCallSequence></T>");
-            Assert.Throws<ArgumentException>(() => NewSystem().Telephony.FromXml(doc.DocumentElement, false));
+            Assert.Throws<ArgumentException>(() => NewSystem(9, 1).Telephony.FromXml(doc.DocumentElement, false));
 
             doc.LoadXml("<E911Zone><Name>North</Name><LineType>NoSuchType</LineType></E911Zone>");
-            ManagedCfgE911Zone zone = (ManagedCfgE911Zone)NewSystem().NewItem(ManagedRecord.ManagedRecordType.mRecordE911Zone);
+            ManagedCfgE911Zone zone = (ManagedCfgE911Zone)NewSystem(9, 1).NewItem(ManagedRecord.ManagedRecordType.mRecordE911Zone);
             Assert.Throws<ArgumentException>(() => zone.FromXml(doc.DocumentElement, false));
         }
     }

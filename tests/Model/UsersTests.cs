@@ -4,6 +4,7 @@ using System.Xml;
 using CoreServices;
 using Galdevia.IPOffice;
 using Xunit;
+using static Tests.Model.ModelSteps;
 
 namespace Tests.Model
 {
@@ -27,27 +28,13 @@ namespace Tests.Model
             user.NoAnswerTime = "15";
             ManagedAssistant.CopyGuidFromString(user.GetGuidValue(), "00112233445566778899AABBCCDDEEFF");
 
-            MemoryStream stream = new MemoryStream();
-            system.SaveConfigStream(stream);
-            ManagedCfgSystem loaded = new ManagedCfgSystem();
-            loaded.OpenConfigStream(stream);
-            ManagedCfgUser read = loaded.GetUserRecordByExtn("201");
+            ManagedCfgUser read = SaveAndLoad(system).GetUserRecordByExtn("201");
             Assert.Equal("Ann", read.Name);
             Assert.Equal(3, read.Priority);
             Assert.True(read.OutgoingCallBar);
 
-            ManagedXMLWriter writer = new ManagedXMLWriter();
-            writer.Open();
-            writer.WriteStartElement("ipOfficeConfiguration");
-            writer.WriteStartElement("Users");
-            read.ToXml(writer);
-            writer.WriteEndElement();
-            writer.WriteEndElement();
-            writer.Close();
-            XmlDocument doc = new XmlDocument();
-            doc.LoadXml(writer.GetXMLString());
             ManagedCfgSystem fromXml = new ManagedCfgSystem();
-            fromXml.OpenConfigXml(doc);
+            fromXml.OpenConfigXml(ConfigurationXml("Users", read));
 
             ManagedCfgUser back = fromXml.GetUserRecordByName("Ann");
             Assert.Equal("201", back.Extn);
@@ -71,14 +58,6 @@ namespace Tests.Model
                 : by == "name" ? system.GetUserRecordByName(key) : system.GetUserRecordByString(key);
 
             Assert.Equal(found ? ann : null, user);
-        }
-
-        private static ManagedCfgSystem NewSystem()
-        {
-            ManagedCfgSystem system = new ManagedCfgSystem();
-            system.GodSystem->MajorVersion = 10;
-            system.GodSystem->MinorVersion = 1;
-            return system;
         }
 
         private static ManagedCfgUserRights AddRights(ManagedCfgSystem system, string name, string guid)
@@ -120,7 +99,7 @@ namespace Tests.Model
         [Fact]
         public void UserRightsWithShortCodesAreSavedLoadedAndReadBackFromTheirXml()
         {
-            ManagedCfgSystem system = NewSystem();
+            ManagedCfgSystem system = NewSystem(10, 1);
             ManagedCfgUserRights rights = AddRights(system, "Sales", "00112233445566778899AABBCCDDEEFF");
             rights.no_answer_time = "20";
             rights.ShortCodes = ShortCodes(system, rights, "*17", "*18");
@@ -128,18 +107,14 @@ namespace Tests.Model
             group.Name = "Support";
             rights.LogMissedCallsForHGGuidList = ManagedCfgUser.ReadHuntGroups("Support|", system);
 
-            MemoryStream stream = new MemoryStream();
-            system.SaveConfigStream(stream);
-            ManagedCfgSystem loaded = NewSystem();
-            loaded.OpenConfigStream(stream);
-            ManagedCfgUserRights read = (ManagedCfgUserRights)loaded.UserRights()[0];
+            ManagedCfgUserRights read = (ManagedCfgUserRights)SaveAndLoad(system).UserRights()[0];
             Assert.Equal("Sales", read.Name);
             Assert.Equal("20", read.no_answer_time);
             Assert.Equal(2, read.ShortCodes.Count);
             Assert.Equal("*18", ((ManagedCfgShortCode)read.ShortCodes[1]).Code);
             Assert.Equal("Support", ((ManagedCfgHuntGroup)read.LogMissedCallsForHG[0]).Name);
 
-            ManagedCfgSystem fromXml = NewSystem();
+            ManagedCfgSystem fromXml = NewSystem(10, 1);
             ((ManagedCfgHuntGroup)fromXml.NewItem(ManagedRecord.ManagedRecordType.mRecordHuntGroup)).Name = "Support";
             fromXml.OpenConfigXml(AsXml("UserRights", read));
             ManagedCfgUserRights back = (ManagedCfgUserRights)fromXml.UserRights()[0];
@@ -158,7 +133,7 @@ namespace Tests.Model
         [InlineData("", false, true)]
         public void ShortCodeCodeMustBeSetAndUniqueInItsList(string code, bool duplicate, bool empty)
         {
-            ManagedCfgSystem system = NewSystem();
+            ManagedCfgSystem system = NewSystem(10, 1);
             ManagedCfgUserRights rights = AddRights(system, "Sales", "00112233445566778899AABBCCDDEEFF");
             rights.ShortCodes = ShortCodes(system, rights, "*17", code);
 
@@ -176,7 +151,7 @@ namespace Tests.Model
         [InlineData("coverage_time", "19", null)]
         public void UserRightsChecks(string field, string value, string error)
         {
-            ManagedCfgSystem system = NewSystem();
+            ManagedCfgSystem system = NewSystem(10, 1);
             AddRights(system, "Sales", "00112233445566778899AABBCCDDEEFF");
             ManagedCfgUserRights rights = AddRights(system, "Support", "FF112233445566778899AABBCCDDEEFF");
             rights.no_answer_time = "20";
@@ -199,7 +174,7 @@ namespace Tests.Model
         [InlineData("ars_dial_delay_time", "30", null)]
         public void AlternateRouteChecks(string field, string value, string error)
         {
-            ManagedCfgSystem system = NewSystem();
+            ManagedCfgSystem system = NewSystem(10, 1);
             ManagedCfgARS route = (ManagedCfgARS)system.NewItem(ManagedRecord.ManagedRecordType.mRecordARS);
             route.Name = "Main";
             route.Id = 2;
