@@ -9,7 +9,7 @@ public class ManagedCfgSecServiceUser : CManagedSecurityRecord
 
     /// <summary>
     /// This overload leaves m_Security null, so setting UserAccountStatus to enabled from a locked
-    /// or disabled state will throw on the GlobalSecurity lookup.
+    /// or disabled state keeps the expiry times, as there are no global limits to recompute them.
     /// </summary>
     public unsafe ManagedCfgSecServiceUser(CfgSecServiceUser* cfgSecServiceUser)
         : base((ManagedCfgSecurity)null, CManagedRecordBase.ManagedRecordType.mRecordSecServiceUser, (ConfigObj*)cfgSecServiceUser)
@@ -143,7 +143,8 @@ public class ManagedCfgSecServiceUser : CManagedSecurityRecord
         {
             eManagedUserAccountStatus statusFlag = (eManagedUserAccountStatus)m_CfgSecServiceUser->StatusFlag;
             // Expiry times are recomputed only when moving from a disabled, locked or expired
-            // state to enabled; other transitions just set the status.
+            // state to enabled, and only with the global limits at hand; other transitions just
+            // set the status.
             switch (statusFlag)
             {
                 case eManagedUserAccountStatus.AccStatusDisabledAdmin:
@@ -152,7 +153,7 @@ public class ManagedCfgSecServiceUser : CManagedSecurityRecord
                 case eManagedUserAccountStatus.AccStatusLockedTime:
                 case eManagedUserAccountStatus.AccStatusPasswordExpiry:
                     {
-                        if (value == eManagedUserAccountStatus.AccStatusEnabled)
+                        if (value == eManagedUserAccountStatus.AccStatusEnabled && m_Security != null)
                         {
                             // A global limit of 0 writes 0, leaving the password without an
                             // expiry.

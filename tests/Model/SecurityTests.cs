@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using CoreServices;
+using OfficeServ.Services.CoreServicesInterface;
 using Xunit;
 
 namespace Tests.Model
@@ -146,6 +147,21 @@ namespace Tests.Model
             Assert.Equal(45u, global.ServiceUserPasswordTimeLimit);
             global.ServiceUserPasswordTimeLimit = 0;
             Assert.Equal(0, user.PasswordTimeExpiry);
+        }
+
+        // A service user wrapped without its security is enabled again, its expiry kept.
+        [Fact]
+        public void ServiceUserWithoutItsSecurityIsEnabledAgain()
+        {
+            ManagedCfgSecurity security = new ManagedCfgSecurity();
+            ManagedCfgSecServiceUser user = new ManagedCfgSecServiceUser(security.CreateCfgSecServiceUser("alice", "secret1").m_CfgSecServiceUser);
+            user.PasswordTimeExpiry = 1234;
+            user.UserAccountStatus = eManagedUserAccountStatus.AccStatusLockedTime;
+
+            user.UserAccountStatus = eManagedUserAccountStatus.AccStatusEnabled;
+
+            Assert.Equal(eManagedUserAccountStatus.AccStatusEnabled, user.UserAccountStatus);
+            Assert.Equal(1234, user.PasswordTimeExpiry);
         }
 
         [Theory]
