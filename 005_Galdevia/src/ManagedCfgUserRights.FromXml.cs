@@ -474,9 +474,9 @@ public partial class ManagedCfgUserRights : ManagedRecord
             string mobileDialDelay = cfg.SelectXmlElementValue(currentMobileDialDelay.ToString(), "MobileDialDelay");
             _cfgUserRestrictions->MobileDialDelay = Convert.ToInt32(mobileDialDelay);
 
-            var currentTwinnedDialDelay = _cfgUserRestrictions->MobileDialDelay;
+            var currentTwinnedDialDelay = _cfgUserRestrictions->TwinnedDialDelay;
             string twinnedDialDelay = cfg.SelectXmlElementValue(currentTwinnedDialDelay.ToString(), "TwinnedDialDelay");
-            _cfgUserRestrictions->MobileDialDelay = Convert.ToInt32(twinnedDialDelay);
+            _cfgUserRestrictions->TwinnedDialDelay = Convert.ToInt32(twinnedDialDelay);
             
             var currentEligibleForGroup = (_cfgUserRestrictions->TwinnedEligibleForGroup == 1);
             var twinnedEligibleToggle = Convert.ToBoolean(cfg.SelectXmlElementValue(currentEligibleForGroup.ToString(), "TwinnedEligibleForGroup"));
