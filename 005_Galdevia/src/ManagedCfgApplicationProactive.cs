@@ -209,7 +209,8 @@ public partial class ManagedCfgApplicationProactive
 
 	/// <summary>
 	/// Each element falls back to the current value when absent, so missing elements leave fields
-	/// unchanged. The server list is always replaced, never merged, whatever bMerge says.
+	/// unchanged. A server list in the XML replaces the current one, never merged, whatever
+	/// bMerge says.
 	/// </summary>
 	public unsafe void DialerFromXml(XmlNode node, [MarshalAs(UnmanagedType.U1)] bool bMerge)
 	{
@@ -274,9 +275,11 @@ public partial class ManagedCfgApplicationProactive
             f_uint = Convert.ToUInt32(nodeReader.SelectXmlElementValue(f_uint.ToString(), "ExtnRange"));
             _mApplicationProactive->ExtnRange = (ushort) f_uint;
             
-            // SelectSingleNode returns null when there is no ServerList element, which makes this
-            // line throw.
-            XmlNodeList cnodes = node.SelectSingleNode("ServerList").SelectNodes("Server");
+            // Without a ServerList element the current servers are kept.
+            XmlNode serverListNode = node.SelectSingleNode("ServerList");
+            if (serverListNode == null)
+                return;
+            XmlNodeList cnodes = serverListNode.SelectNodes("Server");
             ArrayList tempServerList = new ArrayList();
             foreach (XmlNode cnode in cnodes) 
             {

@@ -419,6 +419,13 @@ namespace Tests.Model
             Assert.Equal(3, readServer.FirstTrunk);
             Assert.Equal("10.0.0.9", readServer.RemoteIP.ToString());
             Assert.Equal("700", read.ExtnStart);
+
+            // Without a ServerList element the other fields are read and the servers kept.
+            element.RemoveChild(element.SelectSingleNode("ServerList"));
+            element.SelectSingleNode("ExtnStart").InnerText = "800";
+            read.DialerFromXml(element, false);
+            Assert.Equal("800", read.ExtnStart);
+            Assert.Single(read.ServerList);
         }
 
         // The dialer's extension range: 2 to 9 digits, as long as the local number length when
