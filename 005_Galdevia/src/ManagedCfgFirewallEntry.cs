@@ -266,7 +266,7 @@ public partial class ManagedCfgFirewallEntry : ContainedValidatedRecord, IClonea
 		[return: MarshalAs(UnmanagedType.U1)]
 		get { return (FirewallDirection) _cfgFirewallEntry->Direction == FirewallDirection.Drop; }
 		[param: MarshalAs(UnmanagedType.U1)]
-		set { _cfgFirewallEntry->Direction = (int) FirewallDirection.Drop; }
+		set { if (value) _cfgFirewallEntry->Direction = (int) FirewallDirection.Drop; }
 	}
 
 	public unsafe bool IsDirectionIn
@@ -274,7 +274,7 @@ public partial class ManagedCfgFirewallEntry : ContainedValidatedRecord, IClonea
 		[return: MarshalAs(UnmanagedType.U1)]
 		get { return (FirewallDirection) _cfgFirewallEntry->Direction == FirewallDirection.In; }
 		[param: MarshalAs(UnmanagedType.U1)]
-		set { _cfgFirewallEntry->Direction = (int) FirewallDirection.In; }
+		set { if (value) _cfgFirewallEntry->Direction = (int) FirewallDirection.In; }
 	}
 
 	public unsafe bool IsDirectionOut
@@ -282,7 +282,7 @@ public partial class ManagedCfgFirewallEntry : ContainedValidatedRecord, IClonea
 		[return: MarshalAs(UnmanagedType.U1)]
 		get { return (FirewallDirection) _cfgFirewallEntry->Direction == FirewallDirection.Out; }
 		[param: MarshalAs(UnmanagedType.U1)]
-		set { _cfgFirewallEntry->Direction = (int) FirewallDirection.Out; }
+		set { if (value) _cfgFirewallEntry->Direction = (int) FirewallDirection.Out; }
 	}
 
 	public unsafe bool IsDirectionBothway
@@ -290,7 +290,7 @@ public partial class ManagedCfgFirewallEntry : ContainedValidatedRecord, IClonea
 		[return: MarshalAs(UnmanagedType.U1)]
 		get { return (FirewallDirection) _cfgFirewallEntry->Direction == FirewallDirection.Bothway; }
 		[param: MarshalAs(UnmanagedType.U1)]
-		set { _cfgFirewallEntry->Direction = (int) FirewallDirection.Bothway; }
+		set { if (value) _cfgFirewallEntry->Direction = (int) FirewallDirection.Bothway; }
 	}
 
 	public unsafe FirewallDirectionInfo DirectionType

@@ -166,6 +166,7 @@ namespace Tests.Model
             CfgFirewallEntry* entry = (CfgFirewallEntry*)Module1.@new((uint)sizeof(CfgFirewallEntry));
             ManagedCfgFirewallEntry rule = new ManagedCfgFirewallEntry(entry, parent, true);
             rule.IsDirectionOut = true;
+            rule.IsDirectionDrop = false;
             rule.IPProtocol = 6;
             rule.RemoteIpAddress = IPAddress.Parse("10.1.0.0");
             rule.RemoteIpMask = IPAddress.Parse("255.255.0.0");
