@@ -347,6 +347,7 @@ namespace Tests.Model
             route.NightServiceDestination = "VoiceMail";
             route.Priority = 2;
             route.RouteTag = "Sales";
+            route.AutoRecMailBox = "Nobody";
 
             ManagedCfgInCallRoute back = (ManagedCfgInCallRoute)ThroughXml("IncomingCallRoutes", SaveAndLoad(system).InCallRoutes()).InCallRoutes()[0];
 
@@ -359,6 +360,7 @@ namespace Tests.Model
             Assert.Equal("VoiceMail", back.NightServiceDestination);
             Assert.Equal(2, back.Priority);
             Assert.Equal("Sales", back.RouteTag);
+            Assert.Equal("Nobody", back.AutoRecMailBox);
             Assert.False(back.CommonObjectDiffers(route));
         }
 

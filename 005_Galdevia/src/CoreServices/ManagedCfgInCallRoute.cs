@@ -461,7 +461,8 @@ namespace CoreServices
                     for (firstEmptyElement = autoRecordMailbox; *firstEmptyElement != 0; firstEmptyElement++) ;
 
                     // An empty mailbox returns an empty string before any lookup. Otherwise the
-                    // name is tried as a user, then as a hunt group, then as a remote user.
+                    // name is tried as a user, then as a hunt group, then as a remote user, and an
+                    // unknown name is returned as it is stored.
                     if (firstEmptyElement - autoRecordMailbox == 0)
                         return string.Empty;
 
@@ -489,7 +490,7 @@ namespace CoreServices
                         }
                     }
 
-                    return ToString();
+                    return new string(autoRecordMailbox);
                 }
             }
             set
