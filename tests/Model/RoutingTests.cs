@@ -438,6 +438,25 @@ namespace Tests.Model
             Assert.Equal(new DateTime[] { new DateTime(2026, 1, 1), new DateTime(2026, 12, 25) }, second.Dates);
         }
 
+        // A partner column is skipped on a system that is not a partner's; the manual override it
+        // reads is cleared again by timed operation.
+        [Fact]
+        public void TimeProfileOverrideReadFromDelimitedTextGivesWayToTimedOperation()
+        {
+            ManagedCfgSystem system = NewSystem(9, 1);
+            ManagedCfgTimeProfile profile = (ManagedCfgTimeProfile)system.NewItem(ManagedRecord.ManagedRecordType.mRecordTimeProfile);
+            Assert.True(profile.IsTimedOperation);
+
+            profile.ReadDelimitedText(ManagedCfgTimeProfile.ParameterNames(","), "Day,,,partner,IsLatchActive", ",");
+
+            Assert.Equal("Day", profile.Name);
+            Assert.True(profile.IsLatchActive);
+            Assert.False(profile.IsTimedOperation);
+            profile.IsTimedOperation = true;
+            Assert.False(profile.IsLatchActive);
+            Assert.True(profile.IsTimedOperation);
+        }
+
         [Theory]
         [InlineData("Night", 1)]
         [InlineData("Day", 0)]

@@ -123,22 +123,21 @@ namespace RecordServices
         }
         
         /// <summary>
-        /// Zero means no manual override. Setting true does nothing, because the override value to
-        /// use cannot be chosen from a bool; only false writes 0.
+        /// Value 0, no manual override, is the state tested here; setting true clears any override.
         /// </summary>
         public unsafe bool IsTimedOperation
         {
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                return *(int*) ((IntPtr) this._cfgTimeProfile + 180) != 0;
+                return *(int*) ((IntPtr) this._cfgTimeProfile + 180) == (int) TimeProfileStates.IsTimedOperation;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                if (!value)
+                if (value)
                 {
-                    *(int*) ((IntPtr) this._cfgTimeProfile + 180) = 0;
+                    *(int*) ((IntPtr) this._cfgTimeProfile + 180) = (int) TimeProfileStates.IsTimedOperation;
                 }
             }
         }
@@ -596,8 +595,8 @@ namespace RecordServices
             string[] split;
             int i;
             ManagedCfgPartnerTimeProfile ppSupp = null;
-            // ppSupp stays null when the system is not a partner system, so column 3 is only
-            // expected to hold data on partner systems.
+            // ppSupp stays null when the system is not a partner system, and column 3 is then
+            // skipped.
             if (ManagedCfgSystem.PartnerSystem)
             {
                 ppSupp = new ManagedCfgPartnerTimeProfile(*(((Int32*) ((IntPtr) this._cfgTimeProfile + 168))), this);
@@ -628,7 +627,7 @@ namespace RecordServices
                         break;
                     
                     case 3:
-                        ppSupp.FromSingleBarString(data);
+                        ppSupp?.FromSingleBarString(data);
                         break;
                     
                     case 4:
